@@ -1,0 +1,671 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+
+namespace SYRETIX
+{
+	public partial class Productos : Form
+	{
+		private void ComboBox3_TextChanged_1(object sender, EventArgs e)
+		{
+			string classNombre = ComboBox3.Text;
+			// Text past 30 characters is cut back and reassigned, which raises TextChanged again;
+			// the second pass sees 30 characters and goes on to the lookup.
+			if (classNombre.Length > 30.0)
+			{
+				MessageBox.Show("No se permite texto mayor a " + 30.0.ToString() + " dógitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				classNombre = classNombre.Substring(0, 30);
+				ComboBox3.Text = classNombre;
+			}
+			if (ComboBox3.Text == "")
+			{
+				DataG2.Visible = false;
+			}
+			else
+			{
+				DataG2.Rows.Clear();
+				string classnum = ComboBox3.Text;
+				this.Cursor = Cursors.WaitCursor;
+				// This request runs on every keystroke and blocks the UI thread until the server
+				// answers.
+				HttpWebRequest classhrequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/listar_otro.php");
+				classhrequest.Method = "POST";
+				// The typed text is placed in the form body as is, without URL encoding, and ends
+				// with the ▼ field marker the server expects.
+				byte[] array = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", classnum));
+				classhrequest.ContentType = "application/x-www-form-urlencoded";
+				classhrequest.ContentLength = array.Length;
+				Stream responseStream = classhrequest.GetRequestStream();
+				responseStream.Write(array, 0, array.Length);
+				responseStream.Close();
+				WebResponse val = classhrequest.GetResponse();
+				responseStream = val.GetResponseStream();
+				StreamReader streamReader = new StreamReader(responseStream);
+				string text = streamReader.ReadToEnd();
+				streamReader.Close();
+				responseStream.Close();
+				val.Close();
+				string[] responseArray = text.Split(new char[]
+				{
+					'▲'
+				});
+				this.Cursor = Cursors.Default;
+				// A reply containing "<BR" is taken to be a server error page and shown raw
+				// instead of being parsed as suggestions.
+				if (text.ToUpper().Contains("<BR"))
+				{
+					MessageBox.Show(text);
+				}
+				else if (text != "")
+				{
+					DataG2.Visible = true;
+					// Rows are separated by ↔ and fields by ▲; only the first field of each row is
+					// listed, and rows whose first field is empty are skipped.
+					string[] array2 = text.Split(new string[]
+					{
+						"↔"
+					}, StringSplitOptions.None);
+					foreach (string classItem in array2)
+					{
+						string[] valores = classItem.Split(new char[]
+						{
+							'▲'
+						});
+						if (valores[0] != "")
+						{
+							DataG2.Rows.Add(new object[]
+							{
+								valores[0]
+							});
+						}
+					}
+					DataG2.Visible = true;
+					// The grid is placed one pixel under the combo box; AccionDataG2 relies on
+					// this exact Left/Top to know the grid belongs to this box.
+					DataG2.Left = ComboBox3.Left;
+					DataG2.Top = ComboBox3.Top + ComboBox3.Height + 1;
+					DataG2.Width = ComboBox3.Width;
+					// 18 pixels are left free beside the column, presumably room for a scroll bar.
+					DataG2.Columns[0].Width = ComboBox3.Width - 18;
+					// Height is half the box width; for a 200-pixel box the grid is 100 pixels
+					// high.
+					DataG2.Height = ComboBox3.Width / 2;
+				}
+				else
+				{
+					DataG2.Visible = false;
+				}
+			}
+		}
+
+		private void ComboBox4_TextChanged_1(object sender, EventArgs e)
+		{
+			string text = ComboBox4.Text;
+			if (text.Length > 30.0)
+			{
+				MessageBox.Show("No se permite texto mayor a " + 30.0.ToString() + " dógitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				text = text.Substring(0, 30);
+				ComboBox4.Text = text;
+			}
+			if (ComboBox4.Text == "")
+			{
+				DataG2.Visible = false;
+			}
+			else
+			{
+				DataG2.Rows.Clear();
+				string classnum = ComboBox4.Text;
+				this.Cursor = Cursors.WaitCursor;
+				// Same lookup as the category box, but against the brand list.
+				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/listar_marca.php");
+				httpWebRequest.Method = "POST";
+				byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", classnum));
+				httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+				httpWebRequest.ContentLength = bytes.Length;
+				Stream requestStream = httpWebRequest.GetRequestStream();
+				requestStream.Write(bytes, 0, bytes.Length);
+				requestStream.Close();
+				WebResponse val = httpWebRequest.GetResponse();
+				requestStream = val.GetResponseStream();
+				StreamReader streamReader = new StreamReader(requestStream);
+				string text2 = streamReader.ReadToEnd();
+				streamReader.Close();
+				requestStream.Close();
+				val.Close();
+				string[] array = text2.Split(new char[]
+				{
+					'▲'
+				});
+				this.Cursor = Cursors.Default;
+				if (text2.ToUpper().Contains("<BR"))
+				{
+					MessageBox.Show(text2);
+				}
+				else if (text2 != "")
+				{
+					DataG2.Visible = true;
+					foreach (string valor in text2.Split(new string[]{"↔"}, StringSplitOptions.None))
+					{
+						string[] array2 = valor.Split(new char[]{'▲'});
+						if (array2[0] != "")
+						{
+							DataG2.Rows.Add(array2[0]);
+						}
+					}
+					DataG2.Visible = true;
+					DataG2.Left = ComboBox4.Left;
+					DataG2.Top = ComboBox4.Top + ComboBox4.Height + 1;
+					DataG2.Width = ComboBox4.Width;
+					DataG2.Columns[0].Width = ComboBox4.Width - 18;
+					DataG2.Height = ComboBox4.Width / 2;
+				}
+				else
+				{
+					DataG2.Visible = false;
+				}
+			}
+		}
+
+		private void TextBox3_TextChanged(object sender, EventArgs e)
+		{
+			// Commas become dots so that values typed with a decimal comma read the same way
+			// everywhere.
+			TextBox3.Text = TextBox3.Text.Replace(",", ".");
+		}
+
+		private void TextBox7_TextChanged_1(object sender, EventArgs e)
+		{
+			string text = TextBox7.Text;
+			// Assigning the trimmed text raises this handler again, where the length check then
+			// passes.
+			if (text.Length > 10.0)
+			{
+				MessageBox.Show("No se permite mayor a " + 10.0.ToString() + " dógitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				text = text.Substring(0, 10);
+				TextBox7.Text = text;
+			}
+			TextBox7.Text = TextBox7.Text.Replace(",", ".");
+		}
+
+		private void button6_Click_1(object sender, EventArgs e)
+		{
+			mensaje_lab.Visible = true;
+			mensaje_lab.Refresh();
+			button6.Enabled = false;
+			this.Cursor = Cursors.WaitCursor;
+			Global.secc = ComboBox1.Text;
+			Global.Total_Rep_Prod = 0.0;
+			new pdf_ReportPRO().Mostrar_ReportPRO_pdf();
+			mensaje_lab.Visible = false;
+			mensaje_lab.Refresh();
+			button6.Enabled = true;
+			this.Cursor = Cursors.Default;
+		}
+
+		private void Conf_Click_1(object sender, EventArgs e)
+		{
+			if (Ruta_img.Visible)
+			{
+				string path = Ruta_img.Text.Replace("\\", "\\\\");
+				if (!Directory.Exists(path))
+				{
+					Directory.CreateDirectory(path);
+				}
+				Ruta_img.Visible = false;
+				return;
+			}
+			Ruta_img.Visible = true;
+		}
+
+		private void pictureBox1_Click_1(object sender, EventArgs e)
+		{
+			OpenFileDialog classOpenFileDialog1 = new OpenFileDialog();
+			string str = string.Empty;
+			string filename = string.Empty;
+			using (classOpenFileDialog1)
+			{
+				classOpenFileDialog1.InitialDirectory = Ruta_img.Text;
+				classOpenFileDialog1.Filter = "(*.jpg)|*.jpg";
+				classOpenFileDialog1.FilterIndex = 2;
+				classOpenFileDialog1.RestoreDirectory = true;
+				if (classOpenFileDialog1.ShowDialog() == DialogResult.OK)
+				{
+					filename = classOpenFileDialog1.FileName;
+					Stream f = classOpenFileDialog1.OpenFile();
+					using (StreamReader r = new StreamReader(f))
+					{
+						str = r.ReadToEnd();
+					}
+				}
+			}
+			if (filename == string.Empty)
+			{
+				return;
+			}
+			try
+			{
+				// NUM_caja above zero marks a terminal; images are stored only from the machine
+				// where it is zero. A non-numeric value throws and lands in the catch below, which
+				// closes the form.
+				if (double.Parse(Global.NUM_caja) > 0.0)
+				{
+					MessageBox.Show("No es posible guardar la imagen desde una terminar, sólo desde el servidor.");
+				}
+				else
+				{
+					pictureBox1.Image = Image.FromFile(filename);
+					// The image is saved under the product code from textBox9, so each product has
+					// at most one image file.
+					pictureBox1.Image.Save(Ruta_img.Text + "\\" + textBox9.Text + ".jpg");
+				}
+			}
+			catch (Exception)
+			{
+				// Saving fails when the target file is still in use, for instance when it is the
+				// file just loaded; the form is closed afterwards in every failure case.
+				if (textBox9.Text.Length > 0)
+				{
+					MessageBox.Show("La imagen no se puede reemplazar antes de eliminar. Elimine primero el archivo " + textBox9.Text + ".jpg");
+				}
+				Close();
+			}
+		}
+
+		private void Rec2_TextChanged_1(object sender, EventArgs e)
+		{
+			// Any character other than digits, minus, dot, comma or backtick clears the whole
+			// field, not just the bad character.
+			if (Regex.IsMatch(Rec2.Text, "[^0-9-.,`]"))
+			{
+				Rec2.Text = "";
+				Rec2.Select();
+			}
+			Rec2.Text = Rec2.Text.Replace(",", ".");
+		}
+
+		private void Rec2_Enter(object sender, EventArgs e)
+		{
+		}
+
+		private void Precio2_TextChanged_1(object sender, EventArgs e)
+		{
+			if (Regex.IsMatch(Precio2.Text, "[^0-9-.,`]"))
+			{
+				Precio2.Text = "";
+				Precio2.Select();
+			}
+			Precio2.Text = Precio2.Text.Replace(",", ".");
+		}
+
+		private void Rec3_TextChanged_1(object sender, EventArgs e)
+		{
+			if (Regex.IsMatch(Rec3.Text, "[^0-9-.,`]"))
+			{
+				Rec3.Text = "";
+				Rec3.Select();
+			}
+			Rec3.Text = Rec3.Text.Replace(",", ".");
+		}
+
+		private void Rec3_Enter(object sender, EventArgs e)
+		{
+		}
+
+		private void Precio3_TextChanged_1(object sender, EventArgs e)
+		{
+			if (Regex.IsMatch(Precio3.Text, "[^0-9-.,`]"))
+			{
+				Precio3.Text = "";
+				Precio3.Select();
+			}
+			Precio3.Text = Precio3.Text.Replace(",", ".");
+		}
+
+		private void Precio2_Enter(object sender, EventArgs e)
+		{
+		}
+
+		private void Precio3_Enter(object sender, EventArgs e)
+		{
+		}
+
+
+		public void AccionDataG2()
+		{
+			// DataG2 is one suggestion grid shared by several combo boxes; which box it currently
+			// serves is recovered from where it was last placed, so the placement arithmetic in
+			// the TextChanged handlers must match these checks exactly.
+			if (DataG2.Left == ComboBox1.Left & DataG2.Top == ComboBox1.Top + ComboBox1.Height + 1)
+			{
+				ComboBox1.Text = DataG2.CurrentRow.Cells[0].Value.ToString();
+				DataG2.Visible = false;
+			}
+			if (DataG2.Left == ComboBox2.Left & DataG2.Top == ComboBox2.Top + ComboBox2.Height + 1)
+			{
+				ComboBox2.Text = DataG2.CurrentRow.Cells[0].Value.ToString();
+				DataG2.Visible = false;
+			}
+			if (DataG2.Left == ComboBox3.Left & DataG2.Top == ComboBox3.Top + ComboBox3.Height + 1)
+			{
+				ComboBox3.Text = DataG2.CurrentRow.Cells[0].Value.ToString();
+				DataG2.Visible = false;
+			}
+			if (DataG2.Left == ComboBox4.Left & DataG2.Top == ComboBox4.Top + ComboBox4.Height + 1)
+			{
+				if (DataG2.CurrentRow != null)
+				{
+					ComboBox4.Text = DataG2.CurrentRow.Cells[0].Value.ToString();
+					DataG2.Visible = false;
+				}
+			}
+			// The supplier list is identified by grid height equal to half of ComboBox5's width;
+			// rows there are "name|RUC|id", and val[1] and val[2] are read whenever the name part
+			// is not empty.
+			if (DataG2.Height == ComboBox5.Width / 2)
+			{
+				string[] val = DataG2.CurrentRow.Cells[0].Value.ToString().Split(new char[]
+				{
+					'|'
+				});
+				if (val[0] != "")
+				{
+					ComboBox5.Text = val[0];
+					Txt_RUC.Text = val[1];
+					id_prov = int.Parse(val[2]);
+				}
+				DataG2.Visible = false;
+			}
+		}
+
+
+		private void DataG2_CellContentClick(object sender, DataGridViewCellEventArgs e)
+		{
+		}
+
+		private void button7_Click(object sender, EventArgs e)
+		{
+			Compras score = new Compras();
+			score.ShowDialog();
+		}
+
+		private void textBox9_KeyPress(object sender, KeyPressEventArgs e)
+		{
+		}
+
+		private void ComboBox1_SelectedIndexChanged(object sender, EventArgs e)
+		{
+		}
+
+		private void ComboBox5_SelectedIndexChanged(object sender, EventArgs e)
+		{
+		}
+
+		private void ComboBox2_SelectedIndexChanged(object sender, EventArgs e)
+		{
+		}
+
+		private void ComboBox4_SelectedIndexChanged(object sender, EventArgs e)
+		{
+		}
+
+		private void ComboBox3_SelectedIndexChanged(object sender, EventArgs e)
+		{
+		}
+
+		private void textRec1_Leave(object sender, EventArgs e)
+		{
+			if (textRec1.Text == "0")
+			{
+				txtVenta1.Text = txtPrecioComp.Text;
+			}
+			if (textRec1.Text.Length > 0 & txtPrecioComp.Text.Length > 0)
+			{
+				// Sale price is cost plus the percentage: cost 80 with 25 gives 80 + 80·25/100 =
+				// 100, and the margin is 20.
+				double num = double.Parse(txtPrecioComp.Text) + double.Parse(txtPrecioComp.Text) * double.Parse(textRec1.Text) / 100.0;
+				double num2 = double.Parse(txtPrecioComp.Text) * (double.Parse(textRec1.Text) / 100.0);
+				txtVenta1.Text = string.Format("{0:0.##}", num);
+				label16.Text = "Margen " + string.Format("{0:#,##0.##}", num2);
+			}
+			// A zero sale price is shown as an empty field.
+			if (txtVenta1.Text == "" || txtVenta1.Text == "0")
+			{
+				txtVenta1.Text = "";
+			}
+		}
+
+		private void txtPrecioComp_Leave(object sender, EventArgs e)
+		{
+			if (txtPrecioComp.Text == "" || txtPrecioComp.Text == "0")
+			{
+				txtPrecioComp.Text = "";
+			}
+		}
+
+		private void txtVenta1_Leave_1(object sender, EventArgs e)
+		{
+			if (txtVenta1.Text == "0")
+			{
+				txtVenta1.Text = "";
+			}
+			// Works backwards from the sale price to the percentage: sale 100 on cost 80 gives
+			// (100−80)/80·100 = 25.
+			if (textRec1.Text.Length > 0 & txtVenta1.Text.Length > 0 & txtPrecioComp.Text.Length > 0)
+			{
+				try
+				{
+					// A cost of zero would give an infinite or NaN percentage; parse errors are
+					// swallowed and the field is left as it was.
+					if (double.Parse(txtVenta1.Text) > 0.0)
+					{
+						double num = double.Parse(txtVenta1.Text) - double.Parse(txtPrecioComp.Text);
+						double num2 = num / double.Parse(txtPrecioComp.Text) * 100.0;
+						textRec1.Text = num2.ToString("0.######");
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+
+		private void Precio2_Leave_1(object sender, EventArgs e)
+		{
+			if (Precio2.Text == "0")
+			{
+				Precio2.Text = "";
+			}
+			if (Rec2.Text.Length > 0 & Precio2.Text.Length > 0 & txtPrecioComp.Text.Length > 0)
+			{
+				try
+				{
+					// Same reverse calculation as for the first price, giving the second
+					// percentage.
+					double num = double.Parse(Precio2.Text) - double.Parse(txtPrecioComp.Text);
+					double num2 = num / double.Parse(txtPrecioComp.Text) * 100.0;
+					Rec2.Text = string.Format("{0:0.#######}", num2);
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+
+		private void Rec3_Leave_1(object sender, EventArgs e)
+		{
+			if (Rec3.Text == "0")
+			{
+				// A percentage of zero means selling at cost.
+				Precio3.Text = txtPrecioComp.Text;
+			}
+			if (Rec3.Text.Length > 0 & txtPrecioComp.Text.Length > 0)
+			{
+				double num = double.Parse(txtPrecioComp.Text) + double.Parse(txtPrecioComp.Text) * double.Parse(Rec3.Text) / 100.0;
+				double num2 = double.Parse(txtPrecioComp.Text) * (double.Parse(Rec3.Text) / 100.0);
+				Precio3.Text = string.Format("{0:0.##}", num);
+				// Shares label16 with the first price, so it shows whichever margin was computed
+				// last.
+				label16.Text = "Margen " + string.Format("{0:#,##0.##}", num2);
+			}
+			if (Precio3.Text == "0")
+			{
+				Precio3.Text = "";
+			}
+		}
+
+		private void Productos_KeyUp(object sender, KeyEventArgs e)
+		{
+			// Tab on the form runs the search that matches the selected radio button.
+			if (e.KeyCode == Keys.Tab)
+			{
+				if (RadioButton2.Checked)
+				{
+					Button4_Click_1(null, null);
+				}
+				if (RadioButton1.Checked)
+				{
+					Button1_Click_1(null, null);
+				}
+			}
+		}
+
+		private void DataG1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+		{
+		}
+
+		private void Btn_Tr_Click_1(object sender, EventArgs e)
+		{
+			if (textBox9.Text == "")
+			{
+				MessageBox.Show("Seleccione un Artículo.");
+				textBox9.Select();
+				return;
+			}
+			pa_Transfer.Visible = true;
+			pa_Transfer.Top = Btn_Tr.Top;
+			pa_Transfer.Left = Btn_Tr.Left - 25;
+			Txt_Etabl.Select();
+		}
+
+		private void Lb_Cerrar_Transf_Click(object sender, EventArgs e)
+		{
+			pa_Transfer.Visible = false;
+		}
+
+		private void Txt_Etabl_TextChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				// Used only to validate: text that is not a number clears the field.
+				double num = double.Parse(Txt_Etabl.Text);
+			}
+			catch
+			{
+				Txt_Etabl.Text = "";
+			}
+			if (Txt_Etabl.Text == "0")
+			{
+				MessageBox.Show("El valor correcto de Número de Establecimiento es a apartir de 1", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				Txt_Etabl.Text = "";
+			}
+		}
+
+		private void Txt_cant_Transf_TextChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				double num = double.Parse(Txt_cant_Transf.Text);
+			}
+			catch
+			{
+				Txt_cant_Transf.Text = "";
+			}
+		}
+
+		private void Btn_Tranasf_Click(object sender, EventArgs e)
+		{
+			if (textBox9.Text == "")
+			{
+				textBox9.Select();
+				return;
+			}
+			// The empty check must come first; otherwise double.Parse would throw on an empty
+			// field.
+			if (Txt_Etabl.Text == "" || double.Parse(Txt_Etabl.Text) < 1.0)
+			{
+				Txt_Etabl.Select();
+				return;
+			}
+			if (Txt_cant_Transf.Text == "")
+			{
+				Txt_cant_Transf.Select();
+				return;
+			}
+			Transferir();
+		}
+
+		private void Transferir()
+		{
+			HttpWebRequest classhrequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/transferencia.php");
+			classhrequest.Method = "POST";
+			// Fields are joined by ▼ in the order branch, quantity, product code; the server reads
+			// them by position.
+			byte[] array = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}", new object[]
+			{
+				Txt_Etabl.Text.Trim(),
+				Txt_cant_Transf.Text,
+				textBox9.Text
+			}));
+			classhrequest.ContentType = "application/x-www-form-urlencoded";
+			classhrequest.ContentLength = (long)array.Length;
+			Stream stream = classhrequest.GetRequestStream();
+			stream.Write(array, 0, array.Length);
+			stream.Close();
+			WebResponse val = classhrequest.GetResponse();
+			stream = val.GetResponseStream();
+			StreamReader streamReader = new StreamReader(stream);
+			string rspuesta2 = streamReader.ReadToEnd();
+			streamReader.Close();
+			stream.Close();
+			val.Close();
+			string[] array2 = rspuesta2.Split(new char[]
+			{
+				'▲'
+			});
+			// A first field longer than 100 characters is treated as an error text and shown, but
+			// the success message still follows.
+			if (array2[0].Length > 100)
+			{
+				MessageBox.Show(rspuesta2);
+			}
+			MessageBox.Show(string.Concat(new string[]
+			{
+				"Transferencia realizada al establecimiento \"",
+				Txt_Etabl.Text,
+				"\"\nCódigo: ",
+				textBox9.Text,
+				"\nDescripción: ",
+				TextBox1.Text,
+				"\nCantidad: ",
+				Txt_cant_Transf.Text
+			}), "TRANSFERENCIA LISTA", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			Txt_Etabl.Text = "";
+			Txt_cant_Transf.Text = "";
+			pa_Transfer.Visible = false;
+			TextBox1.Select();
+		}
+	}
+}

@@ -1,0 +1,520 @@
+using Microsoft.VisualBasic;
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using Microsoft.Win32.SafeHandles;
+using Image = iTextSharp.text.Image;
+using Rectangle = iTextSharp.text.Rectangle;
+namespace SYRETIX
+{
+	public partial class Ventas : Form
+	{
+		/// <summary>
+		/// Options 2, 3 and 4 are mutually exclusive. Choosing 4 clears the other two, records 4 in
+		/// Global.impFactEn and returns focus to entry.
+		/// </summary>
+		private void checMon4_CheckedChanged(object sender, EventArgs e)
+		{
+			if (checMon4.Checked)
+			{
+				checMon3.Checked = false;
+				checMon2.Checked = false;
+				Global.impFactEn = 4;
+				TextBox1.Focus();
+			}
+		}
+
+		private void label15_MouseMove(object sender, MouseEventArgs e)
+		{
+			Ayuda_text.Text = "\"Precios 1, 2 y 3\" \nAl seleccionar una de las 2 opciones (Precio 2 o Precio 3), el sistema listará el precio del producto según la selección y dejará de aplicar los precios automatizados a partir de x cantidad. \nPuede seleccionar haciendo clic, también responde con las teclas combinadas \"Alt+1\", \"Alt+2\" y \"Alt+3\". \nRecomendamos siempre usar el teclado para una operación más ágil.\n\nLo primero es seleccionar el precio a vender y luego cargar la lista que se desee facturar.\nLa selección durará hasta que se cierre la venta al cliente en cuetión, para cada venta es necesario volver a seleecionar.";
+		}
+
+		/// <summary>
+		/// The checkbox is mirrored into Global.no_imp_ticket as 1 (checked) or 0 (unchecked).
+		/// </summary>
+		private void no_imp_ticket_CheckedChanged(object sender, EventArgs e)
+		{
+			if (no_imp_ticket.Checked)
+			{
+				Global.no_imp_ticket = 1;
+			}
+			else
+			{
+				Global.no_imp_ticket = 0;
+			}
+			TextBox1.Select();
+		}
+
+		/// <summary>
+		/// Builds the large-format PDF for a deed invoice (Global.presu == 0) or a quote (presu ==
+		/// 1), opens it, and then settles stock, the invoice counter and the sale record. It calls
+		/// itself again while the server reports pending items, so every Global accumulator it uses
+		/// must be back at zero before each pass.
+		/// </summary>
+		private void FacturaGrandeEscri()
+		{
+			string text = "";
+			// Invoices take their number from GeneraNumFactura, and the header line (text) stays
+			// empty. Quotes get a number built here from the establishment, the box and the
+			// current time, so no counter is used.
+			if (Global.presu == 0)
+			{
+				GeneraNumFactura();
+			}
+			else
+			{
+				// Slots 5 and 6 stay null and concatenate as empty. With num_esta "1" and NUM_caja
+				// "2" the result is "001-002-" followed by the 12-digit yyMMddHHmmss stamp. A
+				// non-numeric num_esta or NUM_caja throws in int.Parse.
+				string[] array = new string[7]
+				{
+			int.Parse(Global.num_esta).ToString("000"),
+			"-",
+			int.Parse(Global.NUM_caja).ToString("000"),
+			"-",
+			null,
+			null,
+			null
+				};
+				DateTime now = DateTime.Now;
+				array[4] = now.ToString("yyMMddHHmmss");
+				Global.NUM_FACT = string.Concat(array);
+				text = "                                                   " + Global.Condi + "            N° " + Global.NUM_FACT;
+			}
+			// This separate instance is used only for RegistrarVenta and BorraTemporal at the end.
+			Ventas ventas = new Ventas();
+			string razonS = Global.RazonS;
+			string rUC = Global.RUC;
+			// The trailing spaces make sure Substring(0, 70) below has enough characters even for
+			// a short or empty address.
+			string text2 = Global.DIRECCION_F + "                                                                             ";
+			string text3 = DateTime.Today.ToString("dd-MMM-yyyy");
+			string text4 = " - Hora: " + DateAndTime.TimeOfDay.ToString("HH:mm");
+			string text5 = text;
+			string path;
+			// The path begins with a backslash, so it resolves against the root of the current
+			// drive. RazonS goes into the file name unfiltered, and FileMode.Create overwrites any
+			// file with the same name.
+			if (Global.presu == 1)
+			{
+				string[] array2 = new string[5]
+				{
+			"\\DOC_PDF\\PRESUPUESTOS_PDF\\",
+			Global.NUM_FACT,
+			"_",
+			null,
+			null
+				};
+				array2[3] = Global.RazonS;
+				array2[4] = "_.pdf";
+				path = string.Concat(array2);
+			}
+			else
+			{
+				string[] array2 = new string[5]
+				{
+			"\\DOC_PDF\\FACTURAS_PDF\\",
+			Global.NUM_FACT,
+			"_",
+			null,
+			null
+				};
+				array2[3] = Global.RazonS;
+				array2[4] = "_.pdf";
+				path = string.Concat(array2);
+			}
+			Document document = new Document(PageSize.A4, 30f, 20f, 20f, 20f);
+			PdfWriter pdfWriter = PdfWriter.GetInstance(document, new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None));
+			pdfWriter.CompressionLevel = 9;
+			pdfWriter.SetFullCompression();
+			document.Open();
+			document.NewPage();
+			PdfContentByte pdfContentByte = null;
+			float num = document.PageSize.Top;
+			Rectangle rect;
+			if (Global.presu == 1)
+			{
+				Image instance = Image.GetInstance("logo_presu.png", true);
+				instance.SetAbsolutePosition(60f, num - 130f);
+				document.Add(instance);
+			}
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.BeginText();
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 10f);
+			pdfContentByte.ShowTextAligned(0, "Fecha: " + text3 + text4 + text5, 65f, num - 140f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.ShowTextAligned(0, "Razón Social: " + razonS + "        RUC: " + rUC + "        Teléfono: " + Global.Tel_Cliente, 65f, num - 155f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.ShowTextAligned(0, "Dirección: " + text2.Substring(0, 70), 65f, num - 170f, 0f);
+			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 8f);
+			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.ShowTextAligned(0, "VALOR DE VENTA", 440f, num - 183f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.ShowTextAligned(0, "                                          ARTÍCULOS Y/O SERVICIOS                                                 EXENTA                 IVA 5%                   IVA 10%", 75f, num - 193f, 0f);
+			pdfContentByte.EndText();
+			// iTextSharp takes the corners as (llx, lly, urx, ury) and normalises swapped values.
+			// Border 15 is LEFT|RIGHT|TOP|BOTTOM, which draws all four sides.
+			rect = new Rectangle(document.PageSize.Width - 20f, 712f, 60f, 59.256f);
+			rect.Border = 15;
+			rect.BorderWidth = 0.5f;
+			rect.BorderColor = new BaseColor(0, 0, 205);
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.Rectangle(rect);
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.SetLineWidth(0.5f);
+			rect = new Rectangle(document.PageSize.Width - 20f, 667f, document.PageSize.Width - 230f, 657f);
+			rect.Border = 15;
+			rect.BorderWidth = 0.5f;
+			rect.BorderColor = new BaseColor(0, 0, 205);
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.Rectangle(rect);
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.SetLineWidth(0.5f);
+			rect = new Rectangle(document.PageSize.Width - 230f, num - 185f, 60f, 133f);
+			rect.Border = 15;
+			rect.BorderWidth = 0.5f;
+			rect.BorderColor = new BaseColor(0, 0, 205);
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.Rectangle(rect);
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.SetLineWidth(0.5f);
+			rect = new Rectangle(document.PageSize.Width - 164f, num - 185f, document.PageSize.Width - 92f, 133f);
+			rect.Border = 15;
+			rect.BorderWidth = 0.5f;
+			rect.BorderColor = new BaseColor(0, 0, 205);
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.Rectangle(rect);
+			rect = new Rectangle(document.PageSize.Width - 233f, 590f, 63f, 642f);
+			rect.Border = 15;
+			rect.BorderWidth = 0.5f;
+			rect.BorderColor = new BaseColor(0, 0, 205);
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.Rectangle(rect);
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.SetLineWidth(0.5f);
+			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 10f);
+			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.ShowTextAligned(0, "Objeto:", 69f, 632f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.ShowTextAligned(0, Global.Objeto + ".-", 103f, 632f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.ShowTextAligned(0, "Nro. de Escritura:", 69f, 612f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.ShowTextAligned(0, Global.NumEscri, 148f, 612f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.ShowTextAligned(0, "Protocolo:", 230f, 612f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.ShowTextAligned(0, Global.Protocolo, 276f, 612f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.ShowTextAligned(0, "Sección:", 69f, 594f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.ShowTextAligned(0, Global.SeccEscri, 110f, 594f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.ShowTextAligned(0, "Contribuyente:", 230f, 594f, 0f);
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.ShowTextAligned(0, Global.Contri, 296f, 594f, 0f);
+			pdfContentByte = pdfWriter.DirectContent;
+			pdfContentByte.SetLineWidth(0.5f);
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, num - 195f);
+			pdfContentByte.LineTo(60f, num - 195f);
+			pdfContentByte.SetColorStroke(new BaseColor(Color.Blue));
+			pdfContentByte.Stroke();
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, num - 185f);
+			pdfContentByte.LineTo(60f, num - 185f);
+			pdfContentByte.SetColorStroke(new BaseColor(Color.Blue));
+			pdfContentByte.Stroke();
+			// Footer rows are 12 pt apart, from 145 down to 73. The totals text below sits about
+			// 10 pt above each line (135, 123, 111, ...).
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, 145f);
+			pdfContentByte.LineTo(60f, 145f);
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, 133f);
+			pdfContentByte.LineTo(60f, 133f);
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, 121f);
+			pdfContentByte.LineTo(60f, 121f);
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, 109f);
+			pdfContentByte.LineTo(60f, 109f);
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, 97f);
+			pdfContentByte.LineTo(60f, 97f);
+			pdfContentByte.SetColorStroke(new BaseColor(Color.Blue));
+			pdfContentByte.Stroke();
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, 85f);
+			pdfContentByte.LineTo(60f, 85f);
+			pdfContentByte.SetColorStroke(new BaseColor(Color.Blue));
+			pdfContentByte.Stroke();
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, 73f);
+			pdfContentByte.LineTo(60f, 73f);
+			pdfContentByte.SetColorStroke(new BaseColor(Color.Blue));
+			pdfContentByte.Stroke();
+			Principal principal = new Principal();
+			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/factura_pdf.php");
+			httpWebRequest.Method = "POST";
+			// The fields are joined with '▼' inside the single form value "nu", in the order user,
+			// Facturar, Limite. They are not URL-encoded.
+			byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}▼", Global.USUARIO_SIST, Global.Facturar, Global.Limite));
+			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+			httpWebRequest.ContentLength = bytes.Length;
+			Stream requestStream = httpWebRequest.GetRequestStream();
+			requestStream.Write(bytes, 0, bytes.Length);
+			requestStream.Close();
+			WebResponse response = httpWebRequest.GetResponse();
+			requestStream = response.GetResponseStream();
+			StreamReader streamReader = new StreamReader(requestStream);
+			string text6 = streamReader.ReadToEnd();
+			streamReader.Close();
+			requestStream.Close();
+			response.Close();
+			string text7 = text6.ToUpper();
+			// A response containing "<br" is taken as a server error page and shown. Execution
+			// still continues with that text as data.
+			if (text7.Contains("<BR"))
+			{
+				MessageBox.Show(text6, "ERROR DE SERVIDOR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			// num2 is the distance below the page top for the first item row. Each row moves it
+			// down 12 pt.
+			double num2 = 261.0;
+			NumLet numLet = new NumLet();
+			double num3 = 0.0;
+			double num4 = 0.0;
+			// Rows are separated by '↔' and fields by '▲'. Field 2 is multiplied by field 5, field
+			// 3 is the description, and field 4 is the VAT rate (0, 5 or 10). Fragments shorter
+			// than 3 characters, such as the piece left by a trailing separator, are skipped.
+			string[] array3 = text6.Trim().Split('↔');
+			foreach (string text8 in array3)
+			{
+				if (text8.Length < 3)
+				{
+					continue;
+				}
+				string[] array4 = text8.Trim().Split('▲');
+				double num5 = double.Parse(array4[2]);
+				string text10 = array4[3];
+				double num6 = double.Parse(array4[5]);
+				// A negative amount in field 5 marks the discount line. If more than one row is
+				// negative, only the last one is kept in num3.
+				if (num6 < 0.0)
+				{
+					num3 = num6;
+				}
+				double num7 = 0.0;
+				// A rate other than 0, 5 or 10 adds the row to no column and to no total.
+				if (double.Parse(array4[4]) == 0.0)
+				{
+					num7 = num6 * num5;
+					Global.SumExe += num6 * num5;
+				}
+				double num8 = 0.0;
+				if (double.Parse(array4[4]) == 5.0)
+				{
+					num8 = num6 * num5;
+					Global.Sum5 += num6 * num5;
+				}
+				double num9 = 0.0;
+				if (double.Parse(array4[4]) == 10.0)
+				{
+					num9 = num6 * num5;
+					Global.Sum10 += num6 * num5;
+				}
+				// The description is padded and cut to 50 characters. The Lucida Console font
+				// (lucon.ttf) is monospaced, so the fixed widths line up as columns.
+				string text13 = (text10 + "                                                                            ").Substring(0, 50);
+				string text14 = "           " + num7.ToString("#,##0");
+				string text16 = "            " + num8.ToString("#,##0");
+				string text17 = "           " + num9.ToString("#,##0");
+				// A zero amount is replaced by spaces so the column stays blank instead of showing
+				// "0".
+				if (num7 == 0.0)
+				{
+					text14 = "            ";
+				}
+				if (num8 == 0.0)
+				{
+					text16 = "            ";
+				}
+				if (num9 == 0.0)
+				{
+					text17 = "            ";
+				}
+				// Taking the last 11 characters right-aligns each amount. Amounts longer than 11
+				// characters lose their leading digits.
+				string text18 = text14.Substring(text14.Length - 11, 11);
+				string text20 = text16.Substring(text16.Length - 11, 11);
+				string text21 = text17.Substring(text17.Length - 11, 11);
+				pdfContentByte.BeginText();
+				pdfContentByte.SetColorFill(BaseColor.BLACK);
+				pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);
+				pdfContentByte.ShowTextAligned(0, text13 + text18 + " " + text20 + " " + text21, 63f, num - (float)num2, 0f);
+				pdfContentByte.EndText();
+				num2 += 12.0;
+			}
+			// The discount row's product is already inside one of the rate sums. Subtracting num3
+			// adds it back, so TotalNum is the gross before discount. For example, 100,000 at 10%
+			// plus a -10,000 discount at 10% gives Sum10 = 90,000, TotalNum = 100,000 and num4 =
+			// 90,000.
+			Global.TotalNum = Global.SumExe + Global.Sum5 + Global.Sum10 + num3 * -1.0;
+			// Prices include VAT, so the tax share is amount*5/105 = amount/21 and amount*10/110 =
+			// amount/11. For example, 110,000 / 11 = 10,000.
+			Global.Total_iva5 = Global.Sum5 / 21.0;
+			Global.Total_iva10 = Global.Sum10 / 11.0;
+			Global.Total_Iva = Global.Total_iva5 + Global.Total_iva10;
+			string value = string.Format("{0:#,##0}", Global.TotalNum);
+			string value2 = string.Format("{0:#,##0.00}", Global.TotalNum);
+			num4 = Global.TotalNum + num3;
+			double num10 = num4;
+			// The amount in words is based on num10 (the net total). The cents check below reads
+			// value2, which is formatted from TotalNum.
+			string text22 = numLet.enletras(num10.ToString("#,##0"));
+			// When the last two digits (the decimals) are not "00", they are spelled out and
+			// appended.
+			if (value2.Length > 2)
+			{
+				string text23 = value2.Substring(value2.Length - 2, 2);
+				if (text23 != "00")
+				{
+					string number = value2.Substring(value2.Length - 2, 2);
+					text22 = text22 + " " + numLet.enletras(number);
+				}
+			}
+			pdfContentByte.BeginText();
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);
+			// The value is padded and its last 12 characters are taken, which right-aligns each
+			// column total under its header.
+			string text24 = "                                                                                     " + Global.SumExe.ToString("#,##0");
+			pdfContentByte.ShowTextAligned(0, text24.Substring(text24.Length - 12, 12), document.PageSize.Width - 237f, 135f, 0f);
+			string text25 = "                                                                                     " + Global.Sum5.ToString("#,##0");
+			pdfContentByte.ShowTextAligned(0, text25.Substring(text25.Length - 12, 12), document.PageSize.Width - 165f, 135f, 0f);
+			string text26 = "                                                                                     " + Global.Sum10.ToString("#,##0");
+			pdfContentByte.ShowTextAligned(0, text26.Substring(text26.Length - 12, 12), document.PageSize.Width - 93f, 135f, 0f);
+			pdfContentByte.ShowTextAligned(0, "VALOR PARCIAL: " + Global.SIMB_ + " " + value, 61.5f, 135f, 0f);
+			pdfContentByte.ShowTextAligned(0, "DESCUENTO: " + Global.SIMB_ + " " + (num3 * -1.0).ToString("#,##0"), 61.5f, 123f, 0f);
+			pdfContentByte.ShowTextAligned(0, "TOTAL: " + Global.SIMB_ + " " + num4.ToString("#,##0"), 61.5f, 111f, 0f);
+			pdfContentByte.EndText();
+			pdfContentByte.BeginText();
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 8f);
+			pdfContentByte.EndText();
+			pdfContentByte.BeginText();
+			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 9f);
+			pdfContentByte.ShowTextAligned(0, "LIQUIDACIÓN DEL IVA:  IVA 5%: " + string.Format("{0:#,##0}", Global.Total_iva5) + " | IVA 10%: " + string.Format("{0:#,##0}", Global.Total_iva10) + " | TOTAL DEL IVA: " + string.Format("{0:#,##0}", Global.Total_Iva), 61.5f, 99f, 0f);
+			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);
+			pdfContentByte.ShowTextAligned(0, "TOTAL REEMBOLSO DE IMPUESTO / TASA: " + Global.SumExe.ToString("#,##0"), 61.5f, 87f, 0f);
+			pdfContentByte.ShowTextAligned(0, "TOTAL VENTAS / SERVICIOS: ", 61.5f, 75f, 0f);
+			string text27 = "                    " + Global.SIMB_ + " " + num10.ToString("#,##0");
+			string text28 = text27.Substring(text27.Length - 20, 20);
+			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 11f);
+			pdfContentByte.ShowTextAligned(0, text28, 440f, 75f, 0f);
+			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 8f);
+			// The words are padded with dashes and cut at 100 characters, so there is always a
+			// fixed-length line and longer text is truncated.
+			string text29 = "Son " + Global.SIMB_ + " " + (text22 + "------------------------------------------------------------------------------------------------------------------------------------------------------------------").Substring(0, 100);
+			pdfContentByte.ShowTextAligned(0, text29, 61.5f, 63f, 0f);
+			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);
+			// ShowTextAligned is never passed a null message.
+			if (Global.mJE_ == null)
+			{
+				Global.mJE_ = "";
+			}
+			pdfContentByte.ShowTextAligned(0, Global.mJE_, 61.5f, num - 792f, 0f);
+			pdfContentByte.EndText();
+			pdfWriter.Flush();
+			document.Close();
+			// Opens the finished file with the viewer associated with .pdf in the shell.
+			Process.Start(path);
+			// Stock is deducted only on a pass where CONTADOR_F is 1. The server response is shown
+			// only when its first field is longer than 100 characters.
+			if (Global.CONTADOR_F == 1)
+			{
+				HttpWebRequest httpWebRequest2 = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/descontar_stock.php");
+				httpWebRequest2.Method = "POST";
+				byte[] bytes2 = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}", Global.USUARIO_SIST, Global.num_esta));
+				httpWebRequest2.ContentType = "application/x-www-form-urlencoded";
+				httpWebRequest2.ContentLength = bytes2.Length;
+				Stream requestStream2 = httpWebRequest2.GetRequestStream();
+				requestStream2.Write(bytes2, 0, bytes2.Length);
+				requestStream2.Close();
+				WebResponse response2 = httpWebRequest2.GetResponse();
+				requestStream2 = response2.GetResponseStream();
+				StreamReader streamReader2 = new StreamReader(requestStream2);
+				string text30 = streamReader2.ReadToEnd();
+				streamReader2.Close();
+				requestStream2.Close();
+				response2.Close();
+				string[] array5 = text30.Split('▲');
+				if (array5[0].Length > 100)
+				{
+					MessageBox.Show(text30);
+				}
+			}
+			// Only invoices advance the local counter. The table is chosen per box (CONFIG +
+			// NUM_caja), and NUM_caja is concatenated into the SQL.
+			if (Global.presu == 0)
+			{
+				string cmdText = "UPDATE CONFIG" + Global.NUM_caja + " SET NUM_FACT=NUM_FACT+1;";
+				SQLiteCommand sQLiteCommand = new SQLiteCommand(cmdText, Global.conexion);
+				sQLiteCommand.ExecuteNonQuery();
+			}
+			if (Global.presu == 0)
+			{
+				ventas.RegistrarVenta();
+			}
+			ventas.BorraTemporal();
+			// The sums are accumulated with += across rows and across calls. Resetting them here,
+			// before the recursive pass below, keeps one document's totals out of the next.
+			Global.Sum10 = 0.0;
+			Global.Sum5 = 0.0;
+			Global.SumExe = 0.0;
+			Global.Total_Iva = 0.0;
+			Global.Total_iva10 = 0.0;
+			Global.Total_iva5 = 0.0;
+			Global.TotalNum = 0.0;
+			string uSUARIO_SIST = Global.USUARIO_SIST;
+			HttpWebRequest httpWebRequest3 = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/fact_consult_temp.php");
+			httpWebRequest3.Method = "POST";
+			byte[] bytes3 = Encoding.UTF8.GetBytes(string.Format("nu={0}", uSUARIO_SIST));
+			httpWebRequest3.ContentType = "application/x-www-form-urlencoded";
+			httpWebRequest3.ContentLength = bytes3.Length;
+			Stream requestStream3 = httpWebRequest3.GetRequestStream();
+			requestStream3.Write(bytes3, 0, bytes3.Length);
+			requestStream3.Close();
+			WebResponse response3 = httpWebRequest3.GetResponse();
+			requestStream3 = response3.GetResponseStream();
+			StreamReader streamReader3 = new StreamReader(requestStream3);
+			string text31 = streamReader3.ReadToEnd();
+			streamReader3.Close();
+			requestStream3.Close();
+			response3.Close();
+			string[] array6 = text31.Split('▲');
+			if (array6[0].Length > 100)
+			{
+				MessageBox.Show(text31);
+			}
+			// "SI" means temporary items remain for this user. Another document is then produced
+			// by recursion, and CONTADOR_F counts the passes. Any other reply resets the counter
+			// to 1 for the next sale.
+			if (array6[0] == "SI")
+			{
+				Global.CONTADOR_F++;
+				FacturaGrandeEscri();
+			}
+			else
+			{
+				Global.CONTADOR_F = 1;
+			}
+			Global.Presupuestar = false;
+		}
+	}
+}

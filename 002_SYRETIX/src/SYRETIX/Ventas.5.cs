@@ -1,0 +1,392 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+namespace SYRETIX
+{
+    public partial class Ventas : Form
+    {
+        public void Presupuesto()
+        {
+            Global.Limite = 52; Ventas visu = new Ventas();
+            string text = "";
+
+            // The name is unique only to the second. FileMode.Create replaces a file of the same
+            // name.
+            string text2 = "PRESUPUESTO N° " + Global.num_esta + "-" + Global.NUM_caja + "-" +  DateTime.Now.ToString("yyMMddHHmmss");
+            // The path is rooted at the current drive, and the folders must already exist.
+            text = "\\DOC_PDF\\PRESUPUESTOS_PDF\\" + Global.RazonS + "_" + text2 + "_.pdf";
+
+            string filePath = text;
+            // The left margin of 60 and right margin of 20 match the frame drawn from x=60 to
+            // width-20.
+            Document document = new Document(PageSize.A4, 60f, 20f, 90f, 20f);
+            PdfWriter instance = PdfWriter.GetInstance(document, new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None));
+            instance.CompressionLevel = 9;
+            instance.SetFullCompression();
+            document.Open();
+            document.NewPage();
+            PdfContentByte directContent;
+            float top = document.PageSize.Top;
+
+
+            if (Global.presu == 1)
+            {
+
+                Image image = Image.GetInstance("logo_presu.png", true);
+                image.SetAbsolutePosition(60f, top - 70f); document.Add(image);
+
+            }
+
+            directContent = instance.DirectContent;
+            // The month name follows the current culture.
+            string str = DateTime.Now.ToString("dd") + " de " + DateTime.Now.ToString("MMMM") + " de " + DateTime.Now.ToString("yyyy") + ".-";
+            PdfPTable pdfPTable = new PdfPTable(1);
+            Phrase phrase = new Phrase(Global.PresuCiudad + ", " + str, FontFactory.GetFont(FontFactory.DefaultEncoding, 12f, BaseColor.BLACK));
+            PdfPCell pdfPCell = new PdfPCell(phrase);
+            // Alignment 2 is right-aligned. Alignment 3, used below, is justified.
+            pdfPCell.HorizontalAlignment = 2;
+            pdfPCell.BackgroundColor = new BaseColor(255, 255, 255);
+            pdfPCell.BorderColor = new BaseColor(255, 255, 255);
+            pdfPTable.AddCell(pdfPCell);
+            pdfPTable.WidthPercentage = 100f;
+            document.Add(pdfPTable);
+            string text3 = CultureInfo.InvariantCulture.TextInfo.ToTitleCase(Global.DIRECCION_F.ToLower());
+            PdfPTable pdfPTable2 = new PdfPTable(1);
+            Phrase phrase2 = new Phrase(Global.RazonS + "\nRUC: " + Global.RUC + "\n" + text3 +"\n\n" + Global.PresuText, FontFactory.GetFont(FontFactory.DefaultEncoding, 12f, BaseColor.BLACK));
+            PdfPCell pdfPCell2 = new PdfPCell(phrase2);
+            pdfPCell2.HorizontalAlignment = 3;
+            pdfPCell2.BackgroundColor = new BaseColor(255, 255, 255);
+            pdfPCell2.BorderColor = new BaseColor(255, 255, 255);
+            pdfPTable2.AddCell(pdfPCell2);
+            pdfPTable2.WidthPercentage = 100f;
+            document.Add(pdfPTable2);
+            directContent.BeginText();
+            directContent.SetColorFill(BaseColor.BLACK);
+            directContent.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", true), 8f);
+            directContent.SetColorFill(BaseColor.BLACK);
+            directContent.ShowTextAligned(0, text2, 61f, top - 288f, 0f);
+            directContent.SetColorFill(BaseColor.BLUE);
+            directContent.ShowTextAligned(0, "CANTIDAD                                      " + "ARTÍCULOS Y/O SERVICIOS                                                                               " + "PRECIO/U             MONTO", 61f, top - 299f, 0f);
+            directContent.EndText();
+            //Cuadro
+            Rectangle rectangle = new Rectangle((float)document.PageSize.Width - 20f, top - 290f, 60f, 59.256f);
+            // Border 15 draws all four sides.
+            rectangle.Border = 15;
+            rectangle.BorderWidth = 0.5f;
+            rectangle.BorderColor = new BaseColor(0, 0, 205);
+            directContent = instance.DirectContent;
+            directContent.Rectangle(rectangle);
+            directContent = instance.DirectContent;
+            directContent.SetLineWidth(0.5f);
+            rectangle = new Rectangle((float)document.PageSize.Width - 135f, top - 290f, (float)document.PageSize.Width - 490f, 109f);
+            rectangle.Border = 15;
+            rectangle.BorderWidth = 0.5f;
+            rectangle.BorderColor = new BaseColor(0, 0, 205);
+            directContent = instance.DirectContent;
+            directContent.Rectangle(rectangle);
+            directContent = instance.DirectContent;
+            directContent.SetLineWidth(0.5f);
+            rectangle = new Rectangle((float)document.PageSize.Width - 135f, top - 290f, (float)document.PageSize.Width - 77f, 109f);
+            rectangle.Border = 15;
+            rectangle.BorderWidth = 0.5f;
+            rectangle.BorderColor = new BaseColor(0, 0, 205);
+            directContent = instance.DirectContent;
+            directContent.Rectangle(rectangle);
+            directContent = instance.DirectContent;
+            directContent.SetLineWidth(0.5f);
+            directContent.MoveTo((float)document.PageSize.Width - 20f, top - 290f);
+            directContent.LineTo(60f, top - 290f);
+            directContent.SetColorStroke(new BaseColor(System.Drawing.Color.Blue));
+            directContent.Stroke();
+            directContent.MoveTo((float)document.PageSize.Width - 20f, top - 300f);
+            directContent.LineTo(60f, top - 300f);
+            directContent.SetColorStroke(new BaseColor(System.Drawing.Color.Blue));
+            directContent.Stroke();
+            // The lines at 109, 97, 85 and 73 separate the totals rows, whose text sits at 99, 87,
+            // 75 and 63.
+            directContent.MoveTo((float)document.PageSize.Width - 20f, 109f);
+            directContent.LineTo(60f, 109f);
+            directContent.MoveTo((float)document.PageSize.Width - 20f, 97f);
+            directContent.LineTo(60f, 97f);
+            directContent.SetColorStroke(new BaseColor(System.Drawing.Color.Blue));
+            directContent.Stroke();
+            directContent.MoveTo((float)document.PageSize.Width - 20f, 85f);
+            directContent.LineTo(60f, 85f);
+            directContent.SetColorStroke(new BaseColor(System.Drawing.Color.Blue));
+            directContent.Stroke();
+            directContent.MoveTo((float)document.PageSize.Width - 20f, 73f);
+            directContent.LineTo(60f, 73f);
+            directContent.SetColorStroke(new BaseColor(System.Drawing.Color.Blue));
+            directContent.Stroke();
+            Principal principal = new Principal();
+
+            string s3 = "http://" + Global._host + "/norsaria/factura_pdf.php";
+            global::System.Net.HttpWebRequest httpWebRequest = (global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(s3);
+            httpWebRequest.Method = "POST";
+            // The fields are joined with '▼'. Limite, set to 52 at the start, goes as the third
+            // field.
+            byte[] bytes10 = global::System.Text.Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}▼", new object[]
+			{
+				Global.USUARIO_SIST,
+				Global.Facturar,
+				Global.Limite
+			}));
+            httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+            httpWebRequest.ContentLength = (long)bytes10.Length;
+            global::System.IO.Stream requestStream = httpWebRequest.GetRequestStream();
+            requestStream.Write(bytes10, 0, bytes10.Length);
+            requestStream.Close();
+            global::System.Net.HttpWebResponse httpWebResponse = (global::System.Net.HttpWebResponse)httpWebRequest.GetResponse();
+            requestStream = httpWebResponse.GetResponseStream();
+            global::System.IO.StreamReader streamReader = new StreamReader(requestStream);
+            string t = streamReader.ReadToEnd();
+            streamReader.Close();
+            requestStream.Close();
+            httpWebResponse.Close();
+            string text4 = t.ToUpper();
+            // A server error page contains HTML line breaks. It is shown to the user, but the
+            // response is still parsed as rows.
+            bool flag2 = text4.Contains("<BR");
+            if (flag2)
+            {
+                MessageBox.Show(t, "ERROR DE SERVIDOR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            // Item rows start 311pt below the page top, just under the column titles at top-299,
+            // and each row moves down 8.25pt.
+            double num = 311;
+            NumLet numLet = new NumLet();
+            double num2 = 0;
+            double num3 = 0;
+
+            // Rows are split on '↔' and fields on '▲'. Field 2 is the quantity, 3 the description,
+            // 4 the tax rate (0, 5 or 10) and 5 the unit price. A row with fewer than six fields
+            // throws IndexOutOfRangeException.
+            string[] array2 = t.Trim().Split(new char[] { '↔' });
+            foreach (string row in array2)
+            {
+                // This skips empty or near-empty pieces, such as the one left after a trailing
+                // separator.
+                if (row.Length >= 3)
+                {
+                    string[] array3 = row.Trim().Split(new char[]
+                    {
+                        '▲'
+                    });
+                    string text5 = array3[1];
+                    // double.Parse uses the current culture, so the server's decimal separator
+                    // must match the machine's.
+                    double num4 = double.Parse(array3[2]);
+                    string text6 = array3[3];
+                    double num5 = double.Parse(array3[5]);
+                    // num2 keeps the unit price of the last line whose price is negative, not
+                    // multiplied by its quantity.
+                    if (num5 < 0.0)
+                    {
+                        num2 = num5;
+                    }
+                    double num6;
+                    // A rate other than 0, 5 or 10 adds to no sum, yet the row is still printed
+                    // with its amount.
+                    if (double.Parse(array3[4]) == 0.0)
+                    {
+                        num6 = num5 * num4;
+                        Global.SumExe += num5 * num4;
+                    }
+                    else
+                    {
+                        num6 = 0.0;
+                    }
+                    double num7;
+                    if (double.Parse(array3[4]) == 5.0)
+                    {
+                        num7 = num5 * num4;
+                        Global.Sum5 += num5 * num4;
+                    }
+                    else
+                    {
+                        num7 = 0.0;
+                    }
+                    double num8;
+                    if (double.Parse(array3[4]) == 10.0)
+                    {
+                        num8 = num5 * num4;
+                        Global.Sum10 += num5 * num4;
+                    }
+                    else
+                    {
+                        num8 = 0.0;
+                    }
+                    string str2 = (text5 + "             ").Substring(0, 13);
+                    string str3 = (num4 + "    ").Substring(0, 4);
+                    // The description is padded or cut to exactly 72 characters. Together with the
+                    // monospaced lucon.ttf font, this keeps the price columns lined up.
+                    string str4 = (text6 + "                                                                                                          ").Substring(0, 72);
+                    string str5 = "           " + num6.ToString("#,##0.##");
+                    string str6 = "           " + num5.ToString("#,##0.##");
+                    string str7 = "            " + num7.ToString("#,##0.##");
+                    string str8 = "           " + num8.ToString("#,##0.##");
+                    string str9 = "           " + (num5 * num4).ToString("#,##0.##");
+                    // Amounts of zero in a tax column print as blanks instead of "0".
+                    if (num6 == 0.0)
+                    {
+                        str5 = "            ";
+                    }
+                    if (num7 == 0.0)
+                    {
+                        str7 = "            ";
+                    }
+                    if (num8 == 0.0)
+                    {
+                        str8 = "            ";
+                    }
+                    // Padding on the left and keeping the last 11 characters right-aligns each
+                    // amount. A number longer than 11 characters loses its leading digits.
+                    string text7 = str5.Substring((str5.Length - 11), 11);
+                    string text8 = str6.Substring((str6.Length - 11), 11);
+                    string text9 = str7.Substring((str7.Length - 11), 11);
+                    string text10 = str8.Substring((str8.Length - 11), 11);
+                    string text11 = str9.Substring((str9.Length - 11), 11);
+                    directContent.BeginText();
+                    directContent.SetColorFill(BaseColor.BLACK);
+                    directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 8f);
+                    directContent.ShowTextAligned(0, str3 + "     " + str4 + " " + text8 + " " + text11, 65f, (float)(top - (float)num), 0f);
+                    directContent.EndText();
+                    num += 8.25;
+                }
+            }
+            // A negative-price line has already lowered one of the rate sums. Adding back -num2
+            // gives the gross before discount. Example: 100,000 at 10% plus a line of -10,000
+            // gives Sum10 90,000, num2 -10,000 and TotalNum 100,000.
+            Global.TotalNum = Global.SumExe + Global.Sum5 + Global.Sum10 + (num2 * -1.0);
+            // Prices include tax, so the tax share is a fraction of the gross. At 5%, 105 / 21 =
+            // 5. At 10%, 110 / 11 = 10.
+            Global.Total_iva5 = Global.Sum5 / 21.0;
+            Global.Total_iva10 = Global.Sum10 / 11.0;
+            Global.Total_Iva = Global.Total_iva5 + Global.Total_iva10;
+            string str10 = string.Format("{0:#,##0.##}", Global.TotalNum);
+            string s = string.Format("{0:#,##0.00}", Global.TotalNum);
+            // This is the net after the discount, 90,000 in the example above. It is the figure
+            // printed as the total and spelled in words.
+            num3 = Global.TotalNum + num2;
+            double dec = num3;
+            string str11 = numLet.enletras(dec.ToString("#,##0.##"));
+            // The cents come from TotalNum formatted with two decimals. For 1,234.50 they are
+            // "50", which are spelled after the whole part. "00" adds nothing.
+            if (s.Length > 2)
+            {
+                string text12 = s.Substring(s.Length - 2, 2);
+                if (text12 != "00")
+                {
+                    string s2 = s.Substring(s.Length - 2, 2);
+                    str11 = str11 + " " + numLet.enletras(s2);
+                    
+                }
+            }
+            directContent.BeginText();
+            directContent.SetColorFill(BaseColor.BLACK);
+            directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 8f);
+            directContent.ShowTextAligned(0, "VALOR PARCIAL: " + Global.SIMB_ + " " + str10, 61.5f, 99f, 0f);
+            directContent.ShowTextAligned(0, "DESCUENTO: " + Global.SIMB_ + " "  + (num2 * -1.0).ToString("#,##0"), 61.5f, 87f, 0f);
+            directContent.EndText();
+           
+            directContent.BeginText();
+            directContent.SetColorFill(BaseColor.BLACK);
+            directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 8f);
+            directContent.EndText();
+            directContent.BeginText();
+            directContent.SetColorFill(BaseColor.BLACK);
+            directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 8f);
+            directContent.ShowTextAligned(0, "TOTAL VENTAS / SERVICIOS: " , 61.5f, 75f, 0f);
+            string formatString = "                    " + Global.SIMB_ + " " + num3.ToString("#,##0.##");
+            // The currency symbol and total are right-aligned in a 20-character field at 11pt.
+            string text99 = formatString.Substring(formatString.Length - 20, 20);
+            directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 11f);
+            directContent.ShowTextAligned(0, text99, 440f, 75f, 0f);
+            directContent.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", true), 8f);
+            // Dashes fill the space after the amount in words, and the line is cut to 100
+            // characters so it never runs past the frame.
+            directContent.ShowTextAligned(0, "Son " +  Global.SIMB_ + " "  + (str11 + "------------------------------------------------------------------------------------------------------------------------------------------------------------------").Substring(0, 100), 61.5f, 63f, 0f);
+            directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 8f);
+            if (Global.mJE_ == null)
+            {
+                Global.mJE_ = "";
+            }
+            
+                // On A4 (top 842) this places the message 50pt above the bottom edge.
+                directContent.ShowTextAligned(0, Global.mJE_, 61.5f, top - 792f, 0f);
+            directContent.EndText();
+            instance.Flush();
+            document.Close();
+            // The document must be closed first so the viewer opens a complete file.
+            Process.Start(text);
+            visu.BorraTemporal();
+            // These global sums must be zero on entry, because the row loop only adds to them.
+            Global.Sum10 = 0;
+            Global.Sum5 = 0;
+            Global.SumExe = 0;
+            Global.Total_Iva = 0;
+            Global.Total_iva10 = 0;
+            Global.Total_iva5 = 0;
+            Global.TotalNum = 0;
+
+            ///////////////////////////consulta datos despues de ingresar//////////////////
+           
+            string NU_FAC = Global.USUARIO_SIST ;
+
+            string s4 = "http://" + Global._host + "/norsaria/fact_consult_temp.php";
+            global::System.Net.HttpWebRequest httpWebRequest4 = (global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(s4);
+            httpWebRequest4.Method = "POST";
+            byte[] bytes4 = global::System.Text.Encoding.UTF8.GetBytes(string.Format("nu={0}", new object[]{NU_FAC}));
+            httpWebRequest4.ContentType = "application/x-www-form-urlencoded";
+            httpWebRequest4.ContentLength = (long)bytes4.Length;
+            global::System.IO.Stream requestStream2 = httpWebRequest4.GetRequestStream();
+            requestStream2.Write(bytes4, 0, bytes4.Length);
+            requestStream2.Close();
+            global::System.Net.HttpWebResponse httpWebResponse2 = (global::System.Net.HttpWebResponse)httpWebRequest4.GetResponse();
+            requestStream2 = httpWebResponse2.GetResponseStream();
+            global::System.IO.StreamReader streamReader2 = new StreamReader(requestStream2);
+            string text13 = streamReader2.ReadToEnd();
+            streamReader2.Close();
+            requestStream2.Close();
+            httpWebResponse2.Close();
+            string[] array = text13.Split(new char[]
+                {
+                    '▲'
+            });
+
+            // A first field over 100 characters is taken as server error text and shown before the
+            // "SI" check.
+            if (array[0].Length > 100)
+            {
+                MessageBox.Show(text13);
+            }
+
+            if (array[0] == "SI")
+            {
+                Global.CONTADOR_F = Global.CONTADOR_F + 1;
+                // Recursion builds one more quotation while the server reports "SI". The totals
+                // were zeroed above, so each file starts from nothing, and Global.Presupuestar is
+                // set false only after the deepest call returns.
+                Presupuesto();
+            }
+            else
+            {
+                Global.CONTADOR_F = 1;
+            }
+            Global.Presupuestar = false;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

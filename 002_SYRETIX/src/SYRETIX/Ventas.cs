@@ -1,0 +1,872 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
+
+namespace SYRETIX
+{
+	public partial class Ventas : Form
+	{
+		/// <summary>
+		/// Restores the form position and the sale options kept in Global, then reloads the current
+		/// sale from the server.
+		/// </summary>
+		private void Ventas_Activated(object sender, EventArgs e)
+		{
+			Principal principal = new Principal();
+			base.Width = 1098;
+			base.Top = principal.Top + 32;
+			base.Left = 252;
+			base.Width = 1099;
+			this.checPresu.Checked = Global.Presupuestar;
+			this.checFacturar.Checked = Global.Facturar;
+			this.checCred_o_Cont.Checked = Global.FCredito;
+			this.checCon_pag.Checked = Global.CPagare;
+			this.MostrarGridVenta();
+		}
+
+		/// <summary>
+		/// Resets the entry fields and every per-sale value in Global, so the next sale starts
+		/// without the previous client, seller or invoice options.
+		/// </summary>
+		public void Limpiar()
+		{
+			this.TextBox1.Text = "";
+			this.TextBox2.Text = "";
+			this.TextBox3.Text = "";
+			this.TextBox4.Text = "";
+			this.Entrega_text.Text = "";
+			this.Vuelto_label.Text = "";
+			this.TOTAL_label.Text = "0";
+			this.ID_LABEL.Text = "";
+			this.checPresu.Checked = false;
+			Global.Condicion = "";
+			Global.VCredito = false;
+			Global.RazonS = "";
+			Global.RUC = "";
+			Global.Tel_Cliente = "";
+			Global.ID_cliente = 0;
+			Global.SALDO_CLI = 0.0;
+			Global.Con_Pagare = false;
+			Global.COND = "";
+			Global.DIRECCION_F = "";
+			Global.no_imp_ticket = 0;
+			Global.Presupuestar = false;
+			Global.Facturar = false;
+			Global.FCredito = false;
+			Global.CPagare = false;
+			Global.Objeto = "";
+			Global.SeccEscri = "";
+			Global.NumEscri = "";
+			Global.Protocolo = "";
+			Global.Contri = "";
+			Global.Vendedor = "";
+			Global.ID_vendedor = 0;
+			Global.RegistrarLV = 0;
+			Global.NUM_FACT = "";
+			Global.viene_de = 0;
+			this.panelVendedores.Enabled = false;
+			this.combo_Vendedor.Text = "";
+			this.TextBox1.Enabled = true;
+			this.TextBox2.Enabled = true;
+			this.TextBox3.Enabled = true;
+			this.TextBox4.Enabled = true;
+			Ventas.VieneDeRUC = 0;
+			this.chec_vuelto4.Checked = false;
+			this.chec_vuelto3.Checked = false;
+			this.chec_vuelto2.Checked = false;
+			this.chec_vuelto1.Checked = false;
+			this.cuenta_en_linea();
+			this.labelFACTURAR.Visible = false;
+			this.checFacturar.BackColor = Global.ColorSistema;
+			this.timer1.Enabled = false;
+			this.timer1.Stop();
+			this.Opt_Precio1.Text = "<&1: ";
+			this.Opt_Precio2.Text = "<&2: ";
+			this.Opt_Precio3.Text = "<&3: ";
+		}
+
+		private void Listar_Click(object sender, EventArgs e)
+		{
+			if (this.panel_VueltoTotal.Visible)
+			{
+				return;
+			}
+			// A numeric entry with a product already loaded first applies the edited price to the
+			// temporary line; any parse failure simply skips this.
+			try
+			{
+				double num = double.Parse(this.TextBox1.Text);
+				if (this.ID_LABEL.Text.Trim() != "")
+				{
+					this.CambiarPrecioTemp();
+				}
+			}
+			catch
+			{
+			}
+			this.cuenta_en_linea();
+			string text = "";
+			// Codes shorter than 7 characters are left-padded with zeros to 7, keeping a leading
+			// minus in front, e.g. "-45" becomes "-0000045".
+			if (this.TextBox1.Text.Length < 7 & this.TextBox1.Text.Length > 0)
+			{
+				if (this.TextBox1.Text.Substring(0, 1) == "-")
+				{
+					text = "-";
+					this.TextBox1.Text = this.TextBox1.Text.Substring(1, this.TextBox1.Text.Length - 1);
+				}
+				while (this.TextBox1.Text.Length != 7)
+				{
+					this.TextBox1.Text = "0" + this.TextBox1.Text;
+				}
+				if (text == "-")
+				{
+					this.TextBox1.Text = "-" + this.TextBox1.Text;
+				}
+			}
+			// When the client or order list is open, Enter picks its current row instead of
+			// reading a product code.
+			if (this.DataG3.Visible)
+			{
+				string text2 = this.DataG3.CurrentRow.Cells[0].Value.ToString();
+				string text3 = this.DataG3.CurrentRow.Cells[1].Value.ToString();
+				string text4 = this.DataG3.CurrentRow.Cells[2].Value.ToString();
+				string text5 = this.DataG3.CurrentRow.Cells[4].Value.ToString();
+				string text6 = this.DataG3.CurrentRow.Cells[3].Value.ToString();
+				// Outside an online sale the row is a client; during one it is an online order,
+				// whose third column is the order number.
+				if (Global.venta_enLinea == 0)
+				{
+					this.RAZON_TBox.Text = text2;
+					this.RUC_TBox.Text = text3;
+					Global.DIRECCION_F = text4;
+					this.ID_CLIENTE_LB.Text = text5;
+					Global.Cel_DeuP = text6;
+					this.DataG3.Visible = false;
+					this.TextBox1.Select();
+					if (Global.espera == 1)
+					{
+						this.RAZON_TBox.Text = this.DataG3.CurrentRow.Cells[0].Value.ToString();
+						this.RUC_TBox.Text = this.DataG3.CurrentRow.Cells[1].Value.ToString();
+						this.DataG3.Visible = false;
+						this.TextBox1.Select();
+						this.button3_Click(sender, e);
+					}
+				}
+				else
+				{
+					this.RAZON_TBox.Text = this.DataG3.CurrentRow.Cells[0].Value.ToString();
+					this.RUC_TBox.Text = this.DataG3.CurrentRow.Cells[1].Value.ToString();
+					Global.Num_Pedido = this.DataG3.CurrentRow.Cells[2].Value.ToString();
+					this.DataG3.Visible = false;
+					this.TextBox1.Select();
+					this.Venta_lineaClick();
+				}
+			}
+			// A 13-character entry is treated as a scale barcode only when its first two
+			// characters match a scale prefix and the server does not already know the full code;
+			// a registered code is looked up as an ordinary product below.
+			if (this.TextBox1.Text.Length == 13)
+			{
+				bool flag = false;
+				if (this.TextBox1.Text.Substring(0, 2) == Global.Balanza_K || this.TextBox1.Text.Substring(0, 2) == Global.Balanza_U)
+				{
+					try
+					{
+						HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/consultar_prod_x_cod.php");
+						httpWebRequest.Method = "POST";
+						byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(this.TextBox1.Text));
+						httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+						httpWebRequest.ContentLength = (long)bytes.Length;
+						using (Stream requestStream = httpWebRequest.GetRequestStream())
+						{
+							requestStream.Write(bytes, 0, bytes.Length);
+						}
+						using (WebResponse response = httpWebRequest.GetResponse())
+						{
+							using (Stream responseStream = response.GetResponseStream())
+							{
+								using (StreamReader streamReader = new StreamReader(responseStream))
+								{
+									string text7 = streamReader.ReadToEnd();
+									// Any non-empty reply without "ERROR" counts as a registered
+									// product, so the weight is not split out of the code.
+									if (!string.IsNullOrEmpty(text7) && !text7.ToUpper().Contains("ERROR"))
+									{
+										flag = true;
+									}
+								}
+							}
+						}
+					}
+					catch
+					{
+					}
+				}
+				if (!flag)
+				{
+					// Weight scale: characters 7 to 11 hold the weight in grams, so
+					// "12345670125009" style codes give 01250 / 1000 = 1.25 as the quantity. Only
+					// read when the first two of those digits are below 30.
+					if (this.TextBox1.Text.Substring(0, 2) == Global.Balanza_K && int.Parse(this.TextBox1.Text.Substring(7, 2)) < 30)
+					{
+						float value = float.Parse(this.TextBox1.Text.Substring(7, 5)) / 1000f;
+						this.TextBox4.Text = string.Format("{0:0.###}", value);
+						// Keeps only the 7-character product code, matching the zero padding
+						// applied to short codes above.
+						this.TextBox1.Text = this.TextBox1.Text.Substring(0, 7);
+					}
+					// Unit scale: characters 7 to 11 are taken as a whole count, e.g. 00003 gives
+					// quantity 3. Only read when the first two of those digits are below 2.
+					if (this.TextBox1.Text.Substring(0, 2) == Global.Balanza_U && int.Parse(this.TextBox1.Text.Substring(7, 2)) < 2)
+					{
+						int num2 = int.Parse(this.TextBox1.Text.Substring(7, 5));
+						this.TextBox4.Text = string.Format("{0:0.###}", num2);
+						this.TextBox1.Text = this.TextBox1.Text.Substring(0, 7);
+					}
+				}
+			}
+			if (this.TextBox1.Text == "")
+			{
+				this.TextBox1.Select();
+			}
+			else if (this.TextBox1.Text.Substring(this.TextBox1.Text.Length - 1, 1) == ",")
+			{
+				this.TextBox3.Text = this.TextBox1.Text.Substring(0, this.TextBox1.Text.Length - 1);
+				this.TextBox2.Select();
+				// A negative price is a discount line, so the description is prefilled for the
+				// user to confirm.
+				if (this.TextBox1.Text.Substring(0, 1) == "-" && this.TextBox2.Text.Length < 1)
+				{
+					this.TextBox2.Text = "DESCUENTO";
+					this.TextBox2.SelectAll();
+				}
+				else if (this.TextBox2.Text.Length < 1)
+				{
+					this.TextBox2.Select();
+				}
+				else if (this.TextBox3.Text.Length < 1)
+				{
+					this.TextBox3.Select();
+				}
+				else
+				{
+					if (this.TextBox4.Text == "" | this.TextBox4.Text == "0")
+					{
+						this.TextBox4.Text = "1";
+					}
+					if (Global.US_VEN_X_PRECIO == 1)
+					{
+						this.Vende_por_precio();
+					}
+					else
+					{
+						MessageBox.Show("No tiene permiso para vender por precio.", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						this.TextBox1.Text = "";
+						this.TextBox1.Select();
+					}
+				}
+			}
+			else
+			{
+				string text8 = "";
+				this.Cursor = Cursors.WaitCursor;
+				HttpWebRequest httpWebRequest2 = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/consultar_prod_x_cod.php");
+				httpWebRequest2.Method = "POST";
+				byte[] bytes2 = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(this.TextBox1.Text));
+				httpWebRequest2.ContentType = "application/x-www-form-urlencoded";
+				httpWebRequest2.ContentLength = (long)bytes2.Length;
+				Stream requestStream2 = httpWebRequest2.GetRequestStream();
+				requestStream2.Write(bytes2, 0, bytes2.Length);
+				requestStream2.Close();
+				WebResponse response2 = httpWebRequest2.GetResponse();
+				requestStream2 = response2.GetResponseStream();
+				StreamReader streamReader2 = new StreamReader(requestStream2);
+				text8 = streamReader2.ReadToEnd();
+				streamReader2.Close();
+				requestStream2.Close();
+				response2.Close();
+				this.Cursor = Cursors.Default;
+				string text9 = text8.ToUpper();
+				bool flag2 = text9.Contains("ERROR");
+				if (flag2)
+				{
+					MessageBox.Show(text8);
+				}
+				else
+				{
+					if (text8 != "")
+					{
+						Global.si = text8;
+					}
+					else
+					{
+						MessageBox.Show(this.TextBox1.Text + " No está registrado.", "NO REGISTRADO", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return;
+					}
+					// The product reply is fields joined by '▲': 0 id, 1 description, 2 code, 5
+					// base price, 17 and 18 the second and third prices, 14 a flag that forces
+					// quantity 1.
+					string[] array = Global.si.Split('▲');
+					this.ID_LABEL.Text = array[0];
+					this.TextBox2.Text = array[1];
+					this.TextBox1.Text = array[2];
+					double precioVentaP = double.Parse(array[3].ToString());
+					string text10 = array[4].ToString();
+					// A product whose base price is zero or less is never added to the sale.
+					if (double.Parse(array[5].ToString()) <= 0.0)
+					{
+						MessageBox.Show("Este artículo tiene ''Precio Cero''. No puede listarse.\nVaya a Regsistro de Productos y cambie su precio a un valor correcto.", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					}
+					else
+					{
+						if (this.TextBox3.Text == "")
+						{
+							this.TextBox3.Text = string.Format("{0:0.##}", double.Parse(array[5].ToString()));
+						}
+						string text11 = array[6].ToString();
+						string text12 = array[9].ToString();
+						string text13 = array[10].ToString();
+						string text14 = array[11].ToString();
+						string text15 = array[12].ToString();
+						int num3 = int.Parse(array[13].ToString());
+						float num4 = float.Parse(array[17].ToString());
+						float num5 = float.Parse(array[18].ToString());
+						float num6 = float.Parse(array[19].ToString());
+						float num7 = float.Parse(array[20].ToString());
+						this.Opt_Precio3.Text = "<&3: " + double.Parse(array[18]).ToString("0.##");
+						this.Opt_Precio2.Text = "<&2: " + double.Parse(array[17]).ToString("0.##");
+						this.Opt_Precio1.Text = "<&1: " + double.Parse(array[5]).ToString("0.##");
+						if (this.Opt_Precio2.Checked)
+						{
+							this.TextBox3.Text = double.Parse(array[17]).ToString("0.##");
+						}
+						if (this.Opt_Precio3.Checked)
+						{
+							this.TextBox3.Text = double.Parse(array[18]).ToString("0.##");
+						}
+						// Quantity defaults to 1 when empty or zero; the second check also moves
+						// focus to the quantity box so the user can change it before listing.
+						if (this.TextBox4.Text == "" | this.TextBox4.Text == "0")
+						{
+							if (array[14].ToString() == "1")
+							{
+								this.TextBox4.Text = "1";
+							}
+						}
+						if (this.TextBox4.Text == "" | this.TextBox4.Text == "0")
+						{
+							this.TextBox4.Text = "1";
+							this.TextBox4.Select();
+						}
+						else
+						{
+							string text16 = this.TextBox4.Text;
+							string sISTEMA_USUARIO = Global.USUARIO_SIST;
+							string text17 = this.TextBox3.Text;
+							this.Cursor = Cursors.WaitCursor;
+							HttpWebRequest httpWebRequest3 = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/temporal_update_o_insert.php");
+							httpWebRequest3.Method = "POST";
+							// The line is sent as code▼quantity▼user▼price; the server either
+							// updates an existing temporary line or inserts a new one.
+							byte[] bytes3 = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}▼{3}", new object[]
+							{
+								this.TextBox1.Text,
+								text16,
+								sISTEMA_USUARIO,
+								text17
+							})));
+							httpWebRequest3.ContentType = "application/x-www-form-urlencoded";
+							httpWebRequest3.ContentLength = (long)bytes3.Length;
+							Stream requestStream3 = httpWebRequest3.GetRequestStream();
+							requestStream3.Write(bytes3, 0, bytes3.Length);
+							requestStream3.Close();
+							WebResponse response3 = httpWebRequest3.GetResponse();
+							requestStream3 = response3.GetResponseStream();
+							StreamReader streamReader3 = new StreamReader(requestStream3);
+							string text18 = streamReader3.ReadToEnd();
+							streamReader3.Close();
+							requestStream3.Close();
+							response3.Close();
+							this.Cursor = Cursors.Default;
+							// Server errors come back as long text in place of fields, so a first
+							// field over 100 characters is shown as a message instead of clearing
+							// the form.
+							if (array[0].Length > 100)
+							{
+								MessageBox.Show(text18);
+							}
+							else
+							{
+								// Only on newer versions, for users who may not change prices and
+								// when the base price was chosen.
+								if (int.Parse(Global.version) > 1 && Global.US_MODIFICA_PRECIO == 0 && !this.Opt_Precio2.Checked && !this.Opt_Precio3.Checked)
+								{
+									this.Apartirde();
+								}
+								this.Limpiar();
+								this.MostrarGridVenta();
+								this.Sumar();
+								this.TextBox1.Select();
+							}
+						}
+					}
+				}
+			}
+		}
+
+		public void Apartirde()
+		{
+			string sISTEMA_USUARIO = Global.USUARIO_SIST;
+			this.Cursor = Cursors.WaitCursor;
+			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/precios_menores.php");
+			httpWebRequest.Method = "POST";
+			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(sISTEMA_USUARIO));
+			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+			httpWebRequest.ContentLength = (long)bytes.Length;
+			Stream requestStream = httpWebRequest.GetRequestStream();
+			requestStream.Write(bytes, 0, bytes.Length);
+			requestStream.Close();
+			WebResponse response = httpWebRequest.GetResponse();
+			requestStream = response.GetResponseStream();
+			StreamReader streamReader = new StreamReader(requestStream);
+			string pRECIOS_MENORES = streamReader.ReadToEnd();
+			streamReader.Close();
+			requestStream.Close();
+			response.Close();
+			string[] array = pRECIOS_MENORES.Split('▲');
+			if (array.Length > 100)
+			{
+				MessageBox.Show(pRECIOS_MENORES);
+			}
+		}
+
+		public void Vende_por_precio()
+		{
+			// Sale by price has no product code, so one is built from the current time as
+			// yyMMddHHmmss plus "0", e.g. 14:05:09 on a 3 March of year 24 gives "2403031405090".
+			this.TextBox1.Text = DateTime.Now.ToString("yy") + DateTime.Now.ToString("MM") + DateTime.Now.ToString("dd") + DateTime.Now.ToString("HH") + DateTime.Now.ToString("mm") + DateTime.Now.ToString("ss") + "0";
+			string text = this.TextBox1.Text;
+			string text2 = this.TextBox4.Text;
+			string sISTEMA_USUARIO = Global.USUARIO_SIST;
+			string text3 = this.TextBox3.Text;
+			// A zero price is rejected before anything is sent, and the entry fields are cleared.
+			if (double.Parse(text3) == 0.0)
+			{
+				MessageBox.Show("Este artículo no puede tener ''Precio Cero''. Escriba un valor correcto.", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				this.TextBox1.Text = "";
+				this.TextBox2.Text = "";
+				this.TextBox3.Text = "";
+				this.TextBox1.Select();
+				return;
+			}
+			string text4 = this.TextBox2.Text.ToUpper();
+			this.Cursor = Cursors.WaitCursor;
+			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/vender_x_precio.php");
+			httpWebRequest.Method = "POST";
+			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}▼{3}▼{4}", new object[]
+			{
+				text,
+				text2,
+				sISTEMA_USUARIO,
+				text3,
+				text4
+			})));
+			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+			httpWebRequest.ContentLength = (long)bytes.Length;
+			Stream requestStream = httpWebRequest.GetRequestStream();
+			requestStream.Write(bytes, 0, bytes.Length);
+			requestStream.Close();
+			WebResponse response = httpWebRequest.GetResponse();
+			requestStream = response.GetResponseStream();
+			StreamReader streamReader = new StreamReader(requestStream);
+			string text5 = streamReader.ReadToEnd();
+			streamReader.Close();
+			requestStream.Close();
+			response.Close();
+			this.Cursor = Cursors.Default;
+			// A reply over 100 characters is taken as a server error message.
+			if (text5.Length > 100)
+			{
+				MessageBox.Show(text5);
+			}
+			else
+			{
+				this.Limpiar();
+				this.MostrarGridVenta();
+				this.Sumar();
+				this.TextBox1.Select();
+			}
+		}
+
+		private void AlertaFacturar()
+		{
+			this.timer1.Start();
+			this.timer1.Enabled = true;
+		}
+
+		public void MostrarGridVenta()
+		{
+			Ventas.items = 0;
+			// On the 75 mm ticket format, more than 23 items (read from the first two characters
+			// of the item label) starts the invoice alert, since the count is read before the grid
+			// is rebuilt.
+			if (Global.FACTURA_TIPO == "7.5 Para TMU200")
+			{
+				try
+				{
+					int num = int.Parse(this.items_Label.Text.Substring(0, 2));
+					if (num > 23)
+					{
+						this.labelFACTURAR.Visible = true;
+						this.AlertaFacturar();
+					}
+				}
+				catch
+				{
+				}
+			}
+			this.DataG1.Rows.Clear();
+			string sISTEMA_USUARIO = Global.USUARIO_SIST;
+			this.Cursor = Cursors.WaitCursor;
+			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/mostrar_en_ventas.php");
+			httpWebRequest.Method = "POST";
+			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", sISTEMA_USUARIO)));
+			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+			httpWebRequest.ContentLength = (long)bytes.Length;
+			Stream requestStream = httpWebRequest.GetRequestStream();
+			requestStream.Write(bytes, 0, bytes.Length);
+			requestStream.Close();
+			WebResponse response = httpWebRequest.GetResponse();
+			requestStream = response.GetResponseStream();
+			StreamReader streamReader = new StreamReader(requestStream);
+			string text = streamReader.ReadToEnd();
+			streamReader.Close();
+			requestStream.Close();
+			response.Close();
+			string[] array = text.Split('▲');
+			this.Cursor = Cursors.Default;
+			if (array[0].Length > 100)
+			{
+				MessageBox.Show(text);
+			}
+			else
+			{
+				if (text != "")
+				{
+					this.DataG2.Visible = true;
+					// Rows are separated by '↔' and fields by '▲'; an empty first field marks a
+					// blank trailing row and is skipped.
+					string[] array2 = text.Split('↔');
+					foreach (string text2 in array2)
+					{
+						string[] array3 = text2.Split('▲');
+						if (array3[0] != "")
+						{
+							string item = string.Format("{0:0.##}", double.Parse(array3[5].ToString()));
+							string item2 = string.Format("{0:0.##}", double.Parse(array3[4].ToString()));
+							this.DataG1.Rows.Add(new object[]
+							{
+								array3[0],
+								array3[1],
+								array3[2],
+								array3[3],
+								item2,
+								item,
+								array3[6],
+								array3[7],
+								array3[8]
+							});
+							Ventas.items++;
+							this.items_Label.Text = Ventas.items.ToString() + " items";
+						}
+					}
+					// The seller shown is taken from the current row's columns 7 and 8.
+					this.combo_Vendedor.Text = this.DataG1.CurrentRow.Cells[7].Value.ToString() + " | " + this.DataG1.CurrentRow.Cells[8].Value.ToString();
+					this.Ayuda_text.Visible = false;
+				}
+				else
+				{
+					this.Ayuda_text.Visible = true;
+				}
+				// Column 0 holds the line id and is kept hidden with width zero.
+				this.DataG1.Columns[0].Width = 0;
+				this.DataG1.Columns[1].Width = 90;
+				this.DataG1.Columns[2].Width = 50;
+				this.DataG1.Columns[3].Width = 254;
+				this.DataG1.Columns[4].Width = 60;
+				this.DataG1.Columns[5].Width = 60;
+				this.DataG1.Columns[1].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+				this.DataG1.Columns[2].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+				this.DataG1.Columns[4].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+				this.DataG1.Columns[5].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+				this.DataG1.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+				this.DataG1.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+				this.DataG1.Columns[4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+				this.DataG1.Columns[5].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+				this.Sumar();
+			}
+		}
+
+		public void cuenta_espera()
+		{
+			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/cuenta_espera.php");
+			httpWebRequest.Method = "POST";
+			byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", ""));
+			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+			httpWebRequest.ContentLength = (long)bytes.Length;
+			Stream requestStream = httpWebRequest.GetRequestStream();
+			requestStream.Write(bytes, 0, bytes.Length);
+			requestStream.Close();
+			WebResponse response = httpWebRequest.GetResponse();
+			requestStream = response.GetResponseStream();
+			StreamReader streamReader = new StreamReader(requestStream);
+			string text = streamReader.ReadToEnd();
+			streamReader.Close();
+			requestStream.Close();
+			response.Close();
+			string text2 = text.ToUpper();
+			// An HTML "<br" in the reply marks a server error page.
+			bool flag = text2.Contains("<BR");
+			if (flag)
+			{
+				MessageBox.Show(text);
+			}
+			else
+			{
+				this.Espera_lab.Text = "";
+				this.Espera_lab.Text = text + " ventas en Espera";
+			}
+		}
+
+		public void cuenta_en_linea()
+		{
+			try
+			{
+				this.en_linea.Text = "";
+				this.Cursor = Cursors.WaitCursor;
+				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/cuenta_en_linea.php");
+				httpWebRequest.Method = "POST";
+				byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", ""));
+				httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+				httpWebRequest.ContentLength = (long)bytes.Length;
+				Stream requestStream = httpWebRequest.GetRequestStream();
+				requestStream.Write(bytes, 0, bytes.Length);
+				requestStream.Close();
+				WebResponse response = httpWebRequest.GetResponse();
+				requestStream = response.GetResponseStream();
+				StreamReader streamReader = new StreamReader(requestStream);
+				string text = streamReader.ReadToEnd();
+				streamReader.Close();
+				requestStream.Close();
+				response.Close();
+				string[] array = text.Split('▲');
+				this.Cursor = Cursors.Default;
+				if (array[0].Length > 100)
+				{
+					MessageBox.Show(text);
+				}
+				else if (text.Trim() != "")
+				{
+					int num = 0;
+					string[] array2 = text.Trim().Split('↔');
+					foreach (string text2 in array2)
+					{
+						string[] array3 = text2.Trim().Split('▲');
+						if (array3[0] != "")
+						{
+							// Each online sale is shown as at most 15 characters of name and 5 of
+							// the second field, one per line when the label is taller than one
+							// row, otherwise joined by " | " after "VL:".
+							int num2 = array3[0].ToString().Length;
+							if (num2 > 15)
+							{
+								num2 = 15;
+							}
+							int num3 = array3[1].ToString().Length;
+							if (num3 > 5)
+							{
+								num3 = 5;
+							}
+							if (this.en_linea.Height > 16)
+							{
+								this.en_linea.Text = this.en_linea.Text + "\n" + array3[0].ToString().Substring(0, num2) + "," + array3[1].ToString().Substring(0, num3);
+							}
+							else
+							{
+								if (this.en_linea.Text == "")
+								{
+									this.en_linea.Text = "VL:";
+								}
+								this.en_linea.Text = this.en_linea.Text + " | " + array3[0].ToString().Substring(0, num2) + "," + array3[1].ToString().Substring(0, num3);
+							}
+							num++;
+						}
+					}
+					if (num > 1)
+					{
+						this.label10.Text = num.ToString() + " Ventas en línea ";
+					}
+					else
+					{
+						this.label10.Text = num.ToString() + " Venta en línea ";
+					}
+				}
+			}
+			catch
+			{
+				MessageBox.Show("No hay respuesta del servidor.", "Uff... ¡qué pena!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		public void ConsultarPrecios()
+		{
+			try
+			{
+				this.DataG2.Rows.Clear();
+				string text = this.TextBox2.Text;
+				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/consultar_precios.php");
+				httpWebRequest.Method = "POST";
+				byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}", text, Global.num_esta, Global.ConSuc)));
+				httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+				httpWebRequest.ContentLength = (long)bytes.Length;
+				Stream requestStream = httpWebRequest.GetRequestStream();
+				requestStream.Write(bytes, 0, bytes.Length);
+				requestStream.Close();
+				WebResponse response = httpWebRequest.GetResponse();
+				requestStream = response.GetResponseStream();
+				StreamReader streamReader = new StreamReader(requestStream);
+				string text2 = streamReader.ReadToEnd();
+				streamReader.Close();
+				requestStream.Close();
+				response.Close();
+				string text3 = text2.ToUpper();
+				bool flag = text3.Contains("<BR");
+				if (flag)
+				{
+					MessageBox.Show(text2);
+				}
+				else
+				{
+					string text4 = text2;
+					string[] array = text4.Split('↔');
+					foreach (string text5 in array)
+					{
+						if (!string.IsNullOrWhiteSpace(text5))
+						{
+							string[] array2 = text5.Split('▲');
+							string item = string.Format("{0:0.##}", double.Parse(array2[4].ToString()));
+							this.DataG2.Rows.Add(new object[]
+							{
+								array2[2],
+								array2[1],
+								item,
+								double.Parse(array2[5]),
+								double.Parse(array2[12]),
+								double.Parse(array2[13]),
+								double.Parse(array2[14]),
+								double.Parse(array2[15]),
+								double.Parse(array2[16]),
+								double.Parse(array2[17]),
+								double.Parse(array2[18]),
+								double.Parse(array2[19]),
+								double.Parse(array2[20]),
+								double.Parse(array2[21]),
+								double.Parse(array2[22]),
+								double.Parse(array2[23]),
+								double.Parse(array2[24])
+							});
+						}
+					}
+					// The description column takes the grid width divided by 1.22, e.g. 610 pixels
+					// gives 500.
+					double width = this.DataG2.Width / 1.22;
+					this.DataG2.Columns[0].Width = 0;
+					this.DataG2.Columns[1].Width = (int)width;
+					this.DataG2.Columns[2].Width = 70;
+					this.DataG2.Columns[3].Width = 60;
+					this.DataG2.Columns[2].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+					this.DataG2.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private void CerrarVenta()
+		{
+			// The chat message is sent before printing, except for quotes and electronic invoices.
+			if (!Global.Presupuestar && Global.FACTURA_TIPO != "Factura Electrónica" && Global.EnviarWhVentas == 1)
+			{
+				this.EnviarWhats();
+			}
+			// A quote takes priority over an invoice; when neither is chosen, or auto printing is
+			// on, the ticket printer is used.
+			if (Global.Facturar || Global.Presupuestar)
+			{
+				if (!Global.Presupuestar)
+				{
+					if (Global.autoimp == 0)
+					{
+						// An empty invoice type falls back to the double A4 PDF layout.
+						if (Global.FACTURA_TIPO == "A4 Doble, 16 items, Ori. - Dup." || Global.FACTURA_TIPO == "A4 Doble, 12 items, Ori. - Dup." || Global.FACTURA_TIPO == "")
+						{
+							PdfClass pdfClass = new PdfClass();
+							pdfClass.Facturar();
+						}
+						if (Global.FACTURA_TIPO == "A4 Entero, Escribanía, Orginal")
+						{
+							this.FacturaGrandeEscri();
+						}
+						if (Global.FACTURA_TIPO == "7.5 Para TMU200")
+						{
+							this.Factura75mm();
+						}
+						if (Global.FACTURA_TIPO == "Factura Electrónica")
+						{
+							this.FacturaElectronica();
+						}
+					}
+					else
+					{
+						this.Ticket_LPT.Print();
+					}
+				}
+				else
+				{
+					this.Presupuesto();
+				}
+			}
+			else
+			{
+				this.Ticket_LPT.Print();
+			}
+			// A promissory note is offered only for credit sales that ask for one, filled with the
+			// client data and the displayed total.
+			if (Global.FCredito && Global.CPagare)
+			{
+				Pagare pagare = new Pagare();
+				pagare.Deudor.Text = Global.RazonS;
+				pagare.CI_deudor.Text = Global.RUC;
+				pagare.Dom_Deudor.Text = Global.DIRECCION_F;
+				pagare.Monto.Text = this.TOTAL_label.Text;
+				pagare.Cel_Deudor.Text = Global.Cel_DeuP;
+				pagare.ShowDialog();
+			}
+		}
+
+		private void FacturaElectronica()
+		{
+			Cursor.Current = Cursors.WaitCursor;
+			this.label14.Visible = true;
+			NORSARIA.FactElectr_Conf factElectr_Conf = new NORSARIA.FactElectr_Conf();
+			// The configuration form's load handler is called directly so its settings are read
+			// before the data is sent.
+			factElectr_Conf.FactElectr_Conf_Load(null, null);
+			this.EnviarDatos();
+		}
+	}
+}

@@ -1,0 +1,285 @@
+using System;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+
+namespace SYRETIX
+{
+    public class pdf_ReportVEN
+    {
+        public object Mostrar_ReportVEN_pdf()
+        {
+            // The file name holds only the date and the hour and minute, so a second report made
+            // in the same minute overwrites the first. FileMode.Create truncates any existing
+            // file.
+            string arc_nuevo = @"\DOC_PDF\REPORTES_PDF\VENDEDORES\" + DateTime.Now.ToString("dd-MM-yy") + "_" + DateTime.Now.ToString("HH-mm") + "_REPORTE.pdf";
+
+            // Creamos el documento con el tamaño de página tradicional
+            Document doc = new Document(PageSize.A4, 30, 20, 20, 20);
+            // Indicamos donde vamos a guardar el documento
+
+            PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(arc_nuevo, FileMode.Create, FileAccess.Write, FileShare.None));
+
+            // Configurar compresión: y Habilita la compresión total del PDF.
+            writer.CompressionLevel = 9;
+            writer.SetFullCompression();
+
+            // Abrimos el archivo
+            doc.Open();
+            doc.NewPage();
+
+            // A missing or unreadable logo is ignored, and the report is made without it.
+            try
+            {
+                iTextSharp.text.Image imgPDF = iTextSharp.text.Image.GetInstance("logo.png", true);
+
+                // The logo is kept uncompressed even though full compression is turned on for the
+                // rest of the file.
+                imgPDF.CompressionLevel = 0; // sin compresion al imprimir
+
+                // Inserta imagen
+                doc.Add(imgPDF);
+            }
+            catch (Exception)
+            {
+            }
+
+            // Escribimos el encabezamiento en el documento
+            PdfContentByte cb = writer.DirectContent;
+
+            // This value and the content byte above are not used further in this method.
+            float cxi_Y = doc.PageSize.Top;
+
+            Paragraph si = new Paragraph();
+            si.Font = FontFactory.GetFont("Times", 10, BaseColor.BLACK);
+            // The date range strings are reparsed with DateTime.Parse under the current culture,
+            // so they must be in a format that culture accepts, or an exception is thrown.
+            si.Add("REPORTE Ventas, Vendedor: " + Global.Vendedor + ", DOC: " + Global.DOC + ", Comisión " + Global.ComiVen.ToString() + "%."
+                + "\nDesde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax))
+                + "\nGenerado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+            si.Alignment = Element.ALIGN_LEFT;
+            doc.Add(si);
+
+            // Creamos una tabla que contendrá los datos
+            PdfPTable tblPrueba = new PdfPTable(9);
+            // Configuramos el título de las columnas de la tabla
+            Paragraph nu = new Paragraph();
+            nu.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
+            nu.Add("COMPROBANTE");
+
+            Paragraph fe = new Paragraph();
+            fe.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
+            fe.Add("FECHA");
+
+            Paragraph ho = new Paragraph();
+            ho.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
+            ho.Add("HORA");
+
+            Paragraph de = new Paragraph();
+            de.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
+            de.Add("DESCRIPCION");
+
+            Paragraph mo = new Paragraph();
+            mo.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
+            mo.Add("CANT");
+
+            Phrase _xp = new Phrase("PRECIO", FontFactory.GetFont("Times", 9, BaseColor.BLACK));
+            PdfPCell _xc = new PdfPCell(_xp);
+            _xc.HorizontalAlignment = Element.ALIGN_RIGHT;
+            _xc.BackgroundColor = new BaseColor(224, 255, 255);
+
+            Phrase _xm = new Phrase("MONTO", FontFactory.GetFont("Times", 9, BaseColor.BLACK));
+            PdfPCell _xmc = new PdfPCell(_xm);
+            _xmc.HorizontalAlignment = Element.ALIGN_RIGHT;
+            _xmc.BackgroundColor = new BaseColor(224, 255, 255);
+
+            Phrase _usuario = new Phrase("USUARIO", FontFactory.GetFont("Times", 9, BaseColor.BLACK));
+            PdfPCell _usuarioc = new PdfPCell(_usuario);
+            _usuarioc.HorizontalAlignment = Element.ALIGN_RIGHT;
+            _usuarioc.BackgroundColor = new BaseColor(224, 255, 255);
+
+            Phrase _cliente = new Phrase("CLIENTE", FontFactory.GetFont("Times", 9, BaseColor.BLACK));
+            PdfPCell _clientec = new PdfPCell(_cliente);
+            _clientec.HorizontalAlignment = Element.ALIGN_RIGHT;
+            _clientec.BackgroundColor = new BaseColor(224, 255, 255);
+
+            tblPrueba.HorizontalAlignment = Element.ALIGN_LEFT;
+            tblPrueba.TotalWidth = 545f;
+            tblPrueba.LockedWidth = true;
+            // There are nine widths, one for each column given to the table constructor. They add
+            // up to 545, the locked total width, which fits inside A4 minus the 30 and 20 side
+            // margins.
+            float[] widths = new float[] { 75f, 50f, 30f, 150f, 30f, 55f, 55f, 50f, 50f };
+            // The default cell background is set before the header cells go in, so the plain
+            // paragraph headers get the same light cyan as the explicit cells.
+            tblPrueba.SetWidths(widths);
+            tblPrueba.DefaultCell.BackgroundColor = new BaseColor(224, 255, 255);
+            tblPrueba.DefaultCell.BorderColor = new BaseColor(0, 0, 0);
+
+            tblPrueba.AddCell(nu); // comprobante Nª
+            tblPrueba.AddCell(fe); // fecha
+            tblPrueba.AddCell(ho); // hora        
+            tblPrueba.AddCell(de); // descrip
+            tblPrueba.AddCell(mo); // cant
+
+            tblPrueba.AddCell(_xp);
+            tblPrueba.AddCell(_xmc);
+            tblPrueba.AddCell(_usuarioc);
+            tblPrueba.AddCell(_clientec);
+
+
+            // From this point on, default-styled cells, which are the data rows, have a white
+            // background.
+            tblPrueba.DefaultCell.BackgroundColor = new BaseColor(255, 255, 255);
+
+            //leer en consulta a DB
+            System.Net.HttpWebRequest request;
+            request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create("http://" + Global._host + "/norsaria/vendedores_reportar.php");
+            request.Method = "POST";
+            // The body sends the start date, end date and salesperson id joined by '▼' in a single
+            // "nu" field, in that order.
+            byte[] requestBytes = System.Text.Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}", Global.fecha_desdex, Global.fecha_hastax, Global.ID_vendedor));
+            request.ContentType = "application/x-www-form-urlencoded";
+            request.ContentLength = requestBytes.Length;
+            Stream requestStream = request.GetRequestStream();
+            requestStream.Write(requestBytes, 0, requestBytes.Length);
+            requestStream.Close();
+
+            System.Net.WebResponse response = request.GetResponse();
+            requestStream = response.GetResponseStream();
+            StreamReader readStream = new StreamReader(requestStream);
+            string res = readStream.ReadToEnd();
+            readStream.Close();
+            requestStream.Close();
+            response.Close();
+            string res_mayus = res.ToUpper();
+            // A response containing "<br" in any letter case is shown to the user as it is.
+            // Parsing still goes on afterwards, so that text is also split into table rows.
+            bool res_contiene = res_mayus.Contains("<BR");
+            if (res_contiene == true)
+            {
+                MessageBox.Show(res);
+            }
+            if (res != "")
+            {
+                // Sales lines are separated by '↔'. Empty pieces, such as the one after a trailing
+                // separator, are skipped.
+                foreach (string pCabeceraDet in res.Trim().Split('↔'))
+                {
+                    if (pCabeceraDet == "") continue;
+
+                    // Each line's fields are split on '▲' and read by position: 0 receipt, 1 date,
+                    // 2 time, 3 description, 4 price, 5 user, 6 quantity, 7 customer. The table
+                    // columns follow a different order than the fields, so the AddCell calls below
+                    // must keep the header order. A line with fewer than eight fields throws when
+                    // it is indexed.
+                    string[] pics = pCabeceraDet.Trim().Split('▲');
+                    Paragraph nume = new Paragraph();
+                    nume.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
+                    nume.Add(pics[0]); // comprobante
+
+                    Paragraph fe1 = new Paragraph();
+                    fe1.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
+                    fe1.Add(string.Format("{0:dd-MM-yyyy}", DateTime.Parse(pics[1]))); // fecha
+
+                    Paragraph ho1 = new Paragraph();
+                    ho1.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
+                    ho1.Add(string.Format("{0:HH:mm}", DateTime.Parse(pics[2]))); // hora                    
+
+                    Paragraph de1 = new Paragraph();
+                    de1.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
+                    de1.Add(pics[3]); // descrip
+
+                    // An empty quantity counts as one unit, both for the quantity shown and for
+                    // the amount and total computed from it.
+                    if (pics[6] == "") pics[6] = "1"; // cant vacía => 1
+                    Phrase min = new Phrase(string.Format("{0:0.##}", double.Parse(pics[6])), FontFactory.GetFont("Times", 9, BaseColor.BLACK)); // cant
+                    PdfPCell c_min = new PdfPCell(min);
+                    c_min.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    c_min.BackgroundColor = new BaseColor(255, 255, 255);
+                    c_min.BorderColor = new BaseColor(211, 211, 211);
+
+                    Phrase pu = new Phrase(string.Format("{0:#,##0.##}", double.Parse(pics[4])), FontFactory.GetFont("Times", 9, BaseColor.BLACK)); // pu
+                    PdfPCell p_pu = new PdfPCell(pu);
+                    p_pu.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    p_pu.BackgroundColor = new BaseColor(255, 255, 255);
+                    p_pu.BorderColor = new BaseColor(211, 211, 211);
+
+                    // The amount is price (field 4) times quantity (field 6), e.g. 12.5 × 3 =
+                    // 37.5. The same product is added to the total below.
+                    double p_v = double.Parse(pics[4]) * double.Parse(pics[6]);
+                    Phrase pu1 = new Phrase(string.Format("{0:#,##0.##}", p_v), FontFactory.GetFont("Times", 9, BaseColor.BLACK)); // monto
+                    PdfPCell p_pu1 = new PdfPCell(pu1);
+                    p_pu1.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    p_pu1.BackgroundColor = new BaseColor(255, 255, 255);
+                    p_pu1.BorderColor = new BaseColor(211, 211, 211);
+
+                    Phrase usuario = new Phrase(pics[5], FontFactory.GetFont("Times", 9, BaseColor.BLACK)); // usuario
+                    PdfPCell c_usuario = new PdfPCell(usuario);
+                    c_usuario.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    c_usuario.BackgroundColor = new BaseColor(255, 255, 255);
+                    c_usuario.BorderColor = new BaseColor(211, 211, 211);
+
+                    Phrase clien = new Phrase(pics[7], FontFactory.GetFont("Times", 9, BaseColor.BLACK)); // cliente
+                    PdfPCell c_cliente = new PdfPCell(clien);
+                    c_cliente.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    c_cliente.BackgroundColor = new BaseColor(255, 255, 255);
+                    c_cliente.BorderColor = new BaseColor(211, 211, 211);
+
+                    // Only the cells added through the default cell pick up this light grey
+                    // border. Cells built explicitly set their own border.
+                    tblPrueba.DefaultCell.BorderColor = new BaseColor(211, 211, 211);
+                    tblPrueba.AddCell(nume); // comprobante Nª
+                    tblPrueba.AddCell(fe1); // fecha
+                    tblPrueba.AddCell(ho1); // hora            
+                    tblPrueba.AddCell(de1); // descrip
+
+                    tblPrueba.AddCell(c_min); // cant
+                    tblPrueba.AddCell(p_pu); // precio uni
+                    tblPrueba.AddCell(p_pu1); // monto
+                    tblPrueba.AddCell(c_usuario); // usuario
+                    tblPrueba.AddCell(c_cliente); // cliente                    
+
+                    // Global.TotalRp is only added to here and is never reset in this method, so
+                    // the total and the commission include whatever it held before the call.
+                    Global.TotalRp = Global.TotalRp + (double.Parse(pics[4]) * double.Parse(pics[6]));
+
+                }
+            }
+
+            // The commission is a percentage of the total, e.g. 2,000 × 5 / 100 = 100.
+            double _ven_comi = (Global.TotalRp * Global.ComiVen) / 100;
+            // Escribimos el total en el archivo PDF
+            Paragraph to = new Paragraph();
+            to.Font = FontFactory.GetFont("Courier-Bold", 14, BaseColor.BLUE);
+            to.Add("Total de venta " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Global.TotalRp) + "\nTotal Comisión: " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", _ven_comi));
+            to.Alignment = Element.ALIGN_RIGHT;
+            // The totals are added to the document before the table, so they print above the sales
+            // lines.
+            doc.Add(to);
+
+            Paragraph pi = new Paragraph();
+            // This tiny 2-point paragraph only puts a small gap between the totals and the table.
+            pi.Font = FontFactory.GetFont("Times", 2, BaseColor.BLACK);
+            pi.Add(".");
+            pi.Alignment = Element.ALIGN_LEFT;
+            doc.Add(pi);
+
+            doc.Add(tblPrueba);
+
+            // The document has to be closed before the file is opened, because closing writes the
+            // PDF and releases the stream.
+            writer.Flush();
+            doc.Close();
+            // This opens the PDF with whatever program the shell associates with it.
+            Process.Start(arc_nuevo); // Abrir el archivo PDF
+
+            return null;
+        }
+    }
+}

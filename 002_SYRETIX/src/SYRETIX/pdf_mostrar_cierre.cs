@@ -1,0 +1,65 @@
+using System;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using System.IO;
+
+namespace SYRETIX
+{
+    public class pdf_mostrar_cierre
+    {
+        public object Mostrar_Cierre_pdf()
+        {
+            string azu = DateTime.Today.ToString("dd-MM-yy");
+            // The path starts with a backslash, so it resolves from the root of the current drive,
+            // and the DOC_PDF\CIERRES_PDF folders must already exist. Two closings in the same
+            // minute share a name, and FileMode.Create overwrites the earlier one.
+            string extra = "\\DOC_PDF\\CIERRES_PDF\\" + DateTime.Now.ToString("dd-MM-yy") + "_" + DateTime.Now.ToString("HH-mm") + "_CIERRE.pdf";
+            Document doc = new Document(PageSize.A4, 30, 20, 20, 20);
+
+            PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(extra, FileMode.Create, FileAccess.Write, FileShare.None));
+            writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
+            writer.SetFullCompression();
+            doc.Open();
+            doc.NewPage();
+            float numax = doc.PageSize.Top;
+
+            try
+            {
+                // The logo is optional: a missing or unreadable logo.png is swallowed and the
+                // report is produced without it.
+                Image morgul = Image.GetInstance("logo.png", true);
+                morgul.CompressionLevel = PdfStream.NO_COMPRESSION;
+                doc.Add(morgul);
+            }
+            catch (Exception) { }
+
+            PdfContentByte vom = writer.DirectContent;
+            Paragraph linea = new Paragraph();
+            linea.Font = FontFactory.GetFont(FontFactory.TIMES, 18, BaseColor.BLACK);
+            linea.Add("CIERRE DE CAJA - " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+            doc.Add(linea);
+            doc.Add(new Paragraph(" "));
+
+            vom.SetColorFill(BaseColor.BLACK); vom.SetFontAndSize(BaseFont.CreateFont("arial.ttf", BaseFont.IDENTITY_H, true), 12);
+            PdfPTable tabla1 = new PdfPTable(1);
+            tabla1.WidthPercentage = 100;
+            tabla1.DefaultCell.BorderColor = new iTextSharp.text.BaseColor(128, 128, 128);
+            tabla1.AddCell("Monto declarado: " + Global.SIMB_ + " " + Global.mon_declarado);
+            tabla1.AddCell("Monto según Computo: " + Global.SIMB_ + " " + Global.mon_computo);
+            tabla1.AddCell("Resultado del Cierre: " + Global.SIMB_ + " " + Global.mon_resultado);
+            tabla1.AddCell(" ");
+            tabla1.AddCell("Firma de Operador/a responsable:");
+            doc.Add(tabla1);
+
+            writer.Flush();
+            // Close completes the PDF and releases the file stream, so it must come before
+            // Process.Start opens the file.
+            doc.Close();
+            // Opens the PDF with the program associated with .pdf files.
+            System.Diagnostics.Process.Start(extra);
+            return null;
+        }
+
+
+    }
+}
