@@ -1,0 +1,16 @@
+using CoreLibrary.Interfaces.Collections;
+
+namespace A
+{
+    /// <summary>
+    /// The separator is a plain field rather than an entry of the dictionary, so it never shows
+    /// up among the settings or in a saved file.
+    /// </summary>
+    internal class DictionaryPartsImpl : IInstanceDictionaryParts
+    {
+        public DictionaryPartsImpl(IInstanceDictionary<string, string> dictionary, bool isCaseSensitive)
+        {}
+
+        public char Separator { get; set; } = '.';
+    }
+}

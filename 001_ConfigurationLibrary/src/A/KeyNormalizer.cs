@@ -1,0 +1,24 @@
+using System;
+using System.Linq;
+using CoreLibrary.Interfaces.Collections;
+
+namespace A
+{
+    internal static class KeyNormalizer
+    {
+        /// <summary>
+        /// A case-insensitive lookup gets back the spelling already stored, so "KEY" reaches the
+        /// entry saved as "Key"; a case-sensitive one, or an unknown key, is returned unchanged.
+        /// </summary>
+        internal static string an(string key, bool isCaseSensitive, IInstanceDictionary<string, string> dictionary)
+        {
+            if (isCaseSensitive)
+            {
+                return key;
+            }
+            return dictionary.Select(pair => pair.Key)
+                       .FirstOrDefault(storedKey => StringComparer.InvariantCultureIgnoreCase.Equals(storedKey, key))
+                   ?? key;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CoreLibrary.Interfaces.Collections
+{
+    public interface IInstanceDictionaryParts
+    {
+        char Separator { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace CoreLibrary.Interfaces.Logging
+{
+    public interface ILogger
+    {
+    }
+}
