@@ -362,11 +362,11 @@ namespace SYRETIX
 
             // *************** VERIFICA QUE EL DIRECTORIO SEA CORRECTO ***************
             string direc = System.Windows.Forms.Application.StartupPath;
-            // The first six characters of the path must equal the expected root. Substring throws
-            // if the path is shorter than six characters.
-            string s1 = direc.Substring(0, 6);
+            // The path must start with a NORSARIA folder at the root of its drive (C:\NORSARIA001,
+            // or /NORSARIA001 on Linux). Substring throws if the path is shorter than that.
+            string s1 = direc.Substring(0, Path.GetPathRoot(direc).Length + 8);
 
-            if (s1 != "C:\\NORSARIA")
+            if (s1 != Path.GetPathRoot(direc) + "NORSARIA")
             {
                 if (TRABAJANDO.ToUpper() == "NO")
                 {
@@ -814,6 +814,13 @@ namespace SYRETIX
                 else
                     MessageBox.Show("Se registró la configuración inicial.\nPara iniciar por primera vez LA CLAVE DE ACCESO ES ''1'' (número uno).");
             }
+            else
+                sqlite_datareader12.Close();
+
+            // *************** LICENCIA ***************
+            // A new install gets its 10-day trial here; a start within it goes on to the login.
+            Licencia();
+            Consul_Fecha_lic_On_Line();
 
         }
         #endregion

@@ -347,7 +347,7 @@ namespace SYRETIX
                 p = p.Replace("U=E", "0");
 
                 Global.version = p.Substring(0, 4);
-                Text = "NORSARIA v." + int.Parse(Global.version).ToString("0") + Text.Substring(7, Text.Length - 7);
+                Text = "NORSARIA v." + int.Parse(Global.version).ToString("0") + Text.Substring(12, Text.Length - 12);
                 Global.Text = Text + " | Caja " + Label3.Text + " | Usuario " + Global.USUARIO_SIST + ", " + Global.USUARIO_RANGO + "  |  Licencia hasta " + Global.fecha_Lic;
             }
 
@@ -402,7 +402,7 @@ namespace SYRETIX
                         if (v < 2)
                         {
                             Global.version = "0001";                            
-                            Text = "NORSARIA v.1" + Text.Substring(7, Text.Length - 7);
+                            Text = "NORSARIA v.1" + Text.Substring(12, Text.Length - 12);
                             Global.Text = Text + " | Caja " + Global.ubicacion + " | Usuario " + Global.USUARIO_SIST + ", " + Global.USUARIO_RANGO + "  |  Licencia hasta " + Global.fecha_Lic;
                             Licencia();
                         }
@@ -419,7 +419,7 @@ namespace SYRETIX
                 if (v < 2)
                 {
                     Global.version = "0001";                    
-                    Text = "NORSARIA v.1" + Text.Substring(7, Text.Length - 7);
+                    Text = "NORSARIA v.1" + Text.Substring(12, Text.Length - 12);
                     Global.Text = Text + " | Caja " + Global.ubicacion + " | Usuario " + Global.USUARIO_SIST + ", " + Global.USUARIO_RANGO + "  |  Licencia hasta " + Global.fecha_Lic;
                     Licencia();
                 }
@@ -620,11 +620,10 @@ namespace SYRETIX
                 string c7 = c6.Replace("3", "Gcd");
                 string c8 = c7.Replace("2", "xsH");
                 string c9 = c8.Replace("1", "Ire");
-                s = c9.Replace("0", "wqJ");
 
                 string cs1 = "INSERT INTO dll VALUES(@dll);";
                 SQLiteCommand com = new SQLiteCommand(cs1, conexion);
-                com.Parameters.AddWithValue("@dll", s);
+                com.Parameters.AddWithValue("@dll", c9.Replace("0", "wqJ"));
                 com.ExecuteNonQuery();
             }
 
@@ -645,8 +644,8 @@ namespace SYRETIX
             string strPath = Assembly.GetEntryAssembly().Location;
             string w = Path.GetFileNameWithoutExtension(strPath);
 
-            if (w.Length < 8) return;
-            if (w.Substring(0, 8) != "SYRETIX_v") return;
+            if (w.Length < 9) return;
+            if (w.Substring(0, 9) != "SYRETIX_v") return;
 
             var result2 = MessageBox.Show("¿Confirma que realmente desea restablecer este ejecutable como el predeterminado?", "¿ESTÁ SEGURO/A?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result2 == DialogResult.No) return;

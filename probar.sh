@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Builds everything and runs every test. The program's tests run from /NORSARIA901, an install
+# folder at the root of the file system as the program requires (a link to their build folder).
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build SYRETIX.slnx -c Debug -v q -nologo
+ln -sfn "$PWD/tests/SYRETIX.Tests/bin/Debug/net48" /NORSARIA901
+pruebas=(tests/SYRETIX.Tests/bin/Debug/net48/SYRETIX.Tests.exe)
+for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
+    pruebas+=("$dll")
+done
+xvfb-run -a dotnet test "${pruebas[@]}"

@@ -1,0 +1,152 @@
+// Stand-in for the RJ Code Advance custom controls library (RJTextBox, RJButton), which is not
+// served by any package registry. Only the members the forms use, drawn with plain WinForms.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RJControls
+{
+}
+
+namespace RJCodeAdvance.RJControls
+{
+}
+
+namespace CustomControls.RJControls
+{
+    /// <summary>Rounded button: a Button with extra colour and border properties.</summary>
+    public class RJButton : Button
+    {
+        public int BorderSize { get; set; }
+        public int BorderRadius { get; set; }
+        public Color BorderColor { get; set; }
+
+        public Color BackgroundColor
+        {
+            get { return BackColor; }
+            set { BackColor = value; }
+        }
+
+        public Color TextColor
+        {
+            get { return ForeColor; }
+            set { ForeColor = value; }
+        }
+    }
+
+    /// <summary>
+    /// Text box with border and placeholder: a UserControl around a TextBox. The text is in
+    /// Texts; PasswordChar is a switch.
+    /// </summary>
+    [DefaultEvent("_TextChanged")]
+    public class RJTextBox : UserControl
+    {
+        private readonly TextBox textBox1 = new TextBox();
+        private bool passwordChar;
+        private bool mostrandoPlaceholder;
+        private string placeholderText = "";
+
+        public event EventHandler _TextChanged;
+
+        public RJTextBox()
+        {
+            textBox1.BorderStyle = BorderStyle.None;
+            textBox1.Dock = DockStyle.Fill;
+            textBox1.TextChanged += (s, e) => { if (!mostrandoPlaceholder) _TextChanged?.Invoke(this, e); };
+            textBox1.Click += (s, e) => OnClick(e);
+            textBox1.MouseClick += (s, e) => OnMouseClick(e);
+            textBox1.Enter += (s, e) => QuitarPlaceholder();
+            textBox1.Leave += (s, e) => PonerPlaceholder();
+            textBox1.KeyDown += (s, e) => OnKeyDown(e);
+            textBox1.KeyPress += (s, e) => OnKeyPress(e);
+            Padding = new Padding(7);
+            Controls.Add(textBox1);
+        }
+
+        public Color BorderColor { get; set; } = Color.MediumSlateBlue;
+        public Color BorderFocusColor { get; set; } = Color.HotPink;
+        public int BorderSize { get; set; } = 2;
+        public int BorderRadius { get; set; }
+        public bool UnderlinedStyle { get; set; }
+        public Color PlaceholderColor { get; set; } = Color.DarkGray;
+
+        public bool PasswordChar
+        {
+            get { return passwordChar; }
+            set { passwordChar = value; if (!mostrandoPlaceholder) textBox1.UseSystemPasswordChar = value; }
+        }
+
+        public bool Multiline
+        {
+            get { return textBox1.Multiline; }
+            set { textBox1.Multiline = value; }
+        }
+
+        public string PlaceholderText
+        {
+            get { return placeholderText; }
+            set { placeholderText = value; textBox1.Text = ""; PonerPlaceholder(); }
+        }
+
+        public string Texts
+        {
+            get { return mostrandoPlaceholder ? "" : textBox1.Text; }
+            set { QuitarPlaceholder(); textBox1.Text = value; PonerPlaceholder(); }
+        }
+
+        public override Color ForeColor
+        {
+            get { return base.ForeColor; }
+            set { base.ForeColor = value; if (!mostrandoPlaceholder) textBox1.ForeColor = value; }
+        }
+
+        public override Color BackColor
+        {
+            get { return base.BackColor; }
+            set { base.BackColor = value; textBox1.BackColor = value; }
+        }
+
+        public override Font Font
+        {
+            get { return base.Font; }
+            set { base.Font = value; textBox1.Font = value; }
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            textBox1.Focus();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (Pen pen = new Pen(textBox1.Focused ? BorderFocusColor : BorderColor, BorderSize))
+            {
+                if (UnderlinedStyle)
+                    e.Graphics.DrawLine(pen, 0, Height - 1, Width, Height - 1);
+                else
+                    e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+            }
+        }
+
+        private void PonerPlaceholder()
+        {
+            if (textBox1.Text != "" || placeholderText == "" || textBox1.Focused) return;
+            mostrandoPlaceholder = true;
+            textBox1.UseSystemPasswordChar = false;
+            textBox1.Text = placeholderText;
+            textBox1.ForeColor = PlaceholderColor;
+        }
+
+        private void QuitarPlaceholder()
+        {
+            if (!mostrandoPlaceholder) return;
+            textBox1.Text = "";
+            mostrandoPlaceholder = false;
+            textBox1.ForeColor = ForeColor;
+            textBox1.UseSystemPasswordChar = passwordChar;
+        }
+    }
+}
