@@ -4,9 +4,10 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build SYRETIX.slnx -c Debug -v q -nologo
-ln -sfn "$PWD/tests/SYRETIX.Tests/bin/Debug/net48" /NORSARIA901
+export NORSARIA_INSTALACION=${NORSARIA_INSTALACION:-/NORSARIA901}
+ln -sfn "$PWD/tests/SYRETIX.Tests/bin/Debug/net48" "$NORSARIA_INSTALACION"
 pruebas=(tests/SYRETIX.Tests/bin/Debug/net48/SYRETIX.Tests.exe)
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
     pruebas+=("$dll")
 done
-xvfb-run -a dotnet test "${pruebas[@]}"
+xvfb-run -a dotnet test "${pruebas[@]}" "$@"

@@ -16,7 +16,8 @@ namespace SYRETIX.Tests
     /// </summary>
     public class Arnes : MarshalByRefObject
     {
-        public const string Instalacion = "/NORSARIA901";
+        public static readonly string Instalacion = Environment.GetEnvironmentVariable("NORSARIA_INSTALACION") ?? "/NORSARIA901";
+        public static readonly string Puerto = Environment.GetEnvironmentVariable("NORSARIA_PUERTO") ?? "8887";
         static Servidor.Servidor servidor;
         public readonly List<string> Mensajes = new List<string>();
 
@@ -25,7 +26,7 @@ namespace SYRETIX.Tests
             get
             {
                 if (servidor == null)
-                    servidor = new Servidor.Servidor("127.0.0.1:8887", Path.Combine(Path.GetTempPath(), "servidor-pruebas-" + Guid.NewGuid() + ".norsaria"));
+                    servidor = new Servidor.Servidor("127.0.0.1:" + Puerto, Path.Combine(Path.GetTempPath(), "servidor-pruebas-" + Guid.NewGuid() + ".norsaria"));
                 return servidor;
             }
         }
