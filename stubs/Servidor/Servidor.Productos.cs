@@ -1,0 +1,18 @@
+// Server stand-in: the product table, shared by the products screen and the sales screen, and the
+// lookup by code (consultar_prod_x_cod.php).
+namespace Servidor
+{
+    public partial class Servidor
+    {
+        string Esquema_Productos() => @"
+            CREATE TABLE IF NOT EXISTS productos (id INTEGER PRIMARY KEY, descripcion TEXT, codigo TEXT UNIQUE, compra REAL DEFAULT 0,
+                rec1 TEXT DEFAULT '0', venta1 REAL DEFAULT 0, proveedor TEXT DEFAULT '', stock REAL DEFAULT 0, baja REAL DEFAULT 0,
+                otro TEXT DEFAULT '', seccion TEXT DEFAULT '', sub_seccion TEXT DEFAULT '', marca TEXT DEFAULT '', iva INTEGER DEFAULT 10,
+                vigente TEXT DEFAULT '0', rec2 TEXT DEFAULT '0', rec3 TEXT DEFAULT '0', venta2 REAL DEFAULT 0, venta3 REAL DEFAULT 0,
+                a_partir2 REAL DEFAULT 0, a_partir3 REAL DEFAULT 0, vence TEXT DEFAULT '2100-12-30', id_prov INTEGER DEFAULT 0);";
+
+        /// <summary>One record of 22 fields in the order of the product table; empty when the code is unknown.</summary>
+        string consultar_prod_x_cod(string[] nu) => Filas(@"SELECT id, descripcion, codigo, compra, rec1, venta1, proveedor, stock, baja, otro, seccion,
+                sub_seccion, marca, iva, vigente, rec2, rec3, venta2, venta3, a_partir2, a_partir3, vence FROM productos WHERE codigo=@p0", Campo(nu, 0));
+    }
+}
