@@ -1,0 +1,27 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace SYRETIX.Tests
+{
+    public class PresupuestoTests
+    {
+        [Fact]
+        public void LaCiudadYElTextoDelPresupuestoQuedanEnElServidor()
+        {
+            Global._host = Arnes.Servidor.Prefijo.Substring(7).TrimEnd('/');
+            Arnes arnes = new Arnes();
+            arnes.Operar(() =>
+            {
+                Presu_Conf conf = new Presu_Conf();
+                conf.Show();
+                ((TextBox)Arnes.Campo(conf, "Txt_ciudad")).Text = "San Lorenzo";
+                ((RichTextBox)Arnes.Campo(conf, "Txt_Cuerpo")).Text = "Precios con IVA incluido & válidos por 15 días.";
+                conf.Close();
+                new Presu_Conf().Show();
+            });
+            Assert.Equal("San Lorenzo", Global.PresuCiudad);
+            Assert.Equal("Precios con IVA incluido & válidos por 15 días.", Global.PresuText);
+            Assert.Equal(new[] { "Se guardó la configuración del presupuesto." }, arnes.Mensajes);
+        }
+    }
+}
