@@ -101,6 +101,8 @@ namespace SYRETIX
                 boton.MouseLeave += (s, e) => ((Label)s).BackColor = Global.ColorSistema;
             }
             Boton4.Click += Boton4_Click;
+            Button1.Click += Button1_Click;
+            Button2.Click += Button2_Click;
             Comenzar.Click += Comenzar_Click;
             ENTER.Click += Comenzar_Click;
             TextBox1.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Comenzar_Click(s, e); };
@@ -216,6 +218,121 @@ namespace SYRETIX
         public void Espera(int segundos)
         {
             Thread.Sleep(segundos * 1000);
+        }
+        #endregion
+        #region Guardar configuración
+        /// <summary>
+        /// Keeps the settings panel: writes the fields back to the columns of CONFIG&lt;NNN&gt; that
+        /// the start reads, the local server and backup drive to the files LeerDatos reads, and
+        /// sets the globals the screens use. The start reads the number fields with GetInt32, so a
+        /// value that is not a whole number is refused.
+        /// </summary>
+        private void Button1_Click(object sender, EventArgs e)
+        {
+            foreach (TextBox numero in new[] { num_esta, Balanza_x_K, Balanza_x_U, Txt_vientoFuerte })
+            {
+                if (!int.TryParse(numero.Text, out _))
+                {
+                    MessageBox.Show("''" + toolTip1.GetToolTip(numero) + "'' debe ser un número.", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    numero.Select();
+                    return;
+                }
+            }
+            string tipo = PJuridica.Checked ? "PJURIDICA" : "UNIPERSONAL";
+            string validez = VALIDEZ1.Value.ToString("dd/MM/yyyy") + " A " + VALIDEZ2.Value.ToString("dd/MM/yyyy");
+            SQLiteCommand cmd = new SQLiteCommand("UPDATE CONFIG" + Label3.Text + " SET NOM_ESTABLE=@nom,RAZON_S=@razon,DIREC=@direc,RUC=@ruc,TIMBRA=@timbra,NUM_ESTABLE=@num_esta,MJE=@mje,tel=@tel,puer_imp=@puerto,bal_k=@bal_k,bal_u=@bal_u,tipo_emp=@tipo,razon_s_p_jur=@razon_pj,ruc_p_jur=@ruc_pj,autoimp=@autoimp,validez=@validez,boton10_text=@boton10,factura=@factura,v_en_linea=@v_en_linea,bloc_notas=@bloc_notas,Imp58=@imp58,FacturarSiempre=@facturar,id_whatsapp=@id_whats,tel_whatsapp=@tel_whats,enviarwhventas=@enviarwh,convendedor=@vendedor,consuc=@suc,lv=@lv,trib_iva=@iva,trib_ire=@ire,trib_rsp=@rsp,con_corte=@corte,host_serv=@host_serv,vientofuerte=@viento,asig_cliente=@cliente;", Global.conexion);
+            cmd.Parameters.AddWithValue("@nom", Nombre_emp.Text);
+            cmd.Parameters.AddWithValue("@razon", Razon_S.Text);
+            cmd.Parameters.AddWithValue("@direc", DIRECC.Text);
+            cmd.Parameters.AddWithValue("@ruc", ruc_.Text);
+            cmd.Parameters.AddWithValue("@timbra", Timbrado.Text);
+            cmd.Parameters.AddWithValue("@num_esta", int.Parse(num_esta.Text));
+            cmd.Parameters.AddWithValue("@mje", mJE_.Text);
+            cmd.Parameters.AddWithValue("@tel", tel_.Text);
+            cmd.Parameters.AddWithValue("@puerto", Puerto.Text);
+            cmd.Parameters.AddWithValue("@bal_k", int.Parse(Balanza_x_K.Text));
+            cmd.Parameters.AddWithValue("@bal_u", int.Parse(Balanza_x_U.Text));
+            cmd.Parameters.AddWithValue("@tipo", tipo);
+            cmd.Parameters.AddWithValue("@razon_pj", RAZON_S_P_JUR.Text);
+            cmd.Parameters.AddWithValue("@ruc_pj", RUC_P_JUR.Text);
+            cmd.Parameters.AddWithValue("@autoimp", AutoIMP.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@validez", validez);
+            cmd.Parameters.AddWithValue("@boton10", Boton10_text.Text);
+            cmd.Parameters.AddWithValue("@factura", Factura.Text);
+            cmd.Parameters.AddWithValue("@v_en_linea", check_Venta_en_linea.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@bloc_notas", check_BlocNota.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@imp58", check_Imp58.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@facturar", check_FacturarSiempre.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@id_whats", Txt_ID_Whats.Text);
+            cmd.Parameters.AddWithValue("@tel_whats", Txt_Tel_Whats.Text);
+            cmd.Parameters.AddWithValue("@enviarwh", check_EnviarWhVentas.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@vendedor", checVendedor.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@suc", checSuc.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@lv", checLV.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@iva", checIVA.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@ire", checIRE.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@rsp", checRSP.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@corte", checC_Corte.Checked ? 1 : 0);
+            cmd.Parameters.AddWithValue("@host_serv", HostServicios.Text);
+            cmd.Parameters.AddWithValue("@viento", int.Parse(Txt_vientoFuerte.Text));
+            cmd.Parameters.AddWithValue("@cliente", chec_asignar_cliente.Checked ? 1 : 0);
+            cmd.ExecuteNonQuery();
+
+            File.WriteAllText(Application.StartupPath + "\\servidor.inf", host_.Text + "\n");
+            File.WriteAllText(Application.StartupPath + "\\unidad_bkp.inf", unidad.Text + "\n");
+            Global._host = host_.Text;
+            Global._unidad_bkp = unidad.Text;
+
+            Global._nom_empresa = Global.Nom_EMPRESA = Nombre_emp.Text;
+            Global.Razon_EMPRESA = Razon_S.Text;
+            Global.Direc_EMPRESA = DIRECC.Text;
+            Global.Ruc_EMPRESA = ruc_.Text;
+            Global.Tel_EMPRESA = tel_.Text;
+            Global.Timb_EMPRESA = Timbrado.Text;
+            Global.num_esta = Global.Num_est_EMPRESA = int.Parse(num_esta.Text).ToString();
+            Global.mJE_ = mJE_.Text;
+            Global.Puerto_Ticket = Puerto.Text;
+            Global.Balanza_K = int.Parse(Balanza_x_K.Text).ToString();
+            Global.Balanza_U = int.Parse(Balanza_x_U.Text).ToString();
+            Global.tipo_emp = tipo;
+            Global.razon_s_p_jur = RAZON_S_P_JUR.Text;
+            Global.autoimp = AutoIMP.Checked ? 1 : 0;
+            Global.validez = validez;
+            Global.Boton10 = Boton10_text.Text;
+            Boton10.Text = "               " + Boton10_text.Text;
+            Global.FACTURA_TIPO = Factura.Text;
+            Global.Mostrar_venta_enLinea = check_Venta_en_linea.Checked ? 1 : 0;
+            Global.BlocNota = check_BlocNota.Checked ? 1 : 0;
+            Global.Imp58mm = check_Imp58.Checked ? 1 : 0;
+            Global.FacturarSiempre = check_FacturarSiempre.Checked ? 1 : 0;
+            Global.ID_WhatsApp = Txt_ID_Whats.Text;
+            Global.Tel_WhatsApp = Txt_Tel_Whats.Text;
+            Global.EnviarWhVentas = check_EnviarWhVentas.Checked ? 1 : 0;
+            Global.ConVendedor = checVendedor.Checked ? 1 : 0;
+            Global.ConSuc = checSuc.Checked ? 1 : 0;
+            Global.Lv = checLV.Checked ? 1 : 0;
+            Global.trib_iva = checIVA.Checked ? 1 : 0;
+            Global.trib_ire = checIRE.Checked ? 1 : 0;
+            Global.trib_rsp = checRSP.Checked ? 1 : 0;
+            Global.con_corte = checC_Corte.Checked ? 1 : 0;
+            Global._host_serv = HostServicios.Text;
+            Global.vientoFuerte = int.Parse(Txt_vientoFuerte.Text);
+            Global.NomClienteObli = chec_asignar_cliente.Checked ? 1 : 0;
+            MessageBox.Show("Se guardó la configuración.", "CONFIGURACIÓN", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Picks the system colour and keeps it in ColorSistema.inf, in the Color.ToString() text
+        /// that Colores reads at every start, and applies it now as the start does.
+        /// </summary>
+        private void Button2_Click(object sender, EventArgs e)
+        {
+            colorDialog1.Color = Global.ColorSistema;
+            if (colorDialog1.ShowDialog() != DialogResult.OK) return;
+            File.WriteAllText(Application.StartupPath + "\\ColorSistema.inf", colorDialog1.Color.ToString() + "\n");
+            Colores();
+            foreach (Control barra in new Control[] { Panel2, Barra_izq, Barra_sup, Cerrar, Restau, Minim })
+                barra.BackColor = Label1.BackColor;
         }
         #endregion
     }

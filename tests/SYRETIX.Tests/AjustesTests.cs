@@ -1,0 +1,109 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SYRETIX.Tests
+{
+    /// <summary>Settings panel of the main window (Guardar, Colores) and the currencies (Monedas).</summary>
+    public class AjustesTests
+    {
+        // Global is internal and the program's build emits no InternalsVisibleTo: reach it by name.
+        static readonly Type Global = typeof(Principal).Assembly.GetType("SYRETIX.Global");
+        static object G(string nombre) => Global.GetField(nombre).GetValue(null);
+        static void G(string nombre, object valor) => Global.GetField(nombre).SetValue(null, valor);
+        static SQLiteConnection Conexion => (SQLiteConnection)G("conexion");
+        static readonly string Caja = Arnes.Instalacion.Substring(Arnes.Instalacion.Length - 3);
+
+        /// <summary>
+        /// A fresh install after its first start: the local tables from ecvlocal.sql (as
+        /// CrearDatosDistr applies them), the config row the first start inserts, the users table.
+        /// </summary>
+        static void Instalar()
+        {
+            Arnes.CarpetaNueva();
+            Conexion.Close();
+            Conexion.Open();
+            G("ubicacion", Caja);
+            G("NUM_caja", Caja);
+            G("_host", "127.0.0.1:" + Arnes.Puerto);
+            foreach (string orden in File.ReadAllText(Path.Combine(Arnes.Instalacion, "ecvlocal.sql")).Replace("<NNN>", Caja).Split(';'))
+                if (orden.Trim() != "")
+                    try { new SQLiteCommand(orden, Conexion).ExecuteNonQuery(); } catch (SQLiteException) { }
+            new SQLiteCommand("INSERT INTO CONFIG" + Caja + " (NOM_ESTABLE,NUM_ESTABLE,NUM_FACT,HOST) VALUES ('',1,0,'localhost:8887')", Conexion).ExecuteNonQuery();
+            Arnes.Llamar(Arnes.Servidor, "crear_tabla_usuarios", new object[] { new string[0] });
+        }
+
+        static object Config(string columna) => new SQLiteCommand("SELECT " + columna + " FROM CONFIG" + Caja, Conexion).ExecuteScalar();
+
+        /// <summary>The main window as the start leaves it, its fields set, and Guardar pressed.</summary>
+        static Arnes Guardar(params (string campo, object valor)[] campos)
+        {
+            Arnes arnes = new Arnes();
+            arnes.Operar(() =>
+            {
+                Principal principal = new Principal();
+                ((Label)Arnes.Campo(principal, "Label3")).Text = Caja;
+                // The number boxes hold what the start read from the new row.
+                var leidos = new (string, object)[] { ("num_esta", "1"), ("Balanza_x_K", "20"), ("Balanza_x_U", "21"), ("Txt_vientoFuerte", "1") };
+                foreach (var (campo, valor) in System.Linq.Enumerable.Concat(leidos, campos))
+                {
+                    object control = Arnes.Campo(principal, campo);
+                    if (valor is bool marcado) ((CheckBox)control).Checked = marcado;
+                    else ((Control)control).Text = (string)valor;
+                }
+                Arnes.Llamar(principal, "Button1_Click", null, EventArgs.Empty);
+            });
+            return arnes;
+        }
+
+        [Fact]
+        public void LaConfiguracionGuardadaSobreviveAlReinicio()
+        {
+            Instalar();
+            string host = "127.0.0.1:" + Arnes.Puerto;
+            Arnes arnes = Guardar(("Nombre_emp", "Almacén Don Juan"), ("num_esta", "3"), ("Puerto", "LPT1"), ("Factura", "Factura Electrónica"),
+                ("Balanza_x_K", "25"), ("Txt_vientoFuerte", "2"), ("check_Imp58", true), ("checSuc", true), ("host_", host), ("HostServicios", host));
+            Assert.Equal(new[] { "Se guardó la configuración." }, arnes.Mensajes);
+            Assert.Equal(new object[] { "LPT1", "Factura Electrónica", "3", "25", 1, 1, host, host },
+                new[] { G("Puerto_Ticket"), G("FACTURA_TIPO"), G("num_esta"), G("Balanza_K"), G("Imp58mm"), G("ConSuc"), G("_host"), G("_host_serv") });
+            Assert.Equal(("Almacén Don Juan", 3L, "LPT1", "Factura Electrónica", 1L, 1L), ((string)Config("NOM_ESTABLE"), (long)Config("NUM_ESTABLE"), (string)Config("puer_imp"), (string)Config("factura"), (long)Config("Imp58"), (long)Config("consuc")));
+
+            // The program's own start, in a child process run from the install folder. The saved
+            // servidor.inf and unidad_bkp.inf lie in the program folder (here the test host's), so
+            // they are moved to the child's.
+            Assert.Equal(host, File.ReadAllText(Application.StartupPath + "\\servidor.inf").Trim());
+            foreach (string archivo in new[] { "\\servidor.inf", "\\unidad_bkp.inf" })
+            {
+                File.Copy(Application.StartupPath + archivo, Arnes.Instalacion + archivo, true);
+                File.Delete(Application.StartupPath + archivo);
+            }
+            long avisos = (long)Arnes.Servidor.Valor("SELECT count(*) FROM whatsapp");
+
+            // First start of the install: the trial, whose welcome messages go to the services
+            // host that the start read back from CONFIG.
+            Arranque primera = Arranque.Ejecutar("1");
+            Assert.True(primera.InstalacionMostrada, string.Join(" | ", primera.Mensajes));
+            Assert.Equal(avisos + 3, (long)Arnes.Servidor.Valor("SELECT count(*) FROM whatsapp"));
+            // Next start: the config read finds every column it wants, and the key is checked on
+            // the server that servidor.inf names.
+            Arranque segunda = Arranque.Ejecutar("1");
+            Assert.True(segunda.Menu, string.Join(" | ", segunda.Mensajes));
+            Assert.Empty(segunda.Mensajes);
+        }
+
+        [Theory]
+        [InlineData("num_esta", "3a", "N.º de establecimiento")]
+        [InlineData("Balanza_x_K", "", "Código de balanza por kilo")]
+        [InlineData("Balanza_x_U", "2,5", "Código de balanza por unidad")]
+        [InlineData("Txt_vientoFuerte", "uno", "Viento fuerte")]
+        public void UnNumeroQueNoEsNumeroNoSeGuarda(string campo, string valor, string nombre)
+        {
+            Instalar();
+            Arnes arnes = Guardar(("Nombre_emp", "Otro nombre"), (campo, valor));
+            Assert.Equal(new[] { "''" + nombre + "'' debe ser un número." }, arnes.Mensajes);
+            Assert.Equal("", Config("NOM_ESTABLE"));
+        }
+    }
+}
