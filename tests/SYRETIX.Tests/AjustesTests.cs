@@ -105,5 +105,63 @@ namespace SYRETIX.Tests
             Assert.Equal(new[] { "''" + nombre + "'' debe ser un número." }, arnes.Mensajes);
             Assert.Equal("", Config("NOM_ESTABLE"));
         }
+
+        static void Poner(object formulario, params (string campo, string texto)[] campos)
+        {
+            foreach (var (campo, texto) in campos) ((Control)Arnes.Campo(formulario, campo)).Text = texto;
+        }
+
+        [Fact]
+        public void LasMonedasRegistradasVuelvenDelServidorYConviertenElVuelto()
+        {
+            Arnes.CarpetaNueva();
+            G("_host", "127.0.0.1:" + Arnes.Puerto);
+            string[] cargado = null;
+            Arnes arnes = new Arnes();
+            arnes.Operar(() =>
+            {
+                var monedas = new NORSARIA.Monedas();
+                Arnes.Llamar(monedas, "Monedas_Load", null, EventArgs.Empty);
+                Poner(monedas, ("Txt_simbolo2", "ARS"), ("ComOper2", "Multiplicar"), ("TxtValor2", "0.18"),
+                    ("Txt_simbolo3", "USD"), ("Txt_Descrip3", "Dólares"), ("ComOper3", "Dividir"), ("TxtValor3", "7300"));
+                Arnes.Llamar(monedas, "Button1_Click", null, EventArgs.Empty);
+
+                // The next start reads them back, and so does the screen when it opens again.
+                Principal principal = new Principal();
+                Arnes.Llamar(principal, "leerSimbolo");
+                Arnes.Llamar(principal, "Moneda_ecuperar");
+                var otra = new NORSARIA.Monedas();
+                Arnes.Llamar(otra, "Monedas_Load", null, EventArgs.Empty);
+                cargado = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(new[] { "Txt_simbolo3", "ComOper3", "TxtValor3", "ComOper2", "TxtValor2" }, c => ((Control)Arnes.Campo(otra, c)).Text));
+            });
+            // A registration is answered, and then the program closes as its code says.
+            Assert.Equal(new[] { "Monedas registradas correctamente." }, arnes.Mensajes);
+            Assert.Equal(new[] { "USD", "Dividir", "7300", "Multiplicar", "0.18" }, cargado);
+            Assert.Equal(new object[] { "PYG", "Dólares", "USD", "Dividir", 7300.0, "ARS", "Multiplicar", 0.18 },
+                new[] { G("SIMB_"), G("denominacion3"), G("simboloMoneda3"), G("operacion3"), G("valorMoneda3"), G("simboloMoneda2"), G("operacion2"), G("valorMoneda2") });
+
+            // The change of a sale in each currency, as the sales screen works it out
+            // (ventas.3.cs, Vuelto_label_TextChanged).
+            double vuelto = 146000;
+            Assert.Equal("20", (vuelto / (double)G("valorMoneda3")).ToString("0.##"));
+            Assert.Equal("26280", (vuelto * (double)G("valorMoneda2")).ToString("0.##"));
+        }
+
+        [Theory]
+        [InlineData("TxtValor2", "abc")]
+        [InlineData("TxtValor3", "7300 USD")]
+        [InlineData("TxtValor4", "-")]
+        public void UnValorDeMonedaQueNoEsNumeroSeBorra(string campo, string valor)
+        {
+            Arnes.CarpetaNueva();
+            string queda = null;
+            new Arnes().Operar(() =>
+            {
+                var monedas = new NORSARIA.Monedas();
+                Poner(monedas, (campo, valor));
+                queda = ((Control)Arnes.Campo(monedas, campo)).Text;
+            });
+            Assert.Equal("", queda);
+        }
     }
 }

@@ -101,6 +101,7 @@ namespace SYRETIX
                 boton.MouseLeave += (s, e) => ((Label)s).BackColor = Global.ColorSistema;
             }
             Boton4.Click += Boton4_Click;
+            Boton8.Click += (s, e) => new NORSARIA.Monedas().Show();
             Button1.Click += Button1_Click;
             Button2.Click += Button2_Click;
             Comenzar.Click += Comenzar_Click;
