@@ -180,11 +180,14 @@ namespace SYRETIX
 
         #region Boton4_Click
         /// <summary>
-        /// Opens a new sales screen. A finished sale calls it with null arguments to start the
-        /// next one.
+        /// Opens the sales screen, or brings the open one forward: a finished sale calls it with
+        /// null arguments to start the next one.
         /// </summary>
         public void Boton4_Click(object sender, EventArgs e)
         {
+            foreach (Form abierta in Application.OpenForms)
+                if (abierta is Ventas && abierta.Visible) { abierta.Activate(); return; }
+            new Ventas().Show();
         }
         #endregion
 

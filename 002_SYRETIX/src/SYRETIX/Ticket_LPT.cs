@@ -14,8 +14,15 @@ namespace SYRETIX
 {
     public static class Ticket_LPT
     {
-        [DllImport("kernel32.dll", SetLastError = true)]
-        static extern SafeFileHandle CreateFile(string lpFileName, FileAccess dwDesiredAccess, uint dwShareMode, IntPtr lpSecurityAttributes, FileMode dwCreationDisposition, uint dwFlagsAndAttributes, IntPtr hTemplateFile);
+        // kernel32's CreateFile does not exist under Mono: the port name ("LPT1:", "COM1:") is opened
+        // as a file in the working folder, as Windows paths become file names here, and each ticket
+        // goes at its end, as a printer takes one after another.
+        internal static SafeFileHandle CreateFile(string lpFileName, FileAccess dwDesiredAccess, uint dwShareMode, IntPtr lpSecurityAttributes, FileMode dwCreationDisposition, uint dwFlagsAndAttributes, IntPtr hTemplateFile)
+        {
+            FileStream puerto = new FileStream(lpFileName, FileMode.Append, dwDesiredAccess, (FileShare)dwShareMode);
+            GC.SuppressFinalize(puerto);
+            return puerto.SafeFileHandle;
+        }
 
         /// <summary>
         /// Closes the current sale. It reads this register's next invoice number, asks the server

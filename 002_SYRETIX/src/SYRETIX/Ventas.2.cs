@@ -434,11 +434,12 @@ namespace SYRETIX
 		private void cancelar()
 		{
 			Inicio local = new();
-			Cancelar();
+			BorraTemporal();
 			Limpiar();
 			RAZON_TBox.Text = "";
 			RUC_TBox.Text = "";
 			ID_LABEL.Text = "";
+			ID_CLIENTE_LB.Text = "";
 			NO_buscar.Checked = false;
 			checFacturar.Checked = false;
 			checFacturar.Enabled = true;

@@ -145,23 +145,23 @@ namespace SYRETIX
 			Rectangle rect;
 			if (Global.presu == 1)
 			{
-				Image instance = Image.GetInstance("logo_presu.png", true);
+				Image instance = Image.GetInstance(Path.GetFullPath("logo_presu.png"));
 				instance.SetAbsolutePosition(60f, num - 130f);
 				document.Add(instance);
 			}
 			pdfContentByte = pdfWriter.DirectContent;
 			pdfContentByte.BeginText();
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 10f);
 			pdfContentByte.ShowTextAligned(0, "Fecha: " + text3 + text4 + text5, 65f, num - 140f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.ShowTextAligned(0, "Razón Social: " + razonS + "        RUC: " + rUC + "        Teléfono: " + Global.Tel_Cliente, 65f, num - 155f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.ShowTextAligned(0, "Dirección: " + text2.Substring(0, 70), 65f, num - 170f, 0f);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 8f);
-			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.SetColorFill(BaseColor.Blue);
 			pdfContentByte.ShowTextAligned(0, "VALOR DE VENTA", 440f, num - 183f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.SetColorFill(BaseColor.Blue);
 			pdfContentByte.ShowTextAligned(0, "                                          ARTÍCULOS Y/O SERVICIOS                                                 EXENTA                 IVA 5%                   IVA 10%", 75f, num - 193f, 0f);
 			pdfContentByte.EndText();
 			// iTextSharp takes the corners as (llx, lly, urx, ury) and normalises swapped values.
@@ -205,25 +205,25 @@ namespace SYRETIX
 			pdfContentByte = pdfWriter.DirectContent;
 			pdfContentByte.SetLineWidth(0.5f);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 10f);
-			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.SetColorFill(BaseColor.Blue);
 			pdfContentByte.ShowTextAligned(0, "Objeto:", 69f, 632f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.ShowTextAligned(0, Global.Objeto + ".-", 103f, 632f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.SetColorFill(BaseColor.Blue);
 			pdfContentByte.ShowTextAligned(0, "Nro. de Escritura:", 69f, 612f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.ShowTextAligned(0, Global.NumEscri, 148f, 612f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.SetColorFill(BaseColor.Blue);
 			pdfContentByte.ShowTextAligned(0, "Protocolo:", 230f, 612f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.ShowTextAligned(0, Global.Protocolo, 276f, 612f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.SetColorFill(BaseColor.Blue);
 			pdfContentByte.ShowTextAligned(0, "Sección:", 69f, 594f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.ShowTextAligned(0, Global.SeccEscri, 110f, 594f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLUE);
+			pdfContentByte.SetColorFill(BaseColor.Blue);
 			pdfContentByte.ShowTextAligned(0, "Contribuyente:", 230f, 594f, 0f);
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.ShowTextAligned(0, Global.Contri, 296f, 594f, 0f);
 			pdfContentByte = pdfWriter.DirectContent;
 			pdfContentByte.SetLineWidth(0.5f);
@@ -353,7 +353,7 @@ namespace SYRETIX
 				string text20 = text16.Substring(text16.Length - 11, 11);
 				string text21 = text17.Substring(text17.Length - 11, 11);
 				pdfContentByte.BeginText();
-				pdfContentByte.SetColorFill(BaseColor.BLACK);
+				pdfContentByte.SetColorFill(BaseColor.Black);
 				pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);
 				pdfContentByte.ShowTextAligned(0, text13 + text18 + " " + text20 + " " + text21, 63f, num - (float)num2, 0f);
 				pdfContentByte.EndText();
@@ -388,7 +388,7 @@ namespace SYRETIX
 				}
 			}
 			pdfContentByte.BeginText();
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);
 			// The value is padded and its last 12 characters are taken, which right-aligns each
 			// column total under its header.
@@ -403,11 +403,11 @@ namespace SYRETIX
 			pdfContentByte.ShowTextAligned(0, "TOTAL: " + Global.SIMB_ + " " + num4.ToString("#,##0"), 61.5f, 111f, 0f);
 			pdfContentByte.EndText();
 			pdfContentByte.BeginText();
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 8f);
 			pdfContentByte.EndText();
 			pdfContentByte.BeginText();
-			pdfContentByte.SetColorFill(BaseColor.BLACK);
+			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 9f);
 			pdfContentByte.ShowTextAligned(0, "LIQUIDACIÓN DEL IVA:  IVA 5%: " + string.Format("{0:#,##0}", Global.Total_iva5) + " | IVA 10%: " + string.Format("{0:#,##0}", Global.Total_iva10) + " | TOTAL DEL IVA: " + string.Format("{0:#,##0}", Global.Total_Iva), 61.5f, 99f, 0f);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);

@@ -36,7 +36,7 @@ namespace SYRETIX
             if (Global.presu == 1)
             {
 
-                Image image = Image.GetInstance("logo_presu.png", true);
+                Image image = Image.GetInstance(Path.GetFullPath("logo_presu.png"));
                 image.SetAbsolutePosition(60f, top - 70f); document.Add(image);
 
             }
@@ -45,7 +45,7 @@ namespace SYRETIX
             // The month name follows the current culture.
             string str = DateTime.Now.ToString("dd") + " de " + DateTime.Now.ToString("MMMM") + " de " + DateTime.Now.ToString("yyyy") + ".-";
             PdfPTable pdfPTable = new PdfPTable(1);
-            Phrase phrase = new Phrase(Global.PresuCiudad + ", " + str, FontFactory.GetFont(FontFactory.DefaultEncoding, 12f, BaseColor.BLACK));
+            Phrase phrase = new Phrase(Global.PresuCiudad + ", " + str, FontFactory.GetFont(FontFactory.DefaultEncoding, 12f, BaseColor.Black));
             PdfPCell pdfPCell = new PdfPCell(phrase);
             // Alignment 2 is right-aligned. Alignment 3, used below, is justified.
             pdfPCell.HorizontalAlignment = 2;
@@ -56,7 +56,7 @@ namespace SYRETIX
             document.Add(pdfPTable);
             string text3 = CultureInfo.InvariantCulture.TextInfo.ToTitleCase(Global.DIRECCION_F.ToLower());
             PdfPTable pdfPTable2 = new PdfPTable(1);
-            Phrase phrase2 = new Phrase(Global.RazonS + "\nRUC: " + Global.RUC + "\n" + text3 +"\n\n" + Global.PresuText, FontFactory.GetFont(FontFactory.DefaultEncoding, 12f, BaseColor.BLACK));
+            Phrase phrase2 = new Phrase(Global.RazonS + "\nRUC: " + Global.RUC + "\n" + text3 +"\n\n" + Global.PresuText, FontFactory.GetFont(FontFactory.DefaultEncoding, 12f, BaseColor.Black));
             PdfPCell pdfPCell2 = new PdfPCell(phrase2);
             pdfPCell2.HorizontalAlignment = 3;
             pdfPCell2.BackgroundColor = new BaseColor(255, 255, 255);
@@ -65,11 +65,11 @@ namespace SYRETIX
             pdfPTable2.WidthPercentage = 100f;
             document.Add(pdfPTable2);
             directContent.BeginText();
-            directContent.SetColorFill(BaseColor.BLACK);
+            directContent.SetColorFill(BaseColor.Black);
             directContent.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", true), 8f);
-            directContent.SetColorFill(BaseColor.BLACK);
+            directContent.SetColorFill(BaseColor.Black);
             directContent.ShowTextAligned(0, text2, 61f, top - 288f, 0f);
-            directContent.SetColorFill(BaseColor.BLUE);
+            directContent.SetColorFill(BaseColor.Blue);
             directContent.ShowTextAligned(0, "CANTIDAD                                      " + "ARTÍCULOS Y/O SERVICIOS                                                                               " + "PRECIO/U             MONTO", 61f, top - 299f, 0f);
             directContent.EndText();
             //Cuadro
@@ -251,7 +251,7 @@ namespace SYRETIX
                     string text10 = str8.Substring((str8.Length - 11), 11);
                     string text11 = str9.Substring((str9.Length - 11), 11);
                     directContent.BeginText();
-                    directContent.SetColorFill(BaseColor.BLACK);
+                    directContent.SetColorFill(BaseColor.Black);
                     directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 8f);
                     directContent.ShowTextAligned(0, str3 + "     " + str4 + " " + text8 + " " + text11, 65f, (float)(top - (float)num), 0f);
                     directContent.EndText();
@@ -287,18 +287,18 @@ namespace SYRETIX
                 }
             }
             directContent.BeginText();
-            directContent.SetColorFill(BaseColor.BLACK);
+            directContent.SetColorFill(BaseColor.Black);
             directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 8f);
             directContent.ShowTextAligned(0, "VALOR PARCIAL: " + Global.SIMB_ + " " + str10, 61.5f, 99f, 0f);
             directContent.ShowTextAligned(0, "DESCUENTO: " + Global.SIMB_ + " "  + (num2 * -1.0).ToString("#,##0"), 61.5f, 87f, 0f);
             directContent.EndText();
            
             directContent.BeginText();
-            directContent.SetColorFill(BaseColor.BLACK);
+            directContent.SetColorFill(BaseColor.Black);
             directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 8f);
             directContent.EndText();
             directContent.BeginText();
-            directContent.SetColorFill(BaseColor.BLACK);
+            directContent.SetColorFill(BaseColor.Black);
             directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 8f);
             directContent.ShowTextAligned(0, "TOTAL VENTAS / SERVICIOS: " , 61.5f, 75f, 0f);
             string formatString = "                    " + Global.SIMB_ + " " + num3.ToString("#,##0.##");

@@ -391,10 +391,9 @@ namespace SYRETIX
 							requestStream3.Close();
 							response3.Close();
 							this.Cursor = Cursors.Default;
-							// Server errors come back as long text in place of fields, so a first
-							// field over 100 characters is shown as a message instead of clearing
-							// the form.
-							if (array[0].Length > 100)
+							// Server errors come back as long text in place of fields, so a reply
+							// over 100 characters is shown as a message instead of clearing the form.
+							if (text18.Length > 100)
 							{
 								MessageBox.Show(text18);
 							}
@@ -437,7 +436,7 @@ namespace SYRETIX
 			requestStream.Close();
 			response.Close();
 			string[] array = pRECIOS_MENORES.Split('▲');
-			if (array.Length > 100)
+			if (array[0].Length > 100)
 			{
 				MessageBox.Show(pRECIOS_MENORES);
 			}
@@ -832,7 +831,7 @@ namespace SYRETIX
 					}
 					else
 					{
-						this.Ticket_LPT.Print();
+						Ticket_LPT.Print();
 					}
 				}
 				else
@@ -842,7 +841,7 @@ namespace SYRETIX
 			}
 			else
 			{
-				this.Ticket_LPT.Print();
+				Ticket_LPT.Print();
 			}
 			// A promissory note is offered only for credit sales that ask for one, filled with the
 			// client data and the displayed total.
