@@ -11,8 +11,11 @@ namespace Servidor
                 vigente TEXT DEFAULT '0', rec2 TEXT DEFAULT '0', rec3 TEXT DEFAULT '0', venta2 REAL DEFAULT 0, venta3 REAL DEFAULT 0,
                 a_partir2 REAL DEFAULT 0, a_partir3 REAL DEFAULT 0, vence TEXT DEFAULT '2100-12-30', id_prov INTEGER DEFAULT 0);";
 
-        /// <summary>One record of 22 fields in the order of the product table; empty when the code is unknown.</summary>
-        string consultar_prod_x_cod(string[] nu) => Filas(@"SELECT id, descripcion, codigo, compra, rec1, venta1, proveedor, stock, baja, otro, seccion,
-                sub_seccion, marca, iva, vigente, rec2, rec3, venta2, venta3, a_partir2, a_partir3, vence FROM productos WHERE codigo=@p0", Campo(nu, 0));
+        /// <summary>
+        /// One record of 22 fields in the order of the product table; empty when the code is unknown.
+        /// A code with a leading '-' (taking an item off the sale) gives its product with the '-' kept.
+        /// </summary>
+        string consultar_prod_x_cod(string[] nu) => Filas(@"SELECT id, descripcion, CASE WHEN @p0 LIKE '-%' THEN '-' ELSE '' END || codigo, compra, rec1, venta1, proveedor, stock, baja, otro, seccion,
+                sub_seccion, marca, iva, vigente, rec2, rec3, venta2, venta3, a_partir2, a_partir3, vence FROM productos WHERE codigo=ltrim(@p0, '-')", Campo(nu, 0));
     }
 }

@@ -15,7 +15,7 @@ namespace Servidor
                 precio REAL, costo REAL DEFAULT 0, iva INTEGER DEFAULT 10, vendedor TEXT DEFAULT 'NINGUNO', id_vendedor INTEGER DEFAULT 0);
             CREATE TABLE IF NOT EXISTS ventas (id INTEGER PRIMARY KEY, num_fact TEXT, fecha TEXT, hora TEXT, usuario TEXT, caja TEXT,
                 cliente TEXT, ruc TEXT, direccion TEXT, id_cliente INTEGER, id_vendedor INTEGER, vendedor TEXT, condicion TEXT,
-                comprobante TEXT, total REAL, entrega TEXT, vuelto TEXT, anulado INTEGER DEFAULT 0);
+                comprobante TEXT, total REAL, entrega REAL, vuelto REAL, anulado INTEGER DEFAULT 0);
             CREATE TABLE IF NOT EXISTS ventas_items (id INTEGER PRIMARY KEY, id_venta INTEGER, num_fact TEXT, fecha TEXT, codigo TEXT,
                 descripcion TEXT, cantidad REAL, precio REAL, costo REAL, iva INTEGER, total REAL, id_vendedor INTEGER);
             CREATE TABLE IF NOT EXISTS clientes (id INTEGER PRIMARY KEY, nombre TEXT, ruc TEXT UNIQUE, direccion TEXT DEFAULT '',
@@ -34,11 +34,21 @@ namespace Servidor
                 seccion, sub_seccion, marca, otro, vence, compra, iva, rec1, rec2, rec3, a_partir2, a_partir3, baja, id_prov, stock, venta1, venta2, venta3
                 FROM productos WHERE descripcion LIKE @p0 ORDER BY descripcion LIMIT 50", "%" + Campo(nu, 0) + "%");
 
-        /// <summary>code▼qty▼user▼price: adds the quantity to the user's line of that code and price, or a new line.</summary>
+        /// <summary>
+        /// code▼qty▼user▼price: adds the quantity to the user's line of that code and price, or a new
+        /// line. A code with a leading '-' takes the quantity off the user's line of that code, and
+        /// the line goes when nothing is left.
+        /// </summary>
         string temporal_update_o_insert(string[] nu)
         {
             string codigo = Campo(nu, 0), usuario = Campo(nu, 2);
             double cantidad = Numero(Campo(nu, 1)), precio = Numero(Campo(nu, 3));
+            if (codigo.StartsWith("-"))
+            {
+                Ejecutar("UPDATE temporal SET cantidad=cantidad-@p0 WHERE usuario=@p1 AND codigo=@p2", cantidad, usuario, codigo.TrimStart('-'));
+                Ejecutar("DELETE FROM temporal WHERE usuario=@p0 AND cantidad<=0", usuario);
+                return "";
+            }
             object id = Valor("SELECT id FROM temporal WHERE usuario=@p0 AND codigo=@p1 AND precio=@p2", usuario, codigo, precio);
             if (id != null)
                 Ejecutar("UPDATE temporal SET cantidad=cantidad+@p0 WHERE id=@p1", cantidad, id);
@@ -106,10 +116,10 @@ namespace Servidor
                        VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11,
                            (SELECT IFNULL(SUM(cantidad*precio), 0) FROM temporal WHERE usuario=@p0), @p12, @p13, @p14)",
                 usuario, Campo(nu, 1), Campo(nu, 2), Campo(nu, 3), Campo(nu, 4), Campo(nu, 5), Campo(nu, 6), Campo(nu, 7), Campo(nu, 8),
-                (int)Numero(Campo(nu, 9)), (int)Numero(Campo(nu, 10)), Campo(nu, 11), Campo(nu, 13), Campo(nu, 14), Campo(nu, 15));
+                (int)Numero(Campo(nu, 9)), (int)Numero(Campo(nu, 10)), Campo(nu, 11), Numero(Campo(nu, 13)), Numero(Campo(nu, 14)), Campo(nu, 15));
             Ejecutar(@"INSERT INTO ventas_items (id_venta, num_fact, fecha, codigo, descripcion, cantidad, precio, costo, iva, total, id_vendedor)
-                       SELECT last_insert_rowid(), @p1, @p2, codigo, descripcion, cantidad, precio, costo, iva, cantidad*precio, @p3
-                       FROM temporal WHERE usuario=@p0 ORDER BY id", usuario, Campo(nu, 6), Campo(nu, 1), (int)Numero(Campo(nu, 10)));
+                       SELECT @p4, @p1, @p2, codigo, descripcion, cantidad, precio, costo, iva, cantidad*precio, @p3
+                       FROM temporal WHERE usuario=@p0 ORDER BY id", usuario, Campo(nu, 6), Campo(nu, 1), (int)Numero(Campo(nu, 10)), Valor("SELECT last_insert_rowid()"));
             return "";
         }
 

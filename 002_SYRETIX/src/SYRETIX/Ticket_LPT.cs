@@ -16,10 +16,11 @@ namespace SYRETIX
     {
         // kernel32's CreateFile does not exist under Mono: the port name ("LPT1:", "COM1:") is opened
         // as a file in the working folder, as Windows paths become file names here, and each ticket
-        // goes at its end, as a printer takes one after another.
+        // goes at its end, as a printer takes one after another. Mono's FileStream over the handle
+        // does not close it (the handle goes with the garbage), so the file stays open to readers.
         internal static SafeFileHandle CreateFile(string lpFileName, FileAccess dwDesiredAccess, uint dwShareMode, IntPtr lpSecurityAttributes, FileMode dwCreationDisposition, uint dwFlagsAndAttributes, IntPtr hTemplateFile)
         {
-            FileStream puerto = new FileStream(lpFileName, FileMode.Append, dwDesiredAccess, (FileShare)dwShareMode);
+            FileStream puerto = new FileStream(lpFileName, FileMode.Append, dwDesiredAccess, FileShare.ReadWrite);
             GC.SuppressFinalize(puerto);
             return puerto.SafeFileHandle;
         }

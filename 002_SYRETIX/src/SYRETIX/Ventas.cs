@@ -590,8 +590,8 @@ namespace SYRETIX
 				{
 					this.Ayuda_text.Visible = true;
 				}
-				// Column 0 holds the line id and is kept hidden with width zero.
-				this.DataG1.Columns[0].Width = 0;
+				// Column 0 holds the line id and is kept hidden (Mono refuses a width of zero).
+				this.DataG1.Columns[0].Visible = false;
 				this.DataG1.Columns[1].Width = 90;
 				this.DataG1.Columns[2].Width = 50;
 				this.DataG1.Columns[3].Width = 254;
@@ -782,7 +782,7 @@ namespace SYRETIX
 					// The description column takes the grid width divided by 1.22, e.g. 610 pixels
 					// gives 500.
 					double width = this.DataG2.Width / 1.22;
-					this.DataG2.Columns[0].Width = 0;
+					this.DataG2.Columns[0].Visible = false;
 					this.DataG2.Columns[1].Width = (int)width;
 					this.DataG2.Columns[2].Width = 70;
 					this.DataG2.Columns[3].Width = 60;
