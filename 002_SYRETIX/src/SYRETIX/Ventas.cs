@@ -391,10 +391,9 @@ namespace SYRETIX
 							requestStream3.Close();
 							response3.Close();
 							this.Cursor = Cursors.Default;
-							// Server errors come back as long text in place of fields, so a first
-							// field over 100 characters is shown as a message instead of clearing
-							// the form.
-							if (array[0].Length > 100)
+							// Server errors come back as long text in place of fields, so a reply
+							// over 100 characters is shown as a message instead of clearing the form.
+							if (text18.Length > 100)
 							{
 								MessageBox.Show(text18);
 							}
@@ -437,7 +436,7 @@ namespace SYRETIX
 			requestStream.Close();
 			response.Close();
 			string[] array = pRECIOS_MENORES.Split('▲');
-			if (array.Length > 100)
+			if (array[0].Length > 100)
 			{
 				MessageBox.Show(pRECIOS_MENORES);
 			}
@@ -591,8 +590,8 @@ namespace SYRETIX
 				{
 					this.Ayuda_text.Visible = true;
 				}
-				// Column 0 holds the line id and is kept hidden with width zero.
-				this.DataG1.Columns[0].Width = 0;
+				// Column 0 holds the line id and is kept hidden (Mono refuses a width of zero).
+				this.DataG1.Columns[0].Visible = false;
 				this.DataG1.Columns[1].Width = 90;
 				this.DataG1.Columns[2].Width = 50;
 				this.DataG1.Columns[3].Width = 254;
@@ -783,7 +782,7 @@ namespace SYRETIX
 					// The description column takes the grid width divided by 1.22, e.g. 610 pixels
 					// gives 500.
 					double width = this.DataG2.Width / 1.22;
-					this.DataG2.Columns[0].Width = 0;
+					this.DataG2.Columns[0].Visible = false;
 					this.DataG2.Columns[1].Width = (int)width;
 					this.DataG2.Columns[2].Width = 70;
 					this.DataG2.Columns[3].Width = 60;
@@ -832,7 +831,7 @@ namespace SYRETIX
 					}
 					else
 					{
-						this.Ticket_LPT.Print();
+						Ticket_LPT.Print();
 					}
 				}
 				else
@@ -842,7 +841,7 @@ namespace SYRETIX
 			}
 			else
 			{
-				this.Ticket_LPT.Print();
+				Ticket_LPT.Print();
 			}
 			// A promissory note is offered only for credit sales that ask for one, filled with the
 			// client data and the displayed total.
