@@ -46,3 +46,9 @@ CREATE TABLE IF NOT EXISTS CONFIG<NNN> (
     esperaimprime INTEGER DEFAULT 0,
     comision_sobre INTEGER DEFAULT 0
 );
+
+-- Ingresos: the concepts and payer names typed before, offered again as suggestions
+CREATE TABLE IF NOT EXISTS CONCEPTO_OTROS (
+    AFAVOR_DE TEXT NOT NULL DEFAULT '',
+    EN_CONCEPTO TEXT NOT NULL DEFAULT ''
+);

@@ -454,10 +454,24 @@ namespace SYRETIX
 			}
 			else if (MessageBox.Show("¿Confirma que realmente desea eliminar?", "¿ESTÁ SEGURO/A?", MessageBoxButtons.YesNo) != DialogResult.No)
 			{
-				string cmdText = "DELETE FROM Vendedores WHERE ID=@id;";
-				SQLiteCommand sQLiteCommand = new SQLiteCommand(cmdText, Global.conexion);
-				sQLiteCommand.Parameters.AddWithValue("@id", ID_LABEL.Text);
-				sQLiteCommand.ExecuteNonQuery();
+				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/vendedores_delete.php");
+				httpWebRequest.Method = "POST";
+				byte[] bytes = Encoding.UTF8.GetBytes("nu=" + ID_LABEL.Text + "▼");
+				httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+				httpWebRequest.ContentLength = bytes.Length;
+				Stream requestStream = httpWebRequest.GetRequestStream();
+				requestStream.Write(bytes, 0, bytes.Length);
+				requestStream.Close();
+				WebResponse response = httpWebRequest.GetResponse();
+				StreamReader streamReader = new StreamReader(response.GetResponseStream());
+				string text = streamReader.ReadToEnd();
+				streamReader.Close();
+				response.Close();
+				if (text.ToUpper().Contains("<BR"))
+				{
+					MessageBox.Show(text);
+					return;
+				}
 				MessageBox.Show(TextBox1.Text + " se eliminó.", "Hecho", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				LIMPIAR();
 				TextBox1.Select();
@@ -602,7 +616,8 @@ namespace SYRETIX
 
             // ◄ Lo sig. configura como se guardara el PDF:
 
-            PdfWriter docwriter = PdfWriter.GetInstance(doc, new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None)); // ◄ Le decimos que haremos con el archivo en caso que ya exista, en este caso le decimos que lo cree
+            System.IO.FileStream archivo = new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
+            PdfWriter docwriter = PdfWriter.GetInstance(doc, archivo); // ◄ Le decimos que haremos con el archivo en caso que ya exista, en este caso le decimos que lo cree
             docwriter.CompressionLevel = iTextSharp.text.pdf.PdfStream.BEST_COMPRESSION;
             docwriter.SetFullCompression();
             // ◄ Abrimos el documento "doc" para que se pueda modificar
@@ -620,7 +635,7 @@ namespace SYRETIX
             try
             {
                 iTextSharp.text.Image Logo;
-                Logo = iTextSharp.text.Image.GetInstance("logo.png", true);
+                Logo = iTextSharp.text.Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
                 Logo.CompressionLevel = 0;
                 doc.Add(Logo);
             }
@@ -635,8 +650,8 @@ namespace SYRETIX
 
             cd = docwriter.DirectContent;
             Paragraph D = new Paragraph();
-            D.Font = FontFactory.GetFont(FontFactory.TIMES, 10, BaseColor.BLACK);
-            D.Add("REPORTE de Ventas, Vendedor: " + Global.Vendedor + ", DOC: " + Global.DOC + ", Comisión " + Global.ComiVen.ToString() + "% sobre Margen." + "\n" + "Desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n" + "Generado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+            D.Font = FontFactory.GetFont(FontFactory.TIMES, 10, BaseColor.Black);
+            D.Add(new Chunk("REPORTE de Ventas, Vendedor: " + Global.Vendedor + ", DOC: " + Global.DOC + ", Comisión " + Global.ComiVen.ToString() + "% sobre Margen." + "\n" + "Desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n" + "Generado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
             D.Alignment = Element.ALIGN_LEFT;
 
             doc.Add(D);
@@ -648,44 +663,44 @@ namespace SYRETIX
 
 
             Paragraph degravtitu7 = new Paragraph();
-            degravtitu7.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
-            degravtitu7.Add("COMPROBANTE");
+            degravtitu7.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+            degravtitu7.Add(new Chunk("COMPROBANTE"));
 
             Paragraph degravtitu8 = new Paragraph();
-            degravtitu8.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
-            degravtitu8.Add("FECHA");
+            degravtitu8.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+            degravtitu8.Add(new Chunk("FECHA"));
 
             Paragraph degravtitu9 = new Paragraph();
-            degravtitu9.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
-            degravtitu9.Add("HORA");
+            degravtitu9.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+            degravtitu9.Add(new Chunk("HORA"));
 
             Paragraph degravtitu10 = new Paragraph();
-            degravtitu10.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
-            degravtitu10.Add("DESCRIPCION");
+            degravtitu10.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+            degravtitu10.Add(new Chunk("DESCRIPCION"));
 
             Paragraph degravtitu11 = new Paragraph();
-            degravtitu11.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
-            degravtitu11.Add("CANT");
+            degravtitu11.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+            degravtitu11.Add(new Chunk("CANT"));
 
-            Phrase degravtitu12 = new Phrase("T. COSTO", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+            Phrase degravtitu12 = new Phrase("T. COSTO", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
             PdfPCell degravtitu15 = new PdfPCell(degravtitu12);
             degravtitu15.HorizontalAlignment = Element.ALIGN_RIGHT;
             degravtitu15.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase degravtitu16 = new Phrase("T. MONTO", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+            Phrase degravtitu16 = new Phrase("T. MONTO", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
             PdfPCell degravtitu17 = new PdfPCell(degravtitu16);
             degravtitu17.HorizontalAlignment = Element.ALIGN_RIGHT;
             degravtitu17.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase degravtitu18 = new Phrase("T. MARG", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+            Phrase degravtitu18 = new Phrase("T. MARG", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
             PdfPCell degravtitu19 = new PdfPCell(degravtitu18);
             degravtitu19.HorizontalAlignment = Element.ALIGN_RIGHT;
             degravtitu19.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase degravtitu20 = new Phrase("CLIENTE", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+            Phrase degravtitu20 = new Phrase("CLIENTE", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
             PdfPCell degravtitu21 = new PdfPCell(degravtitu20);
             degravtitu21.HorizontalAlignment = Element.ALIGN_RIGHT;
@@ -763,24 +778,24 @@ namespace SYRETIX
                         string[] campos = line1.Trim().Split('▲');
 
                         Paragraph Fis = new Paragraph();
-                        Fis.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
-                        Fis.Add(campos[0]);
+                        Fis.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+                        Fis.Add(new Chunk(campos[0]));
 
                         Paragraph datos = new Paragraph();
-                        datos.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
-                        datos.Add(string.Format("{0:dd-MM-yyyy}", DateTime.Parse(campos[1])));
+                        datos.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+                        datos.Add(new Chunk(string.Format("{0:dd-MM-yyyy}", DateTime.Parse(campos[1]))));
 
                         Paragraph datos2 = new Paragraph();
-                        datos2.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
-                        datos2.Add(string.Format("{0:HH:mm}", DateTime.Parse(campos[2])));
+                        datos2.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+                        datos2.Add(new Chunk(string.Format("{0:HH:mm}", DateTime.Parse(campos[2]))));
 
                         Paragraph datos3 = new Paragraph();
-                        datos3.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
-                        datos3.Add(campos[3]);
+                        datos3.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+                        datos3.Add(new Chunk(campos[3]));
 
                         if (campos[6] == "")
                             campos[6] = "1";
-                        Phrase cant = new Phrase(string.Format("{0:0.##}", double.Parse(campos[6])), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                        Phrase cant = new Phrase(string.Format("{0:0.##}", double.Parse(campos[6])), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
                         PdfPCell cellCantidad = new PdfPCell(cant);
                         cellCantidad.HorizontalAlignment = Element.ALIGN_CENTER;
@@ -790,7 +805,7 @@ namespace SYRETIX
                         //T costo
                         double xCosto = double.Parse(campos[8]) * double.Parse(campos[6]);
 
-                        Phrase quantity13 = new Phrase(string.Format("{0:#,##0.##}", xCosto), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                        Phrase quantity13 = new Phrase(string.Format("{0:#,##0.##}", xCosto), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
                         PdfPCell siubt = new PdfPCell(quantity13);
                         siubt.HorizontalAlignment = Element.ALIGN_RIGHT;
@@ -800,7 +815,7 @@ namespace SYRETIX
                         //T monto
                         double xTotal = double.Parse(campos[4]) * double.Parse(campos[6]);
 
-                        Phrase quantity13f = new Phrase(string.Format("{0:#,##0.##}", xTotal), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                        Phrase quantity13f = new Phrase(string.Format("{0:#,##0.##}", xTotal), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
                         PdfPCell siubtf = new PdfPCell(quantity13f);
                         siubtf.HorizontalAlignment = Element.ALIGN_RIGHT;
@@ -810,7 +825,7 @@ namespace SYRETIX
                         //Nk                            
                         double xNk = xTotal - xCosto;
 
-                        Phrase quantity13n = new Phrase(xNk.ToString("#,##0.##"), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                        Phrase quantity13n = new Phrase(xNk.ToString("#,##0.##"), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
                         PdfPCell siubtn = new PdfPCell(quantity13n);
                         siubtn.HorizontalAlignment = Element.ALIGN_RIGHT;
@@ -818,7 +833,7 @@ namespace SYRETIX
                         siubtn.BorderColor = new BaseColor(211, 211, 211);
 
 
-                        Phrase quantity13cli = new Phrase(campos[7], FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                        Phrase quantity13cli = new Phrase(campos[7], FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
                         PdfPCell siubtcli = new PdfPCell(quantity13cli);
                         siubtcli.HorizontalAlignment = Element.ALIGN_RIGHT;
@@ -845,14 +860,14 @@ namespace SYRETIX
             double Topagar = (Total * Global.ComiVen) / 100;
             // ◄ Agregamos el Total al documento "doc", antes de la Tabla
             Paragraph D4 = new Paragraph();
-            D4.Font = FontFactory.GetFont(FontFactory.COURIER_BOLD, 14, BaseColor.BLUE);
-            D4.Add("Total de venta " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Global.TotalRp) + "\n" + "Total Margen: " + Global.SIMB_ + " " + Total.ToString("#,##0.##") + "\n" + "Total Comisión: " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Topagar));
+            D4.Font = FontFactory.GetFont(FontFactory.COURIER_BOLD, 14, BaseColor.Blue);
+            D4.Add(new Chunk("Total de venta " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Global.TotalRp) + "\n" + "Total Margen: " + Global.SIMB_ + " " + Total.ToString("#,##0.##") + "\n" + "Total Comisión: " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Topagar)));
             D4.Alignment = Element.ALIGN_RIGHT;
             doc.Add(D4);
 
             Paragraph D5 = new Paragraph();
-            D5.Font = FontFactory.GetFont(FontFactory.TIMES, 2, BaseColor.BLACK);
-            D5.Add(".");
+            D5.Font = FontFactory.GetFont(FontFactory.TIMES, 2, BaseColor.Black);
+            D5.Add(new Chunk("."));
             D5.Alignment = Element.ALIGN_LEFT;
             doc.Add(D5);
             // ◄ Agregamos la Tabla al documento "doc", en el que se creara el PDF.
@@ -864,6 +879,7 @@ namespace SYRETIX
 
             // ◄ Cerramos el documento "doc" para que no pueda modificarse ni ocupe memoria:
             doc.Close();
+            archivo.Close();
 
             // ◄ Abrimos el archivo
             Process.Start(file);

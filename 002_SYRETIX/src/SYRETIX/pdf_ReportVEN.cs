@@ -23,7 +23,8 @@ namespace SYRETIX
             Document doc = new Document(PageSize.A4, 30, 20, 20, 20);
             // Indicamos donde vamos a guardar el documento
 
-            PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(arc_nuevo, FileMode.Create, FileAccess.Write, FileShare.None));
+            FileStream archivo = new FileStream(arc_nuevo, FileMode.Create, FileAccess.Write, FileShare.None);
+            PdfWriter writer = PdfWriter.GetInstance(doc, archivo);
 
             // Configurar compresión: y Habilita la compresión total del PDF.
             writer.CompressionLevel = 9;
@@ -36,7 +37,7 @@ namespace SYRETIX
             // A missing or unreadable logo is ignored, and the report is made without it.
             try
             {
-                iTextSharp.text.Image imgPDF = iTextSharp.text.Image.GetInstance("logo.png", true);
+                iTextSharp.text.Image imgPDF = iTextSharp.text.Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
 
                 // The logo is kept uncompressed even though full compression is turned on for the
                 // rest of the file.
@@ -56,12 +57,12 @@ namespace SYRETIX
             float cxi_Y = doc.PageSize.Top;
 
             Paragraph si = new Paragraph();
-            si.Font = FontFactory.GetFont("Times", 10, BaseColor.BLACK);
+            si.Font = FontFactory.GetFont("Times", 10, BaseColor.Black);
             // The date range strings are reparsed with DateTime.Parse under the current culture,
             // so they must be in a format that culture accepts, or an exception is thrown.
-            si.Add("REPORTE Ventas, Vendedor: " + Global.Vendedor + ", DOC: " + Global.DOC + ", Comisión " + Global.ComiVen.ToString() + "%."
+            si.Add(new Chunk("REPORTE Ventas, Vendedor: " + Global.Vendedor + ", DOC: " + Global.DOC + ", Comisión " + Global.ComiVen.ToString() + "%."
                 + "\nDesde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax))
-                + "\nGenerado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+                + "\nGenerado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
             si.Alignment = Element.ALIGN_LEFT;
             doc.Add(si);
 
@@ -69,41 +70,41 @@ namespace SYRETIX
             PdfPTable tblPrueba = new PdfPTable(9);
             // Configuramos el título de las columnas de la tabla
             Paragraph nu = new Paragraph();
-            nu.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
-            nu.Add("COMPROBANTE");
+            nu.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
+            nu.Add(new Chunk("COMPROBANTE"));
 
             Paragraph fe = new Paragraph();
-            fe.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
-            fe.Add("FECHA");
+            fe.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
+            fe.Add(new Chunk("FECHA"));
 
             Paragraph ho = new Paragraph();
-            ho.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
-            ho.Add("HORA");
+            ho.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
+            ho.Add(new Chunk("HORA"));
 
             Paragraph de = new Paragraph();
-            de.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
-            de.Add("DESCRIPCION");
+            de.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
+            de.Add(new Chunk("DESCRIPCION"));
 
             Paragraph mo = new Paragraph();
-            mo.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
-            mo.Add("CANT");
+            mo.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
+            mo.Add(new Chunk("CANT"));
 
-            Phrase _xp = new Phrase("PRECIO", FontFactory.GetFont("Times", 9, BaseColor.BLACK));
+            Phrase _xp = new Phrase("PRECIO", FontFactory.GetFont("Times", 9, BaseColor.Black));
             PdfPCell _xc = new PdfPCell(_xp);
             _xc.HorizontalAlignment = Element.ALIGN_RIGHT;
             _xc.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase _xm = new Phrase("MONTO", FontFactory.GetFont("Times", 9, BaseColor.BLACK));
+            Phrase _xm = new Phrase("MONTO", FontFactory.GetFont("Times", 9, BaseColor.Black));
             PdfPCell _xmc = new PdfPCell(_xm);
             _xmc.HorizontalAlignment = Element.ALIGN_RIGHT;
             _xmc.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase _usuario = new Phrase("USUARIO", FontFactory.GetFont("Times", 9, BaseColor.BLACK));
+            Phrase _usuario = new Phrase("USUARIO", FontFactory.GetFont("Times", 9, BaseColor.Black));
             PdfPCell _usuarioc = new PdfPCell(_usuario);
             _usuarioc.HorizontalAlignment = Element.ALIGN_RIGHT;
             _usuarioc.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase _cliente = new Phrase("CLIENTE", FontFactory.GetFont("Times", 9, BaseColor.BLACK));
+            Phrase _cliente = new Phrase("CLIENTE", FontFactory.GetFont("Times", 9, BaseColor.Black));
             PdfPCell _clientec = new PdfPCell(_cliente);
             _clientec.HorizontalAlignment = Element.ALIGN_RIGHT;
             _clientec.BackgroundColor = new BaseColor(224, 255, 255);
@@ -180,31 +181,31 @@ namespace SYRETIX
                     // it is indexed.
                     string[] pics = pCabeceraDet.Trim().Split('▲');
                     Paragraph nume = new Paragraph();
-                    nume.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
-                    nume.Add(pics[0]); // comprobante
+                    nume.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
+                    nume.Add(new Chunk(pics[0])); // comprobante
 
                     Paragraph fe1 = new Paragraph();
-                    fe1.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
-                    fe1.Add(string.Format("{0:dd-MM-yyyy}", DateTime.Parse(pics[1]))); // fecha
+                    fe1.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
+                    fe1.Add(new Chunk(string.Format("{0:dd-MM-yyyy}", DateTime.Parse(pics[1])))); // fecha
 
                     Paragraph ho1 = new Paragraph();
-                    ho1.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
-                    ho1.Add(string.Format("{0:HH:mm}", DateTime.Parse(pics[2]))); // hora                    
+                    ho1.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
+                    ho1.Add(new Chunk(string.Format("{0:HH:mm}", DateTime.Parse(pics[2])))); // hora                    
 
                     Paragraph de1 = new Paragraph();
-                    de1.Font = FontFactory.GetFont("Times", 9, BaseColor.BLACK);
-                    de1.Add(pics[3]); // descrip
+                    de1.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
+                    de1.Add(new Chunk(pics[3])); // descrip
 
                     // An empty quantity counts as one unit, both for the quantity shown and for
                     // the amount and total computed from it.
                     if (pics[6] == "") pics[6] = "1"; // cant vacía => 1
-                    Phrase min = new Phrase(string.Format("{0:0.##}", double.Parse(pics[6])), FontFactory.GetFont("Times", 9, BaseColor.BLACK)); // cant
+                    Phrase min = new Phrase(string.Format("{0:0.##}", double.Parse(pics[6])), FontFactory.GetFont("Times", 9, BaseColor.Black)); // cant
                     PdfPCell c_min = new PdfPCell(min);
                     c_min.HorizontalAlignment = Element.ALIGN_RIGHT;
                     c_min.BackgroundColor = new BaseColor(255, 255, 255);
                     c_min.BorderColor = new BaseColor(211, 211, 211);
 
-                    Phrase pu = new Phrase(string.Format("{0:#,##0.##}", double.Parse(pics[4])), FontFactory.GetFont("Times", 9, BaseColor.BLACK)); // pu
+                    Phrase pu = new Phrase(string.Format("{0:#,##0.##}", double.Parse(pics[4])), FontFactory.GetFont("Times", 9, BaseColor.Black)); // pu
                     PdfPCell p_pu = new PdfPCell(pu);
                     p_pu.HorizontalAlignment = Element.ALIGN_RIGHT;
                     p_pu.BackgroundColor = new BaseColor(255, 255, 255);
@@ -213,19 +214,19 @@ namespace SYRETIX
                     // The amount is price (field 4) times quantity (field 6), e.g. 12.5 × 3 =
                     // 37.5. The same product is added to the total below.
                     double p_v = double.Parse(pics[4]) * double.Parse(pics[6]);
-                    Phrase pu1 = new Phrase(string.Format("{0:#,##0.##}", p_v), FontFactory.GetFont("Times", 9, BaseColor.BLACK)); // monto
+                    Phrase pu1 = new Phrase(string.Format("{0:#,##0.##}", p_v), FontFactory.GetFont("Times", 9, BaseColor.Black)); // monto
                     PdfPCell p_pu1 = new PdfPCell(pu1);
                     p_pu1.HorizontalAlignment = Element.ALIGN_RIGHT;
                     p_pu1.BackgroundColor = new BaseColor(255, 255, 255);
                     p_pu1.BorderColor = new BaseColor(211, 211, 211);
 
-                    Phrase usuario = new Phrase(pics[5], FontFactory.GetFont("Times", 9, BaseColor.BLACK)); // usuario
+                    Phrase usuario = new Phrase(pics[5], FontFactory.GetFont("Times", 9, BaseColor.Black)); // usuario
                     PdfPCell c_usuario = new PdfPCell(usuario);
                     c_usuario.HorizontalAlignment = Element.ALIGN_RIGHT;
                     c_usuario.BackgroundColor = new BaseColor(255, 255, 255);
                     c_usuario.BorderColor = new BaseColor(211, 211, 211);
 
-                    Phrase clien = new Phrase(pics[7], FontFactory.GetFont("Times", 9, BaseColor.BLACK)); // cliente
+                    Phrase clien = new Phrase(pics[7], FontFactory.GetFont("Times", 9, BaseColor.Black)); // cliente
                     PdfPCell c_cliente = new PdfPCell(clien);
                     c_cliente.HorizontalAlignment = Element.ALIGN_RIGHT;
                     c_cliente.BackgroundColor = new BaseColor(255, 255, 255);
@@ -256,8 +257,8 @@ namespace SYRETIX
             double _ven_comi = (Global.TotalRp * Global.ComiVen) / 100;
             // Escribimos el total en el archivo PDF
             Paragraph to = new Paragraph();
-            to.Font = FontFactory.GetFont("Courier-Bold", 14, BaseColor.BLUE);
-            to.Add("Total de venta " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Global.TotalRp) + "\nTotal Comisión: " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", _ven_comi));
+            to.Font = FontFactory.GetFont("Courier-Bold", 14, BaseColor.Blue);
+            to.Add(new Chunk("Total de venta " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Global.TotalRp) + "\nTotal Comisión: " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", _ven_comi)));
             to.Alignment = Element.ALIGN_RIGHT;
             // The totals are added to the document before the table, so they print above the sales
             // lines.
@@ -265,8 +266,8 @@ namespace SYRETIX
 
             Paragraph pi = new Paragraph();
             // This tiny 2-point paragraph only puts a small gap between the totals and the table.
-            pi.Font = FontFactory.GetFont("Times", 2, BaseColor.BLACK);
-            pi.Add(".");
+            pi.Font = FontFactory.GetFont("Times", 2, BaseColor.Black);
+            pi.Add(new Chunk("."));
             pi.Alignment = Element.ALIGN_LEFT;
             doc.Add(pi);
 
@@ -276,6 +277,7 @@ namespace SYRETIX
             // PDF and releases the stream.
             writer.Flush();
             doc.Close();
+            archivo.Close();
             // This opens the PDF with whatever program the shell associates with it.
             Process.Start(arc_nuevo); // Abrir el archivo PDF
 

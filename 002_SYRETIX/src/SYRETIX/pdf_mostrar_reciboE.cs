@@ -21,7 +21,8 @@ namespace SYRETIX
             // must already exist there; Create overwrites an earlier receipt with the same number.
             string Ruta = "\\DOC_PDF\\RECIBOS_PDF\\EGRESOS\\" + comp + "_RECIBOS.pdf";
             Document doc = new Document(PageSize.A4, 30, 20, 20, 20);
-            PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(Ruta, FileMode.Create, FileAccess.Write, FileShare.None));
+            FileStream archivo = new FileStream(Ruta, FileMode.Create, FileAccess.Write, FileShare.None);
+            PdfWriter writer = PdfWriter.GetInstance(doc, archivo);
             writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
             writer.SetFullCompression();
             doc.Open();
@@ -30,7 +31,7 @@ namespace SYRETIX
             try
             {
                 // A missing or unreadable logo is ignored, so the receipt is still produced.
-                iTextSharp.text.Image cabecera = iTextSharp.text.Image.GetInstance("logo.png", true);
+                iTextSharp.text.Image cabecera = iTextSharp.text.Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
                 cabecera.CompressionLevel = 0;
                 doc.Add(cabecera);
             }
@@ -42,13 +43,12 @@ namespace SYRETIX
 
             //parrafo de titulo principal
             Paragraph p1 = new Paragraph();
-            p1.Font = FontFactory.GetFont(FontFactory.TIMES, 18, BaseColor.BLACK);
-            p1.Add("* RECIBO DE DINERO * ");
+            p1.Font = FontFactory.GetFont(FontFactory.TIMES, 18, BaseColor.Black);
+            p1.Add(new Chunk("* RECIBO DE DINERO * "));
             doc.Add(p1);
             doc.Add(new Paragraph(" "));
 
-            pdfContentByte.SetColorFill(BaseColor.BLACK);
-            pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", true), 12);
+            pdfContentByte.SetColorFill(BaseColor.Black);
 
 
             NumLet a = new NumLet();
@@ -81,6 +81,7 @@ namespace SYRETIX
             // Process.Start must come after Close, so the viewer opens a complete file that the
             // writer no longer holds.
             doc.Close();
+            archivo.Close();
             System.Diagnostics.Process.Start(Ruta);
             return null;
         }

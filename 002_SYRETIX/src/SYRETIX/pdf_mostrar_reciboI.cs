@@ -15,7 +15,8 @@ namespace SYRETIX
             // The path starts with a backslash, so it is rooted at the current drive, not the
             // program folder. FileMode.Create overwrites an earlier receipt with the same
             // comprobante, and FileShare.None fails if that PDF is still open in a viewer.
-            iTextSharp.text.pdf.PdfWriter wri = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, new System.IO.FileStream(nombrearchivo_, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None));
+            System.IO.FileStream archivo = new System.IO.FileStream(nombrearchivo_, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
+            iTextSharp.text.pdf.PdfWriter wri = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, archivo);
 
             wri.CompressionLevel = 9;
             wri.SetFullCompression();
@@ -26,7 +27,7 @@ namespace SYRETIX
             try
             {
                 ////LOGO 
-                iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance("logo.png", true);
+                iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
                 // The empty catch lets the receipt be produced without a logo when logo.png is
                 // missing or unreadable.
                 logo.CompressionLevel = 0; 
@@ -43,10 +44,10 @@ namespace SYRETIX
             //TITULO------------------------------------------------
             iTextSharp.text.Paragraph titular = new iTextSharp.text.Paragraph
             {
-                Font = iTextSharp.text.FontFactory.GetFont("Times", 18, iTextSharp.text.BaseColor.BLACK)
+                Font = iTextSharp.text.FontFactory.GetFont("Times", 18, iTextSharp.text.BaseColor.Black)
             };
 
-            titular.Add("* RECIBO DE DINERO * ");
+            titular.Add(new iTextSharp.text.Chunk("* RECIBO DE DINERO * "));
             doc.Add(titular);
 
 
@@ -56,10 +57,7 @@ namespace SYRETIX
 
             //aki poblado -------------------------------------------------------------
 
-            canvas.SetColorFill(iTextSharp.text.BaseColor.BLACK);
-            // This font only affects text drawn directly on the canvas; the table cells below use
-            // iTextSharp's default font.
-            canvas.SetFontAndSize(iTextSharp.text.pdf.BaseFont.CreateFont("arial.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, true), 12);
+            canvas.SetColorFill(iTextSharp.text.BaseColor.Black);
 
 
             var NumLet = new SYRETIX.NumLet();
@@ -100,6 +98,7 @@ namespace SYRETIX
             // The file must be closed before Process.Start, or the viewer may open an incomplete
             // or locked PDF.
             doc.Close();
+            archivo.Close();
 
             // Opens the PDF with the program registered for .pdf files.
             System.Diagnostics.Process.Start(nombrearchivo_);
