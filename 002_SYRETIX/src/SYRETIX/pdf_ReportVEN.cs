@@ -128,7 +128,7 @@ namespace SYRETIX
             tblPrueba.AddCell(de); // descrip
             tblPrueba.AddCell(mo); // cant
 
-            tblPrueba.AddCell(_xp);
+            tblPrueba.AddCell(_xc);
             tblPrueba.AddCell(_xmc);
             tblPrueba.AddCell(_usuarioc);
             tblPrueba.AddCell(_clientec);
