@@ -101,6 +101,8 @@ namespace SYRETIX
                 boton.MouseLeave += (s, e) => ((Label)s).BackColor = Global.ColorSistema;
             }
             Boton4.Click += Boton4_Click;
+            Boton2.Click += (s, e) => new Ingresos().Show();
+            Boton3.Click += (s, e) => new Vendedores().Show();
             Boton8.Click += (s, e) => new NORSARIA.Monedas().Show();
             Boton9.Click += (s, e) => new NORSARIA.FactElectr_Conf().Show();
             Button1.Click += Button1_Click;
