@@ -51,6 +51,7 @@ namespace SYRETIX.Tests
             Fijar("valorMoneda2", 7000.0);
             Fijar("simboloMoneda2", "US$");
             Fijar("US_VEN_X_PRECIO", 1);
+            Fijar("ConVendedor", 0);
             S.Ejecutar(@"INSERT OR REPLACE INTO productos (id, descripcion, codigo, compra, venta1, stock, iva, vigente, venta2, venta3) VALUES
                 (9001, 'ARROZ 1KG', '0000001', 5000, 7500, 10, 10, '1', 7000, 6500), (9002, 'QUESO PARAGUAY', '2000123', 30000, 40000, 5, 5, '0', 0, 0),
                 (9003, 'HUEVO', '2100456', 800, 1000, 30, 10, '0', 0, 0)");
@@ -131,6 +132,7 @@ namespace SYRETIX.Tests
             Environment.SetEnvironmentVariable("NORSARIA_IMPRESORA", impresora);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Raiz(), "stubs", "Impresora") + ":" + Environment.GetEnvironmentVariable("PATH"));
             Fijar("Puerto_Ticket", "USB");
+            Fijar("ConVendedor", 1);
             string busqueda = null, lista = null, cliente = null, vendedores = null;
             Abrir(v =>
             {
@@ -151,6 +153,7 @@ namespace SYRETIX.Tests
                 K(v, "RUC_TBox").Text = "80012345-6";
                 cliente = K(v, "RAZON_TBox").Text + "|" + Leer("DIRECCION_F");
                 vendedores = string.Join(",", System.Linq.Enumerable.Cast<object>(((ComboBox)K(v, "combo_Vendedor")).Items));
+                K(v, "combo_Vendedor").Text = "MARIA|900";
                 K(v, "Entrega_text").Text = "20000";
                 Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
             });
@@ -158,7 +161,7 @@ namespace SYRETIX.Tests
             Assert.Equal("2|15,500", lista);
             Assert.Equal("COMERCIAL LOPEZ|ASUNCION", cliente);
             Assert.Contains("MARIA|900", vendedores);
-            Assert.Equal("COMERCIAL LOPEZ▲80012345-6▲15500", Ventas_("SELECT cliente, ruc, total FROM ventas WHERE usuario=@p0"));
+            Assert.Equal("COMERCIAL LOPEZ▲80012345-6▲15500▲MARIA▲900", Ventas_("SELECT cliente, ruc, total, vendedor, id_vendedor FROM ventas WHERE usuario=@p0"));
             Assert.Equal("0000001▲2▲6500↔" + "SERVICIO▲1▲2500", Ventas_("SELECT CASE WHEN codigo LIKE '0%' THEN codigo ELSE descripcion END, cantidad, precio FROM ventas_items WHERE id_venta=(SELECT id FROM ventas WHERE usuario=@p0) ORDER BY id"));
             string ticket = File.ReadAllText(impresora);
             Assert.Contains("CLIENTE: COMERCIAL LOPEZ", ticket);
@@ -183,6 +186,21 @@ namespace SYRETIX.Tests
             });
             Assert.Equal("2▲-14000▲2▲faltante↔2▲3990▲-0.57▲vuelto", Ventas_("SELECT moneda, monto, monto_moneda, tipo FROM divisas WHERE usuario=@p0 ORDER BY id"));
             Assert.Equal("50000▲54000▲4000", Ventas_("SELECT total, entrega, vuelto FROM ventas WHERE usuario=@p0"));
+        }
+
+        [Fact]
+        public void UnVendedorNoRegistradoNoCierraLaVenta()
+        {
+            Fijar("ConVendedor", 1);
+            Abrir(v =>
+            {
+                Listar(v, "1");
+                K(v, "combo_Vendedor").Text = "JUAN";
+                K(v, "Entrega_text").Text = "10000";
+                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            });
+            Assert.Equal(new[] { "JUAN No parece ser un vendedor registrado." }, arnes.Mensajes);
+            Assert.Equal("0", Ventas_("SELECT COUNT(*) FROM ventas WHERE usuario=@p0"));
         }
 
         [Theory]

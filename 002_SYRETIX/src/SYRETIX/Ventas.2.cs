@@ -202,8 +202,7 @@ namespace SYRETIX
 					}
 				}
 
-				// This seller check shows its message but does not return, so the sale goes on
-				// with the Vendedor values left from before.
+				// A seller entry that is not "name|id" stops the sale with its message.
 				if (panelVendedores.Enabled == true)
 				{
 					try
@@ -223,6 +222,7 @@ namespace SYRETIX
 					catch
 					{
 						MessageBox.Show(combo_Vendedor.Text + " No parece ser un vendedor registrado.", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						return;
 					}
 				}
 
