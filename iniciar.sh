@@ -2,14 +2,15 @@
 # Builds the program, lays out the install folder /NORSARIA001 (NORSARIA + register number at the
 # root of the file system, as the program requires), starts the server stand-in on
 # 127.0.0.1:8887 and runs SYRETIX.exe under Mono from that folder, through xvfb-run when there is
-# no display. The stand-ins in stubs/visor (PDF viewer) come first on the PATH.
+# no display. The stand-ins in stubs/visor (PDF viewer) and stubs/Impresora (ticket printer)
+# come first on the PATH.
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build SYRETIX.slnx -c Debug -v q -nologo
 CARPETA=${CARPETA:-/NORSARIA001}
 mkdir -p "$CARPETA"
 cp -r 002_SYRETIX/bin/Debug/net48/. "$CARPETA/"
-export PATH="$PWD/stubs/visor:$PATH"
+export PATH="$PWD/stubs/visor:$PWD/stubs/Impresora:$PATH"
 if ! (exec 3<>/dev/tcp/127.0.0.1/8887) 2>/dev/null; then
     (cd "$CARPETA" && exec mono "$OLDPWD/stubs/Servidor/bin/Debug/net48/Servidor.exe" 127.0.0.1:8887 "$CARPETA/servidor.norsaria") &
     sleep 2

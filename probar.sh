@@ -4,6 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build SYRETIX.slnx -c Debug -v q -nologo
+export PATH="$PWD/stubs/visor:$PWD/stubs/Impresora:$PATH"
 export NORSARIA_INSTALACION=${NORSARIA_INSTALACION:-/NORSARIA901}
 ln -sfn "$PWD/tests/SYRETIX.Tests/bin/Debug/net48" "$NORSARIA_INSTALACION"
 pruebas=(tests/SYRETIX.Tests/bin/Debug/net48/SYRETIX.Tests.exe)

@@ -42,6 +42,9 @@ namespace SYRETIX.Tests
             Fijar("num_esta", "1");
             Fijar("Puerto_Ticket", "LPT1");
             Fijar("autoimp", 0);
+            Fijar("Imp58mm", 0);
+            Fijar("Nom_EMPRESA", "ALMACEN");
+            Fijar("FACTURA_TIPO", "");
             Fijar("BlocNota", 0);
             Fijar("EnviarWhVentas", 0);
             Fijar("SIMB_", "Gs.");

@@ -367,7 +367,7 @@ namespace SYRETIX
                     // document before the file is opened.
                     writer.Flush();
                     Doc_PDF.Close();
-                    System.Diagnostics.Process.Start(ARCHIVO_PDF);
+                    Global.AbrirDocumento(ARCHIVO_PDF);
                     Close();
                 }
             }
@@ -1225,7 +1225,7 @@ namespace SYRETIX
 
                         // Process.Start with a file path goes through the shell, so the PDF opens
                         // in the program associated with .pdf. Close then ends this form.
-                        System.Diagnostics.Process.Start(ARCHIVO_PDF);
+                        Global.AbrirDocumento(ARCHIVO_PDF);
                         Close();
                     }
                 }

@@ -331,6 +331,18 @@ namespace SYRETIX
         public static string si = "";
 
         public static bool CerrarVenta = true;
+
+        /// <summary>
+        /// Opens a document with the desktop's viewer. Mono's shell start does not reach the viewer,
+        /// so there the document goes to xdg-open, the desktop's opener.
+        /// </summary>
+        public static void AbrirDocumento(string archivo)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                System.Diagnostics.Process.Start(archivo);
+            else
+                System.Diagnostics.Process.Start("xdg-open", "\"" + archivo + "\"");
+        }
     }
     public class Conexion
     {

@@ -882,7 +882,7 @@ namespace SYRETIX
             archivo.Close();
 
             // ◄ Abrimos el archivo
-            Process.Start(file);
+            Global.AbrirDocumento(file);
         }
 
         protected override void Dispose(bool disposing)

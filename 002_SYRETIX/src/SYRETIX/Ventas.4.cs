@@ -433,7 +433,7 @@ namespace SYRETIX
 			pdfWriter.Flush();
 			document.Close();
 			// Opens the finished file with the viewer associated with .pdf in the shell.
-			Process.Start(path);
+			Global.AbrirDocumento(path);
 			// Stock is deducted only on a pass where CONTADOR_F is 1. The server response is shown
 			// only when its first field is longer than 100 characters.
 			if (Global.CONTADOR_F == 1)

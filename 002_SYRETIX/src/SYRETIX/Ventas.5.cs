@@ -322,7 +322,7 @@ namespace SYRETIX
             instance.Flush();
             document.Close();
             // The document must be closed first so the viewer opens a complete file.
-            Process.Start(text);
+            Global.AbrirDocumento(text);
             visu.BorraTemporal();
             // These global sums must be zero on entry, because the row loop only adds to them.
             Global.Sum10 = 0;

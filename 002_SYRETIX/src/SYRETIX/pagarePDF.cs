@@ -262,7 +262,7 @@ namespace SYRETIX
             // complete enough for a viewer to open.
             doc.Close();
             // The shell opens the path with whatever program is associated with .pdf.
-            Process.Start(archivo);
+            Global.AbrirDocumento(archivo);
             return null;
 
         }  // fin pagare

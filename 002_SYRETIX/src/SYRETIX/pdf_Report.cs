@@ -385,7 +385,7 @@ namespace SYRETIX
             // Process.Start must come after this, or the viewer gets an incomplete or locked file.
             document.Close();
             // The path is opened with whatever program Windows associates with PDF files.
-            System.Diagnostics.Process.Start(appPath);
+            Global.AbrirDocumento(appPath);
             // This method always returns null, so callers get nothing back from it.
             return null;
         }

@@ -279,7 +279,7 @@ namespace SYRETIX
             doc.Close();
             archivo.Close();
             // This opens the PDF with whatever program the shell associates with it.
-            Process.Start(arc_nuevo); // Abrir el archivo PDF
+            Global.AbrirDocumento(arc_nuevo); // Abrir el archivo PDF
 
             return null;
         }

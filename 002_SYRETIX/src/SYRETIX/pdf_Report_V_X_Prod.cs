@@ -228,7 +228,7 @@ namespace SYRETIX
             // an incomplete file.
             writer.Flush();
             pdfDoc.Close();
-            System.Diagnostics.Process.Start(_nameFile);
+            Global.AbrirDocumento(_nameFile);
             return null;
         }
     }

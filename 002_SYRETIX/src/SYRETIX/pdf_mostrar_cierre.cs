@@ -56,7 +56,7 @@ namespace SYRETIX
             // Process.Start opens the file.
             doc.Close();
             // Opens the PDF with the program associated with .pdf files.
-            System.Diagnostics.Process.Start(extra);
+            Global.AbrirDocumento(extra);
             return null;
         }
 

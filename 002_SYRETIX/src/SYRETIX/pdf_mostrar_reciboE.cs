@@ -82,7 +82,7 @@ namespace SYRETIX
             // writer no longer holds.
             doc.Close();
             archivo.Close();
-            System.Diagnostics.Process.Start(Ruta);
+            Global.AbrirDocumento(Ruta);
             return null;
         }
     }

@@ -101,7 +101,7 @@ namespace SYRETIX
             archivo.Close();
 
             // Opens the PDF with the program registered for .pdf files.
-            System.Diagnostics.Process.Start(nombrearchivo_);
+            Global.AbrirDocumento(nombrearchivo_);
 
 
 
