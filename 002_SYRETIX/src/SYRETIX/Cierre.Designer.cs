@@ -185,6 +185,7 @@ namespace SYRETIX
             this.Mon2_declarado.Size = new System.Drawing.Size(241, 40);
             this.Mon2_declarado.TabIndex = 69;
             this.Mon2_declarado.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.Mon2_declarado.TextChanged += new System.EventHandler(this.Mon_declarado_TextChanged);
             // 
             // Mon_decl_Lb2
             // 
@@ -207,6 +208,7 @@ namespace SYRETIX
             this.Mon3_declarado.Size = new System.Drawing.Size(241, 40);
             this.Mon3_declarado.TabIndex = 71;
             this.Mon3_declarado.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.Mon3_declarado.TextChanged += new System.EventHandler(this.Mon_declarado_TextChanged);
             // 
             // Mon_decl_Lb3
             // 
@@ -229,6 +231,7 @@ namespace SYRETIX
             this.Mon4_declarado.Size = new System.Drawing.Size(241, 40);
             this.Mon4_declarado.TabIndex = 73;
             this.Mon4_declarado.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.Mon4_declarado.TextChanged += new System.EventHandler(this.Mon_declarado_TextChanged);
             // 
             // Mon_decl_Lb4
             // 

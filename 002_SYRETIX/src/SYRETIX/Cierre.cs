@@ -65,7 +65,8 @@ namespace SYRETIX
             string ARCHIVO_PDF = "\\DOC_PDF\\CIERRES_PDF\\" + Global.USUARIO_SIST + "_" + DateTime.Now.ToString("dd-MM-yy") + "_" + DateTime.Now.ToString("HH-mm") + "_CIERRE.pdf";
 
             var Doc_PDF = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 30, 20, 20, 20);
-            var writer = iTextSharp.text.pdf.PdfWriter.GetInstance(Doc_PDF, new FileStream(ARCHIVO_PDF, FileMode.Create, FileAccess.Write, FileShare.None));
+            var archivo = new FileStream(ARCHIVO_PDF, FileMode.Create, FileAccess.Write, FileShare.None);
+            var writer = iTextSharp.text.pdf.PdfWriter.GetInstance(Doc_PDF, archivo);
             writer.CompressionLevel = 0;
             writer.SetFullCompression();
             Doc_PDF.Open();
@@ -75,7 +76,7 @@ namespace SYRETIX
             try
             {
                 // leer imagen desde archivo
-                var imgLogo = iTextSharp.text.Image.GetInstance("logo.png", true);
+                var imgLogo = iTextSharp.text.Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
                 // comprimir el PDF
                 imgLogo.CompressionLevel = 0;
                 Doc_PDF.Add(imgLogo);
@@ -90,9 +91,9 @@ namespace SYRETIX
 
             // ...........................................................................
             iTextSharp.text.Paragraph Titulo = new iTextSharp.text.Paragraph();
-            Titulo.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 12, iTextSharp.text.BaseColor.BLACK);
+            Titulo.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 12, iTextSharp.text.BaseColor.Black);
             // The leading line breaks add vertical space between the logo and the title.
-            Titulo.Add("\n\n\n\nREPORTE DE CIERRE DE VENTAS" + "\nOPERADOR " + Global.USUARIO_SIST + ", Caja " + Global.NUM_caja + ", Fecha: " + DateTime.Now.ToString("dd/MM/yyyy") + ", Hora: " + DateTime.Now.ToString("HH:mm"));
+            Titulo.Add(new iTextSharp.text.Chunk("\n\n\n\nREPORTE DE CIERRE DE VENTAS" + "\nOPERADOR " + Global.USUARIO_SIST + ", Caja " + Global.NUM_caja + ", Fecha: " + DateTime.Now.ToString("dd/MM/yyyy") + ", Hora: " + DateTime.Now.ToString("HH:mm")));
             Titulo.Alignment = 2;
             Doc_PDF.Add(Titulo);
             // ...........................................................................
@@ -105,7 +106,7 @@ namespace SYRETIX
             // ---------------------------------------------------------------------------
             iTextSharp.text.pdf.PdfPTable DP_table_t = new iTextSharp.text.pdf.PdfPTable(1);
             DP_table_t.WidthPercentage = 100;
-            iTextSharp.text.pdf.PdfPCell DP_c_detalle_1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("aaaaa", iTextSharp.text.FontFactory.GetFont("Helvetica", 2, iTextSharp.text.BaseColor.WHITE)));
+            iTextSharp.text.pdf.PdfPCell DP_c_detalle_1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("aaaaa", iTextSharp.text.FontFactory.GetFont("Helvetica", 2, iTextSharp.text.BaseColor.White)));
             DP_c_detalle_1.Border = 0;            
             DP_table_t.AddCell(DP_c_detalle_1);
             Doc_PDF.Add(DP_table_t);
@@ -115,28 +116,28 @@ namespace SYRETIX
             // ---------------------------------------------------------------------------
             iTextSharp.text.pdf.PdfPTable DP_table_tt = new iTextSharp.text.pdf.PdfPTable(1);
             DP_table_tt.WidthPercentage = 100;
-            iTextSharp.text.pdf.PdfPCell DP_c_detalle_2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("aaaaa", iTextSharp.text.FontFactory.GetFont("Helvetica", 2, iTextSharp.text.BaseColor.WHITE)));
+            iTextSharp.text.pdf.PdfPCell DP_c_detalle_2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("aaaaa", iTextSharp.text.FontFactory.GetFont("Helvetica", 2, iTextSharp.text.BaseColor.White)));
             DP_c_detalle_2.Border = 0;
             DP_table_tt.AddCell(DP_c_detalle_2); Doc_PDF.Add(DP_table_tt);
             // ---------------------------------------------------------------------------
  
              iTextSharp.text.pdf.PdfPTable DP_table_cl2 = new iTextSharp.text.pdf.PdfPTable(4);
-             iTextSharp.text.Phrase DP_de = new iTextSharp.text.Phrase(Global.denominacion1, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+             iTextSharp.text.Phrase DP_de = new iTextSharp.text.Phrase(Global.denominacion1, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
              iTextSharp.text.pdf.PdfPCell DP_c_DE = new iTextSharp.text.pdf.PdfPCell(DP_de);
              DP_c_DE.HorizontalAlignment = 1;
              DP_c_DE.BackgroundColor = DP_Color_Base_1;
 
-             iTextSharp.text.Phrase DP_de2 = new iTextSharp.text.Phrase(Global.denominacion2, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+             iTextSharp.text.Phrase DP_de2 = new iTextSharp.text.Phrase(Global.denominacion2, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
              iTextSharp.text.pdf.PdfPCell DP_c_DE2 = new iTextSharp.text.pdf.PdfPCell(DP_de2);
              DP_c_DE2.HorizontalAlignment = 1;
              DP_c_DE2.BackgroundColor = DP_Color_Base_1;
 
-             iTextSharp.text.Phrase DP_de3 = new iTextSharp.text.Phrase(Global.denominacion3, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+             iTextSharp.text.Phrase DP_de3 = new iTextSharp.text.Phrase(Global.denominacion3, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
              iTextSharp.text.pdf.PdfPCell DP_c_DE3 = new iTextSharp.text.pdf.PdfPCell(DP_de3);
              DP_c_DE3.HorizontalAlignment = 1;
              DP_c_DE3.BackgroundColor = DP_Color_Base_1;
 
-             iTextSharp.text.Phrase DP_de4 = new iTextSharp.text.Phrase(Global.denominacion4, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+             iTextSharp.text.Phrase DP_de4 = new iTextSharp.text.Phrase(Global.denominacion4, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
              iTextSharp.text.pdf.PdfPCell DP_c_DE4 = new iTextSharp.text.pdf.PdfPCell(DP_de4);
              DP_c_DE4.HorizontalAlignment = 1;
              DP_c_DE4.BackgroundColor = DP_Color_Base_1;
@@ -263,7 +264,7 @@ namespace SYRETIX
                         // current culture.
                         PDF_c_total_ven.Phrase = new iTextSharp.text.Phrase("Según sistema: " + MONTO_SISTEMA.ToString("#,##0.##")
                                                                     + "\nDeclarado: " + MONTO_DECLARADO.ToString("#,##0.##")
-                                                                    + "\nDiferencia: " + DIFERENCIA_CAJA.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                                                    + "\nDiferencia: " + DIFERENCIA_CAJA.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         PDF_c_total_ven.HorizontalAlignment = 0;
                         PDF_c_total_ven.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                         PDF_c_total_ven.BorderColor = BordeDiv;
@@ -271,7 +272,7 @@ namespace SYRETIX
                         iTextSharp.text.pdf.PdfPCell PDF_c_total_ven2 = new iTextSharp.text.pdf.PdfPCell();
                         PDF_c_total_ven2.Phrase = new iTextSharp.text.Phrase("Según sistema: " + MONTO_SISTEMA2.ToString("#,##0.##")
                                                                     + "\nDeclarado: " + MONTO_DECLARADO2.ToString("#,##0.##")
-                                                                    + "\nDiferencia: " + DIFERENCIA_CAJA2.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                                                    + "\nDiferencia: " + DIFERENCIA_CAJA2.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         PDF_c_total_ven2.HorizontalAlignment = 0;
                         PDF_c_total_ven2.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                         PDF_c_total_ven2.BorderColor = BordeDiv;
@@ -279,7 +280,7 @@ namespace SYRETIX
                         iTextSharp.text.pdf.PdfPCell PDF_c_total_ven3 = new iTextSharp.text.pdf.PdfPCell();
                         PDF_c_total_ven3.Phrase = new iTextSharp.text.Phrase("Según sistema: " + MONTO_SISTEMA3.ToString("#,##0.##")
                                                                     + "\nDeclarado: " + MONTO_DECLARADO3.ToString("#,##0.##")
-                                                                    + "\nDiferencia: " + DIFERENCIA_CAJA3.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                                                    + "\nDiferencia: " + DIFERENCIA_CAJA3.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         PDF_c_total_ven3.HorizontalAlignment = 0;
                         PDF_c_total_ven3.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                         PDF_c_total_ven3.BorderColor = BordeDiv;
@@ -287,7 +288,7 @@ namespace SYRETIX
                         iTextSharp.text.pdf.PdfPCell PDF_c_total_ven4 = new iTextSharp.text.pdf.PdfPCell();
                         PDF_c_total_ven4.Phrase = new iTextSharp.text.Phrase("Según sistema: " + MONTO_SISTEMA4.ToString("#,##0.##")
                                                                     + "\nDeclarado: " + MONTO_DECLARADO4.ToString("#,##0.##")
-                                                                    + "\nDiferencia: " + DIFERENCIA_CAJA4.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                                                    + "\nDiferencia: " + DIFERENCIA_CAJA4.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         PDF_c_total_ven4.HorizontalAlignment = 0;
                         PDF_c_total_ven4.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                         PDF_c_total_ven4.BorderColor = BordeDiv;
@@ -306,19 +307,19 @@ namespace SYRETIX
                 iTextSharp.text.pdf.PdfPCell DP_firmac = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("\n\n\n" +
                                                          "...............................\n" +
                                                          "Firma del Cajero/a",
-                                                         iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                         iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 DP_table_firma.AddCell(DP_firmac);
                 iTextSharp.text.pdf.PdfPCell DP_firmac2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("\n\n" +
                                                          "......................\n" +
                                                          "Firma y Sello\n" +
-                                                         "Spervisor/a",
-                                                         iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                         "Supervisor/a",
+                                                         iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 DP_table_firma.AddCell(DP_firmac2);
                 iTextSharp.text.pdf.PdfPCell DP_firmac3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("\n\n" +
                                                          "......................\n" +
                                                          "Firma y Sello\n" +
                                                          "Administrador/a",
-                                                         iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                         iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 DP_table_firma.AddCell(DP_firmac3);
                 Doc_PDF.Add(DP_table_firma);
                 //-------------------------------------------------------------------------
@@ -367,6 +368,7 @@ namespace SYRETIX
                     // document before the file is opened.
                     writer.Flush();
                     Doc_PDF.Close();
+                    archivo.Close();
                     Global.AbrirDocumento(ARCHIVO_PDF);
                     Close();
                 }
@@ -376,8 +378,8 @@ namespace SYRETIX
         private void button1_Click(object sender, EventArgs e)
         {
             // The fields are checked in screen order, and focus goes to the first empty one. Only
-            // emptiness is checked here, so text that is not a number still throws later in
-            // Double.Parse. Pressing Enter also lands here, because button1 is the form's
+            // emptiness is checked here: text that is not a number was already cleared as it was
+            // typed (Mon_declarado_TextChanged). Pressing Enter also lands here, because button1 is the form's
             // AcceptButton.
             if (Mon_declarado.Text == "")
             {
@@ -420,7 +422,8 @@ namespace SYRETIX
             var Doc_PDF = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 30, 20, 20, 20);
             // FileShare.None keeps the file locked until Doc_PDF.Close, so no other program can
             // open it while the report is built.
-            var writer = iTextSharp.text.pdf.PdfWriter.GetInstance(Doc_PDF, new FileStream(ARCHIVO_PDF, FileMode.Create, FileAccess.Write, FileShare.None));
+            var archivo = new FileStream(ARCHIVO_PDF, FileMode.Create, FileAccess.Write, FileShare.None);
+            var writer = iTextSharp.text.pdf.PdfWriter.GetInstance(Doc_PDF, archivo);
             // CompressionLevel 0 turns off compression of content streams. SetFullCompression
             // separately switches to compressed object and cross-reference streams, which needs
             // PDF 1.5.
@@ -434,7 +437,7 @@ namespace SYRETIX
             try
             {
                 // leer imagen desde archivo
-                var imgLogo = iTextSharp.text.Image.GetInstance("logo.png", true);
+                var imgLogo = iTextSharp.text.Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
                 // comprimir el PDF
                 imgLogo.CompressionLevel = 0;
                 // "logo.png" is resolved against the working directory. If the file is missing or
@@ -451,8 +454,8 @@ namespace SYRETIX
 
             // ...........................................................................
             iTextSharp.text.Paragraph Titulo = new iTextSharp.text.Paragraph();
-            Titulo.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 12, iTextSharp.text.BaseColor.BLACK);
-            Titulo.Add("\nREPORTE DE CAJA CHICA" + "\nOPERADOR " + Global.USUARIO_SIST + ", Caja " + Global.NUM_caja + ", Fecha: " + DateTime.Now.ToString("dd/MM/yyyy") + ", Hora: " + DateTime.Now.ToString("HH:mm"));
+            Titulo.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 12, iTextSharp.text.BaseColor.Black);
+            Titulo.Add(new iTextSharp.text.Chunk("\nREPORTE DE CAJA CHICA" + "\nOPERADOR " + Global.USUARIO_SIST + ", Caja " + Global.NUM_caja + ", Fecha: " + DateTime.Now.ToString("dd/MM/yyyy") + ", Hora: " + DateTime.Now.ToString("HH:mm")));
             // 2 is right alignment in iTextSharp. For cells, 0, 1 and 2 mean left, centre and
             // right.
             Titulo.Alignment = 2;
@@ -474,7 +477,7 @@ namespace SYRETIX
             DP_table_t.WidthPercentage = 100;
             // A borderless one-cell table with 2-point white text draws nothing visible and only
             // adds a thin band of vertical space.
-            iTextSharp.text.pdf.PdfPCell DP_c_detalle_1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("aaaaa", iTextSharp.text.FontFactory.GetFont("Helvetica", 2, iTextSharp.text.BaseColor.WHITE)));
+            iTextSharp.text.pdf.PdfPCell DP_c_detalle_1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("aaaaa", iTextSharp.text.FontFactory.GetFont("Helvetica", 2, iTextSharp.text.BaseColor.White)));
             DP_c_detalle_1.Border = 0;
             DP_table_t.AddCell(DP_c_detalle_1);
             Doc_PDF.Add(DP_table_t);
@@ -485,7 +488,7 @@ namespace SYRETIX
             iTextSharp.text.pdf.PdfPTable DP_table_tt = new iTextSharp.text.pdf.PdfPTable(1);
             DP_table_tt.WidthPercentage = 100;
             iTextSharp.text.pdf.PdfPCell DP_c_detalle_2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("MOVIMIENTOS DE CAJA",
-                                                                 iTextSharp.text.FontFactory.GetFont("Helvetica", 11, iTextSharp.text.BaseColor.BLACK)));
+                                                                 iTextSharp.text.FontFactory.GetFont("Helvetica", 11, iTextSharp.text.BaseColor.Black)));
             DP_c_detalle_2.Border = 0;
             DP_c_detalle_2.HorizontalAlignment = 0;
             DP_table_tt.AddCell(DP_c_detalle_2);
@@ -495,37 +498,37 @@ namespace SYRETIX
 
             // ---------------------------------------------------------------------------
             iTextSharp.text.pdf.PdfPTable DP_table_cl2 = new iTextSharp.text.pdf.PdfPTable(7);
-            iTextSharp.text.Phrase DP_de = new iTextSharp.text.Phrase("Fecha", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            iTextSharp.text.Phrase DP_de = new iTextSharp.text.Phrase("Fecha", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             iTextSharp.text.pdf.PdfPCell DP_c_DE = new iTextSharp.text.pdf.PdfPCell(DP_de);
             DP_c_DE.HorizontalAlignment = 1;
             DP_c_DE.BackgroundColor = DP_Color_Base_1;
 
-            iTextSharp.text.Phrase DP_de2 = new iTextSharp.text.Phrase("Hora", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            iTextSharp.text.Phrase DP_de2 = new iTextSharp.text.Phrase("Hora", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             iTextSharp.text.pdf.PdfPCell DP_c_DE2 = new iTextSharp.text.pdf.PdfPCell(DP_de2);
             DP_c_DE2.HorizontalAlignment = 1;
             DP_c_DE2.BackgroundColor = DP_Color_Base_1;
 
-            iTextSharp.text.Phrase DP_de3 = new iTextSharp.text.Phrase(Global.SIMB_, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            iTextSharp.text.Phrase DP_de3 = new iTextSharp.text.Phrase(Global.SIMB_, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             iTextSharp.text.pdf.PdfPCell DP_c_DE3 = new iTextSharp.text.pdf.PdfPCell(DP_de3);
             DP_c_DE3.HorizontalAlignment = 1;
             DP_c_DE3.BackgroundColor = DP_Color_Base_1;
 
-            iTextSharp.text.Phrase DP_de4 = new iTextSharp.text.Phrase(Global.simboloMoneda2, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            iTextSharp.text.Phrase DP_de4 = new iTextSharp.text.Phrase(Global.simboloMoneda2, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             iTextSharp.text.pdf.PdfPCell DP_c_DE4 = new iTextSharp.text.pdf.PdfPCell(DP_de4);
             DP_c_DE4.HorizontalAlignment = 1;
             DP_c_DE4.BackgroundColor = DP_Color_Base_1;
 
-            iTextSharp.text.Phrase DP_de5 = new iTextSharp.text.Phrase(Global.simboloMoneda3, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            iTextSharp.text.Phrase DP_de5 = new iTextSharp.text.Phrase(Global.simboloMoneda3, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             iTextSharp.text.pdf.PdfPCell DP_c_DE5 = new iTextSharp.text.pdf.PdfPCell(DP_de5);
             DP_c_DE5.HorizontalAlignment = 1;
             DP_c_DE5.BackgroundColor = DP_Color_Base_1;
 
-            iTextSharp.text.Phrase DP_de6 = new iTextSharp.text.Phrase(Global.simboloMoneda4, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            iTextSharp.text.Phrase DP_de6 = new iTextSharp.text.Phrase(Global.simboloMoneda4, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             iTextSharp.text.pdf.PdfPCell DP_c_DE6 = new iTextSharp.text.pdf.PdfPCell(DP_de6);
             DP_c_DE6.HorizontalAlignment = 1;
             DP_c_DE6.BackgroundColor = DP_Color_Base_1;
 
-            iTextSharp.text.Phrase DP_de7 = new iTextSharp.text.Phrase("Descripción", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            iTextSharp.text.Phrase DP_de7 = new iTextSharp.text.Phrase("Descripción", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             iTextSharp.text.pdf.PdfPCell DP_c_DE7 = new iTextSharp.text.pdf.PdfPCell(DP_de7);
             DP_c_DE7.HorizontalAlignment = 1;
             DP_c_DE7.BackgroundColor = DP_Color_Base_1;
@@ -591,7 +594,7 @@ namespace SYRETIX
                         string DP_fe = DP_fehax.ToString("dd-MM-yyyy");
                         iTextSharp.text.pdf.PdfPCell DP_c1 = new iTextSharp.text.pdf.PdfPCell();
                         DP_c1.Phrase = new iTextSharp.text.Phrase(DP_fe,
-                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         DP_c1.HorizontalAlignment = 1;
                         DP_c1.BackgroundColor = DP_Color_Base_3;
                         DP_c1.BorderColor = BordeDiv;
@@ -600,7 +603,7 @@ namespace SYRETIX
                         string DP_h = DP_hax.ToString("HH:mm:ss");
                         iTextSharp.text.pdf.PdfPCell DP_c2 = new iTextSharp.text.pdf.PdfPCell();
                         DP_c2.Phrase = new iTextSharp.text.Phrase(DP_h,
-                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         DP_c2.HorizontalAlignment = 1;
                         DP_c2.BackgroundColor = DP_Color_Base_3;
                         DP_c2.BorderColor = BordeDiv;
@@ -649,35 +652,35 @@ namespace SYRETIX
 
                         iTextSharp.text.pdf.PdfPCell DP_c3 = new iTextSharp.text.pdf.PdfPCell();
                         DP_c3.Phrase = new iTextSharp.text.Phrase(sc_caja.ToString("#,##0.##"),
-                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         DP_c3.HorizontalAlignment = 2;
                         DP_c3.BackgroundColor = DP_Color_Base_3;
                         DP_c3.BorderColor = BordeDiv;
 
                         iTextSharp.text.pdf.PdfPCell DP_c4 = new iTextSharp.text.pdf.PdfPCell();
                         DP_c4.Phrase = new iTextSharp.text.Phrase(sc_caja2.ToString("#,##0.##"),
-                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         DP_c4.HorizontalAlignment = 2;
                         DP_c4.BackgroundColor = DP_Color_Base_3;
                         DP_c4.BorderColor = BordeDiv;
 
                         iTextSharp.text.pdf.PdfPCell DP_c5 = new iTextSharp.text.pdf.PdfPCell();
                         DP_c5.Phrase = new iTextSharp.text.Phrase(sc_caja3.ToString("#,##0.##"),
-                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         DP_c5.HorizontalAlignment = 2;
                         DP_c5.BackgroundColor = DP_Color_Base_3;
                         DP_c5.BorderColor = BordeDiv;
 
                         iTextSharp.text.pdf.PdfPCell DP_c6 = new iTextSharp.text.pdf.PdfPCell();
                         DP_c6.Phrase = new iTextSharp.text.Phrase(sc_caja4.ToString("#,##0.##"),
-                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         DP_c6.HorizontalAlignment = 2;
                         DP_c6.BackgroundColor = DP_Color_Base_3;
                         DP_c6.BorderColor = BordeDiv;
 
                         iTextSharp.text.pdf.PdfPCell DP_c7 = new iTextSharp.text.pdf.PdfPCell();
                         DP_c7.Phrase = new iTextSharp.text.Phrase(v[6],
-                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));
+                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));
                         DP_c7.HorizontalAlignment = 0;
                         DP_c7.BackgroundColor = DP_Color_Base_3;
                         DP_c7.BorderColor = BordeDiv;
@@ -760,21 +763,21 @@ namespace SYRETIX
 
                             // INGRESOS Y EGRESOS DE CAJA CHICA...
                             iTextSharp.text.pdf.PdfPCell iao_cb_c0 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao_fehax.ToString("dd-MM-yyyy"),
-                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                             iao_cb_c0.HorizontalAlignment = 1;
                             iao_cb_c0.BackgroundColor = iao_bcl;                            
                             iao_cb_c0.BorderColor = BordeDiv;
                             DP_Clp.AddCell(iao_cb_c0);
                             
                             iTextSharp.text.pdf.PdfPCell iao_cb_c1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao_hax.ToString("HH:mm:ss"),
-                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                             iao_cb_c1.HorizontalAlignment = 1;
                             iao_cb_c1.BackgroundColor = iao_bcl;
                             iao_cb_c1.BorderColor = BordeDiv; 
                             DP_Clp.AddCell(iao_cb_c1);
 
                             iTextSharp.text.pdf.PdfPCell iao_cb_c2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao_c0.ToString("#,##0.##"),
-                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                             iao_cb_c2.HorizontalAlignment = 2;
                             iao_cb_c2.BackgroundColor = iao_bcl;
                             iao_cb_c2.BorderColor = BordeDiv;
@@ -784,28 +787,28 @@ namespace SYRETIX
                             // currency, and the other three columns get fixed zeros so the row
                             // keeps its seven cells.
                             iTextSharp.text.pdf.PdfPCell iao_cb_c3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("0",
-                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                             iao_cb_c3.HorizontalAlignment = 2;
                             iao_cb_c3.BackgroundColor = iao_bcl;
                             iao_cb_c3.BorderColor = BordeDiv;
                             DP_Clp.AddCell(iao_cb_c3);
 
                             iTextSharp.text.pdf.PdfPCell iao_cb_c4 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(0.ToString("#,##0.##"),
-                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                             iao_cb_c4.HorizontalAlignment = 2;
                             iao_cb_c4.BackgroundColor = iao_bcl;
                             iao_cb_c4.BorderColor = BordeDiv;
                             DP_Clp.AddCell(iao_cb_c4);
 
                             iTextSharp.text.pdf.PdfPCell iao_cb_c5 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(0.ToString("#,##0.##"),
-                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                             iao_cb_c5.HorizontalAlignment = 2;
                             iao_cb_c5.BackgroundColor = iao_bcl;
                             iao_cb_c5.BorderColor = BordeDiv;
                             DP_Clp.AddCell(iao_cb_c5);
                             
                             iTextSharp.text.pdf.PdfPCell iao_cb_c6 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao_c0_1,
-                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                                      iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                             iao_cb_c6.HorizontalAlignment = 0;
                             iao_cb_c6.BackgroundColor = iao_bcl;
                             iao_cb_c6.BorderColor = BordeDiv;
@@ -828,49 +831,49 @@ namespace SYRETIX
                 iTextSharp.text.BaseColor iao_bcl_1 = new iTextSharp.text.BaseColor(255, 160, 122);                        
                 DateTime DP_Ven_fehax = DateTime.Now; 
                 iTextSharp.text.pdf.PdfPCell dpcv_cb_c0 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(DP_Ven_fehax.ToString("dd-MM-yyyy"),
-                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c0.HorizontalAlignment = 1;
                 dpcv_cb_c0.BackgroundColor = iao_bcl_1;
                 dpcv_cb_c0.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c0);
 
                 iTextSharp.text.pdf.PdfPCell dpcv_cb_c1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(DP_Ven_fehax.ToString("HH:mm:ss"),
-                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c1.HorizontalAlignment = 1;
                 dpcv_cb_c1.BackgroundColor = iao_bcl_1;
                 dpcv_cb_c1.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c1);
                 
                 iTextSharp.text.pdf.PdfPCell dpcv_cb_c2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao1.ToString("#,##0.##"),
-                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c2.HorizontalAlignment = 2;
                 dpcv_cb_c2.BackgroundColor = iao_bcl_1;
                 dpcv_cb_c2.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c2);
 
                 iTextSharp.text.pdf.PdfPCell dpcv_cb_c3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao2.ToString("#,##0.##"),
-                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c3.HorizontalAlignment = 2;
                 dpcv_cb_c3.BackgroundColor = iao_bcl_1;
                 dpcv_cb_c3.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c3);
 
                 iTextSharp.text.pdf.PdfPCell dpcv_cb_c4 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao3.ToString("#,##0.##"),
-                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c4.HorizontalAlignment = 2;
                 dpcv_cb_c4.BackgroundColor = iao_bcl_1;
                 dpcv_cb_c4.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c4);
 
                 iTextSharp.text.pdf.PdfPCell dpcv_cb_c5 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao4.ToString("#,##0.##"),
-                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c5.HorizontalAlignment = 2;
                 dpcv_cb_c5.BackgroundColor = iao_bcl_1;
                 dpcv_cb_c5.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c5);
 
                 iTextSharp.text.pdf.PdfPCell dpcv_cb_c6 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("VENTAS EN TURNO",
-                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                          iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c6.HorizontalAlignment = 0;
                 dpcv_cb_c6.BackgroundColor = iao_bcl_1;
                 dpcv_cb_c6.BorderColor = BordeDiv;
@@ -1009,53 +1012,53 @@ namespace SYRETIX
                         }
                     }
                     iTextSharp.text.pdf.PdfPCell dpct_cb_c0 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(" ",
-                                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                     dpct_cb_c0.HorizontalAlignment = 1;
-                    dpct_cb_c0.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+                    dpct_cb_c0.BackgroundColor = iTextSharp.text.BaseColor.White;
                     dpct_cb_c0.BorderColor = BordeDiv;
                     DP_C_Tc.AddCell(dpct_cb_c0);
 
                     iTextSharp.text.pdf.PdfPCell dpct_cb_c1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(" ",
-                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                     dpct_cb_c1.HorizontalAlignment = 1;
-                    dpct_cb_c1.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+                    dpct_cb_c1.BackgroundColor = iTextSharp.text.BaseColor.White;
                     dpct_cb_c1.BorderColor = BordeDiv;
                     DP_C_Tc.AddCell(dpct_cb_c1);
 
                     // The grand-total row puts the four system amounts under the currency columns
                     // and leaves date, time and description blank.
                     iTextSharp.text.pdf.PdfPCell dpct_cb_c2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("Total " + Global.SIMB_ + " \n" + DP_v1.ToString("#,##0.##"),
-                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                     dpct_cb_c2.HorizontalAlignment = 2;
-                    dpct_cb_c2.BackgroundColor = iTextSharp.text.BaseColor.LIGHT_GRAY;
+                    dpct_cb_c2.BackgroundColor = iTextSharp.text.BaseColor.LightGray;
                     dpct_cb_c2.BorderColor = BordeDiv;
                     DP_C_Tc.AddCell(dpct_cb_c2);
 
                     iTextSharp.text.pdf.PdfPCell dpct_cb_c3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("Total " + Global.simboloMoneda2 + " \n" + DP_v2.ToString("#,##0.##"),
-                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                     dpct_cb_c3.HorizontalAlignment = 2;
-                    dpct_cb_c3.BackgroundColor = iTextSharp.text.BaseColor.LIGHT_GRAY;
+                    dpct_cb_c3.BackgroundColor = iTextSharp.text.BaseColor.LightGray;
                     dpct_cb_c3.BorderColor = BordeDiv;
                     DP_C_Tc.AddCell(dpct_cb_c3);
 
                     iTextSharp.text.pdf.PdfPCell dpct_cb_c4 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("Total " + Global.simboloMoneda3 + " \n" + DP_v6.ToString("#,##0.##"),
-                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                     dpct_cb_c4.HorizontalAlignment = 2;
-                    dpct_cb_c4.BackgroundColor = iTextSharp.text.BaseColor.LIGHT_GRAY;
+                    dpct_cb_c4.BackgroundColor = iTextSharp.text.BaseColor.LightGray;
                     dpct_cb_c4.BorderColor = BordeDiv;
                     DP_C_Tc.AddCell(dpct_cb_c4);
 
                     iTextSharp.text.pdf.PdfPCell dpct_cb_c5 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("Total " + Global.simboloMoneda4 + " \n" + DP_v8.ToString("#,##0.##"),
-                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                     dpct_cb_c5.HorizontalAlignment = 2;
-                    dpct_cb_c5.BackgroundColor = iTextSharp.text.BaseColor.LIGHT_GRAY;
+                    dpct_cb_c5.BackgroundColor = iTextSharp.text.BaseColor.LightGray;
                     dpct_cb_c5.BorderColor = BordeDiv;
                     DP_C_Tc.AddCell(dpct_cb_c5);
 
                     iTextSharp.text.pdf.PdfPCell dpct_cb_c6 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(" ",
-                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                              iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                     dpct_cb_c6.HorizontalAlignment = 0;
-                    dpct_cb_c6.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+                    dpct_cb_c6.BackgroundColor = iTextSharp.text.BaseColor.White;
                     dpct_cb_c6.BorderColor = BordeDiv;
                     DP_C_Tc.AddCell(dpct_cb_c6);
 
@@ -1073,7 +1076,7 @@ namespace SYRETIX
                     // DIVISOR CIERRE                                   
                     iTextSharp.text.pdf.PdfPTable DP_table_cl3 = new iTextSharp.text.pdf.PdfPTable(1);
                     DP_table_cl3.WidthPercentage = 100;
-                    iTextSharp.text.pdf.PdfPCell DP_c_detalle_3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("aaaaa", iTextSharp.text.FontFactory.GetFont("Helvetica", 2, iTextSharp.text.BaseColor.WHITE)));
+                    iTextSharp.text.pdf.PdfPCell DP_c_detalle_3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("aaaaa", iTextSharp.text.FontFactory.GetFont("Helvetica", 2, iTextSharp.text.BaseColor.White)));
                     DP_c_detalle_3.Border = 0;
                     DP_table_cl3.AddCell(DP_c_detalle_3);
                     Doc_PDF.Add(DP_table_cl3);
@@ -1083,7 +1086,7 @@ namespace SYRETIX
                     iTextSharp.text.pdf.PdfPTable DP_table_t3 = new iTextSharp.text.pdf.PdfPTable(1);
                     DP_table_t3.WidthPercentage = 100;
                     iTextSharp.text.pdf.PdfPCell DP_c_t3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("DECLARACIÓN DE OPERADOR/A DE TURNO",
-                                                           iTextSharp.text.FontFactory.GetFont("Helvetica", 11, iTextSharp.text.BaseColor.BLACK)));
+                                                           iTextSharp.text.FontFactory.GetFont("Helvetica", 11, iTextSharp.text.BaseColor.Black)));
                     DP_c_t3.Border = 0;
                     DP_c_t3.HorizontalAlignment = 0;
                     DP_table_t3.AddCell(DP_c_t3);
@@ -1092,22 +1095,22 @@ namespace SYRETIX
                     // 3.- a.- CABECERA    
 
                     iTextSharp.text.pdf.PdfPTable DP_table_cl = new iTextSharp.text.pdf.PdfPTable(4);
-                    iTextSharp.text.Phrase DP_de555 = new iTextSharp.text.Phrase(Global.denominacion1, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                    iTextSharp.text.Phrase DP_de555 = new iTextSharp.text.Phrase(Global.denominacion1, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                     iTextSharp.text.pdf.PdfPCell DP_c_DE555 = new iTextSharp.text.pdf.PdfPCell(DP_de555);
                     DP_c_DE555.HorizontalAlignment = 1;
                     DP_c_DE555.BackgroundColor = DP_Color_Base_1;
 
-                    iTextSharp.text.Phrase DP_de66 = new iTextSharp.text.Phrase(Global.denominacion2, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                    iTextSharp.text.Phrase DP_de66 = new iTextSharp.text.Phrase(Global.denominacion2, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                     iTextSharp.text.pdf.PdfPCell DP_c_DE66 = new iTextSharp.text.pdf.PdfPCell(DP_de66);
                     DP_c_DE66.HorizontalAlignment = 1;
                     DP_c_DE66.BackgroundColor = DP_Color_Base_1;
 
-                    iTextSharp.text.Phrase DP_de777 = new iTextSharp.text.Phrase(Global.denominacion3, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                    iTextSharp.text.Phrase DP_de777 = new iTextSharp.text.Phrase(Global.denominacion3, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                     iTextSharp.text.pdf.PdfPCell DP_c_DE777 = new iTextSharp.text.pdf.PdfPCell(DP_de777);
                     DP_c_DE777.HorizontalAlignment = 1;
                     DP_c_DE777.BackgroundColor = DP_Color_Base_1;
 
-                    iTextSharp.text.Phrase DP_de888 = new iTextSharp.text.Phrase(Global.denominacion4, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                    iTextSharp.text.Phrase DP_de888 = new iTextSharp.text.Phrase(Global.denominacion4, iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                     iTextSharp.text.pdf.PdfPCell DP_c_DE888 = new iTextSharp.text.pdf.PdfPCell(DP_de888);
                     DP_c_DE888.HorizontalAlignment = 1;
                     DP_c_DE888.BackgroundColor = DP_Color_Base_1;
@@ -1123,25 +1126,25 @@ namespace SYRETIX
                     iTextSharp.text.pdf.PdfPCell DP_c111 = new iTextSharp.text.pdf.PdfPCell();
                     // Each cell shows, for one currency, the system amount, the declared amount
                     // and the difference, which is declared minus system.
-                    DP_c111.Phrase = new iTextSharp.text.Phrase("Según sistema: " + DP_v1.ToString("#,##0.##") + "\nDeclarado: " + DP_v3.ToString("#,##0.##") + "\nDiferencia: " + DP_dif1.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));                                              
+                    DP_c111.Phrase = new iTextSharp.text.Phrase("Según sistema: " + DP_v1.ToString("#,##0.##") + "\nDeclarado: " + DP_v3.ToString("#,##0.##") + "\nDiferencia: " + DP_dif1.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));                                              
                     DP_c111.HorizontalAlignment = 0;
                     DP_c111.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                     DP_c111.BorderColor = BordeDiv;
                     
                     iTextSharp.text.pdf.PdfPCell DP_c222 = new iTextSharp.text.pdf.PdfPCell();
-                    DP_c222.Phrase = new iTextSharp.text.Phrase("Según sistema: " + DP_v2.ToString("#,##0.##") + "\nDeclarado: " + DP_v4.ToString("#,##0.##") + "\nDiferencia: " + DP_dif2.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));                                              
+                    DP_c222.Phrase = new iTextSharp.text.Phrase("Según sistema: " + DP_v2.ToString("#,##0.##") + "\nDeclarado: " + DP_v4.ToString("#,##0.##") + "\nDiferencia: " + DP_dif2.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));                                              
                     DP_c222.HorizontalAlignment = 0;
                     DP_c222.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                     DP_c222.BorderColor = BordeDiv;
                     
                     iTextSharp.text.pdf.PdfPCell DP_c333 = new iTextSharp.text.pdf.PdfPCell();
-                    DP_c333.Phrase = new iTextSharp.text.Phrase("Según sistema: " + DP_v6.ToString("#,##0.##") + "\nDeclarado: " + DP_v5.ToString("#,##0.##") + "\nDiferencia: " + DP_dif3.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));                                              
+                    DP_c333.Phrase = new iTextSharp.text.Phrase("Según sistema: " + DP_v6.ToString("#,##0.##") + "\nDeclarado: " + DP_v5.ToString("#,##0.##") + "\nDiferencia: " + DP_dif3.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));                                              
                     DP_c333.HorizontalAlignment = 0;
                     DP_c333.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                     DP_c333.BorderColor = BordeDiv;
                     
                     iTextSharp.text.pdf.PdfPCell DP_c444 = new iTextSharp.text.pdf.PdfPCell();
-                    DP_c444.Phrase = new iTextSharp.text.Phrase("Según sistema: " + DP_v8.ToString("#,##0.##") + "\nDeclarado: " + DP_v7.ToString("#,##0.##") + "\nDiferencia: " + DP_dif4.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK));                                              
+                    DP_c444.Phrase = new iTextSharp.text.Phrase("Según sistema: " + DP_v8.ToString("#,##0.##") + "\nDeclarado: " + DP_v7.ToString("#,##0.##") + "\nDiferencia: " + DP_dif4.ToString("#,##0.##"), iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black));                                              
                     DP_c444.HorizontalAlignment = 0;
                     DP_c444.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                     DP_c444.BorderColor = BordeDiv;
@@ -1160,19 +1163,19 @@ namespace SYRETIX
                     iTextSharp.text.pdf.PdfPCell DP_firmac = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("\n\n\n" +
                                                                "...............................\n" +
                                                                "Firma del Cajero/a",
-                                                               iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                               iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                     DP_table_firma.AddCell(DP_firmac);
                     iTextSharp.text.pdf.PdfPCell DP_firmac2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("\n\n" +
                                                                "......................\n" +
                                                                "Firma y Sello\n" +
-                                                               "Spervisor/a",
-                                                               iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                               "Supervisor/a",
+                                                               iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                     DP_table_firma.AddCell(DP_firmac2);
                     iTextSharp.text.pdf.PdfPCell DP_firmac3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("\n\n" +
                                                                "......................\n" +
                                                                "Firma y Sello\n" +
                                                                "Administrador/a",
-                                                               iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.BLACK)));
+                                                               iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
 
                     DP_table_firma.AddCell(DP_firmac3);
                     Doc_PDF.Add(DP_table_firma);
@@ -1222,6 +1225,7 @@ namespace SYRETIX
                         // only once the Document is closed. Close must therefore run before
                         // Process.Start, or the viewer would get a locked or unfinished file.
                         Doc_PDF.Close();
+                        archivo.Close();
 
                         // Process.Start with a file path goes through the shell, so the PDF opens
                         // in the program associated with .pdf. Close then ends this form.
@@ -1255,6 +1259,8 @@ namespace SYRETIX
             // Text that Double.Parse rejects in the current culture is cleared, which leaves the
             // field empty so button1_Click will not go on. Assigning Text inside this handler
             // raises it again with the new value, and commas become dots only after the check.
+            // The four declared amounts share this handler.
+            TextBox Mon_declarado = (TextBox)sender;
             try
             {
                 double valor = Double.Parse(Mon_declarado.Text);

@@ -101,6 +101,8 @@ namespace SYRETIX
                 boton.MouseLeave += (s, e) => ((Label)s).BackColor = Global.ColorSistema;
             }
             Boton4.Click += Boton4_Click;
+            Boton5.Click += (s, e) => new Cierre().Show();
+            Boton6.Click += (s, e) => new Rep_ventas().Show();
             Boton2.Click += (s, e) => new Ingresos().Show();
             Boton3.Click += (s, e) => new Vendedores().Show();
             Boton8.Click += (s, e) => new NORSARIA.Monedas().Show();

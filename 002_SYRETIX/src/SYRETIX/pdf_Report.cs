@@ -31,8 +31,8 @@ namespace SYRETIX
             Document document = new Document(PageSize.A4, 30, 20, 20, 20); //(ancho,,dist.borde izq,,dist.borde ariba,dist.borde abajo)
             // The writer must be attached before document.Open so that everything added afterwards
             // goes into this file.
-            PdfWriter writer = PdfWriter.GetInstance(document,
-               new FileStream(appPath, FileMode.Create, FileAccess.Write, FileShare.None));
+            FileStream archivo = new FileStream(appPath, FileMode.Create, FileAccess.Write, FileShare.None);
+            PdfWriter writer = PdfWriter.GetInstance(document, archivo);
             // Full compression together with the best compression level keeps the file small. The
             // logo below turns compression off for its own image only.
             writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
@@ -49,7 +49,7 @@ namespace SYRETIX
                 // The logo is looked up relative to the working directory. If it is missing or
                 // unreadable, the empty catch leaves the report without a logo instead of
                 // stopping.
-                Image gif_izq1 = Image.GetInstance("logo.png", true);
+                Image gif_izq1 = Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
                 gif_izq1.CompressionLevel = PdfStream.NO_COMPRESSION;
                 document.Add(gif_izq1);
             } catch (Exception e) {}
@@ -59,7 +59,7 @@ namespace SYRETIX
 
             //HEADER DATOS FACTURA
             Paragraph par2 = new Paragraph();
-            par2.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 10, BaseColor.BLACK);
+            par2.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 10, BaseColor.Black);
 
             // This holds the header text for the message. It stays empty if none of the report
             // flags below is set, and then the message starts with a blank line.
@@ -75,13 +75,13 @@ namespace SYRETIX
                     // DateTime.Parse uses the current culture, so fecha_desdex and fecha_hastax
                     // must be in a form that culture accepts, or a FormatException ends the report
                     // before anything is written.
-                    par2.Add("REPORTE de Ventas Contado, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
-                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ventas Contado, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
+                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ventas* Contado, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 } else {
-                    par2.Add("REPORTE de Ventas Contado, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
-                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ventas Contado, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
+                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ventas* Contado, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 }
@@ -89,13 +89,13 @@ namespace SYRETIX
 
             if (Global.Op_Credito){
                 if (Global.operadorRp.Length > 0){
-                    par2.Add("REPORTE de Ventas Crédito, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
-                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ventas Crédito, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
+                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ventas* Crédito, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 } else {
-                    par2.Add("REPORTE de Ventas Crédito, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
-                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ventas Crédito, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
+                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ventas* Crédito, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 }
@@ -103,13 +103,13 @@ namespace SYRETIX
 
             if (Global.Op_Ambos){
                 if (Global.operadorRp.Length > 0){
-                    par2.Add("REPORTE de Ventas Contado y Crédito, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
-                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ventas Contado y Crédito, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
+                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ventas* Contado y Crédito, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 } else {
-                    par2.Add("REPORTE de Ventas Contado y Crédito, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
-                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ventas Contado y Crédito, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
+                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ventas* Contado y Crédito, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 }
@@ -117,13 +117,13 @@ namespace SYRETIX
 
             if (Global.Op_Incluir_IN_EG){
                 if (Global.operadorRp.Length > 0){
-                    par2.Add("REPORTE de Ventas Contado, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
-                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ventas Contado, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
+                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ventas* Contado, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 } else {
-                    par2.Add("REPORTE de Ventas Contado, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
-                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ventas Contado, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
+                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ventas* Contado, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 }
@@ -131,15 +131,15 @@ namespace SYRETIX
 
             if (Global.OP_Ambos_Incl_IN_EG){
                 if (Global.operadorRp.Length > 0){
-                    par2.Add("REPORTE de Ventas Contado y Crédito, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
-                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ventas Contado y Crédito, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
+                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now));
                     // Unlike the other branches, the message here leaves out who generated the
                     // report and when.
                     WhatsApp_rep = "*REPORTE DE VENTAS* Contado y Crédito, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Ventas hechas por " + Global.operadorRp;
                 } else {
-                    par2.Add("REPORTE de Ventas Contado y Crédito, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
-                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ventas Contado y Crédito, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
+                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now));
                     // Here the message ends at the end date, with no generator line and no
                     // trailing newline.
                     WhatsApp_rep = "*REPORTE DE VENTAS* Contado y Crédito, incluidos Ingresos y Egresos, desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax));
@@ -148,13 +148,13 @@ namespace SYRETIX
 
             if (Global.NoVenta_Op_Ingresos){
                 if (Global.operadorRp.Length > 0){
-                    par2.Add("REPORTE de Ingresos (cobros y otros), desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
-                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ingresos (cobros y otros), desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
+                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ingresos* (cobros y otros), desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 } else {
-                    par2.Add("REPORTE de Ingresos (cobros y otros), desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
-                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ingresos (cobros y otros), desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
+                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ingresos* (cobros y otros), desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 }
@@ -162,13 +162,13 @@ namespace SYRETIX
 
             if (Global.NoVenta_Op_Egresos){
                 if (Global.operadorRp.Length > 0){
-                    par2.Add("REPORTE de Egresos (pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
-                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Egresos (pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
+                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Egresos* (pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 } else {
-                    par2.Add("REPORTE de Egresos (pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
-                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Egresos (pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
+                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Egresos* (pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 }
@@ -176,13 +176,13 @@ namespace SYRETIX
 
             if (Global.NoVenta_Op_Ing_Egr_Ambos){
                 if (Global.operadorRp.Length > 0){
-                    par2.Add("REPORTE de Ingresos y Egresos (cobros, pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
-                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ingresos y Egresos (cobros, pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
+                    + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por "+Global.USUARIO_SIST+" - Caja " + Global.NUM_caja + " - Fecha: "+ DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ingresos y Egresos* (cobros, pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}",DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Ventas hechas por " + Global.operadorRp + "\nReporte Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 } else {
-                    par2.Add("REPORTE de Ingresos y Egresos (cobros, pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
-                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now);
+                    par2.Add(new Chunk("REPORTE de Ingresos y Egresos (cobros, pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
+                        + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now));
                     WhatsApp_rep = "*REPORTE de Ingresos y Egresos* (cobros, pagos y otros), desde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax)) + "\n"
                         + "Generado por " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now;
                 }
@@ -195,29 +195,29 @@ namespace SYRETIX
             // Every row below must add exactly seven cells, or the columns shift.
             PdfPTable headers = new PdfPTable(7);
             Paragraph EncaFech = new Paragraph();
-            EncaFech.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-            EncaFech.Add("FECHA");
+            EncaFech.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+            EncaFech.Add(new Chunk("FECHA"));
             Paragraph EncaHora = new Paragraph();
-            EncaHora.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-            EncaHora.Add("HORA");
+            EncaHora.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+            EncaHora.Add(new Chunk("HORA"));
             Paragraph EncaCaja = new Paragraph();
-            EncaCaja.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-            EncaCaja.Add("CAJA");
+            EncaCaja.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+            EncaCaja.Add(new Chunk("CAJA"));
             Paragraph EncaNumero = new Paragraph();
-            EncaNumero.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-            EncaNumero.Add("COMPROBANTE");
+            EncaNumero.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+            EncaNumero.Add(new Chunk("COMPROBANTE"));
             Paragraph EncaCliente = new Paragraph();
-            EncaCliente.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-            EncaCliente.Add("CLIENTE");
+            EncaCliente.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+            EncaCliente.Add(new Chunk("CLIENTE"));
 
             // MONTO and OPERADOR are built as PdfPCell objects so they can be right-aligned. The
             // other headers take DefaultCell's settings when they are added.
-            Phrase pp20 = new Phrase("MONTO", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK));
+            Phrase pp20 = new Phrase("MONTO", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black));
             PdfPCell EncaMonto = new PdfPCell(pp20);
             EncaMonto.HorizontalAlignment = Element.ALIGN_RIGHT;
             EncaMonto.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase pp21 = new Phrase("OPERADOR", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK));
+            Phrase pp21 = new Phrase("OPERADOR", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black));
             PdfPCell EncaOperador = new PdfPCell(pp21);
             EncaOperador.HorizontalAlignment = Element.ALIGN_RIGHT;
             EncaOperador.BackgroundColor = new BaseColor(224, 255, 255);
@@ -295,37 +295,37 @@ namespace SYRETIX
                         // IndexOutOfRangeException and the report is not finished.
                         string[] arrayDatos = row.Trim().Split('▲');
                         Paragraph f_tabla1 = new Paragraph();
-                        f_tabla1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.BLACK);
+                        f_tabla1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.Black);
                         // The date is parsed in the current culture and printed as day-month-year.
                         // For example, 2024-03-05 becomes 05-03-2024.
-                        f_tabla1.Add(string.Format("{0:dd-MM-yyyy}", DateTime.Parse(arrayDatos[0])));
+                        f_tabla1.Add(new Chunk(string.Format("{0:dd-MM-yyyy}", DateTime.Parse(arrayDatos[0]))));
 
                         Paragraph h_tabla1 = new Paragraph();
-                        h_tabla1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.BLACK);
-                        h_tabla1.Add(arrayDatos[1]);
+                        h_tabla1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.Black);
+                        h_tabla1.Add(new Chunk(arrayDatos[1]));
 
                         Paragraph cj_tabla1 = new Paragraph();
-                        cj_tabla1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.BLACK);
-                        cj_tabla1.Add(arrayDatos[2]);
+                        cj_tabla1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.Black);
+                        cj_tabla1.Add(new Chunk(arrayDatos[2]));
 
                         Paragraph num_tabla1 = new Paragraph();
-                        num_tabla1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.BLACK);
-                        num_tabla1.Add(arrayDatos[3]);
+                        num_tabla1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.Black);
+                        num_tabla1.Add(new Chunk(arrayDatos[3]));
 
                         Paragraph cl_tabla1 = new Paragraph();
-                        cl_tabla1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.BLACK);
-                        cl_tabla1.Add(arrayDatos[4]);
+                        cl_tabla1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.Black);
+                        cl_tabla1.Add(new Chunk(arrayDatos[4]));
 
                         // The amount is parsed with the current culture's decimal separator.
                         // "#,##0.##" groups thousands and shows at most two decimals, so 1234.5
                         // prints as 1,234.5 and 1234 as 1,234 under a comma-grouping culture.
-                        Phrase pp41 = new Phrase(string.Format("{0:#,##0.##}", double.Parse(arrayDatos[5])),  FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.BLACK));
+                        Phrase pp41 = new Phrase(string.Format("{0:#,##0.##}", double.Parse(arrayDatos[5])),  FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.Black));
                         PdfPCell mont_tabla1 = new PdfPCell(pp41);
                         mont_tabla1.HorizontalAlignment = Element.ALIGN_RIGHT;
                         mont_tabla1.BackgroundColor = new BaseColor(255, 255, 255);
                         mont_tabla1.BorderColor = new BaseColor(211, 211, 211);
 
-                        Phrase pp42 = new Phrase(arrayDatos[6],FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.BLACK));
+                        Phrase pp42 = new Phrase(arrayDatos[6],FontFactory.GetFont(FontFactory.DefaultEncoding, 8, BaseColor.Black));
                         PdfPCell oper_tabla1 = new PdfPCell(pp42);
                         oper_tabla1.HorizontalAlignment = Element.ALIGN_RIGHT;
                         oper_tabla1.BackgroundColor = new BaseColor(255, 255, 255);
@@ -352,16 +352,16 @@ namespace SYRETIX
 
             //total
             Paragraph cl1 = new Paragraph();
-            cl1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 14, BaseColor.BLUE);
-            cl1.Add("Total " + Global.SIMB_ + " "+ string.Format("{0:#,##0.##}", Global.TotalRp));
+            cl1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 14, BaseColor.Blue);
+            cl1.Add(new Chunk("Total " + Global.SIMB_ + " "+ string.Format("{0:#,##0.##}", Global.TotalRp)));
             cl1.Alignment = Element.ALIGN_RIGHT;
             document.Add(cl1);
 
             Paragraph enter = new Paragraph();
             // This 2-point paragraph with a single dot works as a small spacer between the total
             // and the table.
-            enter.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 2, BaseColor.BLACK);
-            enter.Add(".");
+            enter.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 2, BaseColor.Black);
+            enter.Add(new Chunk("."));
             enter.Alignment = Element.ALIGN_LEFT;
             document.Add(enter);
 
@@ -384,6 +384,7 @@ namespace SYRETIX
             // Closing the document writes the final PDF structure and releases the file.
             // Process.Start must come after this, or the viewer gets an incomplete or locked file.
             document.Close();
+            archivo.Close();
             // The path is opened with whatever program Windows associates with PDF files.
             Global.AbrirDocumento(appPath);
             // This method always returns null, so callers get nothing back from it.

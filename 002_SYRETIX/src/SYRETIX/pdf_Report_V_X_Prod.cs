@@ -19,7 +19,8 @@ namespace SYRETIX
             Document pdfDoc = new Document(PageSize.A4, 30f, 20f, 20f, 20f);
             // The file path begins with a backslash, so it resolves against the root of the
             // current drive, and FileMode.Create overwrites any previous report there.
-            PdfWriter writer = PdfWriter.GetInstance(pdfDoc, new FileStream(_nameFile, FileMode.Create, FileAccess.Write, FileShare.None));
+            FileStream archivo = new FileStream(_nameFile, FileMode.Create, FileAccess.Write, FileShare.None);
+            PdfWriter writer = PdfWriter.GetInstance(pdfDoc, archivo);
             writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
             writer.SetFullCompression();
             pdfDoc.Open();
@@ -28,7 +29,7 @@ namespace SYRETIX
             {
                 // The logo is optional: if logo.png is missing or unreadable the report is built
                 // without it.
-                iTextSharp.text.Image imagenPDF = iTextSharp.text.Image.GetInstance("logo.png", true);
+                iTextSharp.text.Image imagenPDF = iTextSharp.text.Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
                 imagenPDF.CompressionLevel = PdfStream.NO_COMPRESSION;
                 pdfDoc.Add(imagenPDF);
             }
@@ -37,9 +38,9 @@ namespace SYRETIX
             PdfContentByte cb = writer.DirectContent;
 
             Paragraph titulo = new Paragraph();
-            titulo.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 12, iTextSharp.text.BaseColor.BLACK);
-            titulo.Add("REPORTE DE VENTAS POR PRODUCTOS, desde " + DateTime.Parse(Global.fecha_desdex).ToString("dd-MMM-yyyy") + ", hasta " + DateTime.Parse(Global.fecha_hastax).ToString("dd-MMM-yyyy") +
-            "\nGenerado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+            titulo.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 12, iTextSharp.text.BaseColor.Black);
+            titulo.Add(new Chunk("REPORTE DE VENTAS POR PRODUCTOS, desde " + DateTime.Parse(Global.fecha_desdex).ToString("dd-MMM-yyyy") + ", hasta " + DateTime.Parse(Global.fecha_hastax).ToString("dd-MMM-yyyy") +
+            "\nGenerado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
 
             string tex_wp = "*REPORTE DE VENTAS* POR PRODUCTOS, desde " + DateTime.Parse(Global.fecha_desdex).ToString("dd-MMM-yyyy") + ", hasta " + DateTime.Parse(Global.fecha_hastax).ToString("dd-MMM-yyyy") + ".";
 
@@ -49,27 +50,27 @@ namespace SYRETIX
             PdfPTable tabla = new PdfPTable(7);
 
             Paragraph codigo = new Paragraph();
-            codigo.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-            codigo.Add("CÓDIGO");
+            codigo.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+            codigo.Add(new Chunk("CÓDIGO"));
             Paragraph cant = new Paragraph();
-            cant.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-            cant.Add("CANT");
+            cant.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+            cant.Add(new Chunk("CANT"));
             Paragraph descripcion = new Paragraph();
-            descripcion.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-            descripcion.Add("DESCRIPCION");
-            Phrase titulo1 = new Phrase("VALOR DE COMPRA", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            descripcion.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+            descripcion.Add(new Chunk("DESCRIPCION"));
+            Phrase titulo1 = new Phrase("VALOR DE COMPRA", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             PdfPCell total1 = new PdfPCell(titulo1);
             total1.HorizontalAlignment = Element.ALIGN_RIGHT;
             total1.BackgroundColor = new BaseColor(224, 255, 255);
-            Phrase titulo2 = new Phrase("VALOR DE VENTA", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            Phrase titulo2 = new Phrase("VALOR DE VENTA", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             PdfPCell total2 = new PdfPCell(titulo2);
             total2.HorizontalAlignment = Element.ALIGN_RIGHT;
             total2.BackgroundColor = new BaseColor(224, 255, 255);
-            Phrase titulo3 = new Phrase("REC%", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            Phrase titulo3 = new Phrase("REC%", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             PdfPCell total3 = new PdfPCell(titulo3);
             total3.HorizontalAlignment = Element.ALIGN_RIGHT;
             total3.BackgroundColor = new BaseColor(224, 255, 255);
-            Phrase titulo4 = new Phrase("MARGEN", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            Phrase titulo4 = new Phrase("MARGEN", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             PdfPCell total4 = new PdfPCell(titulo4);
             total4.HorizontalAlignment = Element.ALIGN_RIGHT;
             total4.BackgroundColor = new BaseColor(224, 255, 255);
@@ -135,23 +136,23 @@ namespace SYRETIX
                     if (x1[0] != "")
                     {
                         Paragraph doc_codigo = new Paragraph();
-                        doc_codigo.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                        doc_codigo.Add(x1[0].Trim());
+                        doc_codigo.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                        doc_codigo.Add(new Chunk(x1[0].Trim()));
 
                         Paragraph doc_qtdx = new Paragraph();
-                        doc_qtdx.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                        doc_qtdx.Add(x1[1]);
+                        doc_qtdx.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                        doc_qtdx.Add(new Chunk(x1[1]));
                         Paragraph doc_descr = new Paragraph();
-                        doc_descr.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                        doc_descr.Add(x1[2]);
+                        doc_descr.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                        doc_descr.Add(new Chunk(x1[2]));
                         // double.Parse uses the current culture, so the server's decimal separator
                         // has to match the machine's regional settings or this throws.
-                        Phrase doc_prec = new Phrase(String.Format("{0:#,##0.##}", double.Parse(x1[3])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                        Phrase doc_prec = new Phrase(String.Format("{0:#,##0.##}", double.Parse(x1[3])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                         PdfPCell doc_precio = new PdfPCell(doc_prec);
                         doc_precio.HorizontalAlignment = Element.ALIGN_RIGHT;
                         doc_precio.BackgroundColor = new BaseColor(255, 255, 255);
                         doc_precio.BorderColor = new BaseColor(211, 211, 211);
-                        Phrase doc_tota = new Phrase(String.Format("{0:#,##0.##}", double.Parse(x1[4])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                        Phrase doc_tota = new Phrase(String.Format("{0:#,##0.##}", double.Parse(x1[4])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                         PdfPCell doc_total = new PdfPCell(doc_tota);
                         doc_total.HorizontalAlignment = Element.ALIGN_RIGHT;
                         doc_total.BackgroundColor = new BaseColor(255, 255, 255);
@@ -163,14 +164,12 @@ namespace SYRETIX
                         // 100/80*100-100 = 25. A cost of zero gives infinity or NaN, which "0.##"
                         // prints as text, not an exception.
                         double calculo = ((valor_venta / valor_compra * 100) - 100);
-                        Phrase doc_calc = new Phrase(calculo.ToString("0.##") + "%", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                        Phrase doc_calc = new Phrase(calculo.ToString("0.##") + "%", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                         PdfPCell doc_calcul = new PdfPCell(doc_calc);
                         doc_calcul.HorizontalAlignment = Element.ALIGN_RIGHT;
                         doc_calcul.BackgroundColor = new BaseColor(255, 255, 255);
                         doc_calcul.BorderColor = new BaseColor(211, 211, 211);
-                        // The margin uses "0,##0.##", unlike "#,##0.##" elsewhere, so a margin
-                        // under 1 still prints a leading zero.
-                        Phrase doc_marg = new Phrase(String.Format("{0:0,##0.##}", double.Parse(x1[4]) - double.Parse(x1[3])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                        Phrase doc_marg = new Phrase(String.Format("{0:#,##0.##}", double.Parse(x1[4]) - double.Parse(x1[3])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                         PdfPCell doc_margen = new PdfPCell(doc_marg);
                         doc_margen.HorizontalAlignment = Element.ALIGN_RIGHT;
                         doc_margen.BackgroundColor = new BaseColor(255, 255, 255);
@@ -198,11 +197,11 @@ namespace SYRETIX
             // rows both totals are 0 and the result is NaN.
             double Encabezadoporcent = ((Global.TotalVenta / Global.TotalCompra * 100) - 100);
             Paragraph pago = new Paragraph();
-            pago.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 14, iTextSharp.text.BaseColor.BLUE);
-            pago.Add("Valor Venta " + Global.SIMB_ + " " + (Global.TotalVenta).ToString("#,##0.##") +
+            pago.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 14, iTextSharp.text.BaseColor.Blue);
+            pago.Add(new Chunk("Valor Venta " + Global.SIMB_ + " " + (Global.TotalVenta).ToString("#,##0.##") +
                 "\nValor Compra " + Global.SIMB_ + " " + (Global.TotalCompra).ToString("#,##0.##") +
                 "\nTotal Margen " + Global.SIMB_ + " " + (Global.TotalMargen).ToString("#,##0.##") +
-                "\nPorcentaje promedio % " + (Encabezadoporcent).ToString("#,##0.##"));
+                "\nPorcentaje promedio % " + (Encabezadoporcent).ToString("#,##0.##")));
             pago.Alignment = iTextSharp.text.Element.ALIGN_RIGHT;
             pdfDoc.Add(pago);
 
@@ -211,8 +210,8 @@ namespace SYRETIX
                 ".-\n\n*Total Margen*\n" + Global.SIMB_ + " " + (Global.TotalMargen).ToString("#,##0.##") +
                 ".-\n\n*Porcentaje promedio %* " + (Encabezadoporcent).ToString("#,##0.##");
             Paragraph ponpunto = new Paragraph();
-            ponpunto.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 2, iTextSharp.text.BaseColor.BLACK);
-            ponpunto.Add(".");
+            ponpunto.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 2, iTextSharp.text.BaseColor.Black);
+            ponpunto.Add(new Chunk("."));
             ponpunto.Alignment = iTextSharp.text.Element.ALIGN_LEFT;
             // A 2-point dot placed between the totals and the table, which forces the summary
             // block to appear before the product table in the page flow.
@@ -228,6 +227,7 @@ namespace SYRETIX
             // an incomplete file.
             writer.Flush();
             pdfDoc.Close();
+            archivo.Close();
             Global.AbrirDocumento(_nameFile);
             return null;
         }

@@ -16,7 +16,8 @@ namespace SYRETIX
             string extra = "\\DOC_PDF\\CIERRES_PDF\\" + DateTime.Now.ToString("dd-MM-yy") + "_" + DateTime.Now.ToString("HH-mm") + "_CIERRE.pdf";
             Document doc = new Document(PageSize.A4, 30, 20, 20, 20);
 
-            PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(extra, FileMode.Create, FileAccess.Write, FileShare.None));
+            FileStream archivo = new FileStream(extra, FileMode.Create, FileAccess.Write, FileShare.None);
+            PdfWriter writer = PdfWriter.GetInstance(doc, archivo);
             writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
             writer.SetFullCompression();
             doc.Open();
@@ -27,7 +28,7 @@ namespace SYRETIX
             {
                 // The logo is optional: a missing or unreadable logo.png is swallowed and the
                 // report is produced without it.
-                Image morgul = Image.GetInstance("logo.png", true);
+                Image morgul = Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
                 morgul.CompressionLevel = PdfStream.NO_COMPRESSION;
                 doc.Add(morgul);
             }
@@ -35,12 +36,12 @@ namespace SYRETIX
 
             PdfContentByte vom = writer.DirectContent;
             Paragraph linea = new Paragraph();
-            linea.Font = FontFactory.GetFont(FontFactory.TIMES, 18, BaseColor.BLACK);
-            linea.Add("CIERRE DE CAJA - " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+            linea.Font = FontFactory.GetFont(FontFactory.TIMES, 18, BaseColor.Black);
+            linea.Add(new Chunk("CIERRE DE CAJA - " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
             doc.Add(linea);
             doc.Add(new Paragraph(" "));
 
-            vom.SetColorFill(BaseColor.BLACK); vom.SetFontAndSize(BaseFont.CreateFont("arial.ttf", BaseFont.IDENTITY_H, true), 12);
+            vom.SetColorFill(BaseColor.Black);
             PdfPTable tabla1 = new PdfPTable(1);
             tabla1.WidthPercentage = 100;
             tabla1.DefaultCell.BorderColor = new iTextSharp.text.BaseColor(128, 128, 128);
@@ -55,6 +56,7 @@ namespace SYRETIX
             // Close completes the PDF and releases the file stream, so it must come before
             // Process.Start opens the file.
             doc.Close();
+            archivo.Close();
             // Opens the PDF with the program associated with .pdf files.
             Global.AbrirDocumento(extra);
             return null;
