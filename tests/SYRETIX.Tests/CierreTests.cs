@@ -110,7 +110,8 @@ namespace SYRETIX.Tests
         [InlineData("abc", "10", "0", "0")]
         [InlineData("500", "diez", "0", "0")]
         [InlineData("500", "10", "", "x")]
-        public void UnMontoDeclaradoQueNoEsNumeroNoProcesa(string d1, string d2, string d3, string d4)
+        [InlineData("500", "10", "0", "")]
+        public void UnMontoDeclaradoVacioOQueNoEsNumeroNoProcesa(string d1, string d2, string d3, string d4)
         {
             Cierre c = Procesar(d1, d2, d3, d4);
             Assert.False(c.IsDisposed);
