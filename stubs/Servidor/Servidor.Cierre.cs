@@ -34,8 +34,12 @@ namespace Servidor
             + " UNION ALL SELECT fecha, hora, monto, CASE moneda WHEN 2 THEN monto_moneda ELSE 0 END, CASE moneda WHEN 3 THEN monto_moneda ELSE 0 END,"
             + " CASE moneda WHEN 4 THEN monto_moneda ELSE 0 END, 'Divisa ' || moneda || ' (' || tipo || ')'" + DivisasTurno + " ORDER BY 1, 2", Campo(nu, 0));
 
-        /// <summary>user: the shift's petty-cash entries, date▲time▲amount▲concept, each followed by the shift's sales in the 4 currencies.</summary>
-        string cajachica_in_eg_rep(string[] nu) => Filas("SELECT fecha, hora, monto, concepto, " + VentasMonedas + CajaChicaTurno + " ORDER BY id", Campo(nu, 0));
+        /// <summary>
+        /// user: the shift's petty-cash entries, date▲time▲amount▲concept, each followed by the shift's sales in the 4
+        /// currencies; a last record with no date carries the sales alone.
+        /// </summary>
+        string cajachica_in_eg_rep(string[] nu) => Filas("SELECT * FROM (SELECT fecha, hora, monto, concepto, " + VentasMonedas
+            + CajaChicaTurno + " UNION ALL SELECT '', '', '', '', " + VentasMonedas + ") ORDER BY fecha = '', fecha, hora", Campo(nu, 0));
 
         /// <summary>user: closes his shift.</summary>
         string ventas_estado(string[] nu)

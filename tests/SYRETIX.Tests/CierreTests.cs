@@ -106,6 +106,16 @@ namespace SYRETIX.Tests
             Assert.Equal("0▲0▲0▲0▲0", Llamar("cierre", usuario));
         }
 
+        [Fact]
+        public void UnTurnoSinCajaChicaMuestraSusVentas()
+        {
+            Vender(DateTime.Now.ToString("yyyy-MM-dd"), "CONTADO", "001-001-0000009", ("7770001", "1", "12000"));
+            Procesar("12000", "0", "0", "0");
+            string pdf = Pdf("_CAJA_CHICA.pdf");
+            Assert.Contains("12,000 0 0 0 VENTAS EN TURNO", pdf);
+            Assert.Contains("Diferencia: 0", pdf);
+        }
+
         [Theory]
         [InlineData("abc", "10", "0", "0")]
         [InlineData("500", "diez", "0", "0")]

@@ -741,6 +741,16 @@ namespace SYRETIX
                     {
                         // Separador de Campos Tabla Cierre_M
                         string[] iao_v = pair_C.Split('▲');
+                        // Each record overwrites iao1..iao4, so after the loop they hold only the
+                        // last record's four amounts. These become the VENTAS EN TURNO row below. A
+                        // record with no date carries only these (a shift with no petty cash).
+                        if (iao_v.Length > 7)
+                        {
+                            iao1 = Double.Parse(iao_v[4]);
+                            iao2 = Double.Parse(iao_v[5]);
+                            iao3 = Double.Parse(iao_v[6]);
+                            iao4 = Double.Parse(iao_v[7]);
+                        }
 
                         if (iao_v[0] != "")
                         {
@@ -753,13 +763,6 @@ namespace SYRETIX
                             DateTime iao_hax = DateTime.Parse(iao_v[1]);
                             double iao_c0 = Double.Parse(iao_v[2]);
                             string iao_c0_1 = iao_v[3];
-                            // Each record overwrites iao1..iao4, so after the loop they hold only
-                            // the last record's four amounts. These become the VENTAS EN TURNO row
-                            // below. With no record kept they stay 0.
-                            iao1 = Double.Parse(iao_v[4]);
-                            iao2 = Double.Parse(iao_v[5]);
-                            iao3 = Double.Parse(iao_v[6]);
-                            iao4 = Double.Parse(iao_v[7]);
 
                             // INGRESOS Y EGRESOS DE CAJA CHICA...
                             iTextSharp.text.pdf.PdfPCell iao_cb_c0 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao_fehax.ToString("dd-MM-yyyy"),
