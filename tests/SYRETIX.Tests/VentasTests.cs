@@ -43,7 +43,7 @@ namespace SYRETIX.Tests
             Fijar("Puerto_Ticket", "LPT1");
             Fijar("autoimp", 0);
             Fijar("Imp58mm", 0);
-            Fijar("Nom_EMPRESA", "ALMACEN");
+            Fijar("_nom_empresa", "ALMACEN");
             Fijar("FACTURA_TIPO", "");
             Fijar("BlocNota", 0);
             Fijar("EnviarWhVentas", 0);
