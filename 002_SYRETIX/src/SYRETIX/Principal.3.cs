@@ -101,6 +101,7 @@ namespace SYRETIX
                 boton.MouseLeave += (s, e) => ((Label)s).BackColor = Global.ColorSistema;
             }
             Boton4.Click += Boton4_Click;
+            Boton7.Click += (s, e) => new Ventas_LV(DateTime.Now.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd")).Show();
             Boton8.Click += (s, e) => new NORSARIA.Monedas().Show();
             Boton9.Click += (s, e) => new NORSARIA.FactElectr_Conf().Show();
             Button1.Click += Button1_Click;

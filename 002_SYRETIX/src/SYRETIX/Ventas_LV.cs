@@ -439,7 +439,7 @@ namespace SYRETIX
         }
 
         /// <summary>
-        /// Posts the stored FE JSON unchanged, with a 30 second timeout. On success the row becomes
+        /// Posts the stored FE JSON unchanged to Global.FE_URL, with a 30 second timeout. On success the row becomes
         /// Activo, with the number and CDC from the response.
         /// </summary>
         private async System.Threading.Tasks.Task ReenviarFE(int rowIndex, string pendingNumFact, string datosFe)
@@ -457,7 +457,7 @@ namespace SYRETIX
                 {
                     httpClient.Timeout = TimeSpan.FromSeconds(30);
                     var contenido = new System.Net.Http.StringContent(datosFe, System.Text.Encoding.UTF8, "application/json");
-                    System.Net.Http.HttpResponseMessage response = await httpClient.PostAsync("https://fe-server.example/fact_elect/index.php", contenido);
+                    System.Net.Http.HttpResponseMessage response = await httpClient.PostAsync(SYRETIX.Global.FE_URL, contenido);
 
                     if (!response.IsSuccessStatusCode)
                     {
@@ -536,7 +536,7 @@ namespace SYRETIX
         /// number. Errors are swallowed. The grid still shows the new values, and a later reload
         /// shows whatever the server kept.
         /// </summary>
-        private void CompletarFePendiente(string pendingNum, string realNum, string cdc)
+        internal static void CompletarFePendiente(string pendingNum, string realNum, string cdc)
         {
             try
             {
@@ -627,7 +627,7 @@ namespace SYRETIX
             BaseColor cTextoOscuro   = new BaseColor( 33,  37,  41);
             BaseColor cTextoSuave    = new BaseColor(108, 117, 125);
             BaseColor cHeaderBg      = new BaseColor( 52,  73,  94);
-            BaseColor cHeaderTxt     = BaseColor.WHITE;
+            BaseColor cHeaderTxt     = BaseColor.White;
             BaseColor cRowAlt        = new BaseColor(248, 249, 250);
             BaseColor cBorde         = new BaseColor(222, 226, 230);
             BaseColor cTotalNeg      = new BaseColor(220,  53,  69);
@@ -757,7 +757,7 @@ namespace SYRETIX
                             HorizontalAlignment = align[j],
                             VerticalAlignment  = Element.ALIGN_MIDDLE,
                             Padding            = 5f,
-                            BackgroundColor    = par ? cRowAlt : BaseColor.WHITE,
+                            BackgroundColor    = par ? cRowAlt : BaseColor.White,
                             BorderColor        = cBorde,
                             BorderWidth        = 0.5f
                         };

@@ -1,0 +1,153 @@
+// Stand-in for the e-invoicing service (SIFEN facturador, outside; the program reaches it at
+// Global.FE_URL): its own listener, e.g. https://127.0.0.1:8888/fact_elect/, keeping every invoice in
+// the table fe_facturas of the server's data. Routes: POST index.php (the invoice as JSON; replies
+// "Estado: success", "NUM: n" and "CDC: " 44 digits), GET ver_pdf.php?tenant=&cdc= (the invoice's
+// PDF) and POST cancelar_api.php (apiKey, tenantId, cdc, motivo; JSON reply). The server starts it
+// when NORSARIA_FE names its address (host:port; "http://" before it for plain HTTP).
+using System;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+
+namespace Servidor
+{
+    public partial class Servidor
+    {
+        public ServicioFE FE;
+
+        string Esquema_FacturaElectronica()
+        {
+            string direccion = Environment.GetEnvironmentVariable("NORSARIA_FE");
+            if (!string.IsNullOrEmpty(direccion) && FE == null)
+                FE = new ServicioFE(this, direccion.Contains("://") ? direccion : "https://" + direccion);
+            return @"CREATE TABLE IF NOT EXISTS fe_facturas (id INTEGER PRIMARY KEY, tenant TEXT, punto TEXT, num INTEGER, cdc TEXT, json TEXT,
+                estado TEXT DEFAULT 'aprobado', motivo TEXT DEFAULT '', fecha TEXT DEFAULT CURRENT_TIMESTAMP);";
+        }
+    }
+
+    public class ServicioFE : IDisposable
+    {
+        readonly HttpListener escucha = new HttpListener();
+        readonly Servidor s;
+        public readonly string Url;
+
+        /// <summary>base: e.g. "https://127.0.0.1:8888"; the invoices are posted to base + "/fact_elect/index.php".</summary>
+        public ServicioFE(Servidor servidor, string base_)
+        {
+            s = servidor;
+            Url = base_.TrimEnd('/') + "/fact_elect/index.php";
+            escucha.Prefixes.Add(base_.TrimEnd('/') + "/fact_elect/");
+            escucha.Start();
+            new Thread(Atender) { IsBackground = true }.Start();
+        }
+
+        void Atender()
+        {
+            while (escucha.IsListening)
+            {
+                HttpListenerContext c;
+                try { c = escucha.GetContext(); }
+                catch { return; }
+                byte[] datos;
+                string tipo = "text/plain; charset=UTF-8";
+                try
+                {
+                    string cuerpo = new StreamReader(c.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                    string ruta = Path.GetFileName(c.Request.Url.AbsolutePath);
+                    string respuesta;
+                    lock (s.bd)
+                    {
+                        if (ruta == "ver_pdf.php")
+                        {
+                            object json = s.Valor("SELECT json FROM fe_facturas WHERE cdc = @p0 AND tenant = @p1", c.Request.QueryString["cdc"] ?? "", c.Request.QueryString["tenant"] ?? "");
+                            if (json == null) { c.Response.StatusCode = 404; respuesta = "No existe"; }
+                            else
+                            {
+                                datos = Pdf(s.Filas("SELECT 'FACTURA ELECTRONICA', punto || '-' || substr('0000000' || num, -7), 'CDC: ' || cdc, 'Estado: ' || estado FROM fe_facturas WHERE cdc = @p0", c.Request.QueryString["cdc"]).Split('▲'), (string)json);
+                                tipo = "application/pdf";
+                                respuesta = null;
+                                goto responder;
+                            }
+                        }
+                        else if (ruta == "cancelar_api.php") respuesta = Cancelar(HttpUtility.ParseQueryString(cuerpo, Encoding.UTF8));
+                        else if (ruta == "index.php" || ruta == "") respuesta = Recibir(cuerpo);
+                        else { c.Response.StatusCode = 404; respuesta = "No existe"; }
+                    }
+                    datos = Encoding.UTF8.GetBytes(respuesta);
+                }
+                catch (Exception ex) { c.Response.StatusCode = 500; datos = Encoding.UTF8.GetBytes("Estado: error\n" + ex.Message); }
+            responder:
+                c.Response.ContentType = tipo;
+                c.Response.ContentLength64 = datos.Length;
+                c.Response.OutputStream.Write(datos, 0, datos.Length);
+                c.Response.Close();
+            }
+        }
+
+        static string Texto(string json, string clave)
+        {
+            Match m = Regex.Match(json, "\"" + clave + "\"\\s*:\\s*\"((?:[^\"\\\\]|\\\\.)*)\"");
+            return m.Success ? Regex.Unescape(m.Groups[1].Value) : "";
+        }
+
+        /// <summary>An invoice: numbered per tenant and point of sale, with a CDC of 44 digits.</summary>
+        string Recibir(string json)
+        {
+            string tenant = Texto(json, "tenantId"), punto = Texto(json, "punto");
+            if (tenant == "" || Texto(json, "apiKey") == "" || !json.Contains("\"items\""))
+                return "Estado: error\nMensaje: faltan tenantId, apiKey o items";
+            long num = (long)s.Valor("SELECT IFNULL(MAX(num), 0) + 1 FROM fe_facturas WHERE tenant = @p0 AND punto = @p1", tenant, punto);
+            string cdc = "01" + Regex.Replace(punto, "\\D", "").PadLeft(6, '0') + num.ToString("0000000") + DateTime.Now.ToString("yyyyMMddHHmmss")
+                + Math.Abs((tenant + json).GetHashCode()).ToString("0000000000") + "7";
+            cdc = cdc.Substring(0, 44);
+            s.Ejecutar("INSERT INTO fe_facturas (tenant, punto, num, cdc, json) VALUES (@p0, @p1, @p2, @p3, @p4)", tenant, punto, num, cdc, json);
+            return "Estado: success\nNUM: " + num + "\nCDC: " + cdc + "\n";
+        }
+
+        string Cancelar(System.Collections.Specialized.NameValueCollection f)
+        {
+            object estado = s.Valor("SELECT estado FROM fe_facturas WHERE cdc = @p0 AND tenant = @p1", f["cdc"] ?? "", f["tenantId"] ?? "");
+            if (estado == null || (f["apiKey"] ?? "") == "")
+                return "{\"status\":\"error\",\"message\":\"CDC inexistente para este contribuyente\"}";
+            if ((string)estado == "cancelado")
+                return "{\"status\":\"error\",\"message\":\"El documento ya fue cancelado\"}";
+            s.Ejecutar("UPDATE fe_facturas SET estado = 'cancelado', motivo = @p0 WHERE cdc = @p1", f["motivo"] ?? "", f["cdc"]);
+            return "{\"status\":\"success\",\"message\":\"Documento cancelado\"}";
+        }
+
+        /// <summary>A one-page PDF with the lines given and the invoice's items (Helvetica, WinAnsi).</summary>
+        static byte[] Pdf(string[] cabecera, string json)
+        {
+            StringBuilder t = new StringBuilder("BT /F1 11 Tf 50 790 Td 15 TL\n");
+            Action<string> linea = x => t.Append("(" + x.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") Tj T*\n");
+            foreach (string x in cabecera) linea(x);
+            linea("Cliente: " + Texto(json, "razon") + "  RUC: " + Texto(json, "ruc"));
+            foreach (Match m in Regex.Matches(json, "\\{[^{}]*\"descripcion\"[^{}]*\\}"))
+                linea(Texto(m.Value, "cantidad") + " x " + Texto(m.Value, "descripcion") + "  " + Texto(m.Value, "precio") + "  IVA " + Texto(m.Value, "iva") + "%");
+            linea("TOTAL: " + Texto(json, "total"));
+            t.Append("ET");
+            Encoding latin = Encoding.GetEncoding(28591);
+            string[] objetos = {
+                "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 5 0 R >> >> /Contents 4 0 R >>",
+                "<< /Length " + latin.GetByteCount(t.ToString()) + " >>\nstream\n" + t + "\nendstream",
+                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>" };
+            MemoryStream pdf = new MemoryStream();
+            Action<string> escribir = x => { byte[] b = latin.GetBytes(x); pdf.Write(b, 0, b.Length); };
+            escribir("%PDF-1.4\n");
+            long[] pos = new long[objetos.Length];
+            for (int i = 0; i < objetos.Length; i++) { pos[i] = pdf.Position; escribir((i + 1) + " 0 obj\n" + objetos[i] + "\nendobj\n"); }
+            long xref = pdf.Position;
+            escribir("xref\n0 " + (objetos.Length + 1) + "\n0000000000 65535 f \n");
+            foreach (long p in pos) escribir(p.ToString("0000000000", CultureInfo.InvariantCulture) + " 00000 n \n");
+            escribir("trailer\n<< /Size " + (objetos.Length + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
+            return pdf.ToArray();
+        }
+
+        public void Dispose() => escucha.Close();
+    }
+}
