@@ -102,7 +102,7 @@ namespace Servidor
                 return "Estado: error\nMensaje: faltan tenantId, apiKey o items";
             long num = (long)s.Valor("SELECT IFNULL(MAX(num), 0) + 1 FROM fe_facturas WHERE tenant = @p0 AND punto = @p1", tenant, punto);
             string cdc = "01" + Regex.Replace(punto, "\\D", "").PadLeft(6, '0') + num.ToString("0000000") + DateTime.Now.ToString("yyyyMMddHHmmss")
-                + Math.Abs((tenant + json).GetHashCode()).ToString("0000000000") + "7";
+                + new Random().Next(100000000, 999999999) + "0000000000";
             cdc = cdc.Substring(0, 44);
             s.Ejecutar("INSERT INTO fe_facturas (tenant, punto, num, cdc, json) VALUES (@p0, @p1, @p2, @p3, @p4)", tenant, punto, num, cdc, json);
             return "Estado: success\nNUM: " + num + "\nCDC: " + cdc + "\n";

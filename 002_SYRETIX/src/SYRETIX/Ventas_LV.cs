@@ -162,7 +162,7 @@ namespace SYRETIX
             // Hidden column to store CDC (required for SIFEN cancellation)
             dataGridView1.Columns.Add(new DataGridViewTextBoxColumn
             {
-                Name = "Cdc", HeaderText = "", Width = 0, ReadOnly = true, Visible = false
+                Name = "Cdc", HeaderText = "", ReadOnly = true, Visible = false
             });
 
             var colCancelar = new DataGridViewButtonColumn
@@ -190,7 +190,7 @@ namespace SYRETIX
             // Hidden column: raw FE JSON for pending invoices (used by Reenviar)
             dataGridView1.Columns.Add(new DataGridViewTextBoxColumn
             {
-                Name = "DatosFe", HeaderText = "", Width = 0, ReadOnly = true, Visible = false
+                Name = "DatosFe", HeaderText = "", ReadOnly = true, Visible = false
             });
 
             dataGridView1.AllowUserToAddRows = false;
