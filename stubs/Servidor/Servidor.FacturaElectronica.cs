@@ -40,9 +40,42 @@ namespace Servidor
         {
             s = servidor;
             Url = base_.TrimEnd('/') + "/fact_elect/index.php";
+            if (base_.StartsWith("https://"))
+                Certificado(new Uri(base_).Port);
             escucha.Prefixes.Add(base_.TrimEnd('/') + "/fact_elect/");
             escucha.Start();
             new Thread(Atender) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// HTTPS: Mono's HttpListener takes the port's certificate and key from
+        /// ~/.config/.mono/httplistener/PORT.cer and .pvk; made once with openssl (self-signed, for
+        /// 127.0.0.1 and localhost) and trusted by Mono's clients through cert-sync --user.
+        /// </summary>
+        static void Certificado(int puerto)
+        {
+            string carpeta = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "httplistener");
+            string nombre = Path.Combine(carpeta, puerto.ToString());
+            Directory.CreateDirectory(carpeta);
+            if (!File.Exists(nombre + ".cer"))
+            {
+                Correr("openssl", "req -x509 -newkey rsa:2048 -nodes -days 3650 -subj \"/O=NORSARIA FE " + puerto + "/CN=127.0.0.1\" -addext"
+                    + " \"subjectAltName=IP:127.0.0.1,DNS:127.0.0.1,DNS:localhost\" -keyout \"" + nombre + ".key\" -out \"" + nombre + ".pem\"");
+                Correr("openssl", "rsa -in \"" + nombre + ".key\" -outform PVK -pvk-none -out \"" + nombre + ".pvk\"");
+                Correr("openssl", "x509 -in \"" + nombre + ".pem\" -outform DER -out \"" + nombre + ".cer\"");
+            }
+            Correr("cert-sync", "--user \"" + nombre + ".pem\"");
+        }
+
+        static void Correr(string programa, string argumentos)
+        {
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(programa, argumentos)
+                { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                p.StandardOutput.ReadToEnd();
+                p.StandardError.ReadToEnd();
+                p.WaitForExit();
+            }
         }
 
         void Atender()

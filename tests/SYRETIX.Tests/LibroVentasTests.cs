@@ -14,7 +14,7 @@ namespace SYRETIX.Tests
     {
         static Servidor.Servidor S => Arnes.Servidor;
         static Servidor.ServicioFE fe;
-        static string Fe => (fe ?? (fe = new Servidor.ServicioFE(S, "http://127.0.0.1:" + (int.Parse(Arnes.Puerto) + 1000)))).Url;
+        static string Fe => (fe ?? (fe = new Servidor.ServicioFE(S, "https://127.0.0.1:" + (int.Parse(Arnes.Puerto) + 1000)))).Url;
         static Control K(object f, string nombre) => (Control)Arnes.Campo(f, nombre);
         readonly Arnes arnes = new Arnes();
         readonly string usuario = "FE" + Guid.NewGuid().ToString("N").Substring(0, 6);
@@ -118,9 +118,15 @@ namespace SYRETIX.Tests
         public void FacturaElectronicaLlegaAlServicioYApareceEnElLibroConNumYCdcFiltrableYExportada()
         {
             string fila = null, filtrado = null;
+            Configurar("");
             arnes.Operar(() =>
             {
                 Cultura();
+                // The service's address typed as http: the settings make it https.
+                NORSARIA.FactElectr_Conf conf = new NORSARIA.FactElectr_Conf();
+                conf.Show();
+                K(conf, "Txt_URL").Text = Fe.Replace("https://", "http://");
+                Arnes.Llamar(conf, "Btn_Guardar_Click", null, EventArgs.Empty);
                 VenderConFactura();
                 Libro((lv, g) =>
                 {
