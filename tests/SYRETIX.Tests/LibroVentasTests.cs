@@ -37,6 +37,8 @@ namespace SYRETIX.Tests
             Global.EnviarWhVentas = 0;
             Global.ConVendedor = 0;
             Global.SIMB_ = "Gs.";
+            Global.Razon_EMPRESA = "COMERCIAL NORTE SA";
+            Global.Direc_EMPRESA = "AV. ESPAÑA 123";
             Global.ColorSistema = Color.Navy;
             Global.FACTURA_TIPO = "Factura Electrónica";
             Global.FE_ApiKey = "";
@@ -149,6 +151,8 @@ namespace SYRETIX.Tests
             FileInfo exportado = System.Linq.Enumerable.Last(System.Linq.Enumerable.OrderBy(new DirectoryInfo(Path.GetTempPath()).GetFiles("LibroVentas_*.pdf"), a => a.LastWriteTime));
             string pdf = PdfTexto(exportado.FullName);
             Assert.Contains("FACTURAS EMITIDAS", pdf);
+            Assert.Contains("COMERCIAL NORTE SA", pdf);
+            Assert.DoesNotContain("LUQUE", pdf);
             Assert.Contains(venta[0], pdf);
             Assert.Matches("TOTAL FACTURADO:\\s+[0-9,]+\\s+Gs\\.", pdf);
         }

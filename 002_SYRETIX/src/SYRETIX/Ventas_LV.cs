@@ -655,8 +655,8 @@ namespace SYRETIX
                 headerTbl.SetWidths(new float[] { 70f, 30f });
 
                 var cellLeft = new PdfPCell { Border = PdfRectangle.NO_BORDER };
-                cellLeft.AddElement(new Paragraph(SYRETIX.Global.FE_Razon ?? "", fTitulo));
-                cellLeft.AddElement(new Paragraph(SYRETIX.Global.FE_Direccion ?? "", fEmpresa));
+                cellLeft.AddElement(new Paragraph(SYRETIX.Global.Razon_EMPRESA ?? "", fTitulo));
+                cellLeft.AddElement(new Paragraph(SYRETIX.Global.Direc_EMPRESA ?? "", fEmpresa));
                 headerTbl.AddCell(cellLeft);
 
                 var cellRight = new PdfPCell { Border = PdfRectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_RIGHT };
