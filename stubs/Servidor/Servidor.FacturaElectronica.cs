@@ -123,8 +123,8 @@ namespace Servidor
 
         static string Texto(string json, string clave)
         {
-            Match m = Regex.Match(json, "\"" + clave + "\"\\s*:\\s*\"((?:[^\"\\\\]|\\\\.)*)\"");
-            return m.Success ? Regex.Unescape(m.Groups[1].Value) : "";
+            Match m = Regex.Match(json, "\"" + clave + "\"\\s*:\\s*(?:\"((?:[^\"\\\\]|\\\\.)*)\"|([-0-9.]+))");
+            return m.Success ? Regex.Unescape(m.Groups[1].Value) + m.Groups[2].Value : "";
         }
 
         /// <summary>An invoice: numbered per tenant and point of sale, with a CDC of 44 digits.</summary>
