@@ -532,7 +532,7 @@ namespace SYRETIX
         }
 
         /// <summary>
-        /// Reports the final number and CDC of a pending invoice that was resent, keyed by its old
+        /// Reports the final number and CDC of a pending invoice once sent (Reenviar, Ventas.EnviarDatos), keyed by its old
         /// number. Errors are swallowed. The grid still shows the new values, and a later reload
         /// shows whatever the server kept.
         /// </summary>
