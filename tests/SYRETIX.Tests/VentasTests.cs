@@ -43,7 +43,6 @@ namespace SYRETIX.Tests
             Fijar("Puerto_Ticket", "LPT1");
             Fijar("autoimp", 0);
             Fijar("Imp58mm", 0);
-            Fijar("_nom_empresa", "ALMACEN");
             Fijar("FACTURA_TIPO", "");
             Fijar("BlocNota", 0);
             Fijar("EnviarWhVentas", 0);
@@ -121,7 +120,8 @@ namespace SYRETIX.Tests
             Assert.Contains("1.25 |QUESO PARAGUAY   |  40000|   50000", ticket);
             Assert.Contains("SON Gs. CINCUENTA Y SIETE MIL QUINIENTOS", ticket);
             Assert.Contains("TOTAL Gs.: 57500\nENTREGA Gs.: 60,000\nVUELTO Gs.: 2,500", ticket);
-            Assert.Equal(ticket.TrimEnd(), File.ReadAllText(@"C:\\TICKET\001-911-0000005.txt").TrimEnd());
+            // The port takes ASCII, the kept copy UTF-8.
+            Assert.Equal(ticket.TrimEnd(), System.Text.Encoding.ASCII.GetString(System.Text.Encoding.ASCII.GetBytes(File.ReadAllText(@"C:\\TICKET\001-911-0000005.txt"))).TrimEnd());
             Assert.Equal("0|0|", lineas);
             Assert.Equal("1|7,500", siguiente);
         }

@@ -100,11 +100,12 @@ namespace SYRETIX
                 boton.MouseMove += (s, e) => ((Label)s).BackColor = Global.ColorMouseMuve;
                 boton.MouseLeave += (s, e) => ((Label)s).BackColor = Global.ColorSistema;
             }
+            Boton2.Click += (s, e) => new Ingresos().Show();
+            Boton3.Click += (s, e) => new Vendedores().Show();
             Boton4.Click += Boton4_Click;
             Boton5.Click += (s, e) => new Cierre().Show();
             Boton6.Click += (s, e) => new Rep_ventas().Show();
-            Boton2.Click += (s, e) => new Ingresos().Show();
-            Boton3.Click += (s, e) => new Vendedores().Show();
+            Boton7.Click += (s, e) => new Ventas_LV(DateTime.Now.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd")).Show();
             Boton8.Click += (s, e) => new NORSARIA.Monedas().Show();
             Boton9.Click += (s, e) => new NORSARIA.FactElectr_Conf().Show();
             Button1.Click += Button1_Click;

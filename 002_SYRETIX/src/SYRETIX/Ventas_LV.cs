@@ -112,7 +112,7 @@ namespace SYRETIX
                                            + "&cdc="    + Uri.EscapeDataString(cdc)
                                            + "&raw=1";
                 // Starting a URL opens it in the default browser.
-                Process.Start(pdfUrl);
+                Global.AbrirDocumento(pdfUrl);
             }
             catch (Exception ex)
             {
@@ -162,7 +162,7 @@ namespace SYRETIX
             // Hidden column to store CDC (required for SIFEN cancellation)
             dataGridView1.Columns.Add(new DataGridViewTextBoxColumn
             {
-                Name = "Cdc", HeaderText = "", Width = 0, ReadOnly = true, Visible = false
+                Name = "Cdc", HeaderText = "", ReadOnly = true, Visible = false
             });
 
             var colCancelar = new DataGridViewButtonColumn
@@ -190,7 +190,7 @@ namespace SYRETIX
             // Hidden column: raw FE JSON for pending invoices (used by Reenviar)
             dataGridView1.Columns.Add(new DataGridViewTextBoxColumn
             {
-                Name = "DatosFe", HeaderText = "", Width = 0, ReadOnly = true, Visible = false
+                Name = "DatosFe", HeaderText = "", ReadOnly = true, Visible = false
             });
 
             dataGridView1.AllowUserToAddRows = false;
@@ -439,7 +439,7 @@ namespace SYRETIX
         }
 
         /// <summary>
-        /// Posts the stored FE JSON unchanged, with a 30 second timeout. On success the row becomes
+        /// Posts the stored FE JSON unchanged to Global.FE_URL, with a 30 second timeout. On success the row becomes
         /// Activo, with the number and CDC from the response.
         /// </summary>
         private async System.Threading.Tasks.Task ReenviarFE(int rowIndex, string pendingNumFact, string datosFe)
@@ -457,7 +457,7 @@ namespace SYRETIX
                 {
                     httpClient.Timeout = TimeSpan.FromSeconds(30);
                     var contenido = new System.Net.Http.StringContent(datosFe, System.Text.Encoding.UTF8, "application/json");
-                    System.Net.Http.HttpResponseMessage response = await httpClient.PostAsync("https://fe-server.example/fact_elect/index.php", contenido);
+                    System.Net.Http.HttpResponseMessage response = await httpClient.PostAsync(SYRETIX.Global.FE_URL, contenido);
 
                     if (!response.IsSuccessStatusCode)
                     {
@@ -532,11 +532,11 @@ namespace SYRETIX
         }
 
         /// <summary>
-        /// Reports the final number and CDC of a pending invoice that was resent, keyed by its old
+        /// Reports the final number and CDC of a pending invoice once sent (Reenviar, Ventas.EnviarDatos), keyed by its old
         /// number. Errors are swallowed. The grid still shows the new values, and a later reload
         /// shows whatever the server kept.
         /// </summary>
-        private void CompletarFePendiente(string pendingNum, string realNum, string cdc)
+        internal static void CompletarFePendiente(string pendingNum, string realNum, string cdc)
         {
             try
             {
@@ -608,7 +608,7 @@ namespace SYRETIX
             {
                 Cursor = Cursors.WaitCursor;
                 GenerarPdfLibroVentas(rutaPdf);
-                Process.Start(rutaPdf);
+                Global.AbrirDocumento(rutaPdf);
             }
             catch (Exception ex)
             {
@@ -627,7 +627,7 @@ namespace SYRETIX
             BaseColor cTextoOscuro   = new BaseColor( 33,  37,  41);
             BaseColor cTextoSuave    = new BaseColor(108, 117, 125);
             BaseColor cHeaderBg      = new BaseColor( 52,  73,  94);
-            BaseColor cHeaderTxt     = BaseColor.WHITE;
+            BaseColor cHeaderTxt     = BaseColor.White;
             BaseColor cRowAlt        = new BaseColor(248, 249, 250);
             BaseColor cBorde         = new BaseColor(222, 226, 230);
             BaseColor cTotalNeg      = new BaseColor(220,  53,  69);
@@ -655,8 +655,8 @@ namespace SYRETIX
                 headerTbl.SetWidths(new float[] { 70f, 30f });
 
                 var cellLeft = new PdfPCell { Border = PdfRectangle.NO_BORDER };
-                cellLeft.AddElement(new Paragraph(SYRETIX.Global.FE_Razon ?? "", fTitulo));
-                cellLeft.AddElement(new Paragraph(SYRETIX.Global.FE_Direccion ?? "", fEmpresa));
+                cellLeft.AddElement(new Paragraph(SYRETIX.Global.Razon_EMPRESA ?? "", fTitulo));
+                cellLeft.AddElement(new Paragraph(SYRETIX.Global.Direc_EMPRESA ?? "", fEmpresa));
                 headerTbl.AddCell(cellLeft);
 
                 var cellRight = new PdfPCell { Border = PdfRectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_RIGHT };
@@ -757,7 +757,7 @@ namespace SYRETIX
                             HorizontalAlignment = align[j],
                             VerticalAlignment  = Element.ALIGN_MIDDLE,
                             Padding            = 5f,
-                            BackgroundColor    = par ? cRowAlt : BaseColor.WHITE,
+                            BackgroundColor    = par ? cRowAlt : BaseColor.White,
                             BorderColor        = cBorde,
                             BorderWidth        = 0.5f
                         };
