@@ -90,9 +90,6 @@ namespace Servidor
 
         string consulta_temporal(string[] nu) => Valor("SELECT COUNT(*) FROM temporal WHERE usuario=@p0", Campo(nu, 0)).ToString() == "0" ? "" : "SI";
 
-        /// <summary>No online orders here.</summary>
-        string cuenta_en_linea(string[] nu) => "";
-
         /// <summary>user▼establishment: the user's lines leave the stock.</summary>
         string descontar_stock(string[] nu)
         {

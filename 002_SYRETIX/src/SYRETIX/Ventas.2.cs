@@ -160,13 +160,17 @@ namespace SYRETIX
 							return;
 						}
 					}
-					// Global.Limite is the item cap per invoice format: 16 for the double A4 forms
-					// and for an empty format name, 37 for the A4 notary form, 1000 for the roll
-					// and electronic formats and whenever no printed invoice is made. Any other
-					// format name leaves the earlier value in place.
-					if (Global.FACTURA_TIPO == "A4 Doble, 16 items, Ori. - Dup." || Global.FACTURA_TIPO == "A4 Doble, 12 items, Ori. - Dup." || Global.FACTURA_TIPO == "")
+					// Global.Limite is the item cap per invoice format: 16 for the 16-item double A4
+					// form and for an empty format name, 12 for the 12-item one, 37 for the A4
+					// notary form, 1000 for the roll and electronic formats and whenever no printed
+					// invoice is made. Any other format name leaves the earlier value in place.
+					if (Global.FACTURA_TIPO == "A4 Doble, 16 items, Ori. - Dup." || Global.FACTURA_TIPO == "")
 					{
 						Global.Limite = 16;
+					}
+					if (Global.FACTURA_TIPO == "A4 Doble, 12 items, Ori. - Dup.")
+					{
+						Global.Limite = 12;
 					}
 					if (Global.FACTURA_TIPO == "A4 Entero, Escribanía, Orginal")
 					{

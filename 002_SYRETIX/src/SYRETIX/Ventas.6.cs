@@ -51,7 +51,7 @@ namespace SYRETIX
 		}
 
 		/// <summary>Sends a server request in the form's usual way and returns the reply.</summary>
-		static string Enviar(string php, string nu)
+		internal static string Enviar(string php, string nu)
 		{
 			HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/" + php);
 			request.Method = "POST";

@@ -28,15 +28,6 @@ namespace SYRETIX
 		}
 	}
 
-	// Double A4 invoice (issue 5).
-	public class PdfClass
-	{
-		public void Facturar()
-		{
-			MessageBox.Show("Factura A4 doble: todavía no disponible.", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-		}
-	}
-
 	// Promissory note (issue 5).
 	public class Pagare : Form
 	{
