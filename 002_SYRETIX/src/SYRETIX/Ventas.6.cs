@@ -48,6 +48,7 @@ namespace SYRETIX
 			Barra_sup.MouseDown += (s, a) => { m = 1; mx = a.X; my = a.Y; };
 			Barra_sup.MouseMove += (s, a) => { if (m == 1) SetDesktopLocation(MousePosition.X - mx, MousePosition.Y - my); };
 			CargarVendedores();
+			cuenta_espera();
 		}
 
 		/// <summary>Sends a server request in the form's usual way and returns the reply.</summary>

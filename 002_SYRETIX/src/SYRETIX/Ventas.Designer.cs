@@ -422,6 +422,8 @@ namespace SYRETIX
 			this.RUC_TBox.TextChanged += new System.EventHandler(this.RUC_TBox_TextChanged);
 			this.checFacturar.CheckedChanged += new System.EventHandler(this.CheckBox1_CheckedChanged);
 			this.checPresu.Click += new System.EventHandler(this.checPresu_Click);
+			this.checCred_o_Cont.CheckedChanged += new System.EventHandler(this.checCred_o_Cont_CheckedChanged);
+			this.checCon_pag.CheckedChanged += new System.EventHandler(this.checCon_pag_CheckedChanged);
 			this.no_imp_ticket.CheckedChanged += new System.EventHandler(this.no_imp_ticket_CheckedChanged);
 			this.TOTAL_label.TextChanged += new System.EventHandler(this.TOTAL_label_TextChanged);
 			this.TOTAL_label.Click += new System.EventHandler(this.TOTAL_label_Click);

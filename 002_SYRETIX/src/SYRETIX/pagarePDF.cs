@@ -45,7 +45,7 @@ namespace SYRETIX
             {
                 // logo.png is resolved against the working directory. Any failure to load it is
                 // caught, so the note still prints without the logo.
-                iTextSharp.text.Image jpg = iTextSharp.text.Image.GetInstance("logo.png", true);
+                iTextSharp.text.Image jpg = iTextSharp.text.Image.GetInstance(Path.GetFullPath("logo.png"));
                 jpg.CompressionLevel = 0;
                 doc.Add(jpg);
             }
@@ -56,16 +56,16 @@ namespace SYRETIX
             float PageTop = doc.PageSize.Top;  //  tamaño maximo de la hoja
 
             Paragraph parrafo = new Paragraph();
-            parrafo.Font = FontFactory.GetFont("Times", 18, iTextSharp.text.BaseColor.BLACK);
+            parrafo.Font = FontFactory.GetFont("Times", 18, iTextSharp.text.BaseColor.Black);
             parrafo.Alignment = Element.ALIGN_CENTER;
-            parrafo.Add("PAGARÉ\n\n_");
+            parrafo.Add(new Chunk("PAGARÉ\n\n_"));
             doc.Add(parrafo);
 
             // The header is two rows of three cells: the labels, then their values. AddCell fills
             // left to right, so the call order decides which column each cell lands in.
             PdfPTable Pagare = new PdfPTable(3);
 
-            Phrase p0 = new Phrase("Vencimiento", FontFactory.GetFont("Times-Roman", 12, BaseColor.BLACK));
+            Phrase p0 = new Phrase("Vencimiento", FontFactory.GetFont("Times-Roman", 12, BaseColor.Black));
             PdfPCell r0 = new PdfPCell(p0);
             r0.HorizontalAlignment = Element.ALIGN_LEFT;
             r0.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
@@ -73,13 +73,13 @@ namespace SYRETIX
             // default border width, unlike the cells below, which set it to 0.
             r0.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
 
-            Phrase p1 = new Phrase("PAGARÉ", FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p1 = new Phrase("PAGARÉ", FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r1 = new PdfPCell(p1);
             r1.HorizontalAlignment = Element.ALIGN_CENTER;
 			r1.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r1.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
 
-            Phrase p2 = new Phrase(" ", FontFactory.GetFont("Times-Roman", 12, BaseColor.BLACK));
+            Phrase p2 = new Phrase(" ", FontFactory.GetFont("Times-Roman", 12, BaseColor.Black));
             PdfPCell r2 = new PdfPCell(p2);
             r2.HorizontalAlignment = Element.ALIGN_RIGHT;
             r2.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
@@ -97,20 +97,20 @@ namespace SYRETIX
             Pagare.AddCell(r1);
             Pagare.AddCell(r2);
 
-            Phrase p3 = new Phrase(Global.Fecha_VP, FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p3 = new Phrase(Global.Fecha_VP, FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r3 = new PdfPCell(p3);
             r3.HorizontalAlignment = Element.ALIGN_LEFT;
             r3.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r3.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
 
             // The instalment prints as Num1P/Num2P, for example 3/12.
-            Phrase p4 = new Phrase((Global.Num1P).ToString() + '/' + (Global.Num2P).ToString(), FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p4 = new Phrase((Global.Num1P).ToString() + '/' + (Global.Num2P).ToString(), FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r4 = new PdfPCell(p4);
             r4.HorizontalAlignment = Element.ALIGN_CENTER;
             r4.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r4.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
 
-            Phrase p5 = new Phrase(Global.CiudadP + ", " + Global.FechaP + "\n_", FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p5 = new Phrase(Global.CiudadP + ", " + Global.FechaP + "\n_", FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r5 = new PdfPCell(p5);
             r5.HorizontalAlignment = Element.ALIGN_RIGHT;
             r5.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
@@ -129,7 +129,7 @@ namespace SYRETIX
 
             // The amount appears twice, symbol first and then MontoP exactly as stored, with no
             // formatting. Text_Pagare is appended verbatim after the sentence in words.
-            Phrase p7 = new Phrase("\nMonto: " + Global.SimP + Global.MontoP + "\n\nEl día " + Global.FechaVLP + ", pagaré al Señor/a " + Global.AquienP.ToUpper() + ", titular de la cédula de identidad N° " + Global.CI_AquienP + ", en su domicilio sin protesto y solidariamente, la cantidad de " + Global.SimP + Global.MontoP + ". (" + letras.Trim() + ").\n" + Global.Text_Pagare + "\n_", FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p7 = new Phrase("\nMonto: " + Global.SimP + Global.MontoP + "\n\nEl día " + Global.FechaVLP + ", pagaré al Señor/a " + Global.AquienP.ToUpper() + ", titular de la cédula de identidad N° " + Global.CI_AquienP + ", en su domicilio sin protesto y solidariamente, la cantidad de " + Global.SimP + Global.MontoP + ". (" + letras.Trim() + ").\n" + Global.Text_Pagare + "\n_", FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r7 = new PdfPCell(p7);
             r7.HorizontalAlignment = Element.ALIGN_JUSTIFIED;
             r7.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
@@ -151,84 +151,84 @@ namespace SYRETIX
             PdfPTable Pie = new PdfPTable(2);
 
             // The four line breaks leave room for a handwritten signature above the line.
-            Phrase p8 = new Phrase("\n\n\n\n________________________________", FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p8 = new Phrase("\n\n\n\n________________________________", FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r8 = new PdfPCell(p8);
             r8.HorizontalAlignment = Element.ALIGN_CENTER;
             r8.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r8.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r8.BorderWidth = 0f;
 
-            Phrase p9 = new Phrase("\n\n\n\n________________________________", FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p9 = new Phrase("\n\n\n\n________________________________", FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r9 = new PdfPCell(p9);
             r9.HorizontalAlignment = Element.ALIGN_CENTER;
             r9.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r9.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r9.BorderWidth = 0f;
 
-            Phrase p10 = new Phrase(Global.DeuP.ToUpper(), FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p10 = new Phrase(Global.DeuP.ToUpper(), FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r10 = new PdfPCell(p10);
             r10.HorizontalAlignment = Element.ALIGN_CENTER;
             r10.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r10.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r10.BorderWidth = 0f;
 
-            Phrase p11 = new Phrase(Global.Co_DeuP.ToUpper(), FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p11 = new Phrase(Global.Co_DeuP.ToUpper(), FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r11 = new PdfPCell(p11);
             r11.HorizontalAlignment = Element.ALIGN_CENTER;
             r11.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r11.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r11.BorderWidth = 0f;
 
-            Phrase p12 = new Phrase("C.I. N°" + Global.CI_DeuP, FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p12 = new Phrase("C.I. N°" + Global.CI_DeuP, FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r12 = new PdfPCell(p12);
             r12.HorizontalAlignment = Element.ALIGN_CENTER;
             r12.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r12.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r12.BorderWidth = 0f;
 
-            Phrase p13 = new Phrase("C.I. N°" + Global.CI_CoDeuP, FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p13 = new Phrase("C.I. N°" + Global.CI_CoDeuP, FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r13 = new PdfPCell(p13);
             r13.HorizontalAlignment = Element.ALIGN_CENTER;
             r13.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r13.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r13.BorderWidth = 0f;
 
-            Phrase p14 = new Phrase("Domicilio: " + Global.Dom_DeuP.ToUpper(), FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p14 = new Phrase("Domicilio: " + Global.Dom_DeuP.ToUpper(), FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r14 = new PdfPCell(p14);
             r14.HorizontalAlignment = Element.ALIGN_CENTER;
             r14.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r14.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r14.BorderWidth = 0f;
 
-            Phrase p15 = new Phrase("Domicilio: " + Global.Dom_CodP.ToUpper(), FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p15 = new Phrase("Domicilio: " + Global.Dom_CodP.ToUpper(), FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r15 = new PdfPCell(p15);
             r15.HorizontalAlignment = Element.ALIGN_CENTER;
             r15.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r15.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r15.BorderWidth = 0f;
 
-            Phrase p16 = new Phrase("Tel: " + Global.Cel_DeuP, FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p16 = new Phrase("Tel: " + Global.Cel_DeuP, FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r16 = new PdfPCell(p16);
             r16.HorizontalAlignment = Element.ALIGN_CENTER;
             r16.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r16.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r16.BorderWidth = 0f;
 
-            Phrase p17 = new Phrase("Tel: " + Global.Cel_CoDeuP, FontFactory.GetFont("Times", 12, BaseColor.BLACK));
+            Phrase p17 = new Phrase("Tel: " + Global.Cel_CoDeuP, FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r17 = new PdfPCell(p17);
             r17.HorizontalAlignment = Element.ALIGN_CENTER;
             r17.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r17.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r17.BorderWidth = 0f;
 
-            Phrase p18 = new Phrase("DEUDOR", FontFactory.GetFont("Courier-Bold", 12, BaseColor.BLACK));
+            Phrase p18 = new Phrase("DEUDOR", FontFactory.GetFont("Courier-Bold", 12, BaseColor.Black));
             PdfPCell r18 = new PdfPCell(p18);
             r18.HorizontalAlignment = Element.ALIGN_CENTER;
             r18.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r18.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
             r18.BorderWidth = 0f;
 
-            Phrase p19 = new Phrase("CO-DEUDOR", FontFactory.GetFont("Courier-Bold", 12, BaseColor.BLACK));
+            Phrase p19 = new Phrase("CO-DEUDOR", FontFactory.GetFont("Courier-Bold", 12, BaseColor.Black));
             PdfPCell r19 = new PdfPCell(p19);
             r19.HorizontalAlignment = Element.ALIGN_CENTER;
             r19.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
@@ -261,6 +261,7 @@ namespace SYRETIX
             // Close writes the trailer and closes the file stream. Only after that is the file
             // complete enough for a viewer to open.
             doc.Close();
+            fs.Close();
             // The shell opens the path with whatever program is associated with .pdf.
             Global.AbrirDocumento(archivo);
             return null;
