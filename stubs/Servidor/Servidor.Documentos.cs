@@ -80,8 +80,8 @@ namespace Servidor
             return "";
         }
 
-        /// <summary>The sales on hold: client▲RUC▲address▲date time▲id.</summary>
-        string lista_espera(string[] nu) => Filas("SELECT cliente, ruc, direccion, fecha || ' ' || hora, id FROM espera ORDER BY id");
+        /// <summary>The sales on hold: client▲RUC▲date time▲(phone)▲id.</summary>
+        string lista_espera(string[] nu) => Filas("SELECT cliente, ruc, fecha || ' ' || hora, '', id FROM espera ORDER BY id");
 
         /// <summary>id▼user: the held sale's lines join the user's list; client▲RUC▲address▲client id.</summary>
         string recuperar_espera(string[] nu)

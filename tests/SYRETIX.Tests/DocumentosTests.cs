@@ -44,7 +44,7 @@ namespace SYRETIX.Tests
             Global.espera = 0; Global.venta_enLinea = 0; Global.Num_Pedido = ""; Global.FACTURA_TIPO = "";
             Global.Presupuestar = Global.Facturar = Global.FCredito = Global.CPagare = false;
             Global.mJE_ = "GRACIAS POR SU COMPRA"; Global.ColorSistema = Color.Navy; Global.operacion2 = "Dividir"; Global.valorMoneda2 = 7000;
-            Global.Razon_EMPRESA = "ALMACEN SOSA"; Global.Ruc_EMPRESA = "1234567-8";
+            Global.Razon_EMPRESA = "ALMACEN SOSA"; Global.Ruc_EMPRESA = "1234567-8"; Global.Cel_DeuP = ""; Global.Text_Pagare = "";
             S.Ejecutar(@"INSERT OR REPLACE INTO productos (id, descripcion, codigo, compra, venta1, stock, iva) VALUES
                 (9101, 'YERBA MATE 500G', '0000101', 5000, 7500, 20, 10), (9102, 'LIBRO ESCOLAR', '0000102', 9000, 12000, 10, 0),
                 (9103, 'ACEITE 1L', '0000103', 10000, 14000, 8, 5)");
@@ -149,6 +149,199 @@ namespace SYRETIX.Tests
             Assert.Equal("001-912-0000005▲" + limite * 1000 + "▲" + limite + "↔001-912-0000006▲1000▲1",
                 Venta("SELECT num_fact, total, (SELECT COUNT(*) FROM ventas_items i WHERE i.id_venta=v.id) FROM ventas v WHERE usuario=@p0 ORDER BY id"));
             Assert.Equal((19 - limite).ToString(), S.Filas("SELECT stock FROM productos WHERE id=9101"));
+        }
+
+        [Fact]
+        public void ConElLibroDeVentasLaFacturaLlevaElNumeroEscrito()
+        {
+            Global.FACTURA_TIPO = "A4 Doble, 16 items, Ori. - Dup.";
+            Global.Lv = 1;
+            Abrir(v =>
+            {
+                Listar(v, "101", "1");
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Tildar(v, "checFacturar");
+                Cobrar(v, "10000");
+                Cobrar(v, "10000");
+            }, f => { if (f is FacturaNum n) { n.Numero.Text = "120"; n.Aceptar_Click(null, EventArgs.Empty); } });
+            Assert.Contains("N° 001-912-0000120", Documentos().Single());
+            Assert.Equal("001-912-0000120", Venta("SELECT num_fact FROM ventas WHERE usuario=@p0"));
+            Assert.Equal(121L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG912", Global.conexion).ExecuteScalar());
+        }
+
+        [Fact]
+        public void FacturaDeEscribaniaConLosDatosDeLaEscritura()
+        {
+            Global.FACTURA_TIPO = "A4 Entero, Escribanía, Orginal";
+            Global.Objeto = "";
+            Abrir(v =>
+            {
+                Listar(v, "102", "2");
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Tildar(v, "checFacturar");
+                Cobrar(v, "24000");
+                Cobrar(v, "24000");
+            }, f =>
+            {
+                if (f is Objeto o)
+                {
+                    string[] datos = { "COMPRAVENTA DE INMUEBLE", "123", "A", "II", "FERRETERIA GOMEZ" };
+                    for (int n = 0; n < 5; n++) o.cajas[n].Text = datos[n];
+                    o.Aceptar_Click(null, EventArgs.Empty);
+                }
+            });
+            string pdf = Documentos().Single();
+            Assert.Matches(@"Objeto: *COMPRAVENTA DE INMUEBLE\.-", pdf);
+            Assert.Matches(@"Nro\. de Escritura:\s+123 +Protocolo: *A", pdf);
+            Assert.Matches(@"Sección: *II +Contribuyente:\s+FERRETERIA GOMEZ", pdf);
+            Assert.Contains("Razón Social: FERRETERIA GOMEZ", pdf);
+            Assert.Matches("LIBRO ESCOLAR +24,000", pdf);
+            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 24,000", pdf);
+            Assert.Contains("Son Gs. VEINTICUATRO MIL---", pdf);
+            Assert.Equal("001-912-0000005▲FACTURA▲24000", Venta("SELECT num_fact, comprobante, total FROM ventas WHERE usuario=@p0"));
+        }
+
+        [Theory]
+        [InlineData("7.5 Para TMU200", 0, "No. INTERNO: 001-912-0000005")]
+        [InlineData("A4 Doble, 16 items, Ori. - Dup.", 1, "FACTURA No.:001-912-0000005")]
+        public void FacturaEnRolloOTicketFactura(string formato, int autoimp, string numero)
+        {
+            Global.FACTURA_TIPO = formato;
+            Global.autoimp = autoimp;
+            Abrir(v =>
+            {
+                Listar(v, "101", "2");
+                Listar(v, "102", "1");
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Tildar(v, "checFacturar");
+                Cobrar(v, "30000");
+            });
+            string ticket = File.ReadAllText("LPT1:");
+            Assert.Contains(numero, ticket);
+            Assert.Contains("CLIENTE: FERRETERIA GOMEZ", ticket);
+            Assert.Contains("SON Gs. VEINTISIETE MIL", ticket);
+            Assert.Contains("VUELTO Gs.: 3,000", ticket);
+            Assert.Equal("001-912-0000005▲FACTURA▲27000", Venta("SELECT num_fact, comprobante, total FROM ventas WHERE usuario=@p0"));
+            Assert.Empty(Documentos());
+        }
+
+        [Fact]
+        public void PresupuestoConLaCiudadYElTextoGuardadosSinVentaNiStock()
+        {
+            S.Ejecutar("INSERT OR REPLACE INTO presu_config (id, ciudad, texto) VALUES (1, 'San Lorenzo', 'Precios con IVA incluido, válidos por 15 días.')");
+            Abrir(v =>
+            {
+                Listar(v, "103", "3");
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
+                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            });
+            string pdf = Documentos().Single();
+            Assert.Contains("San Lorenzo, " + DateTime.Now.ToString("dd"), pdf);
+            Assert.Contains("Precios con IVA incluido, válidos por 15 días.", pdf);
+            Assert.Contains("FERRETERIA GOMEZ", pdf);
+            Assert.Contains("PRESUPUESTO N° 1-912-", pdf);
+            Assert.Matches(@"3 +ACEITE 1L +14,000 +42,000", pdf);
+            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 42,000", pdf);
+            Assert.Contains("Son Gs. CUARENTA Y DOS MIL---", pdf);
+            Assert.Equal("0▲0", Venta("SELECT (SELECT COUNT(*) FROM ventas WHERE usuario=@p0), (SELECT COUNT(*) FROM temporal WHERE usuario=@p0)"));
+            Assert.Equal("8", S.Filas("SELECT stock FROM productos WHERE id=9103"));
+            Assert.Equal(5L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG912", Global.conexion).ExecuteScalar());
+        }
+
+        [Fact]
+        public void VentaACreditoConPagareDelCliente()
+        {
+            Abrir(v =>
+            {
+                Listar(v, "101", "2");
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Tildar(v, "checCred_o_Cont");
+                Tildar(v, "checCon_pag");
+                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            }, f => { if (f is Pagare p) { p.Codeudor.Text = "ANA GOMEZ"; p.Cuotas.Value = 3; p.Generar_Click(null, EventArgs.Empty); } });
+            string pdf = Documentos().Single();
+            Assert.Contains("Monto: Gs. 15,000", pdf);
+            Assert.Contains("pagaré al Señor/a ALMACEN SOSA", pdf);
+            Assert.Contains("(QUINCE MIL)", pdf);
+            Assert.Contains("1/3", pdf);
+            Assert.Matches("FERRETERIA GOMEZ +ANA GOMEZ", pdf);
+            Assert.Contains("C.I. N°4567890-1", pdf);
+            Assert.Contains("Domicilio: LUQUE", pdf);
+            Assert.Equal("CREDITO▲78▲15000", Venta("SELECT condicion, id_cliente, total FROM ventas WHERE usuario=@p0"));
+        }
+
+        [Fact]
+        public void UnaDevolucionReponeElStockYQuedaComoVentaNegativa()
+        {
+            int filas = -1;
+            Abrir(v =>
+            {
+                Listar(v, "101", "2");
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Arnes.Llamar(v, "Btn_Devolucion_Click", null, EventArgs.Empty);
+                filas = ((DataGridView)K(v, "DataG1")).Rows.Count;
+            });
+            Assert.Equal(new[] { "¿Realmente desea Devolver?" }, arnes.Mensajes);
+            Assert.Equal(0, filas);
+            Assert.Equal("22", S.Filas("SELECT stock FROM productos WHERE id=9101"));
+            Assert.Equal("DEVOLUCION▲FERRETERIA GOMEZ▲-15000▲-2", Venta("SELECT comprobante, cliente, total, (SELECT SUM(cantidad) FROM ventas_items i WHERE i.id_venta=v.id) FROM ventas v WHERE usuario=@p0"));
+        }
+
+        [Fact]
+        public void CancelarLaVentaVaciaLaListaSinTocarElStock()
+        {
+            Abrir(v =>
+            {
+                Listar(v, "101", "2");
+                Arnes.Llamar(v, "button2_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal("0▲0", Venta("SELECT (SELECT COUNT(*) FROM ventas WHERE usuario=@p0), (SELECT COUNT(*) FROM temporal WHERE usuario=@p0)"));
+            Assert.Equal("20", S.Filas("SELECT stock FROM productos WHERE id=9101"));
+        }
+
+        [Fact]
+        public void UnaVentaEnEsperaVuelveConSusItemsYSuCliente()
+        {
+            string enEspera = null, lista = null, vuelta = null;
+            Abrir(v =>
+            {
+                Listar(v, "101", "2");
+                Listar(v, "103", "1");
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Arnes.Llamar(v, "button3_Click", K(v, "button3"), EventArgs.Empty);
+                enEspera = ((DataGridView)K(v, "DataG1")).Rows.Count + "|" + K(v, "RAZON_TBox").Text + "|" + K(v, "Espera_lab").Text;
+                Arnes.Llamar(v, "button3_Click", K(v, "button3"), EventArgs.Empty);
+                DataGridView g3 = (DataGridView)K(v, "DataG3");
+                lista = g3.Visible + "|" + g3.Rows[0].Cells[0].Value + "|" + g3.Rows[0].Cells[1].Value;
+                Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
+                vuelta = ((DataGridView)K(v, "DataG1")).Rows.Count + "|" + K(v, "TOTAL_label").Text + "|" + K(v, "RAZON_TBox").Text + "|" + K(v, "ID_CLIENTE_LB").Text
+                    + "|" + Global.DIRECCION_F + "|" + K(v, "Espera_lab").Text;
+            });
+            Assert.Equal("0||1 ventas en Espera", enEspera);
+            Assert.Equal("True|FERRETERIA GOMEZ|4567890-1", lista);
+            Assert.Equal("2|29,000|FERRETERIA GOMEZ|78|LUQUE|0 ventas en Espera", vuelta);
+            Assert.Equal("2▲15000↔1▲14000", Venta("SELECT cantidad, cantidad*precio FROM temporal WHERE usuario=@p0 ORDER BY id"));
+        }
+
+        [Fact]
+        public void UnPedidoEnLineaPasaALaListaDeLaVenta()
+        {
+            S.Ejecutar("INSERT OR REPLACE INTO pedidos_en_linea (id, cliente, ruc, direccion, telefono, cargado) VALUES (501, 'MARIA LOPEZ', '3333333', 'CAPIATA', '0971', 0)");
+            S.Ejecutar("DELETE FROM pedidos_en_linea_items WHERE id_pedido=501");
+            S.Ejecutar("INSERT INTO pedidos_en_linea_items (id_pedido, codigo, cantidad, precio) VALUES (501, '0000101', 3, 7500), (501, '0000103', 1, 14000)");
+            string lista = null, vuelta = null;
+            Abrir(v =>
+            {
+                Arnes.Llamar(v, "en_linea_Click", null, EventArgs.Empty);
+                DataGridView g3 = (DataGridView)K(v, "DataG3");
+                lista = g3.Rows[0].Cells[0].Value + "|" + g3.Rows[0].Cells[2].Value;
+                Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
+                vuelta = ((DataGridView)K(v, "DataG1")).Rows.Count + "|" + K(v, "TOTAL_label").Text + "|" + K(v, "RAZON_TBox").Text + "|" + Global.DIRECCION_F;
+            });
+            Assert.Equal("MARIA LOPEZ|501", lista);
+            Assert.Equal("2|36,500|MARIA LOPEZ|CAPIATA", vuelta);
+            Assert.Equal("1", S.Filas("SELECT cargado FROM pedidos_en_linea WHERE id=501"));
         }
     }
 }

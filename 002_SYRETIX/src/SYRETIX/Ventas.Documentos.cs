@@ -105,6 +105,7 @@ namespace SYRETIX
 				DataG3.Rows.Add(c[0], c[1], c[2], c[3], c[4]);
 			}
 			DataG3.Visible = true;
+			DataG3.CurrentCell = DataG3.Rows[0].Cells[0];
 			DataG3.Select();
 		}
 	}
