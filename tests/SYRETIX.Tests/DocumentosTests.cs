@@ -204,7 +204,7 @@ namespace SYRETIX.Tests
         [Theory]
         [InlineData("7.5 Para TMU200", 0, "No. INTERNO: 001-912-0000005")]
         [InlineData("A4 Doble, 16 items, Ori. - Dup.", 1, "FACTURA No.:001-912-0000005")]
-        public void FacturaEnRolloOTicketFactura(string formato, int autoimp, string numero)
+        public void FacturaEnRolloOTicketFacturaYSuReimpresion(string formato, int autoimp, string numero)
         {
             Global.FACTURA_TIPO = formato;
             Global.autoimp = autoimp;
@@ -215,9 +215,10 @@ namespace SYRETIX.Tests
                 K(v, "RUC_TBox").Text = "4567890-1";
                 Tildar(v, "checFacturar");
                 Cobrar(v, "30000");
+                Arnes.Llamar(v, "Label3_Click", null, EventArgs.Empty);
             });
             string ticket = File.ReadAllText("LPT1:");
-            Assert.Contains(numero, ticket);
+            Assert.Equal(2, ticket.Split(new[] { numero }, StringSplitOptions.None).Length - 1);
             Assert.Contains("CLIENTE: FERRETERIA GOMEZ", ticket);
             Assert.Contains("SON Gs. VEINTISIETE MIL", ticket);
             Assert.Contains("VUELTO Gs.: 3,000", ticket);

@@ -434,6 +434,8 @@ namespace SYRETIX
                 StreamWriter FileWriter = new StreamWriter(vuelto);
                 FileWriter.WriteLine(VOU1);
                 FileWriter.Close();
+                // Kept for Reimprimir, as on the USB path.
+                Global.T_Construido = VOU1;
 
                 if (Global.no_imp_ticket == 0)
                 {

@@ -97,12 +97,24 @@ namespace SYRETIX
 				impresion.WaitForExit(30000);
 		}
 
-		/// <summary>Prints again the last ticket printed through PrintTicket.</summary>
+		/// <summary>Prints again the last ticket, on the ticket port or through PrintTicket.</summary>
 		void imprimirTicket2()
 		{
 			if (string.IsNullOrEmpty(Global.T_Construido))
 			{
 				MessageBox.Show("No hay ticket para reimprimir.", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return;
+			}
+			if (Global.Puerto_Ticket != "USB")
+			{
+				byte[] texto = Encoding.ASCII.GetBytes(Global.T_Construido);
+				SafeFileHandle hPort = CreateFile(Global.Puerto_Ticket + ":", FileAccess.Write, 0, IntPtr.Zero, FileMode.OpenOrCreate, 0, IntPtr.Zero);
+				if (!hPort.IsInvalid)
+				{
+					FileStream fs = new FileStream(hPort, FileAccess.ReadWrite);
+					fs.Write(texto, 0, texto.Length);
+					fs.Close();
+				}
 				return;
 			}
 			PrintTicket();

@@ -285,6 +285,7 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 	StreamWriter str = new StreamWriter(pathfile);
 	str.WriteLine(textfinal);
 	str.Close();
+	Global.T_Construido=textfinal;
 	
 	try
 	{
