@@ -22,7 +22,6 @@ namespace SYRETIX
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			StartPosition = FormStartPosition.CenterParent;
 			MaximizeBox = MinimizeBox = false;
-			ClientSize = new Size(420, 500);
 			Acreedor = Caja("A la orden de", Global.Razon_EMPRESA);
 			CI_Acreedor = Caja("C.I./RUC", Global.Ruc_EMPRESA);
 			Deudor = Caja("Deudor", "");
@@ -44,6 +43,7 @@ namespace SYRETIX
 			generar.Click += Generar_Click;
 			Controls.Add(generar);
 			AcceptButton = generar;
+			ClientSize = new Size(420, 44 + 30 * fila);
 		}
 
 		TextBox Caja(string titulo, string texto)

@@ -417,6 +417,8 @@ namespace SYRETIX
 			this.DataG2.KeyUp += new System.Windows.Forms.KeyEventHandler(this.DataG2_KeyUp);
 			this.DataG2.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataG2_CellContentClick);
 			this.DataG3.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataG3_CellContentClick);
+			this.DataG3.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.DataG3_PreviewKeyDown);
+			this.DataG3.KeyDown += new System.Windows.Forms.KeyEventHandler(this.DataG3_KeyDown);
 			this.RAZON_TBox.Leave += new System.EventHandler(this.RAZON_TBox_Leave_1);
 			this.RAZON_TBox.Validating += new System.ComponentModel.CancelEventHandler(this.RAZON_TBox_Validating);
 			this.RUC_TBox.TextChanged += new System.EventHandler(this.RUC_TBox_TextChanged);

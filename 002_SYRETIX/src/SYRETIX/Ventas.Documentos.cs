@@ -94,6 +94,21 @@ namespace SYRETIX
 			cuenta_en_linea();
 		}
 
+		/// <summary>Enter on the list picks its current row, as Listar does, instead of moving down.</summary>
+		private void DataG3_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+		{
+			if (e.KeyCode == Keys.Enter) { e.IsInputKey = true; }
+		}
+
+		private void DataG3_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Enter)
+			{
+				e.Handled = true;
+				Listar_Click(Listar, e);
+			}
+		}
+
 		/// <summary>Shows rows of five fields (↔ and ▲) in DataG3 for Enter to pick one.</summary>
 		void MostrarLista(string filas)
 		{
