@@ -273,6 +273,19 @@ namespace SYRETIX.Tests
         }
 
         [Fact]
+        public void LasOpcionesTildadasAntesDelUltimoItemSeVenQuitadas()
+        {
+            string visto = null;
+            Abrir(v =>
+            {
+                foreach (string c in new[] { "checFacturar", "checCred_o_Cont", "checCon_pag" }) Tildar(v, c);
+                Listar(v, "101", "1");
+                visto = string.Join("|", new[] { "checFacturar", "checCred_o_Cont", "checCon_pag" }.Select(c => ((CheckBox)K(v, c)).Checked)) + "|" + Global.Facturar + Global.FCredito + Global.CPagare;
+            });
+            Assert.Equal("False|False|False|FalseFalseFalse", visto);
+        }
+
+        [Fact]
         public void UnaDevolucionReponeElStockYQuedaComoVentaNegativa()
         {
             int filas = -1;

@@ -41,6 +41,10 @@ namespace SYRETIX
 			this.TOTAL_label.Text = "0";
 			this.ID_LABEL.Text = "";
 			this.checPresu.Checked = false;
+			// The boxes of the options reset below, so what is shown is what the sale will do.
+			this.checFacturar.Checked = false;
+			this.checCred_o_Cont.Checked = false;
+			this.checCon_pag.Checked = false;
 			Global.Condicion = "";
 			Global.VCredito = false;
 			Global.RazonS = "";
