@@ -40,7 +40,7 @@ namespace SYRETIX.Tests
             Global.USUARIO_SIST = usuario;
             Global.version = "2"; Global.num_esta = "1"; Global.Puerto_Ticket = "LPT1"; Global.SIMB_ = "Gs.";
             Global.autoimp = 0; Global.Imp58mm = 0; Global.BlocNota = 0; Global.EnviarWhVentas = 0; Global.ConVendedor = 0; Global.Lv = 0;
-            Global.cobra_o_no = 0; Global.FacturarSiempre = 0; Global.NomClienteObli = 0; Global.CONTADOR_F = 1; Global.no_imp_ticket = 0;
+            Global.cobra_o_no = 0; Global.esperaImprime = 0; Global.FacturarSiempre = 0; Global.NomClienteObli = 0; Global.CONTADOR_F = 1; Global.no_imp_ticket = 0;
             Global.espera = 0; Global.venta_enLinea = 0; Global.Num_Pedido = ""; Global.FACTURA_TIPO = "";
             Global.Presupuestar = Global.Facturar = Global.FCredito = Global.CPagare = false;
             Global.mJE_ = "GRACIAS POR SU COMPRA"; Global.ColorSistema = Color.Navy; Global.operacion2 = "Dividir"; Global.valorMoneda2 = 7000;
@@ -317,6 +317,7 @@ namespace SYRETIX.Tests
         [Fact]
         public void UnaVentaEnEsperaVuelveConSusItemsYSuCliente()
         {
+            Global.esperaImprime = 1;
             string enEspera = null, lista = null, vuelta = null;
             Abrir(v =>
             {
@@ -336,6 +337,9 @@ namespace SYRETIX.Tests
             Assert.Equal("True|FERRETERIA GOMEZ|4567890-1", lista);
             Assert.Equal("2|29,000|FERRETERIA GOMEZ|78|LUQUE|0 ventas en Espera", vuelta);
             Assert.Equal("2▲15000↔1▲14000", Venta("SELECT cantidad, cantidad*precio FROM temporal WHERE usuario=@p0 ORDER BY id"));
+            Assert.Contains("EN ESPERA", File.ReadAllText("LPT1:"));
+            Assert.Contains("2 | YERBA MATE 500G | 15000", File.ReadAllText("LPT1:"));
+            Assert.Contains("TOTAL Gs.: 29,000", File.ReadAllText("LPT1:"));
         }
 
         [Fact]

@@ -42,6 +42,16 @@ namespace SYRETIX
 				respuest = Enviar("poner_en_espera.php", string.Join("▼", Global.USUARIO_SIST, RAZON_TBox.Text, RUC_TBox.Text, Global.DIRECCION_F,
 					ID_CLIENTE_LB.Text, DateTime.Now.ToString("yyyy-MM-dd"), DateTime.Now.ToString("HH:mm:ss")));
 				if (respuest.Length > 100) { MessageBox.Show(respuest); return; }
+				// With esperaimprime set, the held list is printed for the cashier, as the last ticket.
+				if (Global.esperaImprime == 1)
+				{
+					string texto = "EN ESPERA\nFECHA: " + DateTime.Now.ToString("dd-MM-yyyy, HH:mm:ss") + "\nCLIENTE: " + RAZON_TBox.Text + "\nCAJA " + Global.NUM_caja + " "
+						+ Global.USUARIO_SIST + "\n----------------------------------------\n";
+					foreach (DataGridViewRow fila in DataG1.Rows)
+						texto += fila.Cells[2].Value + " | " + fila.Cells[3].Value + " | " + fila.Cells[5].Value + "\n";
+					Global.T_Construido = texto + "----------------------------------------\nTOTAL " + Global.SIMB_ + ": " + TOTAL_label.Text + "\n";
+					imprimirTicket2();
+				}
 				cancelar();
 				MostrarGridVenta();
 			}
