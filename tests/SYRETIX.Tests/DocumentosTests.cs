@@ -12,7 +12,7 @@ using Xunit;
 namespace SYRETIX.Tests
 {
     /// <summary>The sales documents: invoices in each format, the quote, the pagaré, returns, sales on hold and online orders.</summary>
-    public class DocumentosTests
+    public class DocumentosTests : IDisposable
     {
         static Servidor.Servidor S => Arnes.Servidor;
         static Control K(Ventas v, string nombre) => (Control)Arnes.Campo(v, nombre);
@@ -49,6 +49,13 @@ namespace SYRETIX.Tests
                 (9101, 'YERBA MATE 500G', '0000101', 5000, 7500, 20, 10), (9102, 'LIBRO ESCOLAR', '0000102', 9000, 12000, 10, 0),
                 (9103, 'ACEITE 1L', '0000103', 10000, 14000, 8, 5)");
             S.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, telefono) VALUES (78, 'FERRETERIA GOMEZ', '4567890-1', 'LUQUE', '0982111222')");
+        }
+
+        /// <summary>The options these tests turn on go back off for the other classes.</summary>
+        public void Dispose()
+        {
+            Global.Lv = Global.esperaImprime = Global.autoimp = 0;
+            Global.FACTURA_TIPO = "";
         }
 
         /// <summary>Runs accion with the sales screen open, as Boton4 opens it.</summary>
