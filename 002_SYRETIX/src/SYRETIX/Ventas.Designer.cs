@@ -417,11 +417,15 @@ namespace SYRETIX
 			this.DataG2.KeyUp += new System.Windows.Forms.KeyEventHandler(this.DataG2_KeyUp);
 			this.DataG2.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataG2_CellContentClick);
 			this.DataG3.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataG3_CellContentClick);
+			this.DataG3.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.DataG3_PreviewKeyDown);
+			this.DataG3.KeyDown += new System.Windows.Forms.KeyEventHandler(this.DataG3_KeyDown);
 			this.RAZON_TBox.Leave += new System.EventHandler(this.RAZON_TBox_Leave_1);
 			this.RAZON_TBox.Validating += new System.ComponentModel.CancelEventHandler(this.RAZON_TBox_Validating);
 			this.RUC_TBox.TextChanged += new System.EventHandler(this.RUC_TBox_TextChanged);
 			this.checFacturar.CheckedChanged += new System.EventHandler(this.CheckBox1_CheckedChanged);
 			this.checPresu.Click += new System.EventHandler(this.checPresu_Click);
+			this.checCred_o_Cont.CheckedChanged += new System.EventHandler(this.checCred_o_Cont_CheckedChanged);
+			this.checCon_pag.CheckedChanged += new System.EventHandler(this.checCon_pag_CheckedChanged);
 			this.no_imp_ticket.CheckedChanged += new System.EventHandler(this.no_imp_ticket_CheckedChanged);
 			this.TOTAL_label.TextChanged += new System.EventHandler(this.TOTAL_label_TextChanged);
 			this.TOTAL_label.Click += new System.EventHandler(this.TOTAL_label_Click);
