@@ -27,6 +27,16 @@ namespace SYRETIX
         public Cierre()
         {
             InitializeComponent();
+            // Under Mono the white back label Label6 is drawn over the amounts once Cierre_Resize
+            // has moved it, so they are raised again when the form shows.
+            Shown += (s, e) =>
+            {
+                foreach (Control c in new Control[] { Mon_declarado, Mon2_declarado, Mon3_declarado, Mon4_declarado, Mon_decl_Lb, Mon_decl_Lb2, Mon_decl_Lb3, Mon_decl_Lb4, button1 })
+                {
+                    c.SendToBack();
+                    c.BringToFront();
+                }
+            };
         }
 
         private void Cierre_Load(object sender, EventArgs e)
