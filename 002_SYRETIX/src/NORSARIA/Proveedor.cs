@@ -282,8 +282,8 @@ namespace NORSARIA
                     Cursor = Cursors.WaitCursor;
                     HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/proveedor_eliminar.php");
                     httpWebRequest.Method = "POST";
-                    // Sends id_prov, which the timer sets together with label_id.
-                    byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", id_prov));
+                    // Sends label_id, the id the guard above checked.
+                    byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", label_id.Text));
                     httpWebRequest.ContentType = "application/x-www-form-urlencoded";
                     httpWebRequest.ContentLength = bytes.Length;
                     Stream requestStream = httpWebRequest.GetRequestStream();
@@ -318,12 +318,12 @@ namespace NORSARIA
 
         /// <summary>
         /// When the window closes, the trimmed name and RUC are written into ComboBox5 and Txt_RUC
-        /// of a new Productos, but only if its panel_Compras is visible.
+        /// of the open Productos, but only if its panel_Compras is visible.
         /// </summary>
         private void Proveedor_FormClosed(object sender, FormClosedEventArgs e)
         {
-            var productos = new Productos();
-            bool visible = productos.panel_Compras.Visible;
+            var productos = Application.OpenForms["Productos"] as Productos;
+            bool visible = productos != null && productos.panel_Compras.Visible;
             if (visible)
             {
                 productos.ComboBox5.Text = Com_proveedor.Text.Trim();

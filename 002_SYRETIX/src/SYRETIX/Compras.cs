@@ -305,7 +305,7 @@ namespace SYRETIX
             this.Column6 = new DataGridViewTextBoxColumn();
             this.ID_LABEL = new Label();
             this.items_Label = new Label();
-            this.DataG1.BeginInit();
+            ((ISupportInitialize)this.DataG1).BeginInit();
             this.SuspendLayout();
             // 
             // Proveedor
@@ -677,7 +677,7 @@ namespace SYRETIX
             this.Name = "Compras";
             this.Text = "Compras";
             this.Load += this.Compras_Load;
-            this.DataG1.EndInit();
+            ((ISupportInitialize)this.DataG1).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

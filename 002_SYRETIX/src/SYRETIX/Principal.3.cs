@@ -101,6 +101,7 @@ namespace SYRETIX
                 boton.MouseLeave += (s, e) => ((Label)s).BackColor = Global.ColorSistema;
             }
             Boton4.Click += Boton4_Click;
+            Boton1.Click += (s, e) => new Productos().Show();
             Comenzar.Click += Comenzar_Click;
             ENTER.Click += Comenzar_Click;
             TextBox1.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Comenzar_Click(s, e); };

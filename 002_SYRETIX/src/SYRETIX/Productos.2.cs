@@ -7,9 +7,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using NORSARIA.Properties;
 using RJControls;
-using static NORSARIA.Funciones;
 
 namespace SYRETIX
 {
@@ -45,7 +43,7 @@ namespace SYRETIX
 
             if (!string.IsNullOrEmpty(resp) && !string.IsNullOrEmpty(texto[2]))
             {
-                MessageBox.Show("Este Código ya está registrado y pertenece al producto " + texto[2]);
+                MessageBox.Show("Este Código ya está registrado y pertenece al producto " + texto[1]);
                 textBox9.Select(); return;
             }
 
@@ -313,7 +311,7 @@ namespace SYRETIX
             No_Buscar.Checked = false;
             Vence.Text = "31/12/2100";
             TextBox1.Select();
-            pictureBox1.Image = Image.FromFile("imagen.png");
+            try { pictureBox1.Image = Image.FromFile("imagen.png"); } catch (Exception) { }
 
             // Mientras haya una compra en curso se conservan los datos del proveedor
             if (!chec_Compras.Checked && !chec_ModComp.Checked && !chec_ElimComp.Checked)
@@ -404,7 +402,7 @@ namespace SYRETIX
                     Rec2.Text = texto[15]; Rec3.Text = texto[16];
                     Precio2.Text = texto[17]; Precio3.Text = texto[18];
                     Apartir2.Text = texto[19]; Apartir3.Text = texto[20];
-                    Vence.Text = texto[21];
+                    Vence.Value = DateTime.Parse(texto[21]); // Mono's DateTimePicker.Text takes only its own format
                     DataG1.Visible = false; DataG2.Visible = false;
 
                     No_Buscar.Checked = true; textBox9.Select();

@@ -266,7 +266,7 @@ namespace SYRETIX
 				}
 				else
 				{
-					pictureBox1.Image = Image.FromFile(filename);
+					pictureBox1.Image = System.Drawing.Image.FromFile(filename);
 					// The image is saved under the product code from textBox9, so each product has
 					// at most one image file.
 					pictureBox1.Image.Save(Ruta_img.Text + "\\" + textBox9.Text + ".jpg");
@@ -287,13 +287,14 @@ namespace SYRETIX
 		private void Rec2_TextChanged_1(object sender, EventArgs e)
 		{
 			// Any character other than digits, minus, dot, comma or backtick clears the whole
-			// field, not just the bad character.
-			if (Regex.IsMatch(Rec2.Text, "[^0-9-.,`]"))
+			// field, not just the bad character. Every numeric box of the form is wired here.
+			TextBox caja = (TextBox)sender;
+			if (Regex.IsMatch(caja.Text, "[^0-9-.,`]"))
 			{
-				Rec2.Text = "";
-				Rec2.Select();
+				caja.Text = "";
+				caja.Select();
 			}
-			Rec2.Text = Rec2.Text.Replace(",", ".");
+			caja.Text = caja.Text.Replace(",", ".");
 		}
 
 		private void Rec2_Enter(object sender, EventArgs e)

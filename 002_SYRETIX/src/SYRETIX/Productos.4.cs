@@ -45,7 +45,7 @@ namespace SYRETIX
             // produced without it.
             try
             {
-                iTextSharp.text.Image logoinsti = iTextSharp.text.Image.GetInstance("logo.png", true);
+                iTextSharp.text.Image logoinsti = iTextSharp.text.Image.GetInstance(Path.GetFullPath("logo.png"));
                 logoinsti.CompressionLevel = 0;
                 doc.Add(logoinsti);
 
@@ -59,43 +59,43 @@ namespace SYRETIX
             float posInicioY = doc.PageSize.Top;
 
             Paragraph title = new Paragraph();
-            title.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 10, iTextSharp.text.BaseColor.BLACK);
+            title.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 10, iTextSharp.text.BaseColor.Black);
             if (Global.secc != "")
             {
-                title.Add("REPORTE DE PRODUCTOS POR SECCIÓN QUE VENCEN HASTA EL " + Vence.Text + ".\nGenerado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+                title.Add(new Chunk("REPORTE DE PRODUCTOS POR SECCIÓN QUE VENCEN HASTA EL " + Vence.Text + ".\nGenerado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
             }
             else
             {
-                title.Add("REPORTE DE TODOS LOS PRODUCTOS QUE VENCEN HASTA EL " + Vence.Text + "\nGenerado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+                title.Add(new Chunk("REPORTE DE TODOS LOS PRODUCTOS QUE VENCEN HASTA EL " + Vence.Text + "\nGenerado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
             }
             title.Alignment = Element.ALIGN_LEFT;
             doc.Add(title);
             Paragraph Cod = new Paragraph();
-            Cod.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-            Cod.Add("CÓDIGO");
+            Cod.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+            Cod.Add(new Chunk("CÓDIGO"));
 
             Paragraph Stock = new Paragraph();
-            Stock.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-            Stock.Add("STOCK");
+            Stock.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+            Stock.Add(new Chunk("STOCK"));
 
             Paragraph Desc = new Paragraph();
-            Desc.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-            Desc.Add("DESCRIPCION");
+            Desc.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+            Desc.Add(new Chunk("DESCRIPCION"));
 
             Paragraph Prov = new Paragraph();
-            Prov.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-            Prov.Add("PROVEEDOR");
+            Prov.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+            Prov.Add(new Chunk("PROVEEDOR"));
 
             Paragraph VenceCol = new Paragraph();
-            VenceCol.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-            VenceCol.Add("VENCE");
+            VenceCol.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+            VenceCol.Add(new Chunk("VENCE"));
 
-            Phrase Selling_Price2 = new Phrase("P. COMPRA", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            Phrase Selling_Price2 = new Phrase("P. COMPRA", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             PdfPCell Pcell2 = new PdfPCell(Selling_Price2);
             Pcell2.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
             Pcell2.BackgroundColor = new iTextSharp.text.BaseColor(224, 255, 255);
 
-            Phrase Disc = new Phrase("SUBTOTAL", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+            Phrase Disc = new Phrase("SUBTOTAL", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
             PdfPCell Dis = new PdfPCell(Disc);
             Dis.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
             Dis.BackgroundColor = new iTextSharp.text.BaseColor(224, 255, 255);
@@ -223,30 +223,30 @@ namespace SYRETIX
                     if (columns[0] != "")
                     {
                         Paragraph CodProd = new Paragraph();
-                        CodProd.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-                        CodProd.Add(columns[0]);
+                        CodProd.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+                        CodProd.Add(new Chunk(columns[0]));
 
                         Paragraph StockProd = new Paragraph();
-                        StockProd.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
+                        StockProd.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
                         // Stock is parsed with the current culture, so the server's decimal
                         // separator must match the client's. Unlike the prices, a bad value here
                         // throws.
-                        StockProd.Add(double.Parse(columns[1]).ToString("#,##0.##"));
+                        StockProd.Add(new Chunk(double.Parse(columns[1]).ToString("#,##0.##")));
 
                         Paragraph DescProd = new Paragraph();
-                        DescProd.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-                        DescProd.Add(columns[2]);
+                        DescProd.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+                        DescProd.Add(new Chunk(columns[2]));
 
                         Paragraph CodProvProd = new Paragraph();
-                        CodProvProd.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-                        CodProvProd.Add(columns[3]);
+                        CodProvProd.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+                        CodProvProd.Add(new Chunk(columns[3]));
                         string[] partesFecha = columns[6].Split('-');
                         // Turns yyyy-mm-dd into dd-mm-yyyy. For example, 2024-12-31 becomes
                         // 31-12-2024.
                         string VenceProd = $"{partesFecha[2]}-{partesFecha[1]}-{partesFecha[0]}";
                         Paragraph VenceP = new Paragraph();
-                        VenceP.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK);
-                        VenceP.Add(VenceProd);
+                        VenceP.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
+                        VenceP.Add(new Chunk(VenceProd));
                         double PrecioComp = 0;
                         double Precio = 0;
 
@@ -264,13 +264,13 @@ namespace SYRETIX
                             Precio = 0;
 
                         }
-                        Phrase Selling_Price = new Phrase(string.Format("{0:#,##0.##}", PrecioComp), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK));
+                        Phrase Selling_Price = new Phrase(string.Format("{0:#,##0.##}", PrecioComp), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black));
                         PdfPCell P = new PdfPCell(Selling_Price);
                         P.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
                         P.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                         P.BorderColor = new iTextSharp.text.BaseColor(211, 211, 211);
 
-                        Phrase Price = new Phrase(string.Format("{0:#,##0.##}", Precio), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.BLACK));
+                        Phrase Price = new Phrase(string.Format("{0:#,##0.##}", Precio), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black));
                         PdfPCell Pcell = new PdfPCell(Price);
                         Pcell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
                         Pcell.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
@@ -296,13 +296,13 @@ namespace SYRETIX
             // The total and a 2-point spacer paragraph are added before the table, so in the PDF
             // they appear above the rows.
             Paragraph Total = new Paragraph();
-            Total.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 14, BaseColor.BLUE);
-            Total.Add("Valor Total " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Global.Total_Rep_Prod));
+            Total.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 14, BaseColor.Blue);
+            Total.Add(new Chunk("Valor Total " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Global.Total_Rep_Prod)));
             Total.Alignment = Element.ALIGN_RIGHT;
             doc.Add(Total);
             Paragraph ene = new Paragraph();
-            ene.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 2, BaseColor.BLACK);
-            ene.Add(".");
+            ene.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 2, BaseColor.Black);
+            ene.Add(new Chunk("."));
             ene.Alignment = Element.ALIGN_LEFT;
             doc.Add(ene);
             doc.Add(factura_productos);

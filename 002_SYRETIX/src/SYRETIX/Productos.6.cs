@@ -264,7 +264,7 @@ namespace SYRETIX
             this.DataG2.TabIndex = 96;
             this.DataG2.Visible = false;
             this.DataG2.CellContentClick += new DataGridViewCellEventHandler(this.DataG2_CellContentClick);
-            this.DataG2.Click += new EventHandler(this.DataG2_Click);
+            this.DataG2.Click += (s, e) => this.AccionDataG2();
             // 
             // Column1
             // 
@@ -418,7 +418,7 @@ namespace SYRETIX
             this.textRec1.Size = new Size(56, 26);
             this.textRec1.TabIndex = 136;
             this.textRec1.TextAlign = HorizontalAlignment.Center;
-            this.textRec1.TextChanged += new EventHandler(this.textRec1_TextChanged_1);
+            this.textRec1.TextChanged += new EventHandler(this.Rec2_TextChanged_1);
             this.textRec1.Leave += new EventHandler(this.textRec1_Leave);
             this.toolTip1.SetToolTip(this.textRec1, "Recargo en %");
             // 
@@ -431,8 +431,8 @@ namespace SYRETIX
             this.txtVenta1.Size = new Size(89, 26);
             this.txtVenta1.TabIndex = 137;
             this.txtVenta1.TextAlign = HorizontalAlignment.Center;
-            this.txtVenta1.TextChanged += new EventHandler(this.txtVenta1_TextChanged_1);
-            this.txtVenta1.KeyPress += new KeyPressEventHandler(this.txtVenta1_KeyPress_1);
+            this.txtVenta1.TextChanged += new EventHandler(this.Rec2_TextChanged_1);
+            this.txtVenta1.KeyPress += new KeyPressEventHandler(this.Rec3_KeyPress);
             this.txtVenta1.Leave += new EventHandler(this.txtVenta1_Leave_1);
             this.toolTip1.SetToolTip(this.txtVenta1, "Precio de Venta 1");
             // 
@@ -1043,7 +1043,7 @@ namespace SYRETIX
             this.Button2.Text = "Limpiar";
             this.Button2.TextAlign = ContentAlignment.MiddleRight;
             this.Button2.UseVisualStyleBackColor = false;
-            this.Button2.Click += new EventHandler(this.Button2_Click_1);
+            this.Button2.Click += (s, e) => this.Limpiar();
             // 
             // Button1
             // 
@@ -1096,7 +1096,7 @@ namespace SYRETIX
             this.TextBox7.TabIndex = 149;
             this.TextBox7.TextAlign = HorizontalAlignment.Center;
             this.TextBox7.TextChanged += new EventHandler(this.TextBox7_TextChanged_1);
-            this.TextBox7.KeyPress += new KeyPressEventHandler(this.TextBox7_KeyPress_1);
+            this.TextBox7.KeyPress += new KeyPressEventHandler(this.Rec3_KeyPress);
             // 
             // Label12
             // 
@@ -1130,7 +1130,7 @@ namespace SYRETIX
             this.TextBox5.Size = new Size(96, 26);
             this.TextBox5.TabIndex = 134;
             this.TextBox5.TextAlign = HorizontalAlignment.Center;
-            this.TextBox5.TextChanged += new EventHandler(this.TextBox5_TextChanged_1);
+            this.TextBox5.TextChanged += new EventHandler(this.Rec2_TextChanged_1);
             // 
             // Label10
             // 
@@ -1152,7 +1152,7 @@ namespace SYRETIX
             this.txtPrecioComp.Size = new Size(96, 26);
             this.txtPrecioComp.TabIndex = 135;
             this.txtPrecioComp.TextAlign = HorizontalAlignment.Center;
-            this.txtPrecioComp.TextChanged += new EventHandler(this.txtPrecioComp_TextChanged_1);
+            this.txtPrecioComp.TextChanged += new EventHandler(this.Rec2_TextChanged_1);
             this.txtPrecioComp.Leave += new EventHandler(this.txtPrecioComp_Leave);
             // 
             // Label9
@@ -1200,8 +1200,8 @@ namespace SYRETIX
             this.TextBox2.Size = new Size(96, 26);
             this.TextBox2.TabIndex = 132;
             this.TextBox2.TextAlign = HorizontalAlignment.Center;
-            this.TextBox2.TextChanged += new EventHandler(this.TextBox2_TextChanged_1);
-            this.TextBox2.KeyPress += new KeyPressEventHandler(this.TextBox2_KeyPress_1);
+            this.TextBox2.TextChanged += new EventHandler(this.Rec2_TextChanged_1);
+            this.TextBox2.KeyPress += new KeyPressEventHandler(this.Rec3_KeyPress);
             // 
             // Label7
             // 

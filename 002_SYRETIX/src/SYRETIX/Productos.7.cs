@@ -11,8 +11,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using WindowsFormsApp.Controles_Usu.Ventana_Ctrl;
-using WindowsFormsApp.Controles_Usu.Ventana_Ctrl.abm_ctrl;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Net.Mail;
@@ -44,7 +42,7 @@ namespace SYRETIX
                 {
                     // The logo is looked up relative to the working directory. If it is missing or
                     // unreadable, the report is built without it.
-                    iTextSharp.text.Image gif_PRO = iTextSharp.text.Image.GetInstance("logo.png", true);
+                    iTextSharp.text.Image gif_PRO = iTextSharp.text.Image.GetInstance(Path.GetFullPath("logo.png"));
                     gif_PRO.CompressionLevel = (PdfStream.NO_COMPRESSION);
                     doc_PRO.Add(gif_PRO);
                 }
@@ -55,17 +53,17 @@ namespace SYRETIX
                 PdfContentByte cbPro = writer_PRO.DirectContent;
 
                 Paragraph prophop = new Paragraph();
-                prophop.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 10, iTextSharp.text.BaseColor.BLACK);
+                prophop.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 10, iTextSharp.text.BaseColor.Black);
 
                 // An empty section code selects the all-products report, and the same test picks
                 // the server script further down.
                 if (Global.secc != "")
                 {
-                    prophop.Add("REPORTE DE PRODUCTOS POR SECCIÓN " + Global.secc + ".\n" + "Generado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+                    prophop.Add(new Chunk("REPORTE DE PRODUCTOS POR SECCIÓN " + Global.secc + ".\n" + "Generado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
                 }
                 else
                 {
-                    prophop.Add("REPORTE DE TODOS LOS PRODUCTOS \n" + "Generado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+                    prophop.Add(new Chunk("REPORTE DE TODOS LOS PRODUCTOS \n" + "Generado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
                 }
 
                 prophop.Alignment = Element.ALIGN_LEFT;
@@ -73,29 +71,29 @@ namespace SYRETIX
                 PdfPTable pdfTable_PRO = new PdfPTable(7);
 
                 Paragraph prophop3 = new Paragraph();
-                prophop3.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                prophop3.Add("CÓDIGO");
+                prophop3.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                prophop3.Add(new Chunk("CÓDIGO"));
 
                 Paragraph prophop4 = new Paragraph();
-                prophop4.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                prophop4.Add("STOCK");
+                prophop4.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                prophop4.Add(new Chunk("STOCK"));
 
                 Paragraph prophop5 = new Paragraph();
-                prophop5.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                prophop5.Add("DESCRIPCION");
+                prophop5.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                prophop5.Add(new Chunk("DESCRIPCION"));
 
                 Paragraph prophop6 = new Paragraph();
-                prophop6.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                prophop6.Add("PROVEEDOR");
+                prophop6.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                prophop6.Add(new Chunk("PROVEEDOR"));
 
                 Paragraph prophop61 = new Paragraph();
-                prophop61.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                prophop61.Add("VENCE");
+                prophop61.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                prophop61.Add(new Chunk("VENCE"));
 
                 //Top row of table header labels, including field color, text, and position
-                Phrase phraseOp = new Phrase("P. COMPRA", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                Phrase phraseOp = new Phrase("P. COMPRA", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                 PdfPCell pCellOp = new PdfPCell(phraseOp) { HorizontalAlignment = 2, BackgroundColor = new BaseColor(224, 255, 255) };
-                Phrase phrase = new Phrase("SUBTOTAL", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                Phrase phrase = new Phrase("SUBTOTAL", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                 PdfPCell pCell = new PdfPCell(phrase) { HorizontalAlignment = 2, BackgroundColor = new BaseColor(224, 255, 255) };
 
                 pdfTable_PRO.HorizontalAlignment = 0; pdfTable_PRO.TotalWidth = 545f; pdfTable_PRO.LockedWidth = true;
@@ -179,25 +177,25 @@ namespace SYRETIX
                         if (columnas_PRO[0] != "")// Agrega el texto a las celdas
                         {
                             iTextSharp.text.Paragraph p1 = new iTextSharp.text.Paragraph();
-                            p1.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                            p1.Add(columnas_PRO[0]);
+                            p1.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                            p1.Add(new Chunk(columnas_PRO[0]));
 
                             iTextSharp.text.Paragraph p2 = new iTextSharp.text.Paragraph();
-                            p2.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
+                            p2.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
                             // Stock is parsed and formatted with the current culture. Under en-US,
                             // 1234.5 prints as "1,234.5", and a non-numeric value throws.
-                            p2.Add(double.Parse(columnas_PRO[1]).ToString("#,##0.##"));
+                            p2.Add(new Chunk(double.Parse(columnas_PRO[1]).ToString("#,##0.##")));
 
                             iTextSharp.text.Paragraph p3 = new iTextSharp.text.Paragraph();
-                            p3.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                            p3.Add(columnas_PRO[2]);
+                            p3.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                            p3.Add(new Chunk(columnas_PRO[2]));
 
                             iTextSharp.text.Paragraph p4 = new iTextSharp.text.Paragraph();
-                            p4.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
-                            p4.Add(columnas_PRO[3]);
+                            p4.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                            p4.Add(new Chunk(columnas_PRO[3]));
 
                             iTextSharp.text.Paragraph p5 = new iTextSharp.text.Paragraph();
-                            p5.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK);
+                            p5.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
 
                             // The expiry date arrives as three dash-separated parts and is printed
                             // in reverse order, so yyyy-MM-dd becomes dd-MM-yyyy. Fewer than three
@@ -205,14 +203,14 @@ namespace SYRETIX
                             string[] fechVe_PRO = columnas_PRO[6].Split('-');
                             string fecha_PRO1 = (fechVe_PRO[2] + "-" + fechVe_PRO[1] + "-" + fechVe_PRO[0]);
 
-                            p5.Add(fecha_PRO1);
+                            p5.Add(new Chunk(fecha_PRO1));
 
                             // A price or subtotal that fails to parse prints as 0 instead of
                             // stopping the report.
                             double PCOM_PRO = 0; double SUM_PRO = 0; try { PCOM_PRO = double.Parse(columnas_PRO[4]); SUM_PRO = double.Parse(columnas_PRO[5]); } catch { PCOM_PRO = 0; SUM_PRO = 0; }
-                            Phrase cellPhrase6 = new Phrase(String.Format("{0:#,##0.##}", PCOM_PRO), iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                            Phrase cellPhrase6 = new Phrase(String.Format("{0:#,##0.##}", PCOM_PRO), iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                             PdfPCell cell_1 = new PdfPCell(cellPhrase6) { HorizontalAlignment = 2, BackgroundColor = new BaseColor(255, 255, 255), BorderColor = new BaseColor(211, 211, 211) };
-                            Phrase cellPhrase = new Phrase(String.Format("{0:#,##0.##}", SUM_PRO), iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.BLACK));
+                            Phrase cellPhrase = new Phrase(String.Format("{0:#,##0.##}", SUM_PRO), iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                             PdfPCell pCell1 = new PdfPCell(cellPhrase) { HorizontalAlignment = 2, BackgroundColor = new BaseColor(255, 255, 255), BorderColor = new BaseColor(211, 211, 211) };
 
                             // Data rows get light grey borders, while the header cells already
@@ -231,15 +229,15 @@ namespace SYRETIX
                 // This is added before the table, so the total appears above the rows rather than
                 // below them.
                 iTextSharp.text.Paragraph proText5 = new iTextSharp.text.Paragraph();
-                proText5.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 14, iTextSharp.text.BaseColor.BLUE);
-                proText5.Add("Valor Total " + Global.SIMB_ + " " + String.Format("{0:#,##0.##}", Global.Total_Rep_Prod)); proText5.Alignment = Element.ALIGN_RIGHT;
+                proText5.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 14, iTextSharp.text.BaseColor.Blue);
+                proText5.Add(new Chunk("Valor Total " + Global.SIMB_ + " " + String.Format("{0:#,##0.##}", Global.Total_Rep_Prod))); proText5.Alignment = Element.ALIGN_RIGHT;
                 doc_PRO.Add(proText5);
 
                 iTextSharp.text.Paragraph proText = new iTextSharp.text.Paragraph();
                 // A 2-point dot paragraph whose only job is to leave a small gap between the total
                 // and the table.
-                proText.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 2, iTextSharp.text.BaseColor.BLACK);
-                proText.Add("."); proText.Alignment = Element.ALIGN_LEFT; doc_PRO.Add(proText);
+                proText.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 2, iTextSharp.text.BaseColor.Black);
+                proText.Add(new Chunk(".")); proText.Alignment = Element.ALIGN_LEFT; doc_PRO.Add(proText);
 
                 doc_PRO.Add(pdfTable_PRO);
                 // The document must be closed before it is opened, otherwise the viewer would
