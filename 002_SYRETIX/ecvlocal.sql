@@ -46,3 +46,8 @@ CREATE TABLE IF NOT EXISTS CONFIG<NNN> (
     esperaimprime INTEGER DEFAULT 0,
     comision_sobre INTEGER DEFAULT 0
 );
+-- Products and purchases (issue 7): the purchase list of each user (Compras) and the local copy
+-- of the products it reads, brought up to date when Compras opens
+CREATE TABLE IF NOT EXISTS compras_tem (id INTEGER PRIMARY KEY, codigo TEXT, descripcion TEXT, compra REAL, prov TEXT,
+    ruc TEXT, timbrado TEXT, cant REAL, iva INTEGER, usuario TEXT);
+CREATE TABLE IF NOT EXISTS productos (id INTEGER PRIMARY KEY, descripcion TEXT, codigo TEXT, compra REAL, prov TEXT, iva INTEGER);

@@ -22,13 +22,17 @@ namespace SYRETIX.Tests
             Servidor.Servidor servidor = Arnes.Servidor;
             Precios(servidor);
             G("_host", "127.0.0.1:" + Arnes.Puerto);
+            // Pictures left loading by the forms of earlier tests keep their connections.
+            ServicePointManager.FindServicePoint(new Uri(servidor.Prefijo)).ConnectionLimit = 1000;
             G("version", "2");
             G("USUARIO_SIST", "ADMINISTRADOR");
             G("USUARIO_RANGO", "Administrador");
             G("NUM_caja", "0");
             G("SIMB_", "Gs.");
-            foreach (string tabla in new[] { "productos", "proveedores", "compras", "stock_establecimiento" })
+            servidor.Ejecutar("DELETE FROM productos WHERE codigo LIKE '00070%'");
+            foreach (string tabla in new[] { "proveedores", "compras", "stock_establecimiento" })
                 servidor.Ejecutar("DELETE FROM " + tabla);
+            Proveedor("DISTRIBUIDORA SUR", "80012345-6");
         }
 
         // ---- jobs ----
@@ -36,46 +40,47 @@ namespace SYRETIX.Tests
         [Fact]
         public void ProductoSeCreaSeBuscaPorCodigoYDescripcionSeModificaYSeElimina()
         {
-            Proveedor("DISTRIBUIDORA SUR", "80012345-6");
             arnes.Operar(() =>
             {
                 Productos f = Abrir();
-                Llenar(f, "123", "GASEOSA COLA 2L", "BEBIDAS", "8000", "25");
+                Llenar(f, "7001", "GASEOSA COLA 2L", "BEBIDAS", "8000", "25");
                 Llamar(f, "Button1_Click_1");
-                Assert.Equal("8000", Dato("compra", "0000123"));
-                Assert.Equal("10000", Dato("venta1", "0000123"));
-                Assert.Equal("DISTRIBUIDORA SUR | 80012345-6", Dato("proveedor", "0000123"));
+                Assert.Equal("8000", Dato("compra", "0007001"));
+                Assert.Equal("10000", Dato("venta1", "0007001"));
+                Assert.Equal("9600", Dato("venta2", "0007001"));
+                Assert.Equal("DISTRIBUIDORA SUR | 80012345-6", Dato("proveedor", "0007001"));
                 Assert.Equal("", Leer(f, "textBox9"));
 
                 Marcar(f, "RadioButton2", true);
-                Poner(f, "textBox9", "123");
-                Llamar(f, "Button4_Click_1");
+                Poner(f, "textBox9", "7001");
+                Cargar(f, "Button4_Click_1");
                 Assert.Equal("GASEOSA COLA 2L", Leer(f, "TextBox1"));
                 Assert.Equal("10000", Leer(f, "txtVenta1"));
                 Assert.Equal("10", Leer(f, "TextBox3"));
 
                 ((Button)Arnes.Campo(f, "Button2")).PerformClick();
                 Assert.Equal("", Leer(f, "TextBox1"));
+                Assert.Equal("", Leer(f, "textBox9"));
                 Poner(f, "TextBox1", "COLA");
                 Assert.True(Grilla(f, "DataG1").Visible);
-                Assert.Equal("0000123", Grilla(f, "DataG1").Rows[0].Cells[1].Value);
+                Assert.Equal("0007001", Grilla(f, "DataG1").Rows[0].Cells[1].Value);
                 Grilla(f, "DataG1").CurrentCell = Grilla(f, "DataG1").Rows[0].Cells[1];
-                Llamar(f, "DataG1_Click");
-                Assert.Equal("0000123", Leer(f, "textBox9"));
+                Cargar(f, "DataG1_Click");
+                Assert.Equal("0007001", Leer(f, "textBox9"));
                 Assert.Equal("BEBIDAS", Leer(f, "ComboBox1"));
 
                 Poner(f, "txtVenta1", "12000");
                 Llamar(f, "txtVenta1_Leave_1");
                 Poner(f, "TextBox2", "5");
                 Llamar(f, "Button4_Click_1");
-                Assert.Equal("12000", Dato("venta1", "0000123"));
-                Assert.Equal("50", Dato("rec1", "0000123"));
-                Assert.Equal("15", Dato("stock", "0000123"));
+                Assert.Equal("12000", Dato("venta1", "0007001"));
+                Assert.Equal("50", Dato("rec1", "0007001"));
+                Assert.Equal("15", Dato("stock", "0007001"));
 
-                Poner(f, "textBox9", "123");
-                Llamar(f, "Button4_Click_1");
+                Poner(f, "textBox9", "7001");
+                Cargar(f, "Button4_Click_1");
                 Llamar(f, "Button3_Click_1");
-                Assert.Null(Arnes.Servidor.Valor("SELECT 1 FROM productos WHERE codigo='0000123'"));
+                Assert.Null(Arnes.Servidor.Valor("SELECT 1 FROM productos WHERE codigo='0007001'"));
                 Assert.Equal("", Leer(f, "TextBox1"));
             });
             Assert.Contains("Producto registrado.", arnes.Mensajes);
@@ -83,9 +88,273 @@ namespace SYRETIX.Tests
             Assert.Contains("Producto eliminado.", arnes.Mensajes);
         }
 
+        [Fact]
+        public void ProveedorSeRegistraModificaEliminaYLlegaALaPantallaAbierta()
+        {
+            bool elegido = false;
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                var p = new NORSARIA.Proveedor();
+                p.Show();
+                p.Com_proveedor.Text = "FRUTAS DEL ESTE";
+                p.Txt_RUC.Text = "4567890-1";
+                Llamar(p, "Btn_registrar_Click");
+                Assert.True(p.IsDisposed);
+
+                p = Elegir("FRUTAS DEL ESTE");
+                p.Txt_RUC.Text = "4567890-2";
+                Llamar(p, "Btn_Modificar_Click");
+                Assert.Equal("4567890-2", Convert.ToString(Arnes.Servidor.Valor("SELECT ruc FROM proveedores WHERE nombre='FRUTAS DEL ESTE'")));
+
+                Llamar(f, "button8_Click");
+                Llamar(f, "Label14_Click");
+                Assert.True(elegido);
+                Assert.Equal("FRUTAS DEL ESTE", Leer(f, "ComboBox5"));
+                Assert.Equal("4567890-2", Leer(f, "Txt_RUC"));
+
+                p = Elegir("DISTRIBUIDORA SUR");
+                Llamar(p, "Btn_Eliminar_Click");
+                Assert.Equal(1L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM proveedores"));
+                Assert.Equal("FRUTAS DEL ESTE", Convert.ToString(Arnes.Servidor.Valor("SELECT nombre FROM proveedores")));
+            }, v =>
+            {
+                if (v is NORSARIA.Proveedor p && !elegido)
+                {
+                    elegido = true;
+                    p.Com_proveedor.SelectedItem = p.Com_proveedor.Items[p.Com_proveedor.FindString("FRUTAS")];
+                    Llamar(p, "timer1_Tick");
+                    p.Close();
+                }
+            });
+            Assert.Equal(new[] { "Proveedor registrado.", "Proveedor modificado.", "¿Confirma que realmente desea eliminar?", "DISTRIBUIDORA SUR, RUC: 80012345-6 se eliminó." }, arnes.Mensajes);
+        }
+
+        [Fact]
+        public void CompraSeRegistraConElProductoYSeVeEnElRegistroDeCompras()
+        {
+            string[] vista = null;
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Llenar(f, "7002", "ARROZ 1KG", "ALMACEN", "5000", "20");
+                Llamar(f, "button8_Click");
+                Marcar(f, "chec_Compras", true);
+                Poner(f, "Txt_FactNum", "0010010000123");
+                Llamar(f, "Txt_FactNum_Leave");
+                Poner(f, "Txt_timbrado", "12345678");
+                Llamar(f, "Button1_Click_1");
+                Assert.Equal("001-001-0000123", Leer(f, "Txt_FactNum"));
+                Llamar(f, "button8_Click");
+            }, v =>
+            {
+                if (v is NORSARIA.compras_reg c && vista == null)
+                {
+                    DataGridViewRow r = Grilla(c, "DataG1").Rows[0];
+                    vista = new[] { c.com_prov.Text, c.Txt_Fact.Text, $"{r.Cells[0].Value} {r.Cells[1].Value} {r.Cells[2].Value} {r.Cells[4].Value}", Leer(c, "Lb_Total") };
+                    c.Close();
+                }
+            });
+            Assert.Equal(new[] { "DISTRIBUIDORA SUR | 80012345-6", "001-001-0000123", "0007002 ARROZ 1KG 10 50,000", "1 ítems. Total Gs. 50,000" }, vista);
+            Assert.Contains("¿Confirma que PROVEEDOR y RUC son correctos?", arnes.Mensajes);
+        }
+
+        [Fact]
+        public void ListaDeComprasDesdeProductosSumaQuitaYLimpia()
+        {
+            System.Data.IDbConnection bd = (System.Data.IDbConnection)Global.GetField("conexion").GetValue(null);
+            bd.Close();
+            bd.Open();
+            foreach (string orden in File.ReadAllText(Path.Combine(Arnes.Instalacion, "ecvlocal.sql")).Replace("<NNN>", "901").Split(';'))
+                if (orden.Trim() != "")
+                {
+                    var cmd = bd.CreateCommand();
+                    cmd.CommandText = orden;
+                    cmd.ExecuteNonQuery();
+                }
+            Arnes.Servidor.Ejecutar("INSERT INTO productos (codigo, descripcion, compra, proveedor, iva) VALUES ('0007003', 'AZUCAR 1KG', 6000, 'DISTRIBUIDORA SUR', 10), ('0007004', 'SAL 500G', 2500, 'DISTRIBUIDORA SUR', 10)");
+            var pasos = new System.Collections.Generic.List<string>();
+            arnes.Operar(() => Llamar(Abrir(), "button7_Click"), v =>
+            {
+                if (!(v is Compras c) || pasos.Count > 0) return;
+                foreach (var (cod, cant) in new[] { ("0007003", "2"), ("0007004", "4"), ("0007003", "1") })
+                {
+                    Poner(c, "Codigo", cod);
+                    Poner(c, "Cant", cant);
+                    Llamar(c, "Listar_Click");
+                }
+                pasos.Add(Leer(c, "items_Label") + " " + c.Text + " " + Grilla(c, "DataG1").Rows[0].Cells[2].Value);
+                Grilla(c, "DataG1").CurrentCell = Grilla(c, "DataG1").Rows[1].Cells[1];
+                Llamar(c, "Quitar_Click");
+                pasos.Add(Leer(c, "items_Label") + " " + c.Text);
+                Llamar(c, "Limpiar_Click");
+                pasos.Add(Leer(c, "items_Label") + " " + c.Text);
+                c.Close();
+            });
+            Assert.Equal(new[] { "2 ítems. 28,000 3", "1 ítems. 18,000", "0 ítems. 0" }, pasos);
+            Assert.Empty(arnes.Mensajes);
+        }
+
+        [Fact]
+        public void TransferenciaMueveElStockYUnaQueNoAlcanzaNoSeDaPorHecha()
+        {
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Llenar(f, "7005", "YERBA 500G", "ALMACEN", "9000", "30");
+                Llamar(f, "Button1_Click_1");
+                Marcar(f, "RadioButton2", true);
+                Poner(f, "textBox9", "7005");
+                Cargar(f, "Button4_Click_1");
+                foreach (string cant in new[] { "4", "40" })
+                {
+                    Llamar(f, "Btn_Tr_Click_1");
+                    Poner(f, "Txt_Etabl", "2");
+                    Poner(f, "Txt_cant_Transf", cant);
+                    Llamar(f, "Btn_Tranasf_Click");
+                }
+            });
+            Assert.Equal("6", Dato("stock", "0007005"));
+            Assert.Equal(4.0, Arnes.Servidor.Valor("SELECT stock FROM stock_establecimiento WHERE establecimiento='2' AND codigo='0007005'"));
+            Assert.Single(arnes.Mensajes, m => m.StartsWith("Transferencia realizada al establecimiento \"2\"\nCódigo: 0007005\nDescripción: YERBA 500G\nCantidad: 4"));
+            Assert.Single(arnes.Mensajes, m => m.Contains("no alcanza para transferir 40"));
+        }
+
+        [Fact]
+        public void ReportePorSeccionListaSusProductosConSuTotal()
+        {
+            Productos7("GOLOSINAS");
+            string texto = Reporte(f => { Poner(f, "ComboBox1", "GOLOSINAS"); Llamar(f, "button6_Click_1"); });
+            Assert.Contains("REPORTE DE PRODUCTOS POR SECCIÓN GOLOSINAS", texto);
+            Assert.Contains("CHOCOLATE 100G", texto);
+            Assert.Contains("CARAMELOS X50", texto);
+            Assert.DoesNotContain("DETERGENTE", texto);
+            Assert.Contains("Valor Total Gs. 35,000", texto);
+        }
+
+        [Fact]
+        public void ReporteDeVencimientosListaLosQueVencenYNoArrastraElTotalAnterior()
+        {
+            Productos7("GOLOSINAS");
+            string texto = Reporte(f =>
+            {
+                Poner(f, "ComboBox1", "GOLOSINAS");
+                Llamar(f, "button6_Click_1");
+                ((DateTimePicker)Arnes.Campo(f, "Vence")).Value = new DateTime(2027, 6, 30);
+                Llamar(f, "label25_Click_1");
+                Assert.False(((Label)Arnes.Campo(f, "mensaje_lab")).Visible);
+            });
+            Assert.Contains("VENCEN HASTA EL 30/06/2027", texto);
+            Assert.Contains("CHOCOLATE 100G", texto);
+            Assert.DoesNotContain("CARAMELOS", texto);
+            Assert.Contains("Valor Total Gs. 20,000", texto);
+        }
+
+        // ---- rules ----
+
+        [Theory]
+        [InlineData("textRec1", "25", "textRec1_Leave", "txtVenta1", "100", "Margen 20")]
+        [InlineData("txtVenta1", "120", "txtVenta1_Leave_1", "textRec1", "50", null)]
+        [InlineData("Rec2", "10", "Rec2_Leave", "Precio2", "88", "Margen 8")]
+        [InlineData("Precio2", "100", "Precio2_Leave_1", "Rec2", "25", null)]
+        [InlineData("Rec3", "0", "Rec3_Leave_1", "Precio3", "80", "Margen 0")]
+        [InlineData("Precio3", "60", "Precio3_Leave_1", "Rec3", "-25", null)]
+        public void CalculadorasDeRecargoYPrecio(string caja, string valor, string salida, string resultado, string esperado, string margen)
+        {
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Marcar(f, "RadioButton1", true);
+                Poner(f, "txtPrecioComp", "80");
+                foreach (string c in new[] { "textRec1", "Rec2", "Rec3" }) Poner(f, c, "1");
+                Poner(f, caja, valor);
+                Llamar(f, salida);
+                Assert.Equal(esperado, Leer(f, resultado));
+                if (margen != null) Assert.Equal(margen, Leer(f, "label16"));
+            });
+        }
+
+        [Theory]
+        [InlineData("textRec1")]
+        [InlineData("txtVenta1")]
+        [InlineData("txtPrecioComp")]
+        [InlineData("TextBox2")]
+        [InlineData("TextBox5")]
+        [InlineData("Precio3")]
+        public void LasCajasNumericasCambianComaPorPuntoYBorranLoQueNoEsNumero(string caja)
+        {
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Marcar(f, "RadioButton1", true);
+                Poner(f, caja, "12,5");
+                Assert.Equal("12.5", Leer(f, caja));
+                Poner(f, caja, "12a");
+                Assert.Equal("", Leer(f, caja));
+            });
+        }
+
+        [Fact]
+        public void UnCodigoRepetidoSeRechazaNombrandoAlProductoQueLoTiene()
+        {
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Llenar(f, "7006", "LECHE ENTERA 1L", "LACTEOS", "6000", "20");
+                Llamar(f, "Button1_Click_1");
+                Llenar(f, "7006", "OTRA LECHE", "LACTEOS", "6000", "20");
+                Llamar(f, "Button1_Click_1");
+            });
+            Assert.Contains("Este Código ya está registrado y pertenece al producto LECHE ENTERA 1L", arnes.Mensajes);
+            Assert.Equal(1L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM productos WHERE codigo='0007006'"));
+        }
+
+        [Theory]
+        [InlineData("TextBox1", "")]
+        [InlineData("ComboBox1", "")]
+        [InlineData("ComboBox2", "")]
+        [InlineData("ComboBox4", "")]
+        [InlineData("ComboBox3", "")]
+        [InlineData("TextBox2", "")]
+        [InlineData("txtPrecioComp", "")]
+        [InlineData("TextBox5", "")]
+        [InlineData("TextBox5", "7")]
+        public void SinLosCamposObligatoriosNoSeRegistra(string caja, string valor)
+        {
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Llenar(f, "7007", "FIDEOS 500G", "ALMACEN", "4000", "25");
+                Poner(f, caja, valor);
+                Llamar(f, "Button1_Click_1");
+                if (valor == "") Assert.Same(Arnes.Campo(f, caja), f.ActiveControl);
+            });
+            Assert.Null(Arnes.Servidor.Valor("SELECT 1 FROM productos WHERE codigo='0007007'"));
+            Assert.Equal(valor == "" ? new string[0] : new[] { "Valor de IVA no es correcto. Debe ser 0, 05, o 10" }, arnes.Mensajes);
+        }
+
+        [Fact]
+        public void ElProveedorSeLimitaACienCaracteres()
+        {
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Poner(f, "ComboBox5", new string('A', 105));
+                Assert.Equal(100, Leer(f, "ComboBox5").Length);
+            });
+            Assert.Equal(new[] { "No se permite mayor a 100 dógitos" }, arnes.Mensajes);
+        }
+
         // ---- helpers ----
 
         static void Llamar(object f, string metodo) => Arnes.Llamar(f, metodo, null, EventArgs.Empty);
+        /// <summary>A lookup also loads the product's picture from the server, asynchronously: let it finish.</summary>
+        static void Cargar(object f, string metodo)
+        {
+            Llamar(f, metodo);
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(30); }
+        }
+
         static void Poner(object f, string caja, string texto) => ((Control)Arnes.Campo(f, caja)).Text = texto;
         static string Leer(object f, string caja) => ((Control)Arnes.Campo(f, caja)).Text;
         static void Marcar(object f, string caja, bool si) => Arnes.Campo(f, caja).GetType().GetProperty("Checked").SetValue(Arnes.Campo(f, caja), si);
@@ -128,6 +397,39 @@ namespace SYRETIX.Tests
             Poner(f, "Apartir3", "12");
             Poner(f, "ComboBox5", "DISTRIBUIDORA");
         }
+
+        static NORSARIA.Proveedor Elegir(string nombre)
+        {
+            var p = new NORSARIA.Proveedor();
+            p.Show();
+            p.Com_proveedor.SelectedItem = p.Com_proveedor.Items[p.Com_proveedor.FindString(nombre)];
+            Llamar(p, "timer1_Tick");
+            return p;
+        }
+
+        /// <summary>Two sweets (stock·cost 20,000 and 15,000, expiring 2027 and 2028) and a cleaning product.</summary>
+        static void Productos7(string seccion) => Arnes.Servidor.Ejecutar(@"INSERT INTO productos (codigo, descripcion, seccion, stock, compra, proveedor, vence)
+            VALUES ('0007010', 'CHOCOLATE 100G', @p0, 4, 5000, 'DISTRIBUIDORA SUR | 80012345-6', '2027-03-01'),
+                   ('0007011', 'CARAMELOS X50', @p0, 3, 5000, 'DISTRIBUIDORA SUR | 80012345-6', '2028-01-01'),
+                   ('0007012', 'DETERGENTE 1L', 'LIMPIEZA', 9, 7000, 'DISTRIBUIDORA SUR | 80012345-6', '2027-01-01')", seccion);
+
+        /// <summary>Runs the report on the products screen; the PDF must reach the viewer, closed and readable.</summary>
+        static string Reporte(Action<Productos> accion)
+        {
+            string visor = Path.Combine(Environment.CurrentDirectory, "visor.log");
+            Environment.SetEnvironmentVariable("NORSARIA_VISOR", visor);
+            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Fuente()), "../../stubs/visor")) + ":" + Environment.GetEnvironmentVariable("PATH"));
+            new Arnes().Operar(() => accion(Abrir()));
+            string pdf = Path.Combine(Environment.CurrentDirectory, "\\DOC_PDF\\REPORTE.pdf");
+            for (int i = 0; i < 50 && !File.Exists(visor); i++) Thread.Sleep(100);
+            Assert.Contains(pdf, File.ReadAllLines(visor));
+            var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string texto = pdftotext.StandardOutput.ReadToEnd();
+            pdftotext.WaitForExit();
+            return texto;
+        }
+
+        static string Fuente([CallerFilePath] string archivo = "") => archivo;
 
         static void Proveedor(string nombre, string ruc) =>
             Arnes.Servidor.Ejecutar("INSERT INTO proveedores (nombre, ruc) VALUES (@p0, @p1)", nombre, ruc);

@@ -60,8 +60,23 @@ namespace SYRETIX
         }
 
 
+        /// <summary>
+        /// Brings the local product copy that "Agregar" reads up to date from the server
+        /// (listar_productos.php), then shows the user's list.
+        /// </summary>
         private void Compras_Load(object sender, System.EventArgs e)
         {
+            string respuesta = Productos.Enviar("listar_productos", "▼");
+            new SQLiteCommand("DELETE FROM productos;", Global.conexion).ExecuteNonQuery();
+            foreach (string fila in respuesta.Split('↔'))
+            {
+                string[] c = fila.Split('▲');
+                if (c[0] == "") continue;
+                SQLiteCommand cmd = new SQLiteCommand("INSERT INTO productos (id, descripcion, codigo, compra, prov, iva) VALUES (@p0, @p1, @p2, @p3, @p4, @p5);", Global.conexion);
+                for (int i = 0; i < 6; i++) cmd.Parameters.AddWithValue("@p" + i, c[i]);
+                cmd.ExecuteNonQuery();
+            }
+            MostrarGridCompra();
         }
 
         private void Sumar()
@@ -77,8 +92,9 @@ namespace SYRETIX
                 cmd.Parameters.AddWithValue("@usuario", Global.USUARIO_SIST);
                 dr = cmd.ExecuteReader();
                 dr.Read();
-                // Rounded to whole units, with the current culture's group separators.
-                this.Text = String.Format("{0:#,##0}", double.Parse(dr.GetString(0)));
+                // Rounded to whole units, with the current culture's group separators. An empty
+                // list sums to NULL, shown as 0.
+                this.Text = String.Format("{0:#,##0}", dr.IsDBNull(0) ? 0 : Convert.ToDouble(dr[0]));
 
             }
             catch (Exception)
@@ -110,10 +126,10 @@ namespace SYRETIX
   
                 
                 //por ultimo vamos agregando datos al Grid.
-                DataG1.Rows.Add(dr.GetString(0),
-                              dr.GetString(1),
-                              dr.GetString(2),
-                              dr.GetString(3),
+                DataG1.Rows.Add(dr[0].ToString(),
+                              dr[1].ToString(),
+                              dr[2].ToString(),
+                              dr[3].ToString(),
                               precioX,
                               monto
                               );
@@ -123,9 +139,8 @@ namespace SYRETIX
             }
             //tambien vamos poniendo esa suma en un label
             items_Label.Text = sum.ToString() + " ítems.";
-            // Column order here must match the SELECT order; column 0 holds the row id and is kept
-            // at zero width and hidden.
-            DataG1.Columns[0].Width = 0;
+            // Column order here must match the SELECT order; column 0 holds the row id and is
+            // hidden (a width under the column's minimum would throw).
             DataG1.Columns[1].Width = 90;
             DataG1.Columns[2].Width = 50;
             DataG1.Columns[3].Width = 500;
@@ -259,6 +274,24 @@ namespace SYRETIX
 
         private void Limpiar_Click(object sender, System.EventArgs e)
         {
+            Borrar("DELETE FROM compras_tem WHERE USUARIO=@usuario;", "");
+        }
+
+        /// <summary>Quitar: takes the selected row (hidden id in column 0) off the list.</summary>
+        private void Quitar_Click(object sender, System.EventArgs e)
+        {
+            if (DataG1.CurrentRow == null) return;
+            Borrar("DELETE FROM compras_tem WHERE USUARIO=@usuario AND id=@id;", DataG1.CurrentRow.Cells[0].Value.ToString());
+        }
+
+        private void Borrar(string cadena, string id)
+        {
+            SQLiteCommand cmd = new SQLiteCommand(cadena, Global.conexion);
+            cmd.Parameters.AddWithValue("@usuario", Global.USUARIO_SIST);
+            cmd.Parameters.AddWithValue("@id", id);
+            cmd.ExecuteNonQuery();
+            MostrarGridCompra();
+            Codigo.Select();
         }
 
         protected override void Dispose(bool disposing)
@@ -532,6 +565,7 @@ namespace SYRETIX
             this.Quitar.TabIndex = 112;
             this.Quitar.Text = "&Quitar";
             this.Quitar.UseVisualStyleBackColor = true;
+            this.Quitar.Click += this.Quitar_Click;
 
             // 
             // Limpiar

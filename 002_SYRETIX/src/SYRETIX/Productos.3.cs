@@ -646,11 +646,11 @@ namespace SYRETIX
 			{
 				'▲'
 			});
-			// A first field longer than 100 characters is treated as an error text and shown, but
-			// the success message still follows.
+			// A first field longer than 100 characters is treated as an error text and shown.
 			if (array2[0].Length > 100)
 			{
 				MessageBox.Show(rspuesta2);
+				return;
 			}
 			MessageBox.Show(string.Concat(new string[]
 			{

@@ -29,13 +29,15 @@ namespace SYRETIX
         {
             mensaje_lab.Visible = true;
             Global.secc = ComboBox1.Text;
+            Global.Total_Rep_Prod = 0;
 
             // The path starts at the root of the current drive, so the DOC_PDF folder must exist
             // there. FileMode.Create overwrites the previous report each time.
             string outputFileName = "\\DOC_PDF\\REPORTE.pdf";
 
             iTextSharp.text.Document doc = new iTextSharp.text.Document(PageSize.A4, 30f, 20f, 20f, 20f);
-            PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(outputFileName, FileMode.Create, FileAccess.Write, FileShare.None));
+            FileStream archivo = new FileStream(outputFileName, FileMode.Create, FileAccess.Write, FileShare.None);
+            PdfWriter writer = PdfWriter.GetInstance(doc, archivo);
             writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
             writer.SetFullCompression();
             doc.Open();
@@ -286,9 +288,7 @@ namespace SYRETIX
                         factura_productos.AddCell(P);
                         factura_productos.AddCell(Pcell);
                         // Parses columns[5] again outside the try block, so a bad subtotal that
-                        // was shown as 0 above throws here. Global.Total_Rep_Prod is never reset
-                        // in this method, so the total keeps growing across reports in the same
-                        // session unless it is reset somewhere else.
+                        // was shown as 0 above throws here.
                         Global.Total_Rep_Prod += double.Parse(columns[5]);
                     }
                 }
@@ -308,8 +308,10 @@ namespace SYRETIX
             doc.Add(factura_productos);
             writer.Flush();
             doc.Close();
+            archivo.Close(); // the port leaves the stream open
+            mensaje_lab.Visible = false;
             // Opens the PDF with the viewer associated with .pdf files.
-            System.Diagnostics.Process.Start(outputFileName);
+            AbrirPdf(outputFileName);
 
         }
 

@@ -32,7 +32,8 @@ namespace SYRETIX
                 // creation fails if another process still holds the previous report open.
                 string output_PRO = "\\DOC_PDF\\" + "REPORTE" + ".pdf";
                 Document doc_PRO = new Document(PageSize.A4, 30, 20, 20, 20);
-                PdfWriter writer_PRO = PdfWriter.GetInstance(doc_PRO, new FileStream(output_PRO, FileMode.Create, FileAccess.Write, FileShare.None));
+                FileStream archivo_PRO = new FileStream(output_PRO, FileMode.Create, FileAccess.Write, FileShare.None);
+                PdfWriter writer_PRO = PdfWriter.GetInstance(doc_PRO, archivo_PRO);
                 writer_PRO.CompressionLevel = (PdfStream.BEST_COMPRESSION);
                 writer_PRO.SetFullCompression();
                 doc_PRO.Open(); doc_PRO.NewPage();
@@ -244,8 +245,9 @@ namespace SYRETIX
                 // receive an unfinished file.
                 writer_PRO.Flush();
                 doc_PRO.Close();
+                archivo_PRO.Close(); // the port leaves the stream open
                 // Opens the file with the program Windows associates with .pdf files.
-                System.Diagnostics.Process.Start(output_PRO);
+                AbrirPdf(output_PRO);
                 // Always returns null; the only result is the opened file.
                 return null;
             }

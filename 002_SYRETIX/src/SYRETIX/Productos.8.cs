@@ -101,6 +101,18 @@ namespace SYRETIX
             }
         }
 
+        /// <summary>
+        /// Opens a PDF with the desktop's viewer. Mono's shell execute never reaches xdg-open, so
+        /// there the viewer is called by name.
+        /// </summary>
+        internal static void AbrirPdf(string archivo)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + archivo + "\"");
+            else
+                System.Diagnostics.Process.Start(archivo);
+        }
+
         /// <summary>POSTs nu=datos to norsaria/&lt;php&gt;.php and returns the reply.</summary>
         internal static string Enviar(string php, string datos)
         {
