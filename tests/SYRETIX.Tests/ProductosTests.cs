@@ -53,7 +53,7 @@ namespace SYRETIX.Tests
 
                 Marcar(f, "RadioButton2", true);
                 Poner(f, "textBox9", "7001");
-                Cargar(f, "Button4_Click_1");
+                Llamar(f, "Button4_Click_1");
                 Assert.Equal("GASEOSA COLA 2L", Leer(f, "TextBox1"));
                 Assert.Equal("10000", Leer(f, "txtVenta1"));
                 Assert.Equal("10", Leer(f, "TextBox3"));
@@ -65,7 +65,7 @@ namespace SYRETIX.Tests
                 Assert.True(Grilla(f, "DataG1").Visible);
                 Assert.Equal("0007001", Grilla(f, "DataG1").Rows[0].Cells[1].Value);
                 Grilla(f, "DataG1").CurrentCell = Grilla(f, "DataG1").Rows[0].Cells[1];
-                Cargar(f, "DataG1_Click");
+                Llamar(f, "DataG1_Click");
                 Assert.Equal("0007001", Leer(f, "textBox9"));
                 Assert.Equal("BEBIDAS", Leer(f, "ComboBox1"));
 
@@ -78,7 +78,7 @@ namespace SYRETIX.Tests
                 Assert.Equal("15", Dato("stock", "0007001"));
 
                 Poner(f, "textBox9", "7001");
-                Cargar(f, "Button4_Click_1");
+                Llamar(f, "Button4_Click_1");
                 Llamar(f, "Button3_Click_1");
                 Assert.Null(Arnes.Servidor.Valor("SELECT 1 FROM productos WHERE codigo='0007001'"));
                 Assert.Equal("", Leer(f, "TextBox1"));
@@ -205,7 +205,7 @@ namespace SYRETIX.Tests
                 Llamar(f, "Button1_Click_1");
                 Marcar(f, "RadioButton2", true);
                 Poner(f, "textBox9", "7005");
-                Cargar(f, "Button4_Click_1");
+                Llamar(f, "Button4_Click_1");
                 foreach (string cant in new[] { "4", "40" })
                 {
                     Llamar(f, "Btn_Tr_Click_1");
@@ -348,13 +348,6 @@ namespace SYRETIX.Tests
         // ---- helpers ----
 
         static void Llamar(object f, string metodo) => Arnes.Llamar(f, metodo, null, EventArgs.Empty);
-        /// <summary>A lookup also loads the product's picture from the server, asynchronously: let it finish.</summary>
-        static void Cargar(object f, string metodo)
-        {
-            Llamar(f, metodo);
-            for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(30); }
-        }
-
         static void Poner(object f, string caja, string texto) => ((Control)Arnes.Campo(f, caja)).Text = texto;
         static string Leer(object f, string caja) => ((Control)Arnes.Campo(f, caja)).Text;
         static void Marcar(object f, string caja, bool si) => Arnes.Campo(f, caja).GetType().GetProperty("Checked").SetValue(Arnes.Campo(f, caja), si);
@@ -371,6 +364,9 @@ namespace SYRETIX.Tests
             Thread.CurrentThread.CurrentCulture = c;
             Productos f = new Productos();
             f.Show();
+            // The product's picture loads from the server in the background, which needs the
+            // message loop the tests lack: here it loads at once.
+            ((PictureBox)Arnes.Campo(f, "pictureBox1")).WaitOnLoad = true;
             return f;
         }
 
@@ -440,24 +436,32 @@ namespace SYRETIX.Tests
         static HttpListener precios;
 
         /// <summary>
-        /// consultar_precios.php (the description search) is the sales screen's call; until the
-        /// stand-in has it, the tests answer it from the product table on a listener of its own.
+        /// Two things the stand-in does not answer get a listener of their own: the product
+        /// pictures (norsaria/imagenes/&lt;code&gt;.jpg, a 1-pixel image) and, until the stand-in
+        /// has it, the sales screen's consultar_precios.php (the description search), answered
+        /// from the product table.
         /// </summary>
         static void Precios(Servidor.Servidor servidor)
         {
-            if (precios != null || typeof(Servidor.Servidor).GetMethod("consultar_precios", BindingFlags.NonPublic | BindingFlags.Instance) != null) return;
+            if (precios != null) return;
             precios = new HttpListener();
-            precios.Prefixes.Add(servidor.Prefijo + "norsaria/consultar_precios.php/");
+            precios.Prefixes.Add(servidor.Prefijo + "norsaria/imagenes/");
+            if (typeof(Servidor.Servidor).GetMethod("consultar_precios", BindingFlags.NonPublic | BindingFlags.Instance) == null)
+                precios.Prefixes.Add(servidor.Prefijo + "norsaria/consultar_precios.php/");
             precios.Start();
+            var imagen = new MemoryStream();
+            new System.Drawing.Bitmap(1, 1).Save(imagen, System.Drawing.Imaging.ImageFormat.Png);
             new Thread(() =>
             {
                 while (true)
                 {
                     HttpListenerContext c = precios.GetContext();
-                    string nu = Uri.UnescapeDataString(new StreamReader(c.Request.InputStream).ReadToEnd().Substring(3).Replace('+', ' ')).Split('▼')[0];
-                    string filas;
-                    lock (servidor.bd) filas = servidor.Filas("SELECT id, descripcion, codigo FROM productos WHERE descripcion LIKE '%' || @p0 || '%'", nu);
-                    byte[] b = Encoding.UTF8.GetBytes(filas);
+                    byte[] b = imagen.ToArray();
+                    if (c.Request.Url.AbsolutePath.EndsWith(".php"))
+                    {
+                        string nu = Uri.UnescapeDataString(new StreamReader(c.Request.InputStream).ReadToEnd().Substring(3).Replace('+', ' ')).Split('▼')[0];
+                        lock (servidor.bd) b = Encoding.UTF8.GetBytes(servidor.Filas("SELECT id, descripcion, codigo FROM productos WHERE descripcion LIKE '%' || @p0 || '%'", nu));
+                    }
                     c.Response.OutputStream.Write(b, 0, b.Length);
                     c.Response.Close();
                 }
