@@ -91,7 +91,6 @@ namespace SYRETIX.Tests
         [Fact]
         public void ProveedorSeRegistraModificaEliminaYLlegaALaPantallaAbierta()
         {
-            bool elegido = false;
             arnes.Operar(() =>
             {
                 Productos f = Abrir();
@@ -108,8 +107,7 @@ namespace SYRETIX.Tests
                 Assert.Equal("4567890-2", Convert.ToString(Arnes.Servidor.Valor("SELECT ruc FROM proveedores WHERE nombre='FRUTAS DEL ESTE'")));
 
                 Llamar(f, "button8_Click");
-                Llamar(f, "Label14_Click");
-                Assert.True(elegido);
+                Elegir("FRUTAS DEL ESTE").Close();
                 Assert.Equal("FRUTAS DEL ESTE", Leer(f, "ComboBox5"));
                 Assert.Equal("4567890-2", Leer(f, "Txt_RUC"));
 
@@ -117,15 +115,6 @@ namespace SYRETIX.Tests
                 Llamar(p, "Btn_Eliminar_Click");
                 Assert.Equal(1L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM proveedores"));
                 Assert.Equal("FRUTAS DEL ESTE", Convert.ToString(Arnes.Servidor.Valor("SELECT nombre FROM proveedores")));
-            }, v =>
-            {
-                if (v is NORSARIA.Proveedor p && !elegido)
-                {
-                    elegido = true;
-                    p.Com_proveedor.SelectedItem = p.Com_proveedor.Items[p.Com_proveedor.FindString("FRUTAS")];
-                    Llamar(p, "timer1_Tick");
-                    p.Close();
-                }
             });
             Assert.Equal(new[] { "Proveedor registrado.", "Proveedor modificado.", "¿Confirma que realmente desea eliminar?", "DISTRIBUIDORA SUR, RUC: 80012345-6 se eliminó." }, arnes.Mensajes);
         }
