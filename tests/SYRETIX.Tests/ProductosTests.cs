@@ -351,6 +351,8 @@ namespace SYRETIX.Tests
             c.NumberFormat.NumberDecimalSeparator = c.NumberFormat.CurrencyDecimalSeparator = ".";
             c.NumberFormat.NumberGroupSeparator = c.NumberFormat.CurrencyGroupSeparator = ",";
             Thread.CurrentThread.CurrentCulture = c;
+            foreach (Form anterior in Application.OpenForms)
+                anterior.Name = "de otra prueba";
             Productos f = new Productos();
             f.Show();
             // The product's picture loads from the server in the background, which needs the
