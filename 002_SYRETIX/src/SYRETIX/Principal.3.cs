@@ -100,6 +100,7 @@ namespace SYRETIX
                 boton.MouseMove += (s, e) => ((Label)s).BackColor = Global.ColorMouseMuve;
                 boton.MouseLeave += (s, e) => ((Label)s).BackColor = Global.ColorSistema;
             }
+            Boton1.Click += (s, e) => new Productos().Show();
             Boton2.Click += (s, e) => new Ingresos().Show();
             Boton3.Click += (s, e) => new Vendedores().Show();
             Boton4.Click += Boton4_Click;
