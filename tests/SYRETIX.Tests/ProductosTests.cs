@@ -11,7 +11,7 @@ using Xunit;
 
 namespace SYRETIX.Tests
 {
-    /// <summary>Products, suppliers and purchases (issue 7), through the screens' own handlers.</summary>
+    /// <summary>Products, suppliers and purchases, through the screens' own handlers.</summary>
     public class ProductosTests
     {
         readonly Arnes arnes = new Arnes();

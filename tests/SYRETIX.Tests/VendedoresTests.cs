@@ -20,16 +20,7 @@ namespace SYRETIX.Tests
             Arnes.Llamar(f, "DataG1_Click", f.DataG1, EventArgs.Empty);
         }
 
-        /// <summary>
-        /// Runs a handler. Clearing the form in modify mode searches again through
-        /// vendedores_consultar.php, which the sales screen's server calls bring (issue 4): until
-        /// they are merged that search's 404 is let pass.
-        /// </summary>
-        static void Llamar(Vendedores f, string manejador, string boton)
-        {
-            try { Arnes.Llamar(f, manejador, Arnes.Campo(f, boton), EventArgs.Empty); }
-            catch (System.Reflection.TargetInvocationException ex) when ((ex.InnerException as System.Net.WebException)?.Response?.ResponseUri.AbsolutePath == "/norsaria/vendedores_consultar.php") { }
-        }
+        static void Llamar(Vendedores f, string manejador, string boton) => Arnes.Llamar(f, manejador, Arnes.Campo(f, boton), EventArgs.Empty);
 
         [Fact]
         public void UnVendedorSeRegistraSeMuestraSeModificaYSeEliminaEnElServidor()
