@@ -33,7 +33,7 @@ namespace NORSARIA
 
         internal void Listar()
         {
-            string respuesta = Productos.Enviar("lista_precios", Txt_Seccion.Text.Trim() + "▼");
+            string respuesta = Ventas.Enviar("lista_precios.php", Txt_Seccion.Text.Trim() + "▼");
             if (respuesta.ToUpper().Contains("<BR")) { MessageBox.Show(respuesta); return; }
             DataG1.Rows.Clear();
             foreach (string fila in respuesta.Split('↔'))

@@ -38,7 +38,7 @@ namespace NORSARIA
         internal void Listar()
         {
             string[] prov = (com_prov.Text + "|").Split('|');
-            string respuesta = Productos.Enviar("listar_compras", $"{prov[0].Trim()}▼{prov[1].Trim()}▼{Txt_Fact.Text.Trim()}▼{Txt_Timbrado.Text.Trim()}▼");
+            string respuesta = Ventas.Enviar("listar_compras.php", $"{prov[0].Trim()}▼{prov[1].Trim()}▼{Txt_Fact.Text.Trim()}▼{Txt_Timbrado.Text.Trim()}▼");
             if (respuesta.ToUpper().Contains("<BR")) { MessageBox.Show(respuesta); return; }
             DataG1.Rows.Clear();
             double total = 0;

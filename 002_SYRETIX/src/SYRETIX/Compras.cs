@@ -66,7 +66,7 @@ namespace SYRETIX
         /// </summary>
         private void Compras_Load(object sender, System.EventArgs e)
         {
-            string respuesta = Productos.Enviar("listar_productos", "▼");
+            string respuesta = Ventas.Enviar("listar_productos.php", "▼");
             new SQLiteCommand("DELETE FROM productos;", Global.conexion).ExecuteNonQuery();
             foreach (string fila in respuesta.Split('↔'))
             {

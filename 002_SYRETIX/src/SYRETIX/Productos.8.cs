@@ -62,7 +62,7 @@ namespace SYRETIX
             Reemplazar();
 
             string prov = ComboBox5.Text + " | " + Txt_RUC.Text;
-            string respuesta = Enviar("update_productos",
+            string respuesta = Ventas.Enviar("update_productos.php",
                 $"{ID_Label.Text}▼{textBox9.Text}▼{TextBox1.Text}▼{txtPrecioComp.Text}▼{textRec1.Text}▼{txtVenta1.Text}▼{prov}▼{TextBox2.Text}▼{TextBox7.Text}▼" +
                 $"{ComboBox3.Text}▼{ComboBox1.Text}▼{ComboBox2.Text}▼{ComboBox4.Text}▼{TextBox5.Text}▼{(PDC1.Checked ? "1" : "0")}▼{Rec2.Text}▼{Rec3.Text}▼" +
                 $"{Precio2.Text}▼{Precio3.Text}▼{Apartir2.Text}▼{Apartir3.Text}▼{Vence.Value:yyyy-MM-dd}▼{TextBox2.Text}▼{Global.USUARIO_SIST}▼" +
@@ -91,8 +91,8 @@ namespace SYRETIX
             if (MessageBox.Show(op == "3" ? "¿Confirma que desea eliminar este artículo del registro de esta compra?" : "¿Confirma que realmente desea eliminar?",
                 "¿ESTÁ SEGURO/A?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 return;
-            string respuesta = Enviar("delete_productos", WebUtility.UrlEncode(
-                $"{ID_Label.Text}▼{op}▼{ComboBox5.Text.Trim()}▼{Txt_RUC.Text.Trim()}▼{Txt_FactNum.Text.Trim()}▼{Txt_timbrado.Text.Trim()}▼{textBox9.Text.Trim()}▼"));
+            string respuesta = Ventas.Enviar("delete_productos.php",
+                $"{ID_Label.Text}▼{op}▼{ComboBox5.Text.Trim()}▼{Txt_RUC.Text.Trim()}▼{Txt_FactNum.Text.Trim()}▼{Txt_timbrado.Text.Trim()}▼{textBox9.Text.Trim()}▼");
             MessageBox.Show(respuesta);
             if (!respuesta.ToUpper().Contains("WARNING"))
             {
@@ -101,17 +101,5 @@ namespace SYRETIX
             }
         }
 
-        /// <summary>POSTs nu=datos to norsaria/&lt;php&gt;.php and returns the reply.</summary>
-        internal static string Enviar(string php, string datos)
-        {
-            var req = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/" + php + ".php");
-            req.Method = "POST";
-            byte[] b = Encoding.UTF8.GetBytes("nu=" + datos);
-            req.ContentType = "application/x-www-form-urlencoded";
-            req.ContentLength = b.Length;
-            using (var s = req.GetRequestStream()) s.Write(b, 0, b.Length);
-            using (var res = req.GetResponse())
-            using (var sr = new StreamReader(res.GetResponseStream())) return sr.ReadToEnd();
-        }
     }
 }
