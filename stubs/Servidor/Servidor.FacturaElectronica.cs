@@ -50,14 +50,16 @@ namespace Servidor
         /// <summary>
         /// HTTPS: Mono's HttpListener takes the port's certificate and key from
         /// ~/.config/.mono/httplistener/PORT.cer and .pvk; made once with openssl (self-signed, for
-        /// 127.0.0.1 and localhost) and trusted by Mono's clients through cert-sync --user.
+        /// 127.0.0.1 and localhost) and trusted by Mono's clients through cert-sync --user. Made again
+        /// while a part of the key is shorter than its field: Mono hands it on with a leading zero
+        /// byte that the TLS handshake refuses.
         /// </summary>
         static void Certificado(int puerto)
         {
             string carpeta = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "httplistener");
             string nombre = Path.Combine(carpeta, puerto.ToString());
             Directory.CreateDirectory(carpeta);
-            if (!File.Exists(nombre + ".cer"))
+            while (!File.Exists(nombre + ".cer") || !ClaveCompleta(nombre + ".pvk"))
             {
                 Correr("openssl", "req -x509 -newkey rsa:2048 -nodes -days 3650 -subj \"/O=NORSARIA FE " + puerto + "/CN=127.0.0.1\" -addext"
                     + " \"subjectAltName=IP:127.0.0.1,DNS:127.0.0.1,DNS:localhost\" -keyout \"" + nombre + ".key\" -out \"" + nombre + ".pem\"");
@@ -65,6 +67,16 @@ namespace Servidor
                 Correr("openssl", "x509 -in \"" + nombre + ".pem\" -outform DER -out \"" + nombre + ".cer\"");
             }
             Correr("cert-sync", "--user \"" + nombre + ".pem\"");
+        }
+
+        /// <summary>PVK: 24-byte header, 20-byte key header, then n, p, q, dp, dq, iq and d, little-endian.</summary>
+        static bool ClaveCompleta(string pvk)
+        {
+            byte[] b = File.Exists(pvk) ? File.ReadAllBytes(pvk) : new byte[0];
+            int pos = 44;
+            foreach (int largo in new[] { 256, 128, 128, 128, 128, 128, 256 })
+                if ((pos += largo) > b.Length || b[pos - 1] == 0) return false;
+            return true;
         }
 
         static void Correr(string programa, string argumentos)
