@@ -29,6 +29,9 @@ namespace Servidor
 
         const string Lineas = "SELECT id, codigo, cantidad, descripcion, precio, cantidad*precio, iva, vendedor, id_vendedor FROM temporal WHERE usuario=@p0 ORDER BY id";
 
+        /// <summary>A new line's seller and seller id: the user who lists it (@p0), when that user is a registered seller.</summary>
+        const string VendedorDeLinea = "IFNULL((SELECT nombre FROM vendedores WHERE nombre=@p0), 'NINGUNO'), IFNULL((SELECT id FROM vendedores WHERE nombre=@p0), 0)";
+
         /// <summary>Products whose description contains the text: 25 fields, [4] price 1, [23] price 2, [24] price 3.</summary>
         string consultar_precios(string[] nu) => Campo(nu, 0) == "" ? "" : Filas(@"SELECT id, descripcion, codigo, compra, venta1, stock, proveedor,
                 seccion, sub_seccion, marca, otro, vence, compra, iva, rec1, rec2, rec3, a_partir2, a_partir3, baja, id_prov, stock, venta1, venta2, venta3
@@ -55,15 +58,15 @@ namespace Servidor
             else if (Valor("SELECT id FROM productos WHERE codigo=@p0", codigo) == null)
                 return "ERROR: el producto " + codigo + " no está registrado; no se agregó a la lista de la venta en curso del usuario " + usuario + ".";
             else
-                Ejecutar(@"INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio, costo, iva)
-                           SELECT @p0, codigo, descripcion, @p1, @p2, compra, iva FROM productos WHERE codigo=@p3", usuario, cantidad, precio, codigo);
+                Ejecutar(@"INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio, costo, iva, vendedor, id_vendedor)
+                           SELECT @p0, codigo, descripcion, @p1, @p2, compra, iva, " + VendedorDeLinea + " FROM productos WHERE codigo=@p3", usuario, cantidad, precio, codigo);
             return "";
         }
 
         /// <summary>code▼qty▼user▼price▼description: a line sold by price (or a discount), with no product behind it.</summary>
         string vender_x_precio(string[] nu)
         {
-            Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, @p1, @p2, @p3, @p4)",
+            Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio, vendedor, id_vendedor) SELECT @p0, @p1, @p2, @p3, @p4, " + VendedorDeLinea,
                 Campo(nu, 2), Campo(nu, 0), Campo(nu, 4), Numero(Campo(nu, 1)), Numero(Campo(nu, 3)));
             return "";
         }
