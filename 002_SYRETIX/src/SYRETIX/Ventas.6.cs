@@ -49,6 +49,7 @@ namespace SYRETIX
 			Barra_sup.MouseMove += (s, a) => { if (m == 1) SetDesktopLocation(MousePosition.X - mx, MousePosition.Y - my); };
 			CargarVendedores();
 			cuenta_espera();
+			MostrarGridVenta();
 		}
 
 		/// <summary>Sends a server request in the form's usual way and returns the reply.</summary>
