@@ -525,12 +525,6 @@ namespace SYRETIX
 
 		private void Entrega_text_TextChanged(object sender, EventArgs e)
 		{
-			if (Entrega_text.Text.Length > 0)
-			{
-				// An entry that double.Parse rejects throws before the try below and out of the
-				// handler.
-				entregaVal = double.Parse(Entrega_text.Text);
-			}
 			string X = Entrega_text.Text;
 			int NN = 15;
 			// The amount is capped at 15 characters; assigning the shortened text raises this
@@ -544,6 +538,12 @@ namespace SYRETIX
 			Principal local = new();
 			try
 			{
+				// An entry that double.Parse rejects ends in the catch below: the amount and the
+				// change stay as they were.
+				if (Entrega_text.Text.Length > 0)
+				{
+					entregaVal = double.Parse(Entrega_text.Text);
+				}
 				if (TOTAL_label.Text.Length > 0 & Entrega_text.Text.Length > 0)
 				{
 					double monto1 = double.Parse(Entrega_text.Text) - double.Parse(TOTAL_label.Text);
