@@ -9,7 +9,7 @@ namespace SYRETIX.Tests
         static string Vendedor(string id) => Arnes.Servidor.Filas("SELECT clave, nombre, comision, documento, telefono, direccion FROM vendedores WHERE id=@p0", id);
 
         /// <summary>Picks the seller as a row of the search list (filled by vendedores_consultar, the sales screen's call).</summary>
-        static void Elegir(Vendedores f, string id)
+        internal static void Elegir(Vendedores f, string id)
         {
             f.RadioButton2.Checked = true;
             f.No_Buscar.Checked = true;

@@ -173,6 +173,59 @@ namespace SYRETIX.Tests
         }
 
         [Fact]
+        public void LaVentaDeUnVendedorLoNombraEnVentasYEnElTicketYCuentaEnSuComision()
+        {
+            S.Ejecutar("INSERT INTO vendedores (clave, nombre, comision) VALUES (@p0, @p0, 10)", usuario);
+            string id = S.Valor("SELECT last_insert_rowid()").ToString();
+            Fijar("ConVendedor", 1);
+            Fijar("comision_sobre", 0);
+            Abrir(v =>
+            {
+                Listar(v, "1");
+                Listar(v, "2000123012509");
+                K(v, "Entrega_text").Text = "60000";
+                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            });
+            Assert.Equal(usuario + "▲" + id, Ventas_("SELECT vendedor, id_vendedor FROM ventas WHERE usuario=@p0"));
+            Assert.Contains("VENDEDOR:" + usuario, File.ReadAllText("LPT1:"));
+            IngresosTests.Operar(() =>
+            {
+                Vendedores f = new Vendedores();
+                f.Show();
+                VendedoresTests.Elegir(f, id);
+                Arnes.Llamar(f, "button6_Click", Arnes.Campo(f, "button6"), EventArgs.Empty);
+            });
+            string reporte = IngresosTests.UltimoPdf();
+            Assert.Contains("Total de venta Gs. 57,500", reporte);
+            Assert.Contains("Total Comisión: Gs. 5,750", reporte);
+        }
+
+        [Fact]
+        public void LaListaQueQuedoPendienteSeMuestraAlVolverAVentas()
+        {
+            string visto = null;
+            Abrir(v => Listar(v, "1", "2"));
+            Abrir(v => visto = Grid(v, "DataG1").Rows.Count + "|" + K(v, "TOTAL_label").Text);
+            Assert.Equal("1|15,000", visto);
+        }
+
+        [Fact]
+        public void UnaLetraEnEntregaNoSeTomaYLaVentaSigue()
+        {
+            string visto = null;
+            Abrir(v =>
+            {
+                Listar(v, "1");
+                K(v, "Entrega_text").Text = "10000";
+                K(v, "Entrega_text").Text = "10000a";
+                visto = K(v, "Vuelto_label").Text;
+                Listar(v, "1");
+                visto += "|" + K(v, "TOTAL_label").Text;
+            });
+            Assert.Equal("2,500|15,000", visto);
+        }
+
+        [Fact]
         public void FaltantePagadoEnMonedaDosYVueltoEnMonedaDosQuedanEnDivisas()
         {
             Abrir(v =>
