@@ -1,6 +1,7 @@
 // Server stand-in: the products screen's calls (create, edit, delete, suggestions, transfer,
 // reports, price list), suppliers (proveedores) and the purchase register (compras).
 using System;
+using System.Data.SQLite;
 using System.Globalization;
 
 namespace Servidor
@@ -28,7 +29,7 @@ namespace Servidor
             string cod = Campo(nu, 0), prov = Campo(nu, 5).Split('|')[0].Trim(), ruc = Campo(nu, 23), fact = Campo(nu, 24), tim = Campo(nu, 25), avance = Campo(nu, 26);
             if (Valor("SELECT 1 FROM productos WHERE codigo=@p0 AND id<>@p1", cod, id ?? "") != null)
                 return "WARNING: el código " + cod + " ya está registrado.";
-            object idProv = Valor("SELECT id FROM proveedores WHERE nombre=@p0", prov);
+            object idProv = Valor("SELECT id FROM proveedores WHERE nombre=@p0 COLLATE MAYUSCULAS", prov);
             if (id == null && idProv == null)
                 return "Este proveedor no existe. Regístrelo primero con su RUC.";
             double cant = Num(Campo(nu, 6)), baja = Num(Campo(nu, 7));
@@ -81,10 +82,17 @@ namespace Servidor
 
         string listar_prov(string[] nu) => Filas("SELECT nombre, ruc, id FROM proveedores WHERE nombre LIKE @p0 || '%' ORDER BY nombre", Campo(nu, 0));
 
+        /// <summary>Supplier names compare without regard to case, accented letters too (SQLite's NOCASE folds A-Z only).</summary>
+        [SQLiteFunction(Name = "MAYUSCULAS", FuncType = FunctionType.Collation)]
+        class Mayusculas : SQLiteFunction
+        {
+            public override int Compare(string a, string b) => string.Compare(a, b, StringComparison.OrdinalIgnoreCase);
+        }
+
         string proveedor_registrar(string[] nu)
         {
             if (Campo(nu, 0) == "") return "WARNING: escriba el nombre del proveedor.";
-            if (Valor("SELECT 1 FROM proveedores WHERE nombre=@p0", Campo(nu, 0)) != null) return "WARNING: este proveedor ya está registrado.";
+            if (Valor("SELECT 1 FROM proveedores WHERE nombre=@p0 COLLATE MAYUSCULAS", Campo(nu, 0)) != null) return "WARNING: este proveedor ya está registrado.";
             Ejecutar("INSERT INTO proveedores (nombre, ruc) VALUES (@p0, @p1)", Campo(nu, 0), Campo(nu, 1));
             return "Proveedor registrado.";
         }

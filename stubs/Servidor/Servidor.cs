@@ -26,6 +26,7 @@ namespace Servidor
             foreach (MethodInfo metodo in GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance))
                 if (metodo.Name.StartsWith("Esquema_"))
                     Ejecutar((string)metodo.Invoke(this, null));
+            Directory.CreateDirectory(Imagenes);
             Prefijo = "http://" + host + "/";
             escucha.Prefixes.Add(Prefijo);
             if (host.StartsWith("127.0.0.1:"))
@@ -52,6 +53,11 @@ namespace Servidor
                 HttpListenerContext contexto;
                 try { contexto = escucha.GetContext(); }
                 catch { return; }
+                if (contexto.Request.Url.AbsolutePath.StartsWith("/norsaria/imagenes/"))
+                {
+                    Imagen(contexto);
+                    continue;
+                }
                 string respuesta;
                 try
                 {

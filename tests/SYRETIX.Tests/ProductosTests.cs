@@ -20,7 +20,6 @@ namespace SYRETIX.Tests
         {
             Arnes.CarpetaNueva();
             Servidor.Servidor servidor = Arnes.Servidor;
-            Precios(servidor);
             G("_host", "127.0.0.1:" + Arnes.Puerto);
             // Pictures left loading by the forms of earlier tests keep their connections.
             ServicePointManager.FindServicePoint(new Uri(servidor.Prefijo)).ConnectionLimit = 1000;
@@ -40,9 +39,15 @@ namespace SYRETIX.Tests
         [Fact]
         public void ProductoSeCreaSeBuscaPorCodigoYDescripcionSeModificaYSeElimina()
         {
+            // The supplier as typed on Proveedor; Productos sends it in capitals.
+            Arnes.Servidor.Ejecutar("UPDATE proveedores SET nombre='Distribuidora Sur'");
+            string foto = Path.GetFullPath("foto.jpg");
+            new System.Drawing.Bitmap(3, 2).Save(foto, System.Drawing.Imaging.ImageFormat.Jpeg);
             arnes.Operar(() =>
             {
                 Productos f = Abrir();
+                // Every lookup here finds the picture, loaded at once (in the background it needs the message loop the tests lack).
+                ((PictureBox)Arnes.Campo(f, "pictureBox1")).WaitOnLoad = true;
                 Llenar(f, "7001", "GASEOSA COLA 2L", "BEBIDAS", "8000", "25");
                 Llamar(f, "Button1_Click_1");
                 Assert.Equal("8000", Dato("compra", "0007001"));
@@ -52,11 +57,13 @@ namespace SYRETIX.Tests
                 Assert.Equal("", Leer(f, "textBox9"));
 
                 Marcar(f, "RadioButton2", true);
-                Poner(f, "textBox9", "7001");
+                Poner(f, "textBox9", "0007001");
+                Llamar(f, "pictureBox1_Click_1");
                 Llamar(f, "Button4_Click_1");
                 Assert.Equal("GASEOSA COLA 2L", Leer(f, "TextBox1"));
                 Assert.Equal("10000", Leer(f, "txtVenta1"));
                 Assert.Equal("10", Leer(f, "TextBox3"));
+                Assert.Equal(new System.Drawing.Size(3, 2), ((PictureBox)Arnes.Campo(f, "pictureBox1")).Image.Size);
 
                 ((Button)Arnes.Campo(f, "Button2")).PerformClick();
                 Assert.Equal("", Leer(f, "TextBox1"));
@@ -82,7 +89,7 @@ namespace SYRETIX.Tests
                 Llamar(f, "Button3_Click_1");
                 Assert.Null(Arnes.Servidor.Valor("SELECT 1 FROM productos WHERE codigo='0007001'"));
                 Assert.Equal("", Leer(f, "TextBox1"));
-            });
+            }, v => { if (v is NORSARIA.Proveedor p) p.Close(); else Foto(v, foto); });
             Assert.Contains("Producto registrado.", arnes.Mensajes);
             Assert.Contains("Producto modificado.", arnes.Mensajes);
             Assert.Contains("Producto eliminado.", arnes.Mensajes);
@@ -355,9 +362,6 @@ namespace SYRETIX.Tests
                 anterior.Name = "de otra prueba";
             Productos f = new Productos();
             f.Show();
-            // The product's picture loads from the server in the background, which needs the
-            // message loop the tests lack: here it loads at once.
-            ((PictureBox)Arnes.Campo(f, "pictureBox1")).WaitOnLoad = true;
             return f;
         }
 
@@ -394,6 +398,16 @@ namespace SYRETIX.Tests
             return p;
         }
 
+        /// <summary>Answers the picture's file dialog (Mono's own form, its FileDialog the owner) with the file given.</summary>
+        static void Foto(Form dialogo, string archivo)
+        {
+            if (dialogo.GetType().Name != "DialogForm" || !dialogo.Visible) return;
+            object d = Arnes.Campo(dialogo, "owner");
+            object De(string campo) => typeof(FileDialog).GetField(campo, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
+            ((ComboBox)De("fileNameComboBox")).Text = archivo;
+            ((Button)De("openSaveButton")).PerformClick();
+        }
+
         /// <summary>Two sweets (stock·cost 20,000 and 15,000, expiring 2027 and 2028) and a cleaning product.</summary>
         static void Productos7(string seccion) => Arnes.Servidor.Ejecutar(@"INSERT INTO productos (codigo, descripcion, seccion, stock, compra, proveedor, vence)
             VALUES ('0007010', 'CHOCOLATE 100G', @p0, 4, 5000, 'DISTRIBUIDORA SUR | 80012345-6', '2027-03-01'),
@@ -423,31 +437,5 @@ namespace SYRETIX.Tests
 
         static string Dato(string columna, string codigo) =>
             Convert.ToString(Arnes.Servidor.Valor("SELECT " + columna + " FROM productos WHERE codigo=@p0", codigo), CultureInfo.InvariantCulture);
-
-        static HttpListener precios;
-
-        /// <summary>
-        /// The product pictures (norsaria/imagenes/&lt;code&gt;.jpg), which the stand-in does not
-        /// serve, get a listener of their own that answers a 1-pixel image.
-        /// </summary>
-        static void Precios(Servidor.Servidor servidor)
-        {
-            if (precios != null) return;
-            precios = new HttpListener();
-            precios.Prefixes.Add(servidor.Prefijo + "norsaria/imagenes/");
-            precios.Start();
-            var imagen = new MemoryStream();
-            new System.Drawing.Bitmap(1, 1).Save(imagen, System.Drawing.Imaging.ImageFormat.Png);
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    HttpListenerContext c = precios.GetContext();
-                    byte[] b = imagen.ToArray();
-                    c.Response.OutputStream.Write(b, 0, b.Length);
-                    c.Response.Close();
-                }
-            }) { IsBackground = true }.Start();
-        }
     }
 }
