@@ -5,8 +5,10 @@ namespace SYRETIX.Tests
 {
     public class PresupuestoTests
     {
-        [Fact]
-        public void LaCiudadYElTextoDelPresupuestoQuedanEnElServidor()
+        [Theory]
+        [InlineData("San Lorenzo")]
+        [InlineData("")]
+        public void LaCiudadYElTextoDelPresupuestoQuedanEnElServidor(string ciudad)
         {
             Global._host = Arnes.Servidor.Prefijo.Substring(7).TrimEnd('/');
             Arnes arnes = new Arnes();
@@ -14,12 +16,12 @@ namespace SYRETIX.Tests
             {
                 Presu_Conf conf = new Presu_Conf();
                 conf.Show();
-                ((TextBox)Arnes.Campo(conf, "Txt_ciudad")).Text = "San Lorenzo";
+                ((TextBox)Arnes.Campo(conf, "Txt_ciudad")).Text = ciudad;
                 ((RichTextBox)Arnes.Campo(conf, "Txt_Cuerpo")).Text = "Precios con IVA incluido & válidos por 15 días.";
                 conf.Close();
                 new Presu_Conf().Show();
             });
-            Assert.Equal("San Lorenzo", Global.PresuCiudad);
+            Assert.Equal(ciudad, Global.PresuCiudad);
             Assert.Equal("Precios con IVA incluido & válidos por 15 días.", Global.PresuText);
             Assert.Equal(new[] { "Se guardó la configuración del presupuesto." }, arnes.Mensajes);
         }
