@@ -19,15 +19,18 @@ namespace Servidor
         static readonly string CajaChicaTurno = Turno("ingresos", "ultimo_ingreso") + " AND tipo=0";
         static readonly string DivisasTurno = Turno("divisas", "ultima_divisa");
 
-        /// <summary>Cash sales of the shift per currency: main-currency totals plus the exchanges, then currencies 2-4.</summary>
+        /// <summary>
+        /// Cash sales of the shift per currency: main-currency totals plus the exchanges, then currencies 2-4, whose
+        /// numbers come as the values @p2-@p4 (the calls pass user, 1, 2, 3, 4).
+        /// </summary>
         static string VentasMoneda(int m) => m == 1 ? "(SELECT IFNULL(SUM(total), 0)" + VentasTurno + ") + (SELECT IFNULL(SUM(monto), 0)" + DivisasTurno + ")"
-            : "(SELECT IFNULL(SUM(monto_moneda), 0)" + DivisasTurno + " AND moneda=" + m + ")";
+            : "(SELECT IFNULL(SUM(monto_moneda), 0)" + DivisasTurno + " AND moneda=@p" + m + ")";
         static readonly string VentasMonedas = VentasMoneda(1) + ", " + VentasMoneda(2) + ", " + VentasMoneda(3) + ", " + VentasMoneda(4);
         static string CajaChica(string monto) => "(SELECT IFNULL(SUM(" + monto + "), 0)" + CajaChicaTurno + ")";
 
         /// <summary>user: one record, sales of currency 1 ▲ petty cash of currency 1 ▲ currency 2 ▲ 3 ▲ 4 (no trailing separator).</summary>
         string cierre(string[] nu) => Filas("SELECT " + VentasMoneda(1) + ", " + CajaChica("monto") + ", " + VentasMoneda(2) + " + " + CajaChica("monto2")
-            + ", " + VentasMoneda(3) + " + " + CajaChica("monto3") + ", " + VentasMoneda(4) + " + " + CajaChica("monto4"), Campo(nu, 0));
+            + ", " + VentasMoneda(3) + " + " + CajaChica("monto3") + ", " + VentasMoneda(4) + " + " + CajaChica("monto4"), Campo(nu, 0), 1, 2, 3, 4);
 
         /// <summary>user▼: the shift's cash sales and exchanges: date▲time▲amount 1▲2▲3▲4▲description.</summary>
         string cajachicarep(string[] nu) => Filas(@"SELECT fecha, hora, total, 0, 0, 0, 'Venta ' || comprobante || ' ' || num_fact || ' - ' || cliente AS d" + VentasTurno
@@ -39,7 +42,7 @@ namespace Servidor
         /// currencies; a last record with no date carries the sales alone.
         /// </summary>
         string cajachica_in_eg_rep(string[] nu) => Filas("SELECT * FROM (SELECT fecha, hora, monto, concepto, " + VentasMonedas
-            + CajaChicaTurno + " UNION ALL SELECT '', '', '', '', " + VentasMonedas + ") ORDER BY fecha = '', fecha, hora", Campo(nu, 0));
+            + CajaChicaTurno + " UNION ALL SELECT '', '', '', '', " + VentasMonedas + ") ORDER BY fecha = '', fecha, hora", Campo(nu, 0), 1, 2, 3, 4);
 
         /// <summary>user: closes his shift.</summary>
         string ventas_estado(string[] nu)

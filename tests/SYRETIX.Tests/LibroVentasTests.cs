@@ -49,8 +49,13 @@ namespace SYRETIX.Tests
             S.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, email) VALUES (78, 'TIENDA FE SA', '80099999-1', 'LUQUE', 'fe@tienda.py')");
         }
 
-        void Configurar(string url) =>
-            new SQLiteCommand("UPDATE fact_elec_conf SET id_fe = 'tienda', apikey = 'clave-1', punto = '" + punto + "', url = '" + url + "'", Global.conexion).ExecuteNonQuery();
+        void Configurar(string url)
+        {
+            SQLiteCommand cmd = new SQLiteCommand("UPDATE fact_elec_conf SET id_fe = 'tienda', apikey = 'clave-1', punto = @punto, url = @url", Global.conexion);
+            cmd.Parameters.AddWithValue("@punto", punto);
+            cmd.Parameters.AddWithValue("@url", url);
+            cmd.ExecuteNonQuery();
+        }
 
         /// <summary>
         /// Runs the awaited continuations (the e-invoice send, Reenviar) on the UI thread: under Mono
