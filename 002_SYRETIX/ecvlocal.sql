@@ -58,3 +58,6 @@ CREATE TABLE IF NOT EXISTS CONCEPTO_OTROS (
 CREATE TABLE IF NOT EXISTS compras_tem (id INTEGER PRIMARY KEY, codigo TEXT, descripcion TEXT, compra REAL, prov TEXT,
     ruc TEXT, timbrado TEXT, cant REAL, iva INTEGER, usuario TEXT);
 CREATE TABLE IF NOT EXISTS productos (id INTEGER PRIMARY KEY, descripcion TEXT, codigo TEXT, compra REAL, prov TEXT, iva INTEGER);
+
+-- Vendedores: a seller deleted is also taken off here (the sellers live on the server)
+CREATE TABLE IF NOT EXISTS Vendedores (ID INTEGER PRIMARY KEY);

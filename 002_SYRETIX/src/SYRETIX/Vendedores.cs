@@ -454,6 +454,10 @@ namespace SYRETIX
 			}
 			else if (MessageBox.Show("¿Confirma que realmente desea eliminar?", "¿ESTÁ SEGURO/A?", MessageBoxButtons.YesNo) != DialogResult.No)
 			{
+				string cmdText = "DELETE FROM Vendedores WHERE ID=@id;";
+				SQLiteCommand sQLiteCommand = new SQLiteCommand(cmdText, Global.conexion);
+				sQLiteCommand.Parameters.AddWithValue("@id", ID_LABEL.Text);
+				sQLiteCommand.ExecuteNonQuery();
 				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/vendedores_delete.php");
 				httpWebRequest.Method = "POST";
 				byte[] bytes = Encoding.UTF8.GetBytes("nu=" + ID_LABEL.Text + "▼");
