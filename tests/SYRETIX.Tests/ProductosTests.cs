@@ -149,42 +149,6 @@ namespace SYRETIX.Tests
         }
 
         [Fact]
-        public void ListaDeComprasDesdeProductosSumaQuitaYLimpia()
-        {
-            System.Data.IDbConnection bd = (System.Data.IDbConnection)Global.GetField("conexion").GetValue(null);
-            bd.Close();
-            bd.Open();
-            foreach (string orden in File.ReadAllText(Path.Combine(Arnes.Instalacion, "ecvlocal.sql")).Replace("<NNN>", "901").Split(';'))
-                if (orden.Trim() != "")
-                {
-                    var cmd = bd.CreateCommand();
-                    cmd.CommandText = orden;
-                    cmd.ExecuteNonQuery();
-                }
-            Arnes.Servidor.Ejecutar("INSERT INTO productos (codigo, descripcion, compra, proveedor, iva) VALUES ('0007003', 'AZUCAR 1KG', 6000, 'DISTRIBUIDORA SUR', 10), ('0007004', 'SAL 500G', 2500, 'DISTRIBUIDORA SUR', 10)");
-            var pasos = new System.Collections.Generic.List<string>();
-            arnes.Operar(() => Llamar(Abrir(), "button7_Click"), v =>
-            {
-                if (!(v is Compras c) || pasos.Count > 0) return;
-                foreach (var (cod, cant) in new[] { ("0007003", "2"), ("0007004", "4"), ("0007003", "1") })
-                {
-                    Poner(c, "Codigo", cod);
-                    Poner(c, "Cant", cant);
-                    Llamar(c, "Listar_Click");
-                }
-                pasos.Add(Leer(c, "items_Label") + " " + c.Text + " " + Grilla(c, "DataG1").Rows[0].Cells[2].Value);
-                Grilla(c, "DataG1").CurrentCell = Grilla(c, "DataG1").Rows[1].Cells[1];
-                Llamar(c, "Quitar_Click");
-                pasos.Add(Leer(c, "items_Label") + " " + c.Text);
-                Llamar(c, "Limpiar_Click");
-                pasos.Add(Leer(c, "items_Label") + " " + c.Text);
-                c.Close();
-            });
-            Assert.Equal(new[] { "2 ítems. 28,000 3", "1 ítems. 18,000", "0 ítems. 0" }, pasos);
-            Assert.Empty(arnes.Mensajes);
-        }
-
-        [Fact]
         public void TransferenciaMueveElStockYUnaQueNoAlcanzaNoSeDaPorHecha()
         {
             arnes.Operar(() =>

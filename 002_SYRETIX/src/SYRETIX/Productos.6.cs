@@ -555,6 +555,7 @@ namespace SYRETIX
             this.button7.TabIndex = 119;
             this.button7.Text = "Reg. Compras";
             this.button7.UseVisualStyleBackColor = true;
+            this.button7.Visible = false;
             this.button7.Click += new EventHandler(this.button7_Click);
             // 
             // ID_Label

@@ -253,6 +253,7 @@ namespace SYRETIX
             label16.Left = 3000;
             pa_Transfer.Left = 3000;
             button5.Left = 3000;
+            button7.Left = 3000;
 
             { // ACTUALIZAR LISTAS DE PRODUCTOS
                 Principal Ac = new Principal();
