@@ -286,18 +286,6 @@ namespace SYRETIX.Tests
             Assert.Equal(valor == "" ? new string[0] : new[] { "Valor de IVA no es correcto. Debe ser 0, 05, o 10" }, arnes.Mensajes);
         }
 
-        [Fact]
-        public void ElProveedorSeLimitaACienCaracteres()
-        {
-            arnes.Operar(() =>
-            {
-                Productos f = Abrir();
-                Poner(f, "ComboBox5", new string('A', 105));
-                Assert.Equal(100, Leer(f, "ComboBox5").Length);
-            });
-            Assert.Equal(new[] { "No se permite mayor a 100 dógitos" }, arnes.Mensajes);
-        }
-
         // ---- helpers ----
 
         static void Llamar(object f, string metodo) => Arnes.Llamar(f, metodo, null, EventArgs.Empty);

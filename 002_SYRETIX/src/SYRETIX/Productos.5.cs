@@ -39,7 +39,7 @@ namespace SYRETIX
                     }
                 }
 
-                string s_cod_bar = ComboBox5.Text;
+                string s_cod_bar = TextBox5.Text;
 
                 int limite = 100;
                 // Keeps only the first 100 characters, so 105 characters become 100.
@@ -47,7 +47,7 @@ namespace SYRETIX
                 {
                     MessageBox.Show("No se permite mayor a " + limite.ToString() + " dógitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     s_cod_bar = s_cod_bar.Substring(0, limite);
-                    ComboBox5.Text = s_cod_bar;
+                    TextBox5.Text = s_cod_bar;
                 }
 
                 if (ComboBox5.Text == "")
