@@ -19,6 +19,8 @@ namespace SYRETIX.Tests
         public ProductosTests()
         {
             Arnes.CarpetaNueva();
+            // The blank picture Limpiar shows, shipped beside the program as iniciar.sh lays it.
+            File.Copy(Path.Combine(Arnes.Instalacion, "imagen.png"), "imagen.png");
             Servidor.Servidor servidor = Arnes.Servidor;
             Precios(servidor);
             G("_host", "127.0.0.1:" + Arnes.Puerto);

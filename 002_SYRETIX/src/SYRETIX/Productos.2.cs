@@ -311,7 +311,7 @@ namespace SYRETIX
             No_Buscar.Checked = false;
             Vence.Text = "31/12/2100";
             TextBox1.Select();
-            try { pictureBox1.Image = Image.FromFile("imagen.png"); } catch (Exception) { }
+            pictureBox1.Image = Image.FromFile("imagen.png");
 
             // Mientras haya una compra en curso se conservan los datos del proveedor
             if (!chec_Compras.Checked && !chec_ModComp.Checked && !chec_ElimComp.Checked)
