@@ -75,6 +75,8 @@ namespace SYRETIX.Tests
         public void UnIngresoSeGuardaAvisaPorWhatsAppYDaElReciboConElMontoEnLetras()
         {
             Preparar();
+            // The receipt loads arial.ttf from the working folder; iniciar.sh lays DejaVu's there.
+            File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", "arial.ttf");
             long antes = Ingresos();
             Arnes arnes = Registrar(f => ((RadioButton)Arnes.Campo(f, "ChecCajaChica")).Checked = true);
 

@@ -49,6 +49,7 @@ namespace SYRETIX
             doc.Add(new Paragraph(" "));
 
             pdfContentByte.SetColorFill(BaseColor.Black);
+            pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", true), 12);
 
 
             NumLet a = new NumLet();

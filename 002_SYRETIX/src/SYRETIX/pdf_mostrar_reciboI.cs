@@ -58,6 +58,9 @@ namespace SYRETIX
             //aki poblado -------------------------------------------------------------
 
             canvas.SetColorFill(iTextSharp.text.BaseColor.Black);
+            // This font only affects text drawn directly on the canvas; the table cells below use
+            // iTextSharp's default font.
+            canvas.SetFontAndSize(iTextSharp.text.pdf.BaseFont.CreateFont("arial.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, true), 12);
 
 
             var NumLet = new SYRETIX.NumLet();
