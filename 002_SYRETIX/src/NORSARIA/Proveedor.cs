@@ -282,8 +282,8 @@ namespace NORSARIA
                     Cursor = Cursors.WaitCursor;
                     HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/proveedor_eliminar.php");
                     httpWebRequest.Method = "POST";
-                    // Sends label_id, the id the guard above checked.
-                    byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", label_id.Text));
+                    // Sends id_prov, which the timer sets together with label_id.
+                    byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", id_prov));
                     httpWebRequest.ContentType = "application/x-www-form-urlencoded";
                     httpWebRequest.ContentLength = bytes.Length;
                     Stream requestStream = httpWebRequest.GetRequestStream();
