@@ -80,6 +80,13 @@ namespace SYRETIX.Tests
             Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
         }
 
+        /// <summary>Picks the client from the client list (DataG3), which gives its id (a credit sale needs it).</summary>
+        static void ElegirCliente(Ventas v)
+        {
+            Arnes.Llamar(v, "MostrarLista", "FERRETERIA GOMEZ▲4567890-1▲LUQUE▲0982111222▲78");
+            Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
+        }
+
         static void Cobrar(Ventas v, string entrega)
         {
             K(v, "Entrega_text").Text = entrega;
@@ -263,7 +270,7 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "101", "2");
-                K(v, "RUC_TBox").Text = "4567890-1";
+                ElegirCliente(v);
                 Tildar(v, "checCred_o_Cont");
                 Tildar(v, "checCon_pag");
                 Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
@@ -330,7 +337,7 @@ namespace SYRETIX.Tests
             {
                 Listar(v, "101", "2");
                 Listar(v, "103", "1");
-                K(v, "RUC_TBox").Text = "4567890-1";
+                ElegirCliente(v);
                 Arnes.Llamar(v, "button3_Click", K(v, "button3"), EventArgs.Empty);
                 enEspera = ((DataGridView)K(v, "DataG1")).Rows.Count + "|" + K(v, "RAZON_TBox").Text + "|" + K(v, "Espera_lab").Text;
                 Arnes.Llamar(v, "button3_Click", K(v, "button3"), EventArgs.Empty);

@@ -979,8 +979,6 @@ namespace SYRETIX
 						// The client code is left-padded with zeros to 5 characters, e.g. "42"
 						// becomes "00042".
 						Global.FE_CodCliente = campo[6].ToUpper().PadLeft(5, '0');
-						// The client's code is its id, which a credit sale needs.
-						ID_CLIENTE_LB.Text = campo[6];
 						Global.FE_EntidadGobierno = (campo.Length > 7 && campo[7].Trim().ToUpper() == "SI") ? "SI" : "NO";
 					}
 					else
