@@ -14,12 +14,18 @@ namespace SYRETIX
 {
     public static class Ticket_LPT
     {
-        // kernel32's CreateFile does not exist under Mono: the port name ("LPT1:", "COM1:") is opened
-        // as a file in the working folder, as Windows paths become file names here, and each ticket
-        // goes at its end, as a printer takes one after another. Mono's FileStream over the handle
-        // does not close it (the handle goes with the garbage), so the file stays open to readers.
-        internal static SafeFileHandle CreateFile(string lpFileName, FileAccess dwDesiredAccess, uint dwShareMode, IntPtr lpSecurityAttributes, FileMode dwCreationDisposition, uint dwFlagsAndAttributes, IntPtr hTemplateFile)
+        [DllImport("kernel32.dll", SetLastError = true)]
+        static extern SafeFileHandle CreateFile(string lpFileName, FileAccess dwDesiredAccess, uint dwShareMode, IntPtr lpSecurityAttributes, FileMode dwCreationDisposition, uint dwFlagsAndAttributes, IntPtr hTemplateFile);
+
+        // On Windows the port ("LPT1:", "COM1:") opens through kernel32's CreateFile (FileStream
+        // refuses device names). Mono has no kernel32: there the port name is opened as the file in
+        // the working folder that stands for the printer, and each ticket goes at its end, as a
+        // printer takes one after another. Mono's FileStream over the handle does not close it (the
+        // handle goes with the garbage), so the file stays open to readers.
+        internal static SafeFileHandle AbrirPuerto(string lpFileName, FileAccess dwDesiredAccess, uint dwShareMode, IntPtr lpSecurityAttributes, FileMode dwCreationDisposition, uint dwFlagsAndAttributes, IntPtr hTemplateFile)
         {
+            if (Type.GetType("Mono.Runtime") == null)
+                return CreateFile(lpFileName, dwDesiredAccess, dwShareMode, lpSecurityAttributes, dwCreationDisposition, dwFlagsAndAttributes, hTemplateFile);
             FileStream puerto = new FileStream(lpFileName, FileMode.Append, dwDesiredAccess, FileShare.ReadWrite);
             GC.SuppressFinalize(puerto);
             return puerto.SafeFileHandle;
@@ -450,7 +456,7 @@ namespace SYRETIX
                         // The port name gets ":" appended, as in "LPT1:". Share mode 0 asks for
                         // exclusive access. A failed open returns an invalid handle rather than
                         // throwing, so sese stays false.
-                        SafeFileHandle handle = CreateFile(Global.Puerto_Ticket + ":",
+                        SafeFileHandle handle = AbrirPuerto(Global.Puerto_Ticket + ":",
                             FileAccess.Write, 0, IntPtr.Zero, FileMode.OpenOrCreate, 0, IntPtr.Zero);
                         if (!handle.IsInvalid)
                         {
@@ -478,7 +484,7 @@ namespace SYRETIX
 
                             content = Encoding.ASCII.GetBytes(VOU1);
 
-                            SafeFileHandle handle = CreateFile(Global.Puerto_Ticket + ":",
+                            SafeFileHandle handle = AbrirPuerto(Global.Puerto_Ticket + ":",
                                 FileAccess.Write, 0, IntPtr.Zero, FileMode.OpenOrCreate, 0, IntPtr.Zero);
                             if (!handle.IsInvalid)
                             {

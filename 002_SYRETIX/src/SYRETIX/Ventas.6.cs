@@ -35,7 +35,7 @@ namespace SYRETIX
 		double valorMoneda4 => Global.valorMoneda4;
 
 		static SafeFileHandle CreateFile(string lpFileName, FileAccess dwDesiredAccess, uint dwShareMode, IntPtr lpSecurityAttributes, FileMode dwCreationDisposition, uint dwFlagsAndAttributes, IntPtr hTemplateFile)
-			=> Ticket_LPT.CreateFile(lpFileName, dwDesiredAccess, dwShareMode, lpSecurityAttributes, dwCreationDisposition, dwFlagsAndAttributes, hTemplateFile);
+			=> Ticket_LPT.AbrirPuerto(lpFileName, dwDesiredAccess, dwShareMode, lpSecurityAttributes, dwCreationDisposition, dwFlagsAndAttributes, hTemplateFile);
 
 		private void Ventas_Load(object sender, EventArgs e)
 		{
