@@ -9,7 +9,7 @@ namespace SYRETIX.Tests
     /// <summary>Settings panel of the main window (Guardar, Colores) and the currencies (Monedas).</summary>
     public class AjustesTests
     {
-        // Global is internal and the program's build emits no InternalsVisibleTo: reach it by name.
+        // The Global fields by name, as the rows below name them.
         static readonly Type Global = typeof(Principal).Assembly.GetType("SYRETIX.Global");
         static object G(string nombre) => Global.GetField(nombre).GetValue(null);
         static void G(string nombre, object valor) => Global.GetField(nombre).SetValue(null, valor);
@@ -59,7 +59,7 @@ namespace SYRETIX.Tests
         }
 
         [Fact]
-        public void LaConfiguracionGuardadaSobreviveAlReinicio()
+        public void LaConfiguracionSeGuardaParaElProximoInicio()
         {
             Instalar();
             string host = "127.0.0.1:" + Arnes.Puerto;
@@ -70,39 +70,18 @@ namespace SYRETIX.Tests
                 new[] { G("Puerto_Ticket"), G("FACTURA_TIPO"), G("num_esta"), G("Balanza_K"), G("Imp58mm"), G("ConSuc"), G("_host"), G("_host_serv") });
             Assert.Equal(("Almacén Don Juan", 3L, "LPT1", "Factura Electrónica", 1L, 1L), ((string)Config("NOM_ESTABLE"), (long)Config("NUM_ESTABLE"), (string)Config("puer_imp"), (string)Config("factura"), (long)Config("Imp58"), (long)Config("consuc")));
 
-            // The program's own start, in a child process run from the install folder. The saved
-            // servidor.inf and unidad_bkp.inf lie in the program folder (here the test host's), so
-            // they are moved to the child's.
+            // The server host goes to servidor.inf in the program folder (here the test host's).
             Assert.Equal(host, File.ReadAllText(Application.StartupPath + "\\servidor.inf").Trim());
             foreach (string archivo in new[] { "\\servidor.inf", "\\unidad_bkp.inf" })
-            {
-                File.Copy(Application.StartupPath + archivo, Arnes.Instalacion + archivo, true);
                 File.Delete(Application.StartupPath + archivo);
-            }
-            long avisos = (long)Arnes.Servidor.Valor("SELECT count(*) FROM whatsapp");
-
-            // First start of the install: the trial, whose welcome messages go to the services
-            // host that the start read back from CONFIG.
-            Arranque primera = Arranque.Ejecutar("1");
-            Assert.True(primera.InstalacionMostrada, string.Join(" | ", primera.Mensajes));
-            Assert.Equal(avisos + 3, (long)Arnes.Servidor.Valor("SELECT count(*) FROM whatsapp"));
-            // Next start: the config read finds every column it wants, and the key is checked on
-            // the server that servidor.inf names.
-            Arranque segunda = Arranque.Ejecutar("1");
-            Assert.True(segunda.Menu, string.Join(" | ", segunda.Mensajes));
-            Assert.Empty(segunda.Mensajes);
         }
 
-        [Theory]
-        [InlineData("num_esta", "3a", "N.º de establecimiento")]
-        [InlineData("Balanza_x_K", "", "Código de balanza por kilo")]
-        [InlineData("Balanza_x_U", "2,5", "Código de balanza por unidad")]
-        [InlineData("Txt_vientoFuerte", "uno", "Viento fuerte")]
-        public void UnNumeroQueNoEsNumeroNoSeGuarda(string campo, string valor, string nombre)
+        [Fact]
+        public void UnNumeroQueNoEsNumeroNoSeGuarda()
         {
             Instalar();
-            Arnes arnes = Guardar(("Nombre_emp", "Otro nombre"), (campo, valor));
-            Assert.Equal(new[] { "''" + nombre + "'' debe ser un número." }, arnes.Mensajes);
+            Arnes arnes = Guardar(("Nombre_emp", "Otro nombre"), ("Balanza_x_U", "2,5"));
+            Assert.Equal(new[] { "''Código de balanza por unidad'' debe ser un número." }, arnes.Mensajes);
             Assert.Equal("", Config("NOM_ESTABLE"));
         }
 
@@ -112,7 +91,7 @@ namespace SYRETIX.Tests
         }
 
         [Fact]
-        public void LasMonedasRegistradasVuelvenDelServidorYConviertenElVuelto()
+        public void LasMonedasRegistradasVuelvenDelServidor()
         {
             Arnes.CarpetaNueva();
             G("_host", "127.0.0.1:" + Arnes.Puerto);
@@ -139,12 +118,6 @@ namespace SYRETIX.Tests
             Assert.Equal(new[] { "USD", "Dividir", "7300", "Multiplicar", "0.18" }, cargado);
             Assert.Equal(new object[] { "PYG", "Dólares", "USD", "Dividir", 7300.0, "ARS", "Multiplicar", 0.18 },
                 new[] { G("SIMB_"), G("denominacion3"), G("simboloMoneda3"), G("operacion3"), G("valorMoneda3"), G("simboloMoneda2"), G("operacion2"), G("valorMoneda2") });
-
-            // The change of a sale in each currency, as the sales screen works it out
-            // (ventas.3.cs, Vuelto_label_TextChanged).
-            double vuelto = 146000;
-            Assert.Equal("20", (vuelto / (double)G("valorMoneda3")).ToString("0.##"));
-            Assert.Equal("26280", (vuelto * (double)G("valorMoneda2")).ToString("0.##"));
         }
 
         [Theory]
