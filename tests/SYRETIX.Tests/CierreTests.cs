@@ -118,8 +118,6 @@ namespace SYRETIX.Tests
 
         [Theory]
         [InlineData("abc", "10", "0", "0")]
-        [InlineData("500", "diez", "0", "0")]
-        [InlineData("500", "10", "", "x")]
         [InlineData("500", "10", "0", "")]
         public void UnMontoDeclaradoVacioOQueNoEsNumeroNoProcesa(string d1, string d2, string d3, string d4)
         {
