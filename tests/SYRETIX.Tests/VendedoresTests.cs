@@ -111,7 +111,7 @@ namespace SYRETIX.Tests
                     VALUES (last_insert_rowid(), @p2, @p3, @p4, @p5, @p6)", v);
             }
             Global.comision_sobre = comisionSobre;
-            IngresosTests.Operar(() =>
+            new Arnes().Operar(() =>
             {
                 Vendedores f = new Vendedores();
                 f.Show();
