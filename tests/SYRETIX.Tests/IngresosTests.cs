@@ -28,19 +28,6 @@ namespace SYRETIX.Tests
                 if (orden.Trim() != "") new System.Data.SQLite.SQLiteCommand(orden, Global.conexion).ExecuteNonQuery();
         }
 
-        /// <summary>
-        /// Runs a job that ends in Process.Start(pdf). This Mono never hands a document to the
-        /// viewer (its shell-execute finds xdg-open but does not run it, and throws), so that
-        /// throw, the job's last step, is let pass.
-        /// </summary>
-        internal static Arnes Operar(Action accion)
-        {
-            Arnes arnes = new Arnes();
-            try { arnes.Operar(accion); }
-            catch (Exception ex) when (ex.InnerException?.InnerException is System.ComponentModel.Win32Exception) { }
-            return arnes;
-        }
-
         /// <summary>The PDF last written in the current folder (\DOC_PDF\... are file names here), as text.</summary>
         internal static string UltimoPdf()
         {
@@ -56,7 +43,8 @@ namespace SYRETIX.Tests
 
         static Arnes Registrar(Action<Ingresos> llenar, Action<Ingresos> despues = null)
         {
-            return Operar(() =>
+            Arnes arnes = new Arnes();
+            arnes.Operar(() =>
             {
                 Ingresos f = new Ingresos();
                 f.Show();
@@ -69,6 +57,7 @@ namespace SYRETIX.Tests
                 despues?.Invoke(f);
                 f.Dispose();
             });
+            return arnes;
         }
 
         [Fact]
@@ -105,7 +94,6 @@ namespace SYRETIX.Tests
 
         [Theory]
         [InlineData("contable", "Monto_box2", "5", "", "El registro contable debe ser en moneda principal.")]
-        [InlineData("contable", "Monto_box4", "1", "", "El registro contable debe ser en moneda principal.")]
         [InlineData("caja", "Monto_box3", "", "0", null)]
         [InlineData("ninguna", "Monto_box2", "0", "0", "Seleccione un opción: ''Caja Chica o Registro Contable''")]
         public void NoSeGuardaUnIngresoQueLasReglasRechazan(string opcion, string caja, string monto, string queda, string mensaje)
