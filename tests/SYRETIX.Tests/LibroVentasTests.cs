@@ -28,7 +28,7 @@ namespace SYRETIX.Tests
             Global.ubicacion = Global.NUM_caja = "911";
             foreach (string orden in File.ReadAllText(Path.Combine(Arnes.Instalacion, "ecvlocal.sql")).Replace("<NNN>", "911").Split(';'))
                 if (orden.Trim() != "") try { new SQLiteCommand(orden, Global.conexion).ExecuteNonQuery(); } catch (SQLiteException) { }
-            new SQLiteCommand("INSERT INTO CONFIG911 (PEAHA, NUM_FACT) VALUES ('x', 5)", Global.conexion).ExecuteNonQuery();
+            new SQLiteCommand("INSERT INTO CONFIG911 (NUM_FACT) VALUES (5)", Global.conexion).ExecuteNonQuery();
             Global._host = "127.0.0.1:" + Arnes.Puerto;
             Global.USUARIO_SIST = usuario;
             Global.version = "2";
