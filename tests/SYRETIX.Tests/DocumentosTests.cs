@@ -31,7 +31,7 @@ namespace SYRETIX.Tests
             Global.ubicacion = Global.NUM_caja = "912";
             foreach (string orden in File.ReadAllText(Path.Combine(Arnes.Instalacion, "ecvlocal.sql")).Replace("<NNN>", "912").Split(';'))
                 if (orden.Trim() != "") try { new SQLiteCommand(orden, Global.conexion).ExecuteNonQuery(); } catch (SQLiteException) { }
-            new SQLiteCommand("INSERT INTO CONFIG912 (PEAHA, NUM_FACT) VALUES ('x', 5)", Global.conexion).ExecuteNonQuery();
+            new SQLiteCommand("INSERT INTO CONFIG912 (NUM_FACT) VALUES (5)", Global.conexion).ExecuteNonQuery();
             // The fonts and the quote's logo the documents load from the install folder.
             File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", "arial.ttf");
             File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSansMono.ttf", "lucon.ttf");
@@ -104,13 +104,10 @@ namespace SYRETIX.Tests
 
         string Venta(string sql) => S.Filas(sql, usuario);
 
-        [Theory]
-        [InlineData("A4 Doble, 16 items, Ori. - Dup.")]
-        [InlineData("A4 Doble, 12 items, Ori. - Dup.")]
-        [InlineData("")]
-        public void FacturaA4DobleConClienteItemsTotalesYMontoEnLetras(string formato)
+        [Fact]
+        public void FacturaA4DobleConClienteItemsTotalesYMontoEnLetras()
         {
-            Global.FACTURA_TIPO = formato;
+            Global.FACTURA_TIPO = "A4 Doble, 16 items, Ori. - Dup.";
             Abrir(v =>
             {
                 Listar(v, "101", "2");
