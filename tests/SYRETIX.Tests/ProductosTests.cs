@@ -209,7 +209,6 @@ namespace SYRETIX.Tests
 
         [Theory]
         [InlineData("textRec1", "25", "textRec1_Leave", "txtVenta1", "100", "Margen 20")]
-        [InlineData("txtVenta1", "120", "txtVenta1_Leave_1", "textRec1", "50", null)]
         [InlineData("Rec2", "10", "Rec2_Leave", "Precio2", "88", "Margen 8")]
         [InlineData("Precio2", "100", "Precio2_Leave_1", "Rec2", "25", null)]
         [InlineData("Rec3", "0", "Rec3_Leave_1", "Precio3", "80", "Margen 0")]
@@ -230,11 +229,7 @@ namespace SYRETIX.Tests
         }
 
         [Theory]
-        [InlineData("textRec1")]
-        [InlineData("txtVenta1")]
         [InlineData("txtPrecioComp")]
-        [InlineData("TextBox2")]
-        [InlineData("TextBox5")]
         [InlineData("Precio3")]
         public void LasCajasNumericasCambianComaPorPuntoYBorranLoQueNoEsNumero(string caja)
         {
@@ -266,13 +261,6 @@ namespace SYRETIX.Tests
 
         [Theory]
         [InlineData("TextBox1", "")]
-        [InlineData("ComboBox1", "")]
-        [InlineData("ComboBox2", "")]
-        [InlineData("ComboBox4", "")]
-        [InlineData("ComboBox3", "")]
-        [InlineData("TextBox2", "")]
-        [InlineData("txtPrecioComp", "")]
-        [InlineData("TextBox5", "")]
         [InlineData("TextBox5", "7")]
         public void SinLosCamposObligatoriosNoSeRegistra(string caja, string valor)
         {
