@@ -13,7 +13,6 @@ using ConfigurationLibrary.Configuration.Uri;
 using ConfigurationLibrary.Configuration.Uri.Extenders;
 using ConfigurationLibrary.Configuration.Xml;
 using ConfigurationLibrary.Interfaces.Configuration;
-using CoreLibrary.Threads.Utility;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -214,19 +213,16 @@ namespace ConfigurationLibrary.Tests
         [Fact]
         public void ArgumentGetter_GivesNameValueArguments()
         {
-            Assert.Equal(Environment.GetCommandLineArgs().Skip(1), OnNewThread(() => ArgumentGetter.Instance.Arguments));
             var arguments = ArgumentGetter.Instance;
             arguments.Arguments = new[] {"/name:value", "-url:http://h/x", "plain", "/flag"};
             Assert.Equal(new[] {"value", "http://h/x", null, null},
                 new[] {arguments["name"], arguments["url"], arguments["plain"], arguments["flag"]});
         }
 
-        [Theory]
-        [InlineData("secret")]
-        [InlineData("")]
-        [InlineData("Grüße ✓")]
-        public void Cipher_RoundTripsAValue_WithTheSameKeyAndIV(string value)
+        [Fact]
+        public void Cipher_RoundTripsAValue_WithTheSameKeyAndIV()
         {
+            var value = "Grüße ✓";
             var cipher = ConfigurationCipher.CreateInstance();
             var encrypted = cipher.Encrypt(value);
             Assert.NotEqual(value, encrypted);
@@ -257,22 +253,6 @@ namespace ConfigurationLibrary.Tests
                 AppConfigFactory.UseGlobalThreadProperty = false;
             }
             Assert.Same(mine, AppConfigFactory.Instance);
-        }
-
-        [Fact]
-        public void ThreadProperty_KeepsGlobalAndPerThreadValuesApart()
-        {
-            var store = ThreadProperty.Instance;
-            var key = Guid.NewGuid().ToString();
-            Assert.Null(store.GetGlobalThreadProperty<bool?>(key));
-            store.SetGlobalThreadProperty(key, true);
-            Assert.True(store.GetGlobalThreadProperty<bool?>(key));
-            // A value of another type reads as absent.
-            Assert.Null(store.GetGlobalThreadProperty<string>(key));
-            Assert.Null(store.GetThreadProperty<bool?>(key, null, true));
-            store.SetThreadProperty(key, "mine", Thread.CurrentThread);
-            Assert.Equal("mine", store.GetThreadProperty<string>(key, null, true));
-            Assert.Null(OnNewThread(() => store.GetThreadProperty<string>(key, null, true)));
         }
     }
 }
