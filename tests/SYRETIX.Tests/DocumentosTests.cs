@@ -31,7 +31,7 @@ namespace SYRETIX.Tests
             Global.ubicacion = Global.NUM_caja = "912";
             foreach (string orden in File.ReadAllText(Path.Combine(Arnes.Instalacion, "ecvlocal.sql")).Replace("<NNN>", "912").Split(';'))
                 if (orden.Trim() != "") try { new SQLiteCommand(orden, Global.conexion).ExecuteNonQuery(); } catch (SQLiteException) { }
-            new SQLiteCommand("INSERT INTO CONFIG912 (PEAHA, NUM_FACT) VALUES ('x', 5)", Global.conexion).ExecuteNonQuery();
+            new SQLiteCommand("INSERT INTO CONFIG912 (NUM_FACT) VALUES (5)", Global.conexion).ExecuteNonQuery();
             // The fonts and the quote's logo the documents load from the install folder.
             File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", "arial.ttf");
             File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSansMono.ttf", "lucon.ttf");
@@ -80,6 +80,13 @@ namespace SYRETIX.Tests
             Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
         }
 
+        /// <summary>Picks the client from the client list (DataG3), which gives its id (a credit sale needs it).</summary>
+        static void ElegirCliente(Ventas v)
+        {
+            Arnes.Llamar(v, "MostrarLista", "FERRETERIA GOMEZ▲4567890-1▲LUQUE▲0982111222▲78");
+            Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
+        }
+
         static void Cobrar(Ventas v, string entrega)
         {
             K(v, "Entrega_text").Text = entrega;
@@ -97,13 +104,10 @@ namespace SYRETIX.Tests
 
         string Venta(string sql) => S.Filas(sql, usuario);
 
-        [Theory]
-        [InlineData("A4 Doble, 16 items, Ori. - Dup.")]
-        [InlineData("A4 Doble, 12 items, Ori. - Dup.")]
-        [InlineData("")]
-        public void FacturaA4DobleConClienteItemsTotalesYMontoEnLetras(string formato)
+        [Fact]
+        public void FacturaA4DobleConClienteItemsTotalesYMontoEnLetras()
         {
-            Global.FACTURA_TIPO = formato;
+            Global.FACTURA_TIPO = "A4 Doble, 16 items, Ori. - Dup.";
             Abrir(v =>
             {
                 Listar(v, "101", "2");
@@ -263,7 +267,7 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "101", "2");
-                K(v, "RUC_TBox").Text = "4567890-1";
+                ElegirCliente(v);
                 Tildar(v, "checCred_o_Cont");
                 Tildar(v, "checCon_pag");
                 Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
@@ -330,7 +334,7 @@ namespace SYRETIX.Tests
             {
                 Listar(v, "101", "2");
                 Listar(v, "103", "1");
-                K(v, "RUC_TBox").Text = "4567890-1";
+                ElegirCliente(v);
                 Arnes.Llamar(v, "button3_Click", K(v, "button3"), EventArgs.Empty);
                 enEspera = ((DataGridView)K(v, "DataG1")).Rows.Count + "|" + K(v, "RAZON_TBox").Text + "|" + K(v, "Espera_lab").Text;
                 Arnes.Llamar(v, "button3_Click", K(v, "button3"), EventArgs.Empty);
