@@ -188,7 +188,7 @@ namespace SYRETIX.Tests
             });
             Assert.Equal(usuario + "▲" + id, Ventas_("SELECT vendedor, id_vendedor FROM ventas WHERE usuario=@p0"));
             Assert.Contains("VENDEDOR:" + usuario, File.ReadAllText("LPT1:"));
-            IngresosTests.Operar(() =>
+            new Arnes().Operar(() =>
             {
                 Vendedores f = new Vendedores();
                 f.Show();
