@@ -56,7 +56,10 @@ namespace CustomControls.RJControls
             textBox1.TextChanged += (s, e) => { if (!mostrandoPlaceholder) _TextChanged?.Invoke(this, e); };
             textBox1.Click += (s, e) => OnClick(e);
             textBox1.MouseClick += (s, e) => OnMouseClick(e);
-            textBox1.Enter += (s, e) => QuitarPlaceholder();
+            // On GotFocus, not Enter: the focus coming back to the box (after a message box,
+            // through OnGotFocus) raises no Enter, and a placeholder put while it was away would
+            // stay under the typed text.
+            textBox1.GotFocus += (s, e) => QuitarPlaceholder();
             textBox1.Leave += (s, e) => PonerPlaceholder();
             textBox1.KeyDown += (s, e) => OnKeyDown(e);
             textBox1.KeyPress += (s, e) => OnKeyPress(e);

@@ -25,19 +25,19 @@ namespace SYRETIX.Tests
         }
 
         [Fact]
-        public void UnaClaveEquivocadaNoAbreElMenu()
+        public void LaClaveBuenaTrasUnaEquivocadaAbreElMenu()
         {
             Arnes.CarpetaNueva();
             Arranque.Ejecutar("1");
-            Arranque otra = Arranque.Ejecutar("7");
-            Assert.False(otra.Menu);
+            Arranque otra = Arranque.Ejecutar("7", "1");
+            Assert.True(otra.Menu);
             Assert.Equal(new[] { "Clave de acceso incorrecta." }, otra.Mensajes);
         }
     }
 
     /// <summary>
     /// A start of the program: SYRETIX.Tests.exe, run from the install folder, runs SYRETIX.exe's
-    /// own Main in a domain of its own, fills in the Instalacion form and types the access key in
+    /// own Main in a domain of its own, fills in the Instalacion form and types the access keys in
     /// the main window, then prints what it saw.
     /// </summary>
     public class Arranque : MarshalByRefObject
@@ -46,10 +46,10 @@ namespace SYRETIX.Tests
         public bool InstalacionMostrada;
         public bool Menu;
 
-        public static Arranque Ejecutar(string clave)
+        public static Arranque Ejecutar(params string[] claves)
         {
             _ = Arnes.Servidor;
-            var inicio = new ProcessStartInfo("mono", Arnes.Instalacion + "/SYRETIX.Tests.exe " + clave)
+            var inicio = new ProcessStartInfo("mono", Arnes.Instalacion + "/SYRETIX.Tests.exe " + string.Join(" ", claves))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -74,14 +74,14 @@ namespace SYRETIX.Tests
         {
             AppDomain dominio = AppDomain.CreateDomain("SYRETIX", null, new AppDomainSetup { ApplicationBase = Application.StartupPath });
             Arranque arranque = (Arranque)dominio.CreateInstanceFromAndUnwrap(typeof(Arranque).Assembly.Location, typeof(Arranque).FullName);
-            arranque.Iniciar(args[0]);
+            arranque.Iniciar(args);
             if (arranque.InstalacionMostrada) Console.WriteLine("INSTALACION");
             if (arranque.Menu) Console.WriteLine("MENU");
             foreach (string mensaje in arranque.Mensajes) Console.WriteLine(mensaje.Replace("\n", "\u2028"));
             Environment.Exit(0);
         }
 
-        public void Iniciar(string clave)
+        public void Iniciar(string[] claves)
         {
             bool escrita = false;
             Arnes arnes = new Arnes();
@@ -98,9 +98,15 @@ namespace SYRETIX.Tests
                 else if (f.GetType().Name == "Principal" && f.Visible && !escrita && Application.OpenForms.Count == 1)
                 {
                     escrita = true;
-                    object caja = Arnes.Campo(f, "TextBox1");
-                    caja.GetType().GetProperty("Texts").SetValue(caja, clave);
-                    Arnes.Llamar(f, "Comenzar_Click", null, EventArgs.Empty);
+                    // Each key is typed into the box as a user types it, a later one after the
+                    // refusal of the one before.
+                    Control caja = ((Control)Arnes.Campo(f, "TextBox1")).Controls[0];
+                    foreach (string clave in claves)
+                    {
+                        caja.Focus();
+                        caja.Text = clave;
+                        Arnes.Llamar(f, "Comenzar_Click", null, EventArgs.Empty);
+                    }
                     Menu = ((Label)Arnes.Campo(f, "Boton4")).Visible;
                     f.BeginInvoke((Action)f.Close);
                 }
