@@ -13,11 +13,14 @@ namespace SYRETIX.Tests
         public void InstalacionNuevaDaPruebaYLaClaveUnoAbreElMenu()
         {
             Arnes.CarpetaNueva();
+            long avisos = (long)Arnes.Servidor.Valor("SELECT count(*) FROM whatsapp");
             Arranque primera = Arranque.Ejecutar("1");
             Assert.Contains(primera.Mensajes, m => m.Contains("LA CLAVE DE ACCESO ES ''1''"));
             Assert.Contains(primera.Mensajes, m => m.Contains("POR FAVOR EJECUTE DE NUEVO"));
             Assert.True(primera.InstalacionMostrada);
             Assert.False(primera.Menu);
+            // Instalacion's three notices reach the gateway at the services host the first start set.
+            Assert.Equal(avisos + 3, (long)Arnes.Servidor.Valor("SELECT count(*) FROM whatsapp"));
 
             Arranque segunda = Arranque.Ejecutar("1");
             Assert.True(segunda.Menu, string.Join(" | ", segunda.Mensajes));

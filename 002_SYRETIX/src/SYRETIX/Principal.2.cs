@@ -753,6 +753,7 @@ namespace SYRETIX
                 writer1.WriteLine("localhost:8887");
                 writer1.Close();
                 Global._host = "localhost:8887";
+                Global._host_serv = "localhost:8887";
 
                 direc1 = System.Windows.Forms.Application.StartupPath + "\\unidad_bkp.inf";
                 writer1 = new System.IO.StreamWriter(direc1);
