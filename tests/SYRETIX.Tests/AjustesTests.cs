@@ -93,6 +93,26 @@ namespace SYRETIX.Tests
             Assert.Empty(segunda.Mensajes);
         }
 
+        [Fact]
+        public void ProbarWhatsAppEnviaAlIdYTelefonoDelPanelYConfigurarFacturaElectronicaLaAbre()
+        {
+            Instalar();
+            G("_host_serv", "127.0.0.1:" + Arnes.Puerto);
+            bool abierta = false;
+            new Arnes().Operar(() =>
+            {
+                Principal principal = new Principal();
+                Arnes.Llamar(principal, "iconos");
+                ((Control)Arnes.Campo(principal, "Txt_ID_Whats")).Text = "ID_TIENDA";
+                ((Control)Arnes.Campo(principal, "Txt_Tel_Whats")).Text = "595981000111";
+                Arnes.Llamar(Arnes.Campo(principal, "button6"), "OnClick", EventArgs.Empty);
+                Arnes.Llamar(Arnes.Campo(principal, "button5"), "OnClick", EventArgs.Empty);
+                foreach (Form f in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OfType<NORSARIA.FactElectr_Conf>(Application.OpenForms))) { abierta = true; f.Close(); }
+            });
+            Assert.Equal("ID_TIENDA▲595981000111", Arnes.Servidor.Filas("SELECT instancia, telefono FROM whatsapp ORDER BY id DESC LIMIT 1"));
+            Assert.True(abierta);
+        }
+
         [Theory]
         [InlineData("num_esta", "3a", "N.º de establecimiento")]
         [InlineData("Balanza_x_K", "", "Código de balanza por kilo")]

@@ -116,6 +116,8 @@ namespace SYRETIX
             TextBox1.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Comenzar_Click(s, e); };
             BTN_PV1.Click += (s, e) => Licencia_10_diasV1();
             Btn_Conf_Presu.Click += (s, e) => new Presu_Conf().ShowDialog();
+            button5.Click += (s, e) => new NORSARIA.FactElectr_Conf().Show();
+            button6.Click += (s, e) => EnviarWhatsApp(Txt_ID_Whats.Text, "*Prueba de WhatsApp*\nCaja " + Label3.Text, Txt_Tel_Whats.Text);
             Cerrar.Click += (s, e) => Application.Exit();
             Minim.Click += (s, e) => WindowState = FormWindowState.Minimized;
             Restau.Click += (s, e) => WindowState = WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
