@@ -157,6 +157,29 @@ namespace SYRETIX.Tests
             Assert.Matches("TOTAL FACTURADO:\\s+[0-9,]+\\s+Gs\\.", pdf);
         }
 
+        [Fact]
+        public void DobleClicEnUnaFilaMuestraElDetalleDeEsaFactura()
+        {
+            string num = null, detalle = null;
+            arnes.Operar(() =>
+            {
+                Cultura();
+                VenderConFactura();
+                Libro((lv, g) =>
+                {
+                    num = Fila(g, g.Rows.Count - 1, "NumFact");
+                    Arnes.Llamar(g, "OnCellDoubleClick", new DataGridViewCellEventArgs(2, g.Rows.Count - 1));
+                });
+            }, f =>
+            {
+                if (!(f is FacturaDetalleForm)) return;
+                DataGridView d = (DataGridView)Arnes.Campo(f, "dgv");
+                detalle = ((Label)Arnes.Campo(f, "lblNumFact")).Text + "|" + Fila(d, 0, "Codigo", "Desc", "Cant", "Iva", "TotalL") + "|" + Fila(d, 1, "Desc", "Iva", "TotalL") + "|" + ((Label)Arnes.Campo(f, "lblTotal")).Text;
+                f.Close();
+            });
+            Assert.Equal("Factura N° " + num + "|0000101|YERBA MATE 500G|1|10%|12,000|AZUCAR 1KG|5%|6,300|18,300", detalle);
+        }
+
         [Theory]
         [InlineData("Error en el precio", "Cancelado", "1", "cancelado")]
         [InlineData(" abc ", "Activo", "0", "aprobado")]

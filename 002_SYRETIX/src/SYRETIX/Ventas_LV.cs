@@ -62,6 +62,7 @@ namespace SYRETIX
             ConfigurarGrilla();
             CargarDatos();
             dataGridView1.CellClick += dataGridView1_CellClick;
+            dataGridView1.CellDoubleClick += (s, ev) => { if (ev.RowIndex >= 0) new FacturaDetalleForm(dataGridView1.Rows[ev.RowIndex].Cells["NumFact"].Value?.ToString() ?? "").ShowDialog(this); };
         }
 
         private void Ventas_LV_Resize(object sender, EventArgs e)
