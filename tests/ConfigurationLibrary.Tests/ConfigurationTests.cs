@@ -134,12 +134,13 @@ namespace ConfigurationLibrary.Tests
         public void Json_ReadsAFile_AndSavesChangesBack()
         {
             var path = Path.GetTempFileName();
-            File.WriteAllText(path, "{\"Name\":\"x\",\"Count\":5,\"On\":true}");
+            File.WriteAllText(path, "{\"Name\":\"x\",\"Count\":5,\"On\":true,\"Started\":\"2025-03-10T08:15:00\"}");
             using (var file = File.Open(path, FileMode.Open))
             {
                 var config = JsonConfig.CreateNewInstance();
                 config.Stream = file;
                 Assert.Equal("x", config["Name"]);
+                Assert.Equal("2025-03-10T08:15:00", config["Started"]);
                 Assert.Equal(5, config.GetIntegerValue("Count"));
                 Assert.True(config.GetBooleanValue("On"));
                 config["Count"] = "6";
@@ -148,7 +149,7 @@ namespace ConfigurationLibrary.Tests
             var reread = JsonConfig.CreateNewInstance();
             reread.Stream = new MemoryStream(File.ReadAllBytes(path));
             File.Delete(path);
-            Assert.Equal(new[] {"x", "6"}, new[] {reread["Name"], reread["Count"]});
+            Assert.Equal(new[] {"x", "6", "2025-03-10T08:15:00"}, new[] {reread["Name"], reread["Count"], reread["Started"]});
         }
 
         [Theory]

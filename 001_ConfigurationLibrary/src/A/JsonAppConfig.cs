@@ -22,7 +22,8 @@ namespace A
 
         protected override KeyValuePair<string, string>[] Read(TextReader reader)
         {
-            return JObject.Load(new JsonTextReader(reader)).Properties()
+            // A date-like text stays as written instead of turning into a DateTime.
+            return JObject.Load(new JsonTextReader(reader) { DateParseHandling = DateParseHandling.None }).Properties()
                 .Select(property => new KeyValuePair<string, string>(property.Name, (string) property.Value))
                 .ToArray();
         }

@@ -19,7 +19,7 @@ namespace A
             : base(isCaseSensitive)
         {}
 
-        protected override string FilePath => ProgramFile(".config");
+        protected override string FilePath => ProgramFile(Extension);
 
         protected override KeyValuePair<string, string>[] Read(TextReader reader)
         {
