@@ -53,7 +53,7 @@ namespace SYRETIX
             panelHeader.Controls.AddRange(new Control[] { panelFactInfo, lblRazonHdr, lblRucHdr, lblDirHdr, lblTelHdr });
 
             // ── Sección Cliente ──
-            var panelCliente = new Panel { Dock = DockStyle.Top, Height = 62, BackColor = Color.FromArgb(235, 244, 255), Padding = new Padding(0) };
+            var panelCliente = new Panel { Dock = DockStyle.Top, Height = 62, Width = ClientSize.Width, BackColor = Color.FromArgb(235, 244, 255), Padding = new Padding(0) };
             var barraCliente = new Label { AutoSize = false, Height = 2, Left = 0, Top = 0, BackColor = Global.ColorSistema, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, Width = 820 };
             lblCliente = new Label { Font = new Font("Arial", 10, FontStyle.Bold), Left = 12, Top = 8, Width = 560, Height = 22, AutoSize = false };
             lblRucCli = new Label { Font = new Font("Arial", 9), Left = 12, Top = 34, Width = 200, Height = 20, AutoSize = false };
@@ -89,7 +89,7 @@ namespace SYRETIX
             dgv.EnableHeadersVisualStyles = false;
 
             // ── Panel totales (fila debajo de la grilla) ──
-            var pnlTot = new Panel { Dock = DockStyle.Bottom, Height = 148, BackColor = Color.White };
+            var pnlTot = new Panel { Dock = DockStyle.Bottom, Height = 148, Width = ClientSize.Width, BackColor = Color.White };
             // Separador encima
             var barraTot = new Label { AutoSize = false, Left = 0, Top = 0, Height = 2, BackColor = Color.FromArgb(200, 200, 200), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, Width = 820 };
 
