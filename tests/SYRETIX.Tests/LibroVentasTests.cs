@@ -175,10 +175,10 @@ namespace SYRETIX.Tests
                 if (!(f is FacturaDetalleForm)) return;
                 DataGridView d = (DataGridView)Arnes.Campo(f, "dgv");
                 Label total = (Label)Arnes.Campo(f, "lblTotal");
-                detalle = ((Label)Arnes.Campo(f, "lblNumFact")).Text + "|" + Fila(d, 0, "Codigo", "Desc", "Cant", "Iva", "TotalL") + "|" + Fila(d, 1, "Desc", "Iva", "TotalL") + "|" + total.Text + "|" + (total.Right <= total.Parent.Width);
+                detalle = ((Label)Arnes.Campo(f, "lblNumFact")).Text + "|" + Fila(d, 0, "Codigo", "Desc", "Cant", "Iva", "TotalL") + "|" + Fila(d, 1, "Desc", "Iva", "TotalL") + "|" + total.Text + "|" + (total.Right <= total.Parent.Width) + "|" + f.Controls[3].Controls[1].Text;
                 f.Close();
             });
-            Assert.Equal("Factura N° " + num + "|0000101|YERBA MATE 500G|1|10%|12,000|AZUCAR 1KG|5%|6,300|18,300|True", detalle);
+            Assert.Equal("Factura N° " + num + "|0000101|YERBA MATE 500G|1|10%|12,000|AZUCAR 1KG|5%|6,300|18,300|True|COMERCIAL NORTE SA", detalle);
         }
 
         [Theory]

@@ -38,9 +38,9 @@ namespace SYRETIX
         {
             // ── Cabecera ──
             var panelHeader = new Panel { Dock = DockStyle.Top, Height = 90, BackColor = Global.ColorSistema };
-            var lblRazonHdr = new Label { Text = Global.RazonS, Font = new Font("Arial", 13, FontStyle.Bold), ForeColor = Color.White, Left = 12, Top = 8, Width = 440, Height = 26, AutoSize = false };
-            var lblRucHdr = new Label { Text = "RUC: " + Global.RUC, Font = new Font("Arial", 9), ForeColor = Color.White, Left = 12, Top = 36, Width = 440, AutoSize = false };
-            var lblDirHdr = new Label { Text = Global.DIRECCION_F, Font = new Font("Arial", 9), ForeColor = Color.White, Left = 12, Top = 54, Width = 440, AutoSize = false };
+            var lblRazonHdr = new Label { Text = Global.Razon_EMPRESA, Font = new Font("Arial", 13, FontStyle.Bold), ForeColor = Color.White, Left = 12, Top = 8, Width = 440, Height = 26, AutoSize = false };
+            var lblRucHdr = new Label { Text = "RUC: " + Global.Ruc_EMPRESA, Font = new Font("Arial", 9), ForeColor = Color.White, Left = 12, Top = 36, Width = 440, AutoSize = false };
+            var lblDirHdr = new Label { Text = Global.Direc_EMPRESA, Font = new Font("Arial", 9), ForeColor = Color.White, Left = 12, Top = 54, Width = 440, AutoSize = false };
             var lblTelHdr = new Label { Text = "Tel: " + Global.Tel_EMPRESA, Font = new Font("Arial", 9), ForeColor = Color.White, Left = 12, Top = 72, Width = 300, AutoSize = false };
 
             var panelFactInfo = new Panel { Dock = DockStyle.Right, Width = 260, BackColor = Global.ColorSistema };
