@@ -38,9 +38,9 @@ namespace SYRETIX
         {
             // ── Cabecera ──
             var panelHeader = new Panel { Dock = DockStyle.Top, Height = 90, BackColor = Global.ColorSistema };
-            var lblRazonHdr = new Label { Text = Global.RazonS, Font = new Font("Arial", 13, FontStyle.Bold), ForeColor = Color.White, Left = 12, Top = 8, Width = 440, Height = 26, AutoSize = false };
-            var lblRucHdr = new Label { Text = "RUC: " + Global.RUC, Font = new Font("Arial", 9), ForeColor = Color.White, Left = 12, Top = 36, Width = 440, AutoSize = false };
-            var lblDirHdr = new Label { Text = Global.DIRECCION_F, Font = new Font("Arial", 9), ForeColor = Color.White, Left = 12, Top = 54, Width = 440, AutoSize = false };
+            var lblRazonHdr = new Label { Text = Global.Razon_EMPRESA, Font = new Font("Arial", 13, FontStyle.Bold), ForeColor = Color.White, Left = 12, Top = 8, Width = 440, Height = 26, AutoSize = false };
+            var lblRucHdr = new Label { Text = "RUC: " + Global.Ruc_EMPRESA, Font = new Font("Arial", 9), ForeColor = Color.White, Left = 12, Top = 36, Width = 440, AutoSize = false };
+            var lblDirHdr = new Label { Text = Global.Direc_EMPRESA, Font = new Font("Arial", 9), ForeColor = Color.White, Left = 12, Top = 54, Width = 440, AutoSize = false };
             var lblTelHdr = new Label { Text = "Tel: " + Global.Tel_EMPRESA, Font = new Font("Arial", 9), ForeColor = Color.White, Left = 12, Top = 72, Width = 300, AutoSize = false };
 
             var panelFactInfo = new Panel { Dock = DockStyle.Right, Width = 260, BackColor = Global.ColorSistema };
@@ -53,7 +53,7 @@ namespace SYRETIX
             panelHeader.Controls.AddRange(new Control[] { panelFactInfo, lblRazonHdr, lblRucHdr, lblDirHdr, lblTelHdr });
 
             // ── Sección Cliente ──
-            var panelCliente = new Panel { Dock = DockStyle.Top, Height = 62, BackColor = Color.FromArgb(235, 244, 255), Padding = new Padding(0) };
+            var panelCliente = new Panel { Dock = DockStyle.Top, Height = 62, Width = ClientSize.Width, BackColor = Color.FromArgb(235, 244, 255), Padding = new Padding(0) };
             var barraCliente = new Label { AutoSize = false, Height = 2, Left = 0, Top = 0, BackColor = Global.ColorSistema, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, Width = 820 };
             lblCliente = new Label { Font = new Font("Arial", 10, FontStyle.Bold), Left = 12, Top = 8, Width = 560, Height = 22, AutoSize = false };
             lblRucCli = new Label { Font = new Font("Arial", 9), Left = 12, Top = 34, Width = 200, Height = 20, AutoSize = false };
@@ -89,7 +89,7 @@ namespace SYRETIX
             dgv.EnableHeadersVisualStyles = false;
 
             // ── Panel totales (fila debajo de la grilla) ──
-            var pnlTot = new Panel { Dock = DockStyle.Bottom, Height = 148, BackColor = Color.White };
+            var pnlTot = new Panel { Dock = DockStyle.Bottom, Height = 148, Width = ClientSize.Width, BackColor = Color.White };
             // Separador encima
             var barraTot = new Label { AutoSize = false, Left = 0, Top = 0, Height = 2, BackColor = Color.FromArgb(200, 200, 200), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, Width = 820 };
 
