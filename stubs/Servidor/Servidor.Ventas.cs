@@ -1,7 +1,7 @@
 // Server stand-in: the sales screen. The open sale of each user (temporal), the registered sales
 // (ventas, one row per sale, and ventas_items, one per line, with the unit cost at the time, for the
 // cash closing, the reports and the sellers' commissions), the stock in productos, the clients
-// (clientes, looked up by RUC) and the money taken or given in currencies 2-4 (divisas).
+// (clientes, looked up by RUC or by name) and the money taken or given in currencies 2-4 (divisas).
 using System;
 using System.Globalization;
 using System.IO;
@@ -132,6 +132,10 @@ namespace Servidor
         /// <summary>name▲RUC▲address▲phone▲email▲taxpayer type▲client code▲government; empty when unknown.</summary>
         string buscar_por_ruc(string[] nu) => Campo(nu, 0) == "" ? "" :
             Filas("SELECT nombre, ruc, direccion, telefono, email, tipo_contr, id, gobierno FROM clientes WHERE ruc=@p0", Campo(nu, 0));
+
+        /// <summary>The clients whose name starts with the text: name▲RUC▲address▲phone▲id.</summary>
+        string buscar_por_nombre(string[] nu) => Campo(nu, 0) == "" ? "" :
+            Filas("SELECT nombre, ruc, direccion, telefono, id FROM clientes WHERE nombre LIKE @p0 || '%' ORDER BY nombre", Campo(nu, 0));
 
         /// <summary>The server's folder (the product images live under it).</summary>
         string direcc(string[] nu) => Path.GetDirectoryName(Path.GetFullPath(bd.FileName)).Replace('\\', '/');

@@ -80,10 +80,11 @@ namespace SYRETIX.Tests
             Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
         }
 
-        /// <summary>Picks the client from the client list (DataG3), which gives its id (a credit sale needs it).</summary>
+        /// <summary>Types part of the client's name and picks him from the client list (DataG3), which gives his id (a credit sale needs it).</summary>
         static void ElegirCliente(Ventas v)
         {
-            Arnes.Llamar(v, "MostrarLista", "FERRETERIA GOMEZ▲4567890-1▲LUQUE▲0982111222▲78");
+            K(v, "RAZON_TBox").Focus();
+            K(v, "RAZON_TBox").Text = "ferreteria g";
             Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
         }
 

@@ -420,6 +420,7 @@ namespace SYRETIX
 			this.DataG3.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.DataG3_PreviewKeyDown);
 			this.DataG3.KeyDown += new System.Windows.Forms.KeyEventHandler(this.DataG3_KeyDown);
 			this.RAZON_TBox.Leave += new System.EventHandler(this.RAZON_TBox_Leave_1);
+			this.RAZON_TBox.TextChanged += new System.EventHandler(this.RAZON_TBox_TextChanged);
 			this.RAZON_TBox.Validating += new System.ComponentModel.CancelEventHandler(this.RAZON_TBox_Validating);
 			this.RUC_TBox.TextChanged += new System.EventHandler(this.RUC_TBox_TextChanged);
 			this.checFacturar.CheckedChanged += new System.EventHandler(this.CheckBox1_CheckedChanged);

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 
 namespace SYRETIX
 {
-	// The sale options that lead to the documents (credit, pagaré), the sales on hold and the
-	// online orders.
+	// The sale options that lead to the documents (credit, pagaré), the client list, the sales on
+	// hold and the online orders.
 	public partial class Ventas
 	{
 		private void checCred_o_Cont_CheckedChanged(object sender, EventArgs e)
@@ -117,6 +117,20 @@ namespace SYRETIX
 				e.Handled = true;
 				Listar_Click(Listar, e);
 			}
+		}
+
+		/// <summary>
+		/// A name typed in the client box lists the registered clients whose name starts with it
+		/// in DataG3 (name, RUC, address, phone, id); the one picked there (Listar_Click) gives the
+		/// sale its client id. Not while NO_buscar is checked, nor when the name is written by code.
+		/// </summary>
+		private void RAZON_TBox_TextChanged(object sender, EventArgs e)
+		{
+			if (!RAZON_TBox.Focused || NO_buscar.Checked || RAZON_TBox.Text.Trim() == "") { return; }
+			string lista = Enviar("buscar_por_nombre.php", RAZON_TBox.Text.Trim());
+			if (lista.Trim() == "") { DataG3.Visible = false; return; }
+			MostrarLista(lista);
+			RAZON_TBox.Select();
 		}
 
 		/// <summary>Shows rows of five fields (↔ and ▲) in DataG3 for Enter to pick one.</summary>
