@@ -18,7 +18,9 @@ namespace SYRETIX.Tests
         static Control K(object f, string nombre) => (Control)Arnes.Campo(f, nombre);
         readonly Arnes arnes = new Arnes();
         readonly string usuario = "FE" + Guid.NewGuid().ToString("N").Substring(0, 6);
-        readonly string punto = new Random().Next(100, 999) + "-001";
+        // A sales point of its own for each test: the service numbers each point's invoices from 1.
+        static int puntos = 100;
+        readonly string punto = ++puntos + "-001";
 
         public LibroVentasTests()
         {
