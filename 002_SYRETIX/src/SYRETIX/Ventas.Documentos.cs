@@ -121,20 +121,20 @@ namespace SYRETIX
 
 		/// <summary>
 		/// A name typed in the client box lists the registered clients whose name starts with it
-		/// in DataG3 (name, RUC, address, phone, id); the one picked there (Listar_Click) gives the
-		/// sale its client id. Not while NO_buscar is checked, nor when the name is written by code.
+		/// in DataG3 (name, RUC, address, phone, id), the focus staying in the box; ENTER (Listar)
+		/// picks the current one, which gives the sale its client id. Not while NO_buscar is
+		/// checked, nor when the name is written by code.
 		/// </summary>
 		private void RAZON_TBox_TextChanged(object sender, EventArgs e)
 		{
 			if (!RAZON_TBox.Focused || NO_buscar.Checked || RAZON_TBox.Text.Trim() == "") { return; }
 			string lista = Enviar("buscar_por_nombre.php", RAZON_TBox.Text.Trim());
 			if (lista.Trim() == "") { DataG3.Visible = false; return; }
-			MostrarLista(lista);
-			RAZON_TBox.Select();
+			MostrarLista(lista, false);
 		}
 
-		/// <summary>Shows rows of five fields (↔ and ▲) in DataG3 for Enter to pick one.</summary>
-		void MostrarLista(string filas)
+		/// <summary>Shows rows of five fields (↔ and ▲) in DataG3 for Enter to pick one; elegir moves the focus there.</summary>
+		void MostrarLista(string filas, bool elegir = true)
 		{
 			DataG3.Rows.Clear();
 			foreach (string fila in filas.Trim().Split('↔'))
@@ -145,7 +145,7 @@ namespace SYRETIX
 			}
 			DataG3.Visible = true;
 			DataG3.CurrentCell = DataG3.Rows[0].Cells[0];
-			DataG3.Select();
+			if (elegir) { DataG3.Select(); }
 		}
 	}
 }
