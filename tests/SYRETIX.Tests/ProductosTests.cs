@@ -241,6 +241,29 @@ namespace SYRETIX.Tests
 
         // ---- rules ----
 
+        /// <summary>
+        /// The supplier dialog of "Proveedor (clic aquí)", closed by its own Registrar, is freed when
+        /// it closes: left to the collector, Mono lays it out again on the finalizer thread with its
+        /// fonts gone and the program ends (the test host ignores that thread's exceptions, hence
+        /// Disposed).
+        /// </summary>
+        [Fact]
+        public void ElDialogoDelProveedorSeLiberaAlCerrarse()
+        {
+            bool liberado = false;
+            arnes.Operar(() => Llamar(Abrir(), "Label14_Click"), v =>
+            {
+                if (!(v is NORSARIA.Proveedor p) || p.Com_proveedor.Text != "") return;
+                p.Disposed += (s, e) => liberado = true;
+                p.Com_proveedor.Text = "FRUTAS DEL ESTE";
+                p.Txt_RUC.Text = "4567890-1";
+                Llamar(p, "Btn_registrar_Click");
+            });
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.True(liberado);
+        }
+
         [Theory]
         [InlineData("textRec1", "25", "textRec1_Leave", "txtVenta1", "100", "Margen 20")]
         [InlineData("txtVenta1", "120", "txtVenta1_Leave_1", "textRec1", "50", null)]

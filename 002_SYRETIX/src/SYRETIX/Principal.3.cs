@@ -115,7 +115,7 @@ namespace SYRETIX
             ENTER.Click += Comenzar_Click;
             TextBox1.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Comenzar_Click(s, e); };
             BTN_PV1.Click += (s, e) => Licencia_10_diasV1();
-            Btn_Conf_Presu.Click += (s, e) => new Presu_Conf().ShowDialog();
+            Btn_Conf_Presu.Click += (s, e) => { using (var conf = new Presu_Conf()) conf.ShowDialog(); };
             Cerrar.Click += (s, e) => Application.Exit();
             Minim.Click += (s, e) => WindowState = FormWindowState.Minimized;
             Restau.Click += (s, e) => WindowState = WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;

@@ -493,7 +493,7 @@ namespace SYRETIX
                 eeRebote2.WriteLine("eRLO_sql.DLL");
                 eeRebote2.Close();
 
-                Instalacion i = new Instalacion();
+                using Instalacion i = new Instalacion();
                 i.ShowDialog();
 
                 MessageBox.Show("¡ESTAMOS ANSIOSOS DE QUE PRUEBES EL SISTEMA!\n\nGracias por su interés. Le dimos 10 días.\n\nPOR FAVOR EJECUTE DE NUEVO.", "INICIE DE NUEVO EL SISTEMAS...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -546,7 +546,7 @@ namespace SYRETIX
                 eeRebote2.WriteLine("eRLO_sql.DLL");
                 eeRebote2.Close();
 
-                Instalacion i = new Instalacion();
+                using Instalacion i = new Instalacion();
                 i.ShowDialog();
 
                 MessageBox.Show("¡ARRANCARÁ EL SISTEMA V.1!\n\nGracias por su interés. Le dimos 10 días.\n\nPOR FAVOR EJECUTE DE NUEVO.", "INICIE DE NUEVO EL SISTEMAS...", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -138,7 +138,7 @@ namespace SYRETIX
                 if (Txt_RUC.Text.Length < 6)
                 {
                     MessageBox.Show("Verifique si el RUC para este proveedor es correcto.");
-                    var frmProv = new NORSARIA.Proveedor();
+                    using var frmProv = new NORSARIA.Proveedor();
                     frmProv.Com_proveedor.Text = ComboBox5.Text.Trim();
                     frmProv.Txt_RUC.Text = Txt_RUC.Text.Trim();
                     frmProv.label_id.Text = id_prov.ToString();
@@ -152,7 +152,7 @@ namespace SYRETIX
                     MessageBox.Show("Verifique el formato del RUC. Debe ser ''123456-9''");
                     Txt_RUC.Focus();
                     vecesRUC = 1;
-                    var frmProv = new NORSARIA.Proveedor();
+                    using var frmProv = new NORSARIA.Proveedor();
                     frmProv.Com_proveedor.Text = ComboBox5.Text.Trim();
                     frmProv.Txt_RUC.Text = Txt_RUC.Text.Trim();
                     frmProv.label_id.Text = id_prov.ToString();
@@ -232,7 +232,7 @@ namespace SYRETIX
             else if (respuesta.Contains("Este proveedor no existe"))
             {
                 MessageBox.Show(respuesta);
-                var frmProv = new NORSARIA.Proveedor();
+                using var frmProv = new NORSARIA.Proveedor();
                 frmProv.Com_proveedor.Text = ComboBox5.Text.Trim();
                 frmProv.Txt_RUC.Text = Txt_RUC.Text;
                 frmProv.ShowDialog();

@@ -398,7 +398,7 @@ namespace SYRETIX
 
 		private void button7_Click(object sender, EventArgs e)
 		{
-			Compras score = new Compras();
+			using Compras score = new Compras();
 			score.ShowDialog();
 		}
 

@@ -690,7 +690,7 @@ namespace SYRETIX
                     {
                     }
                 }
-                NORSARIA.compras_reg rep = new NORSARIA.compras_reg();
+                using NORSARIA.compras_reg rep = new NORSARIA.compras_reg();
                 if (ComboBox5.Text.Length > 0)
                 {
                     rep.com_prov.Text = ComboBox5.Text.Trim() + " | " + Txt_RUC.Text.Trim();
@@ -916,7 +916,7 @@ namespace SYRETIX
         /// </summary>
         private void Label14_Click(object sender, EventArgs e)
         {
-            NORSARIA.Proveedor v = new NORSARIA.Proveedor();
+            using NORSARIA.Proveedor v = new NORSARIA.Proveedor();
             v.ShowDialog();
         }
     }

@@ -141,7 +141,7 @@ namespace SYRETIX
 
         private void btn_Lista_precio_Click(object sender, EventArgs e)
         {
-            NORSARIA.Prod_Lista_Precios listap = new NORSARIA.Prod_Lista_Precios();
+            using NORSARIA.Prod_Lista_Precios listap = new NORSARIA.Prod_Lista_Precios();
             listap.ShowDialog();
         }
 

@@ -114,7 +114,7 @@ namespace SYRETIX
 					{
 						if (double.Parse(Entrega_text.Text) < double.Parse(TOTAL_label.Text))
 						{
-							Faltante f = new(this);
+							using Faltante f = new(this);
 							f.ShowDialog();
 							return;
 						}
@@ -149,13 +149,13 @@ namespace SYRETIX
 					{
 						if (Global.NUM_FACT == null)
 						{
-							FacturaNum fw = new();
+							using FacturaNum fw = new();
 							fw.ShowDialog();
 							return;
 						}
 						if (Global.NUM_FACT.Length < 1)
 						{
-							FacturaNum fy = new();
+							using FacturaNum fy = new();
 							fy.ShowDialog();
 							return;
 						}
@@ -235,31 +235,31 @@ namespace SYRETIX
 				{
 					if (Global.Objeto == "")
 					{
-						Objeto ob = new();
+						using Objeto ob = new();
 						ob.ShowDialog();
 						return;
 					}
 					if (Global.NumEscri == "")
 					{
-						Objeto ob = new();
+						using Objeto ob = new();
 						ob.ShowDialog();
 						return;
 					}
 					if (Global.Protocolo == "")
 					{
-						Objeto ob = new();
+						using Objeto ob = new();
 						ob.ShowDialog();
 						return;
 					}
 					if (Global.SeccEscri == "")
 					{
-						Objeto ob = new();
+						using Objeto ob = new();
 						ob.ShowDialog();
 						return;
 					}
 					if (Global.Contri == "")
 					{
-						Objeto ob = new();
+						using Objeto ob = new();
 						ob.ShowDialog();
 						return;
 					}

@@ -851,7 +851,7 @@ namespace SYRETIX
 			// client data and the displayed total.
 			if (Global.FCredito && Global.CPagare)
 			{
-				Pagare pagare = new Pagare();
+				using Pagare pagare = new Pagare();
 				pagare.Deudor.Text = Global.RazonS;
 				pagare.CI_deudor.Text = Global.RUC;
 				pagare.Dom_Deudor.Text = Global.DIRECCION_F;
