@@ -15,9 +15,8 @@ namespace SYRETIX
 	/// </summary>
 	public class PdfClass
 	{
-		public void Facturar()
+		public void Facturar(Ventas ventas)
 		{
-			Ventas ventas = new Ventas();
 			ventas.GeneraNumFactura();
 			string path = "\\DOC_PDF\\FACTURAS_PDF\\" + Global.NUM_FACT + "_" + Global.RazonS + "_.pdf";
 			string respuest = Ventas.Enviar("factura_pdf.php", string.Format("{0}▼{1}▼{2}▼", Global.USUARIO_SIST, Global.Facturar, Global.Limite));
@@ -114,7 +113,7 @@ namespace SYRETIX
 			if (respuest.Split('▲')[0] == "SI")
 			{
 				Global.CONTADOR_F++;
-				Facturar();
+				Facturar(ventas);
 			}
 			else
 			{

@@ -32,9 +32,8 @@ namespace SYRETIX
         /// lines. It returns true only when a write to a port-named printer was attempted on an
         /// opened handle. On the USB path it returns false even when printing ran.
         /// </summary>
-        public static bool Print()
+        public static bool Print(Ventas venta)
         {
-            Ventas venta = new Ventas();
             NumLet nl = new NumLet();
 
             // A null establishment is treated as "0". A non-numeric value makes int.Parse throw

@@ -92,8 +92,8 @@ namespace SYRETIX
 				Global.NUM_FACT = string.Concat(array);
 				text = "                                                   " + Global.Condi + "            N° " + Global.NUM_FACT;
 			}
-			// This separate instance is used only for RegistrarVenta and BorraTemporal at the end.
-			Ventas ventas = new Ventas();
+			// The open screen records the sale and clears its lines at the end.
+			Ventas ventas = this;
 			string razonS = Global.RazonS;
 			string rUC = Global.RUC;
 			// The trailing spaces make sure Substring(0, 70) below has enough characters even for

@@ -11,7 +11,7 @@ namespace SYRETIX
     {
         public void Presupuesto()
         {
-            Global.Limite = 52; Ventas visu = new Ventas();
+            Global.Limite = 52; Ventas visu = this;
             string text = "";
 
             // The name is unique only to the second. FileMode.Create replaces a file of the same

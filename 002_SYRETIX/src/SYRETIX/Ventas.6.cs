@@ -68,7 +68,7 @@ namespace SYRETIX
 
 		/// <summary>
 		/// Records the closed sale: the server turns this user's temporary lines into a sale with
-		/// the header below. Only Global state is used (it runs on a hidden instance).
+		/// the header below. Only Global state is used.
 		/// </summary>
 		public void RegistrarVenta()
 		{

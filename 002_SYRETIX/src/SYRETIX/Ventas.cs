@@ -818,7 +818,7 @@ namespace SYRETIX
 						if (Global.FACTURA_TIPO == "A4 Doble, 16 items, Ori. - Dup." || Global.FACTURA_TIPO == "A4 Doble, 12 items, Ori. - Dup." || Global.FACTURA_TIPO == "")
 						{
 							PdfClass pdfClass = new PdfClass();
-							pdfClass.Facturar();
+							pdfClass.Facturar(this);
 						}
 						if (Global.FACTURA_TIPO == "A4 Entero, Escribanía, Orginal")
 						{
@@ -835,7 +835,7 @@ namespace SYRETIX
 					}
 					else
 					{
-						Ticket_LPT.Print();
+						Ticket_LPT.Print(this);
 					}
 				}
 				else
@@ -845,7 +845,7 @@ namespace SYRETIX
 			}
 			else
 			{
-				Ticket_LPT.Print();
+				Ticket_LPT.Print(this);
 			}
 			// A promissory note is offered only for credit sales that ask for one, filled with the
 			// client data and the displayed total.

@@ -170,7 +170,7 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 
 	private void Factura75mm()
 	{
-	Ventas VB1=new Ventas();
+	Ventas VB1=this;
 	NumLet scaler = new NumLet();
 
 	GeneraNumFactura();
@@ -323,7 +323,7 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 	str.Close();
 	Global.T_Construido=textfinal;
 	if (Global.BlocNota==0)
-	{Ventas VBL=new Ventas();
+	{Ventas VBL=this;
 	 VBL.PrintTicket();
 	}else{
 	// Use ProcessStartInfo class
