@@ -115,7 +115,7 @@ namespace SYRETIX
             ENTER.Click += Comenzar_Click;
             TextBox1.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Comenzar_Click(s, e); };
             BTN_PV1.Click += (s, e) => Licencia_10_diasV1();
-            Btn_Conf_Presu.Click += (s, e) => new Presu_Conf().ShowDialog();
+            Btn_Conf_Presu.Click += (s, e) => { using (var conf = new Presu_Conf()) conf.ShowDialog(); };
             button5.Click += (s, e) => new NORSARIA.FactElectr_Conf().Show();
             button6.Click += (s, e) => EnviarWhatsApp(Txt_ID_Whats.Text, "*Prueba de WhatsApp*\nCaja " + Label3.Text, Txt_Tel_Whats.Text);
             Cerrar.Click += (s, e) => Application.Exit();

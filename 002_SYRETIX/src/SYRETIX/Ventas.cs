@@ -818,7 +818,7 @@ namespace SYRETIX
 						if (Global.FACTURA_TIPO == "A4 Doble, 16 items, Ori. - Dup." || Global.FACTURA_TIPO == "A4 Doble, 12 items, Ori. - Dup." || Global.FACTURA_TIPO == "")
 						{
 							PdfClass pdfClass = new PdfClass();
-							pdfClass.Facturar();
+							pdfClass.Facturar(this);
 						}
 						if (Global.FACTURA_TIPO == "A4 Entero, Escribanía, Orginal")
 						{
@@ -835,7 +835,7 @@ namespace SYRETIX
 					}
 					else
 					{
-						Ticket_LPT.Print();
+						Ticket_LPT.Print(this);
 					}
 				}
 				else
@@ -845,13 +845,13 @@ namespace SYRETIX
 			}
 			else
 			{
-				Ticket_LPT.Print();
+				Ticket_LPT.Print(this);
 			}
 			// A promissory note is offered only for credit sales that ask for one, filled with the
 			// client data and the displayed total.
 			if (Global.FCredito && Global.CPagare)
 			{
-				Pagare pagare = new Pagare();
+				using Pagare pagare = new Pagare();
 				pagare.Deudor.Text = Global.RazonS;
 				pagare.CI_deudor.Text = Global.RUC;
 				pagare.Dom_Deudor.Text = Global.DIRECCION_F;
