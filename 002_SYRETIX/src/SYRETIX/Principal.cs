@@ -493,8 +493,9 @@ namespace SYRETIX
                 eeRebote2.WriteLine("eRLO_sql.DLL");
                 eeRebote2.Close();
 
-                using Instalacion i = new Instalacion();
+                Instalacion i = new Instalacion();
                 i.ShowDialog();
+                i.Dispose();
 
                 MessageBox.Show("¡ESTAMOS ANSIOSOS DE QUE PRUEBES EL SISTEMA!\n\nGracias por su interés. Le dimos 10 días.\n\nPOR FAVOR EJECUTE DE NUEVO.", "INICIE DE NUEVO EL SISTEMAS...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Application.Exit();
@@ -546,8 +547,9 @@ namespace SYRETIX
                 eeRebote2.WriteLine("eRLO_sql.DLL");
                 eeRebote2.Close();
 
-                using Instalacion i = new Instalacion();
+                Instalacion i = new Instalacion();
                 i.ShowDialog();
+                i.Dispose();
 
                 MessageBox.Show("¡ARRANCARÁ EL SISTEMA V.1!\n\nGracias por su interés. Le dimos 10 días.\n\nPOR FAVOR EJECUTE DE NUEVO.", "INICIE DE NUEVO EL SISTEMAS...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Application.Exit();

@@ -138,11 +138,12 @@ namespace SYRETIX
                 if (Txt_RUC.Text.Length < 6)
                 {
                     MessageBox.Show("Verifique si el RUC para este proveedor es correcto.");
-                    using var frmProv = new NORSARIA.Proveedor();
+                    var frmProv = new NORSARIA.Proveedor();
                     frmProv.Com_proveedor.Text = ComboBox5.Text.Trim();
                     frmProv.Txt_RUC.Text = Txt_RUC.Text.Trim();
                     frmProv.label_id.Text = id_prov.ToString();
                     frmProv.ShowDialog();
+                    frmProv.Dispose();
                     ComboBox5.Text = ""; Txt_RUC.Text = "";
                     return;
                 }
@@ -152,11 +153,12 @@ namespace SYRETIX
                     MessageBox.Show("Verifique el formato del RUC. Debe ser ''123456-9''");
                     Txt_RUC.Focus();
                     vecesRUC = 1;
-                    using var frmProv = new NORSARIA.Proveedor();
+                    var frmProv = new NORSARIA.Proveedor();
                     frmProv.Com_proveedor.Text = ComboBox5.Text.Trim();
                     frmProv.Txt_RUC.Text = Txt_RUC.Text.Trim();
                     frmProv.label_id.Text = id_prov.ToString();
                     frmProv.ShowDialog();
+                    frmProv.Dispose();
                     ComboBox5.Text = ""; Txt_RUC.Text = "";
                     return;
                 }
@@ -232,10 +234,11 @@ namespace SYRETIX
             else if (respuesta.Contains("Este proveedor no existe"))
             {
                 MessageBox.Show(respuesta);
-                using var frmProv = new NORSARIA.Proveedor();
+                var frmProv = new NORSARIA.Proveedor();
                 frmProv.Com_proveedor.Text = ComboBox5.Text.Trim();
                 frmProv.Txt_RUC.Text = Txt_RUC.Text;
                 frmProv.ShowDialog();
+                frmProv.Dispose();
                 ComboBox5.Text = ""; Txt_RUC.Text = "";
                 ComboBox5.Focus();
                 return;

@@ -398,8 +398,9 @@ namespace SYRETIX
 
 		private void button7_Click(object sender, EventArgs e)
 		{
-			using Compras score = new Compras();
+			Compras score = new Compras();
 			score.ShowDialog();
+			score.Dispose();
 		}
 
 		private void textBox9_KeyPress(object sender, KeyPressEventArgs e)

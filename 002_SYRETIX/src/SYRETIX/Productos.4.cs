@@ -690,7 +690,7 @@ namespace SYRETIX
                     {
                     }
                 }
-                using NORSARIA.compras_reg rep = new NORSARIA.compras_reg();
+                NORSARIA.compras_reg rep = new NORSARIA.compras_reg();
                 if (ComboBox5.Text.Length > 0)
                 {
                     rep.com_prov.Text = ComboBox5.Text.Trim() + " | " + Txt_RUC.Text.Trim();
@@ -698,6 +698,7 @@ namespace SYRETIX
                 rep.Txt_Fact.Text = Txt_FactNum.Text.Trim();
                 rep.Txt_Timbrado.Text = Txt_timbrado.Text.Trim();
                 rep.ShowDialog();
+                rep.Dispose();
             }
             // This runs after the dialog closes, so one click both shows the report and closes the
             // panel.
@@ -916,8 +917,9 @@ namespace SYRETIX
         /// </summary>
         private void Label14_Click(object sender, EventArgs e)
         {
-            using NORSARIA.Proveedor v = new NORSARIA.Proveedor();
+            NORSARIA.Proveedor v = new NORSARIA.Proveedor();
             v.ShowDialog();
+            v.Dispose();
         }
     }
 }

@@ -141,8 +141,9 @@ namespace SYRETIX
 
         private void btn_Lista_precio_Click(object sender, EventArgs e)
         {
-            using NORSARIA.Prod_Lista_Precios listap = new NORSARIA.Prod_Lista_Precios();
+            NORSARIA.Prod_Lista_Precios listap = new NORSARIA.Prod_Lista_Precios();
             listap.ShowDialog();
+            listap.Dispose();
         }
 
         protected override void Dispose(bool disposing)

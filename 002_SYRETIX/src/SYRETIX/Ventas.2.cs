@@ -114,8 +114,9 @@ namespace SYRETIX
 					{
 						if (double.Parse(Entrega_text.Text) < double.Parse(TOTAL_label.Text))
 						{
-							using Faltante f = new(this);
+							Faltante f = new(this);
 							f.ShowDialog();
+							f.Dispose();
 							return;
 						}
 					}
@@ -149,14 +150,16 @@ namespace SYRETIX
 					{
 						if (Global.NUM_FACT == null)
 						{
-							using FacturaNum fw = new();
+							FacturaNum fw = new();
 							fw.ShowDialog();
+							fw.Dispose();
 							return;
 						}
 						if (Global.NUM_FACT.Length < 1)
 						{
-							using FacturaNum fy = new();
+							FacturaNum fy = new();
 							fy.ShowDialog();
+							fy.Dispose();
 							return;
 						}
 					}
@@ -235,32 +238,37 @@ namespace SYRETIX
 				{
 					if (Global.Objeto == "")
 					{
-						using Objeto ob = new();
+						Objeto ob = new();
 						ob.ShowDialog();
+						ob.Dispose();
 						return;
 					}
 					if (Global.NumEscri == "")
 					{
-						using Objeto ob = new();
+						Objeto ob = new();
 						ob.ShowDialog();
+						ob.Dispose();
 						return;
 					}
 					if (Global.Protocolo == "")
 					{
-						using Objeto ob = new();
+						Objeto ob = new();
 						ob.ShowDialog();
+						ob.Dispose();
 						return;
 					}
 					if (Global.SeccEscri == "")
 					{
-						using Objeto ob = new();
+						Objeto ob = new();
 						ob.ShowDialog();
+						ob.Dispose();
 						return;
 					}
 					if (Global.Contri == "")
 					{
-						using Objeto ob = new();
+						Objeto ob = new();
 						ob.ShowDialog();
+						ob.Dispose();
 						return;
 					}
 				}

@@ -851,13 +851,14 @@ namespace SYRETIX
 			// client data and the displayed total.
 			if (Global.FCredito && Global.CPagare)
 			{
-				using Pagare pagare = new Pagare();
+				Pagare pagare = new Pagare();
 				pagare.Deudor.Text = Global.RazonS;
 				pagare.CI_deudor.Text = Global.RUC;
 				pagare.Dom_Deudor.Text = Global.DIRECCION_F;
 				pagare.Monto.Text = this.TOTAL_label.Text;
 				pagare.Cel_Deudor.Text = Global.Cel_DeuP;
 				pagare.ShowDialog();
+				pagare.Dispose();
 			}
 		}
 
