@@ -34,7 +34,7 @@ namespace Servidor
                 return "Este proveedor no existe. Regístrelo primero con su RUC.";
             double cant = Num(Campo(nu, 6)), baja = Num(Campo(nu, 7));
             string[] linea = { prov, ruc, fact, tim, cod };
-            object enCompra = Valor("SELECT cant FROM compras WHERE prov=@p0 AND ruc=@p1 AND factura=@p2 AND timbrado=@p3 AND codigo=@p4", linea);
+            object enCompra = Valor("SELECT cant FROM compras WHERE prov=@p0 COLLATE MAYUSCULAS AND ruc=@p1 AND factura=@p2 AND timbrado=@p3 AND codigo=@p4", linea);
             if (avance == "1" && enCompra != null)
                 return "Este artículo ya existe en el Registro de Compras de la factura " + fact + ".";
             if (avance == "2" && enCompra == null)
@@ -54,7 +54,7 @@ namespace Servidor
                 Ejecutar("INSERT INTO compras (prov, ruc, factura, timbrado, codigo, descripcion, cant, compra, usuario) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8)",
                     prov, ruc, fact, tim, cod, Campo(nu, 1), cant, Num(Campo(nu, 2)), Campo(nu, 22));
             if (avance == "2")
-                Ejecutar("UPDATE compras SET cant=@p5, compra=@p6, descripcion=@p7 WHERE prov=@p0 AND ruc=@p1 AND factura=@p2 AND timbrado=@p3 AND codigo=@p4",
+                Ejecutar("UPDATE compras SET cant=@p5, compra=@p6, descripcion=@p7 WHERE prov=@p0 COLLATE MAYUSCULAS AND ruc=@p1 AND factura=@p2 AND timbrado=@p3 AND codigo=@p4",
                     prov, ruc, fact, tim, cod, cant, Num(Campo(nu, 2)), Campo(nu, 1));
             return (id == null ? "Producto registrado." : "Producto modificado.") + (avance == "0" ? "" : " Registro de Compras actualizado.");
         }
@@ -66,7 +66,7 @@ namespace Servidor
             if (op == "1")
                 Ejecutar("DELETE FROM productos WHERE id=@p0", Campo(nu, 0));
             else
-                Ejecutar("DELETE FROM compras WHERE prov=@p0 AND ruc=@p1 AND factura=@p2 AND timbrado=@p3 AND (@p5='4' OR codigo=@p4)",
+                Ejecutar("DELETE FROM compras WHERE prov=@p0 COLLATE MAYUSCULAS AND ruc=@p1 AND factura=@p2 AND timbrado=@p3 AND (@p5='4' OR codigo=@p4)",
                     Campo(nu, 2), Campo(nu, 3), Campo(nu, 4), Campo(nu, 5), Campo(nu, 6), op);
             long n = (long)Valor("SELECT changes()");
             if (n == 0) return "WARNING: no se encontró lo que desea eliminar.";
@@ -132,7 +132,7 @@ namespace Servidor
 
         /// <summary>proveedor▼RUC▼factura▼timbrado▼ (empty matches any) → código▲descripción▲cant▲compra▲subtotal▲fecha.</summary>
         string listar_compras(string[] nu) => Filas(@"SELECT codigo, descripcion, cant, compra, cant*compra, fecha FROM compras
-                WHERE (@p0='' OR prov=@p0) AND (@p1='' OR ruc=@p1) AND (@p2='' OR factura=@p2) AND (@p3='' OR timbrado=@p3) ORDER BY id",
+                WHERE (@p0='' OR prov=@p0 COLLATE MAYUSCULAS) AND (@p1='' OR ruc=@p1) AND (@p2='' OR factura=@p2) AND (@p3='' OR timbrado=@p3) ORDER BY id",
             Campo(nu, 0), Campo(nu, 1), Campo(nu, 2), Campo(nu, 3));
 
         string lista_precios(string[] nu) => Filas(@"SELECT codigo, descripcion, venta1, venta2, a_partir2, venta3, a_partir3 FROM productos

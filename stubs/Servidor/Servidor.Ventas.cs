@@ -140,7 +140,7 @@ namespace Servidor
         /// <summary>The server's folder (the product images live under it).</summary>
         string direcc(string[] nu) => Path.GetDirectoryName(Path.GetFullPath(bd.FileName)).Replace('\\', '/');
 
-        string vendedores_consultar(string[] nu) => Filas("SELECT id, nombre FROM vendedores ORDER BY nombre");
+        string vendedores_consultar(string[] nu) => Filas("SELECT id, nombre FROM vendedores WHERE nombre LIKE @p0 || '%' ORDER BY nombre", Campo(nu, 0));
 
         string divisas_registrar2(string[] nu) => Divisas(2, nu);
         string divisas_registrar3(string[] nu) => Divisas(3, nu);

@@ -128,9 +128,14 @@ namespace SYRETIX.Tests
             Assert.Equal(new[] { "Proveedor registrado.", "Proveedor modificado.", "¿Confirma que realmente desea eliminar?", "DISTRIBUIDORA SUR, RUC: 80012345-6 se eliminó." }, arnes.Mensajes);
         }
 
+        /// <summary>
+        /// Productos keeps the purchase lines with the supplier in capitals; Ver Compras, Elim.
+        /// Artículo and Eliminar Todo find them with the supplier picked from the list, as registered.
+        /// </summary>
         [Fact]
         public void CompraSeRegistraConElProductoYSeVeEnElRegistroDeCompras()
         {
+            Arnes.Servidor.Ejecutar("UPDATE proveedores SET nombre='Distribuidora Sur'");
             string[] vista = null;
             arnes.Operar(() =>
             {
@@ -143,18 +148,32 @@ namespace SYRETIX.Tests
                 Poner(f, "Txt_timbrado", "12345678");
                 Llamar(f, "Button1_Click_1");
                 Assert.Equal("001-001-0000123", Leer(f, "Txt_FactNum"));
+                Llenar(f, "7003", "AZUCAR 1KG", "ALMACEN", "4000", "20");
+                Llamar(f, "Button1_Click_1");
+                Marcar(f, "RadioButton2", true);
+                Poner(f, "textBox9", "7003");
+                Llamar(f, "Button4_Click_1");
+                ElegirProveedor(f);
+                Marcar(f, "chec_ElimComp", true);
+                Llamar(f, "Button3_Click_1");
+                ElegirProveedor(f);
                 Llamar(f, "button8_Click");
+                Llamar(f, "Btn_EminaComp_Click_1");
             }, v =>
             {
                 if (v is NORSARIA.compras_reg c && vista == null)
                 {
-                    DataGridViewRow r = Grilla(c, "DataG1").Rows[0];
-                    vista = new[] { c.com_prov.Text, c.Txt_Fact.Text, $"{r.Cells[0].Value} {r.Cells[1].Value} {r.Cells[2].Value} {r.Cells[4].Value}", Leer(c, "Lb_Total") };
+                    string filas = string.Join("|", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<DataGridViewRow>(Grilla(c, "DataG1").Rows),
+                        r => $"{r.Cells[0].Value} {r.Cells[1].Value} {r.Cells[2].Value} {r.Cells[4].Value}"));
+                    vista = new[] { c.com_prov.Text, c.Txt_Fact.Text, filas, Leer(c, "Lb_Total") };
                     c.Close();
                 }
             });
-            Assert.Equal(new[] { "DISTRIBUIDORA SUR | 80012345-6", "001-001-0000123", "0007002 ARROZ 1KG 10 50,000", "1 ítems. Total Gs. 50,000" }, vista);
+            Assert.Equal(new[] { "Distribuidora Sur | 80012345-6", "001-001-0000123", "0007002 ARROZ 1KG 10 50,000", "1 ítems. Total Gs. 50,000" }, vista);
             Assert.Contains("¿Confirma que PROVEEDOR y RUC son correctos?", arnes.Mensajes);
+            Assert.Contains("Artículo eliminado del Registro de Compras.", arnes.Mensajes);
+            Assert.Contains("Compra eliminada: 1 artículos.", arnes.Mensajes);
+            Assert.Equal(0L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM compras"));
         }
 
         [Fact]
@@ -352,6 +371,14 @@ namespace SYRETIX.Tests
             Llamar(f, "Rec3_Leave_1");
             Poner(f, "Apartir3", "12");
             Poner(f, "ComboBox5", "DISTRIBUIDORA");
+        }
+
+        /// <summary>Picks the supplier from the list that typing its name shows.</summary>
+        static void ElegirProveedor(Productos f)
+        {
+            Poner(f, "ComboBox5", "Distribuidora");
+            Grilla(f, "DataG2").CurrentCell = Grilla(f, "DataG2").Rows[0].Cells[0];
+            f.AccionDataG2();
         }
 
         static NORSARIA.Proveedor Elegir(string nombre)

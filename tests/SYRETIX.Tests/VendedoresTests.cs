@@ -26,6 +26,7 @@ namespace SYRETIX.Tests
         public void UnVendedorSeRegistraSeMuestraSeModificaYSeEliminaEnElServidor()
         {
             IngresosTests.Preparar();
+            Arnes.Servidor.Ejecutar("INSERT OR IGNORE INTO vendedores (clave, nombre) VALUES ('1', 'ADMINISTRADOR')");
             string clave = new Random().Next(100000, 999999).ToString();
             string id = null;
             Arnes arnes = new Arnes();
@@ -43,6 +44,13 @@ namespace SYRETIX.Tests
                 Arnes.Llamar(f, "Button1_Click", f.Button1, EventArgs.Empty);
                 id = Arnes.Servidor.Valor("SELECT id FROM vendedores WHERE clave=@p0", clave).ToString();
                 Assert.Equal(clave + "▲MARÍA GÓMEZ▲5▲1234567▲0981 123456▲ASUNCIÓN", Vendedor(id));
+
+                // The search by name lists only the sellers whose name starts so.
+                f.RadioButton2.Checked = true;
+                f.TextBox1.Text = "MARÍA G";
+                var lista = System.Linq.Enumerable.Cast<DataGridViewRow>(f.DataG1.Rows);
+                Assert.Contains(lista, r => r.Cells[0].Value.ToString() == id);
+                Assert.All(lista, r => Assert.StartsWith("MARÍA G", r.Cells[1].Value.ToString()));
 
                 Elegir(f, id);
                 Assert.Equal(new[] { "MARÍA GÓMEZ", "1234567", "0981 123456", "ASUNCIÓN", clave, "5" },
