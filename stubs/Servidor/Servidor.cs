@@ -81,7 +81,10 @@ namespace Servidor
                 }
                 catch (Exception ex)
                 {
-                    respuesta = "<br /><b>Fatal error</b>: " + (ex.InnerException ?? ex).Message;
+                    // As PHP prints an uncaught exception: the message, then the script it came from.
+                    string script = contexto.Request.Url.AbsolutePath;
+                    respuesta = "<br />\n<b>Fatal error</b>:  Uncaught Exception: " + (ex.InnerException ?? ex).Message
+                        + " in " + script + "\nStack trace:\n#0 {main}\n  thrown in <b>" + script + "</b><br />";
                 }
                 byte[] datos = Encoding.UTF8.GetBytes(respuesta ?? "");
                 contexto.Response.ContentType = "text/html; charset=UTF-8";
