@@ -62,11 +62,15 @@ namespace SYRETIX.Tests
         /// <summary>
         /// Runs the awaited continuations (the e-invoice send, Reenviar) on the UI thread: under Mono
         /// the WinForms context posts to the thread that first made a control, gone in a test run.
+        /// EnCurso counts the async handlers (async void) not yet ended.
         /// </summary>
         class Cola : SynchronizationContext
         {
             public readonly System.Collections.Concurrent.ConcurrentQueue<Action> Pendientes = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            public int EnCurso;
             public override void Post(SendOrPostCallback d, object estado) => Pendientes.Enqueue(() => d(estado));
+            public override void OperationStarted() => EnCurso++;
+            public override void OperationCompleted() => EnCurso--;
         }
         static readonly Cola cola = new Cola();
 
@@ -233,7 +237,9 @@ namespace SYRETIX.Tests
                     int i = g.Rows.Count - 1;
                     pendiente = Fila(g, i, "NumFact", "Estado", "Cdc");
                     Arnes.Llamar(lv, "dataGridView1_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["Reenviar"].Index, i));
-                    Esperar(() => Fila(g, i, "Estado") != "Pendiente");
+                    // A second click while the first waits for the service.
+                    Arnes.Llamar(lv, "dataGridView1_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["Reenviar"].Index, i));
+                    Esperar(() => cola.EnCurso == 0);
                     reenviada = Fila(g, i, "NumFact", "Estado", "Cdc");
                 });
             });
@@ -245,6 +251,7 @@ namespace SYRETIX.Tests
             Assert.Equal(punto + "-0000001|Activo|" + venta[3], reenviada);
             Assert.Matches("^01[0-9]{42}$", venta[3]);
             Assert.Equal("1", S.Filas("SELECT COUNT(*) FROM fe_facturas WHERE cdc = @p0", venta[3]));
+            Assert.Equal("1", S.Filas("SELECT COUNT(*) FROM fe_facturas WHERE punto = @p0", punto));
             Assert.Equal("", S.Filas("SELECT datos FROM ventas_fe f JOIN ventas v ON v.id = f.id_venta WHERE v.usuario = @p0", usuario));
         }
 

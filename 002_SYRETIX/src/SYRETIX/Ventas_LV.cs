@@ -30,6 +30,8 @@ namespace SYRETIX
         System.Windows.Forms.Label lbl_periodo;
         System.Windows.Forms.TextBox txtFiltro;
         System.Windows.Forms.Label lbl_filtro;
+        // Set while a Reenviar waits for the FE server, in any sales-book window.
+        static bool _reenviando;
         private System.ComponentModel.IContainer components = null;
 
         public Ventas_LV(string desde, string hasta)
@@ -315,8 +317,9 @@ namespace SYRETIX
             {
                 // Text cells also raise CellContentClick, so rows whose Reenviar button was
                 // replaced by a text cell still reach this point. This check limits resending to
-                // Pendiente rows.
-                if (estadoActual != "Pendiente") return;
+                // Pendiente rows, and to one at a time, so a second click while the first waits
+                // does not post the same JSON again.
+                if (estadoActual != "Pendiente" || _reenviando) return;
                 string datosFe = dataGridView1.Rows[e.RowIndex].Cells["DatosFe"].Value?.ToString() ?? "";
                 await ReenviarFE(e.RowIndex, numFact, datosFe);
                 return;
@@ -452,6 +455,7 @@ namespace SYRETIX
                 return;
             }
             Cursor = Cursors.WaitCursor;
+            _reenviando = true;
             try
             {
                 using (var httpClient = new System.Net.Http.HttpClient())
@@ -529,6 +533,7 @@ namespace SYRETIX
             finally
             {
                 Cursor = Cursors.Default;
+                _reenviando = false;
             }
         }
 
