@@ -401,17 +401,26 @@ namespace SYRETIX
                 
                 if (status == "ok" || status == "success")
                 {
-                    // Also update local DB
-                    System.Net.HttpWebRequest rqLocal = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(
-                        "http://" + SYRETIX.Global._host + "/norsaria/cancelar_venta_lv.php");
-                    rqLocal.Method = "POST";
-                    // The local record is keyed by the invoice number shown in the grid,
-                    // terminated with '▼' like the list request.
-                    byte[] baLocal = System.Text.Encoding.UTF8.GetBytes(string.Format("nu={0}▼", numFact));
-                    rqLocal.ContentType = "application/x-www-form-urlencoded";
-                    rqLocal.ContentLength = baLocal.Length;
-                    System.IO.Stream stLocal = rqLocal.GetRequestStream(); stLocal.Write(baLocal, 0, baLocal.Length); stLocal.Close();
-                    rqLocal.GetResponse().Close();
+                    // Also update local DB. SIFEN has already cancelled it, so a failure here is
+                    // shown and the row is still marked Cancelado.
+                    try
+                    {
+                        System.Net.HttpWebRequest rqLocal = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(
+                            "http://" + SYRETIX.Global._host + "/norsaria/cancelar_venta_lv.php");
+                        rqLocal.Method = "POST";
+                        // The local record is keyed by the invoice number shown in the grid,
+                        // terminated with '▼' like the list request.
+                        byte[] baLocal = System.Text.Encoding.UTF8.GetBytes(string.Format("nu={0}▼", numFact));
+                        rqLocal.ContentType = "application/x-www-form-urlencoded";
+                        rqLocal.ContentLength = baLocal.Length;
+                        System.IO.Stream stLocal = rqLocal.GetRequestStream(); stLocal.Write(baLocal, 0, baLocal.Length); stLocal.Close();
+                        rqLocal.GetResponse().Close();
+                    }
+                    catch (Exception exLocal)
+                    {
+                        MessageBox.Show("La factura fue cancelada en SIFEN, pero no se pudo marcar cancelada en el servidor local:\n" + exLocal.Message,
+                            "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
 
                     // The row is updated in place. Its Reenviar cell is already plain text, and
                     // later Cancelar clicks return early on the Cancelado state.
@@ -539,7 +548,8 @@ namespace SYRETIX
 
         /// <summary>
         /// Reports the final number and CDC of a pending invoice once sent (Reenviar, Ventas.EnviarDatos), keyed by its old
-        /// number. Errors are swallowed. The grid still shows the new values, and a later reload
+        /// number. An error is shown, as the server then keeps the invoice pending with its JSON
+        /// while SIFEN already has it. The grid still shows the new values, and a later reload
         /// shows whatever the server kept.
         /// </summary>
         internal static void CompletarFePendiente(string pendingNum, string realNum, string cdc)
@@ -559,7 +569,11 @@ namespace SYRETIX
                 System.IO.Stream st = rq.GetRequestStream(); st.Write(ba, 0, ba.Length); st.Close();
                 rq.GetResponse().Close();
             }
-            catch { /* non-fatal — local update only */ }
+            catch (Exception ex)
+            {
+                MessageBox.Show("La factura " + realNum + " quedó registrada en SIFEN, pero no se pudo actualizar en el servidor local:\n" + ex.Message,
+                    "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void btnCerrar_Click(object sender, EventArgs e)
