@@ -170,10 +170,10 @@ namespace SYRETIX
                 var post = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(_numFact));
                 req.ContentType = "application/x-www-form-urlencoded";
                 req.ContentLength = post.Length;
-                var stream = req.GetRequestStream(); stream.Write(post, 0, post.Length); stream.Close();
-                var resp = req.GetResponse();
-                var resStream = resp.GetResponseStream();
-                var reader = new StreamReader(resStream, Encoding.UTF8);
+                using var stream = req.GetRequestStream(); stream.Write(post, 0, post.Length); stream.Close();
+                using var resp = req.GetResponse();
+                using var resStream = resp.GetResponseStream();
+                using var reader = new StreamReader(resStream, Encoding.UTF8);
                 string result = reader.ReadToEnd();
                 reader.Close(); resStream.Close(); resp.Close();
 

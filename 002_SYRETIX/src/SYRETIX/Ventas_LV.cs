@@ -217,7 +217,7 @@ namespace SYRETIX
                 rq.ContentType = "application/x-www-form-urlencoded";
                 rq.ContentLength = ba.Length;
                 Stream st = rq.GetRequestStream(); st.Write(ba, 0, ba.Length); st.Close();
-                WebResponse resp = rq.GetResponse();
+                using WebResponse resp = rq.GetResponse();
                 st = resp.GetResponseStream();
                 StreamReader reader = new StreamReader(st);
                 string respuesta = reader.ReadToEnd();
@@ -386,7 +386,7 @@ namespace SYRETIX
                 rq.ContentType = "application/x-www-form-urlencoded";
                 rq.ContentLength = ba.Length;
                 System.IO.Stream st = rq.GetRequestStream(); st.Write(ba, 0, ba.Length); st.Close();
-                System.Net.WebResponse resp = rq.GetResponse();
+                using System.Net.WebResponse resp = rq.GetResponse();
                 System.IO.Stream rs = resp.GetResponseStream();
                 System.IO.StreamReader reader = new System.IO.StreamReader(rs, System.Text.Encoding.UTF8);
                 string resultado = reader.ReadToEnd();
