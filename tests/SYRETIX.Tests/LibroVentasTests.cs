@@ -226,6 +226,8 @@ namespace SYRETIX.Tests
         {
             Configurar("http://127.0.0.1:1/fact_elect/index.php");
             string antes = null, pendiente = null, reenviada = null;
+            // Another invoice of the day, sorted after it by client.
+            S.Ejecutar("INSERT INTO ventas (num_fact, fecha, cliente, comprobante, total, condicion) VALUES ('999-999-0000001', @p0, 'AAA', 'FACTURA', 1, 'CONTADO')", DateTime.Now.ToString("yyyy-MM-dd"));
             arnes.Operar(() =>
             {
                 Cultura();
@@ -239,10 +241,14 @@ namespace SYRETIX.Tests
                     Arnes.Llamar(lv, "dataGridView1_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["Reenviar"].Index, i));
                     // A second click while the first waits for the service.
                     Arnes.Llamar(lv, "dataGridView1_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["Reenviar"].Index, i));
+                    DataGridViewRow fila = g.Rows[i];
+                    // The list sorted by client while the service answers.
+                    g.Sort(g.Columns["Cliente"], System.ComponentModel.ListSortDirection.Descending);
                     Esperar(() => cola.EnCurso == 0);
-                    reenviada = Fila(g, i, "NumFact", "Estado", "Cdc");
+                    reenviada = Fila(g, fila.Index, "NumFact", "Estado", "Cdc");
                 });
             });
+            S.Ejecutar("DELETE FROM ventas WHERE num_fact = '999-999-0000001'");
             Assert.Matches("^" + punto + "-[0-9]{12}▲18300▲FACTURA▲▲0▲{", antes);
             Assert.Contains("\"items\":[{\"descripcion\":\"YERBA MATE 500G\"", antes);
             Assert.Contains(arnes.Mensajes, m => m.StartsWith("No se pudo enviar la factura electrónica; quedó pendiente."));

@@ -465,6 +465,7 @@ namespace SYRETIX
             }
             Cursor = Cursors.WaitCursor;
             _reenviando = true;
+            DataGridViewRow fila = dataGridView1.Rows[rowIndex];
             try
             {
                 using (var httpClient = new System.Net.Http.HttpClient())
@@ -518,7 +519,8 @@ namespace SYRETIX
                     // Update local DB with the real NUM and CDC
                     CompletarFePendiente(pendingNumFact, realNumFact, newCdc);
 
-                    // Update grid row
+                    // Update grid row, where it is now: a sort while waiting may have moved it
+                    rowIndex = fila.Index;
                     dataGridView1.Rows[rowIndex].Cells["NumFact"].Value  = realNumFact;
                     dataGridView1.Rows[rowIndex].Cells["Cdc"].Value      = newCdc;
                     dataGridView1.Rows[rowIndex].Cells["Estado"].Value   = "Activo";
