@@ -62,11 +62,15 @@ namespace SYRETIX.Tests
         /// <summary>
         /// Runs the awaited continuations (the e-invoice send, Reenviar) on the UI thread: under Mono
         /// the WinForms context posts to the thread that first made a control, gone in a test run.
+        /// EnCurso counts the async handlers (async void) not yet ended.
         /// </summary>
         class Cola : SynchronizationContext
         {
             public readonly System.Collections.Concurrent.ConcurrentQueue<Action> Pendientes = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            public int EnCurso;
             public override void Post(SendOrPostCallback d, object estado) => Pendientes.Enqueue(() => d(estado));
+            public override void OperationStarted() => EnCurso++;
+            public override void OperationCompleted() => EnCurso--;
         }
         static readonly Cola cola = new Cola();
 
@@ -222,6 +226,8 @@ namespace SYRETIX.Tests
         {
             Configurar("http://127.0.0.1:1/fact_elect/index.php");
             string antes = null, pendiente = null, reenviada = null;
+            // Another invoice of the day, sorted after it by client.
+            S.Ejecutar("INSERT INTO ventas (num_fact, fecha, cliente, comprobante, total, condicion) VALUES ('999-999-0000001', @p0, 'AAA', 'FACTURA', 1, 'CONTADO')", DateTime.Now.ToString("yyyy-MM-dd"));
             arnes.Operar(() =>
             {
                 Cultura();
@@ -233,10 +239,16 @@ namespace SYRETIX.Tests
                     int i = g.Rows.Count - 1;
                     pendiente = Fila(g, i, "NumFact", "Estado", "Cdc");
                     Arnes.Llamar(lv, "dataGridView1_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["Reenviar"].Index, i));
-                    Esperar(() => Fila(g, i, "Estado") != "Pendiente");
-                    reenviada = Fila(g, i, "NumFact", "Estado", "Cdc");
+                    // A second click while the first waits for the service.
+                    Arnes.Llamar(lv, "dataGridView1_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["Reenviar"].Index, i));
+                    DataGridViewRow fila = g.Rows[i];
+                    // The list sorted by client while the service answers.
+                    g.Sort(g.Columns["Cliente"], System.ComponentModel.ListSortDirection.Descending);
+                    Esperar(() => cola.EnCurso == 0);
+                    reenviada = Fila(g, fila.Index, "NumFact", "Estado", "Cdc");
                 });
             });
+            S.Ejecutar("DELETE FROM ventas WHERE num_fact = '999-999-0000001'");
             Assert.Matches("^" + punto + "-[0-9]{12}▲18300▲FACTURA▲▲0▲{", antes);
             Assert.Contains("\"items\":[{\"descripcion\":\"YERBA MATE 500G\"", antes);
             Assert.Contains(arnes.Mensajes, m => m.StartsWith("No se pudo enviar la factura electrónica; quedó pendiente."));
@@ -245,6 +257,7 @@ namespace SYRETIX.Tests
             Assert.Equal(punto + "-0000001|Activo|" + venta[3], reenviada);
             Assert.Matches("^01[0-9]{42}$", venta[3]);
             Assert.Equal("1", S.Filas("SELECT COUNT(*) FROM fe_facturas WHERE cdc = @p0", venta[3]));
+            Assert.Equal("1", S.Filas("SELECT COUNT(*) FROM fe_facturas WHERE punto = @p0", punto));
             Assert.Equal("", S.Filas("SELECT datos FROM ventas_fe f JOIN ventas v ON v.id = f.id_venta WHERE v.usuario = @p0", usuario));
         }
 

@@ -30,6 +30,8 @@ namespace SYRETIX
         System.Windows.Forms.Label lbl_periodo;
         System.Windows.Forms.TextBox txtFiltro;
         System.Windows.Forms.Label lbl_filtro;
+        // Set while a Reenviar waits for the FE server, in any sales-book window.
+        static bool _reenviando;
         private System.ComponentModel.IContainer components = null;
 
         public Ventas_LV(string desde, string hasta)
@@ -215,7 +217,7 @@ namespace SYRETIX
                 rq.ContentType = "application/x-www-form-urlencoded";
                 rq.ContentLength = ba.Length;
                 Stream st = rq.GetRequestStream(); st.Write(ba, 0, ba.Length); st.Close();
-                WebResponse resp = rq.GetResponse();
+                using WebResponse resp = rq.GetResponse();
                 st = resp.GetResponseStream();
                 StreamReader reader = new StreamReader(st);
                 string respuesta = reader.ReadToEnd();
@@ -315,8 +317,9 @@ namespace SYRETIX
             {
                 // Text cells also raise CellContentClick, so rows whose Reenviar button was
                 // replaced by a text cell still reach this point. This check limits resending to
-                // Pendiente rows.
-                if (estadoActual != "Pendiente") return;
+                // Pendiente rows, and to one at a time, so a second click while the first waits
+                // does not post the same JSON again.
+                if (estadoActual != "Pendiente" || _reenviando) return;
                 string datosFe = dataGridView1.Rows[e.RowIndex].Cells["DatosFe"].Value?.ToString() ?? "";
                 await ReenviarFE(e.RowIndex, numFact, datosFe);
                 return;
@@ -383,7 +386,7 @@ namespace SYRETIX
                 rq.ContentType = "application/x-www-form-urlencoded";
                 rq.ContentLength = ba.Length;
                 System.IO.Stream st = rq.GetRequestStream(); st.Write(ba, 0, ba.Length); st.Close();
-                System.Net.WebResponse resp = rq.GetResponse();
+                using System.Net.WebResponse resp = rq.GetResponse();
                 System.IO.Stream rs = resp.GetResponseStream();
                 System.IO.StreamReader reader = new System.IO.StreamReader(rs, System.Text.Encoding.UTF8);
                 string resultado = reader.ReadToEnd();
@@ -398,17 +401,26 @@ namespace SYRETIX
                 
                 if (status == "ok" || status == "success")
                 {
-                    // Also update local DB
-                    System.Net.HttpWebRequest rqLocal = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(
-                        "http://" + SYRETIX.Global._host + "/norsaria/cancelar_venta_lv.php");
-                    rqLocal.Method = "POST";
-                    // The local record is keyed by the invoice number shown in the grid,
-                    // terminated with '▼' like the list request.
-                    byte[] baLocal = System.Text.Encoding.UTF8.GetBytes(string.Format("nu={0}▼", numFact));
-                    rqLocal.ContentType = "application/x-www-form-urlencoded";
-                    rqLocal.ContentLength = baLocal.Length;
-                    System.IO.Stream stLocal = rqLocal.GetRequestStream(); stLocal.Write(baLocal, 0, baLocal.Length); stLocal.Close();
-                    rqLocal.GetResponse().Close();
+                    // Also update local DB. SIFEN has already cancelled it, so a failure here is
+                    // shown and the row is still marked Cancelado.
+                    try
+                    {
+                        System.Net.HttpWebRequest rqLocal = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(
+                            "http://" + SYRETIX.Global._host + "/norsaria/cancelar_venta_lv.php");
+                        rqLocal.Method = "POST";
+                        // The local record is keyed by the invoice number shown in the grid,
+                        // terminated with '▼' like the list request.
+                        byte[] baLocal = System.Text.Encoding.UTF8.GetBytes(string.Format("nu={0}▼", numFact));
+                        rqLocal.ContentType = "application/x-www-form-urlencoded";
+                        rqLocal.ContentLength = baLocal.Length;
+                        System.IO.Stream stLocal = rqLocal.GetRequestStream(); stLocal.Write(baLocal, 0, baLocal.Length); stLocal.Close();
+                        rqLocal.GetResponse().Close();
+                    }
+                    catch (Exception exLocal)
+                    {
+                        MessageBox.Show("La factura fue cancelada en SIFEN, pero no se pudo marcar cancelada en el servidor local:\n" + exLocal.Message,
+                            "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
 
                     // The row is updated in place. Its Reenviar cell is already plain text, and
                     // later Cancelar clicks return early on the Cancelado state.
@@ -452,6 +464,8 @@ namespace SYRETIX
                 return;
             }
             Cursor = Cursors.WaitCursor;
+            _reenviando = true;
+            DataGridViewRow fila = dataGridView1.Rows[rowIndex];
             try
             {
                 using (var httpClient = new System.Net.Http.HttpClient())
@@ -505,7 +519,8 @@ namespace SYRETIX
                     // Update local DB with the real NUM and CDC
                     CompletarFePendiente(pendingNumFact, realNumFact, newCdc);
 
-                    // Update grid row
+                    // Update grid row, where it is now: a sort while waiting may have moved it
+                    rowIndex = fila.Index;
                     dataGridView1.Rows[rowIndex].Cells["NumFact"].Value  = realNumFact;
                     dataGridView1.Rows[rowIndex].Cells["Cdc"].Value      = newCdc;
                     dataGridView1.Rows[rowIndex].Cells["Estado"].Value   = "Activo";
@@ -529,12 +544,14 @@ namespace SYRETIX
             finally
             {
                 Cursor = Cursors.Default;
+                _reenviando = false;
             }
         }
 
         /// <summary>
         /// Reports the final number and CDC of a pending invoice once sent (Reenviar, Ventas.EnviarDatos), keyed by its old
-        /// number. Errors are swallowed. The grid still shows the new values, and a later reload
+        /// number. An error is shown, as the server then keeps the invoice pending with its JSON
+        /// while SIFEN already has it. The grid still shows the new values, and a later reload
         /// shows whatever the server kept.
         /// </summary>
         internal static void CompletarFePendiente(string pendingNum, string realNum, string cdc)
@@ -554,7 +571,11 @@ namespace SYRETIX
                 System.IO.Stream st = rq.GetRequestStream(); st.Write(ba, 0, ba.Length); st.Close();
                 rq.GetResponse().Close();
             }
-            catch { /* non-fatal — local update only */ }
+            catch (Exception ex)
+            {
+                MessageBox.Show("La factura " + realNum + " quedó registrada en SIFEN, pero no se pudo actualizar en el servidor local:\n" + ex.Message,
+                    "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void btnCerrar_Click(object sender, EventArgs e)
