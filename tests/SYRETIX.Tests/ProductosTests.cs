@@ -57,6 +57,9 @@ namespace SYRETIX.Tests
                 Assert.Equal("9600", Dato("venta2", "0007001"));
                 Assert.Equal("DISTRIBUIDORA SUR | 80012345-6", Dato("proveedor", "0007001"));
                 Assert.Equal("", Leer(f, "textBox9"));
+                Llenar(f, "7004", "JABON 3+1 AL 50%", "LIMPIEZA", "8000", "25");
+                Llamar(f, "Button1_Click_1");
+                Assert.Equal("JABON 3+1 AL 50%", Dato("descripcion", "0007004"));
 
                 Marcar(f, "RadioButton2", true);
                 Poner(f, "textBox9", "0007001");

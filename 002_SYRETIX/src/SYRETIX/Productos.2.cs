@@ -29,7 +29,7 @@ namespace SYRETIX
             string nu = textBox9.Text;
             var req = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/consultar_prod_x_cod.php");
             req.Method = "POST";
-            byte[] bytes = Encoding.UTF8.GetBytes($"nu={nu}▼");
+            byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString($"{nu}▼"));
             req.ContentType = "application/x-www-form-urlencoded";
             req.ContentLength = bytes.Length;
             using (var s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
@@ -215,10 +215,10 @@ namespace SYRETIX
 
             var req2 = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/insert_productos.php");
             req2.Method = "POST";
-            byte[] b = Encoding.UTF8.GetBytes(
-                $"nu={cod}▼{nom}▼{preComp}▼{rec1}▼{venta1}▼{prov}▼{eti}▼{lote}▼{estante}▼{tipo_op}▼{tipo_hist}▼{presentac}▼" +
+            byte[] b = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(
+                $"{cod}▼{nom}▼{preComp}▼{rec1}▼{venta1}▼{prov}▼{eti}▼{lote}▼{estante}▼{tipo_op}▼{tipo_hist}▼{presentac}▼" +
                 $"{piva}▼{vigente}▼{rec2}▼{rec3}▼{preVenta2}▼{preVenta3}▼{cant2}▼{cant3}▼{vence}▼{compraCant}▼{Global.USUARIO_SIST}▼{rucCompra}▼" +
-                $"{factCompra}▼{timCompra}▼{controlavance}▼{id_prov}");
+                $"{factCompra}▼{timCompra}▼{controlavance}▼{id_prov}"));
             req2.ContentType = "application/x-www-form-urlencoded";
             req2.ContentLength = b.Length;
             using (var s = req2.GetRequestStream()) s.Write(b, 0, b.Length);
@@ -367,7 +367,7 @@ namespace SYRETIX
             string cod = textBox9.Text;
             var req = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/consultar_prod_x_cod.php");
             req.Method = "POST";
-            byte[] b = Encoding.UTF8.GetBytes($"nu={cod}▼");
+            byte[] b = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString($"{cod}▼"));
             req.ContentType = "application/x-www-form-urlencoded";
             req.ContentLength = b.Length;
             using (var s = req.GetRequestStream()) s.Write(b, 0, b.Length);
