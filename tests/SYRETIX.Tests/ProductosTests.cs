@@ -177,6 +177,19 @@ namespace SYRETIX.Tests
             Assert.Contains("Artículo eliminado del Registro de Compras.", arnes.Mensajes);
             Assert.Contains("Compra eliminada: 1 artículos.", arnes.Mensajes);
             Assert.Equal(0L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM compras"));
+
+            // An invoice number shorter than 001-001-0000001 is recorded as typed.
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Llenar(f, "7004", "SAL 1KG", "ALMACEN", "3000", "20");
+                Llamar(f, "button8_Click");
+                Marcar(f, "chec_Compras", true);
+                Poner(f, "Txt_FactNum", "123");
+                Poner(f, "Txt_timbrado", "12345678");
+                Llamar(f, "Button1_Click_1");
+            });
+            Assert.Equal("123", Arnes.Servidor.Valor("SELECT factura FROM compras WHERE codigo='0007004'"));
         }
 
         [Fact]

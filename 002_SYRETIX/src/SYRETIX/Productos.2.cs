@@ -173,9 +173,9 @@ namespace SYRETIX
                 }
 
                 if (Txt_FactNum.Text == "") { MessageBox.Show("Escriba el número de la factura para esta compra."); Txt_FactNum.Focus(); return; }
-                string establecimiento = Txt_FactNum.Text.Substring(0, 3);
-                string puntoExpedicion = Txt_FactNum.Text.Substring(3, 3);
-                string numeroFactura = Txt_FactNum.Text.Substring(6, 7);
+                string establecimiento = Txt_FactNum.Text.PadRight(13).Substring(0, 3);
+                string puntoExpedicion = Txt_FactNum.Text.PadRight(13).Substring(3, 3);
+                string numeroFactura = Txt_FactNum.Text.PadRight(13).Substring(6, 7);
 
                 if (Txt_timbrado.Text == "") { MessageBox.Show("Escriba el timbrado de la factura para esta compra."); Txt_timbrado.Focus(); return; }
 
