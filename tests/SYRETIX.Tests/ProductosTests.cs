@@ -238,6 +238,10 @@ namespace SYRETIX.Tests
                 Poner(f, "ComboBox1", "GOLOSINAS");
                 Llamar(f, "button6_Click_1");
                 ((DateTimePicker)Arnes.Campo(f, "Vence")).Value = new DateTime(2027, 6, 30);
+                // An error reply is shown and the report stops, leaving its file for the next one.
+                Arnes.Servidor.Ejecutar("ALTER TABLE productos RENAME TO productos_");
+                try { Llamar(f, "label25_Click_1"); }
+                finally { Arnes.Servidor.Ejecutar("ALTER TABLE productos_ RENAME TO productos"); }
                 Llamar(f, "label25_Click_1");
                 Assert.False(((Label)Arnes.Campo(f, "mensaje_lab")).Visible);
             });
@@ -245,6 +249,12 @@ namespace SYRETIX.Tests
             Assert.Contains("CHOCOLATE 100G", texto);
             Assert.DoesNotContain("CARAMELOS", texto);
             Assert.Contains("Valor Total Gs. 20,000", texto);
+
+            // All products: the error is shown and the program closes, as its code chooses.
+            Arnes.Servidor.Ejecutar("ALTER TABLE productos RENAME TO productos_");
+            try { arnes.Operar(() => Llamar(Abrir(), "label25_Click_1")); }
+            finally { Arnes.Servidor.Ejecutar("ALTER TABLE productos_ RENAME TO productos"); }
+            Assert.Single(arnes.Mensajes, m => m.Contains("no such table: productos"));
         }
 
         // ---- rules ----

@@ -167,10 +167,14 @@ namespace SYRETIX
                 string[] partesSecc = datosDesdePhp.Split('▲');
 
                 // A first ▲ field longer than 100 characters is taken as a server error text and
-                // shown as it is. The method still goes on and tries to parse that text as rows.
+                // shown as it is, and the report stops.
                 if (partesSecc[0].Length > 100)
                 {
                     MessageBox.Show(datosDesdePhp);
+                    doc.Close();
+                    archivo.Close();
+                    mensaje_lab.Visible = false;
+                    return;
                 }
             }
             else
@@ -208,6 +212,7 @@ namespace SYRETIX
                     MessageBox.Show(datosDesdePhp);
                     mensaje_lab.Visible = false;
                     System.Windows.Forms.Application.Exit();
+                    return;
                 }
                 mensaje_lab.Visible = false;
             }
