@@ -73,6 +73,10 @@ namespace SYRETIX.Tests
                 ((Button)Arnes.Campo(f, "Button2")).PerformClick();
                 Assert.Equal("", Leer(f, "TextBox1"));
                 Assert.Equal("", Leer(f, "textBox9"));
+                // The server out of reach while typing: a message, and the screen carries on.
+                G("_host", "127.0.0.1:1");
+                foreach (string caja in new[] { "TextBox1", "ComboBox1", "ComboBox2", "ComboBox3", "ComboBox4" }) Poner(f, caja, "C");
+                G("_host", "127.0.0.1:" + Arnes.Puerto);
                 Poner(f, "TextBox1", "COLA");
                 Assert.True(Grilla(f, "DataG1").Visible);
                 Assert.Equal("0007001", Grilla(f, "DataG1").Rows[0].Cells[1].Value);
@@ -98,6 +102,7 @@ namespace SYRETIX.Tests
             Assert.Contains("Producto registrado.", arnes.Mensajes);
             Assert.Contains("Producto modificado.", arnes.Mensajes);
             Assert.Contains("Producto eliminado.", arnes.Mensajes);
+            Assert.Equal(5, System.Linq.Enumerable.Count(arnes.Mensajes, m => m.StartsWith("El servidor no responde.")));
         }
 
         [Fact]

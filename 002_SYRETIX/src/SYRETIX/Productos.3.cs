@@ -43,21 +43,31 @@ namespace SYRETIX
 				// answers.
 				HttpWebRequest classhrequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/listar_otro.php");
 				classhrequest.Method = "POST";
-				// The typed text is placed in the form body as is, without URL encoding, and ends
-				// with the ▼ field marker the server expects.
-				byte[] array = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", classnum));
+				// The typed text is URL-encoded in the form body and ends with the ▼ field marker
+				// the server expects.
+				byte[] array = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", classnum)));
 				classhrequest.ContentType = "application/x-www-form-urlencoded";
 				classhrequest.ContentLength = array.Length;
-				Stream responseStream = classhrequest.GetRequestStream();
-				responseStream.Write(array, 0, array.Length);
-				responseStream.Close();
-				WebResponse val = classhrequest.GetResponse();
-				responseStream = val.GetResponseStream();
-				StreamReader streamReader = new StreamReader(responseStream);
-				string text = streamReader.ReadToEnd();
-				streamReader.Close();
-				responseStream.Close();
-				val.Close();
+				string text;
+				try
+				{
+					Stream responseStream = classhrequest.GetRequestStream();
+					responseStream.Write(array, 0, array.Length);
+					responseStream.Close();
+					WebResponse val = classhrequest.GetResponse();
+					responseStream = val.GetResponseStream();
+					StreamReader streamReader = new StreamReader(responseStream);
+					text = streamReader.ReadToEnd();
+					streamReader.Close();
+					responseStream.Close();
+					val.Close();
+				}
+				catch (Exception ex)
+				{
+					this.Cursor = Cursors.Default;
+					MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 				string[] responseArray = text.Split(new char[]
 				{
 					'▲'
@@ -132,19 +142,29 @@ namespace SYRETIX
 				// Same lookup as the category box, but against the brand list.
 				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/listar_marca.php");
 				httpWebRequest.Method = "POST";
-				byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", classnum));
+				byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", classnum)));
 				httpWebRequest.ContentType = "application/x-www-form-urlencoded";
 				httpWebRequest.ContentLength = bytes.Length;
-				Stream requestStream = httpWebRequest.GetRequestStream();
-				requestStream.Write(bytes, 0, bytes.Length);
-				requestStream.Close();
-				WebResponse val = httpWebRequest.GetResponse();
-				requestStream = val.GetResponseStream();
-				StreamReader streamReader = new StreamReader(requestStream);
-				string text2 = streamReader.ReadToEnd();
-				streamReader.Close();
-				requestStream.Close();
-				val.Close();
+				string text2;
+				try
+				{
+					Stream requestStream = httpWebRequest.GetRequestStream();
+					requestStream.Write(bytes, 0, bytes.Length);
+					requestStream.Close();
+					WebResponse val = httpWebRequest.GetResponse();
+					requestStream = val.GetResponseStream();
+					StreamReader streamReader = new StreamReader(requestStream);
+					text2 = streamReader.ReadToEnd();
+					streamReader.Close();
+					requestStream.Close();
+					val.Close();
+				}
+				catch (Exception ex)
+				{
+					this.Cursor = Cursors.Default;
+					MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 				string[] array = text2.Split(new char[]
 				{
 					'▲'
@@ -625,12 +645,12 @@ namespace SYRETIX
 			classhrequest.Method = "POST";
 			// Fields are joined by ▼ in the order branch, quantity, product code; the server reads
 			// them by position.
-			byte[] array = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}", new object[]
+			byte[] array = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}", new object[]
 			{
 				Txt_Etabl.Text.Trim(),
 				Txt_cant_Transf.Text,
 				textBox9.Text
-			}));
+			})));
 			classhrequest.ContentType = "application/x-www-form-urlencoded";
 			classhrequest.ContentLength = (long)array.Length;
 			Stream stream = classhrequest.GetRequestStream();

@@ -407,21 +407,31 @@ namespace SYRETIX
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.ContentLength = byteArray.Length;
 
-                // Envía los datos
-                Stream dataStream = request.GetRequestStream();
-                dataStream.Write(byteArray, 0, byteArray.Length);
-                dataStream.Close();
+                string datosDesdePhp;
+                try
+                {
+                    // Envía los datos
+                    Stream dataStream = request.GetRequestStream();
+                    dataStream.Write(byteArray, 0, byteArray.Length);
+                    dataStream.Close();
 
-                // Obtiene la respuesta del servidor
-                WebResponse response = request.GetResponse();
-                dataStream = response.GetResponseStream();
-                StreamReader reader = new StreamReader(dataStream);
-                string datosDesdePhp = reader.ReadToEnd();
+                    // Obtiene la respuesta del servidor
+                    WebResponse response = request.GetResponse();
+                    dataStream = response.GetResponseStream();
+                    StreamReader reader = new StreamReader(dataStream);
+                    datosDesdePhp = reader.ReadToEnd();
 
-                // Cierra el lector de respuesta y el stream
-                reader.Close();
-                dataStream.Close();
-                response.Close();
+                    // Cierra el lector de respuesta y el stream
+                    reader.Close();
+                    dataStream.Close();
+                    response.Close();
+                }
+                catch (Exception ex)
+                {
+                    this.Cursor = Cursors.Default;
+                    MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
 
                 string[] parts = datosDesdePhp.Split('▲');
@@ -512,21 +522,31 @@ namespace SYRETIX
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.ContentLength = byteArray.Length;
 
-                // Envía los datos
-                Stream dataStream = request.GetRequestStream();
-                dataStream.Write(byteArray, 0, byteArray.Length);
-                dataStream.Close();
+                string datosDesdePhp;
+                try
+                {
+                    // Envía los datos
+                    Stream dataStream = request.GetRequestStream();
+                    dataStream.Write(byteArray, 0, byteArray.Length);
+                    dataStream.Close();
 
-                // Obtiene la respuesta del servidor
-                WebResponse response = request.GetResponse();
-                dataStream = response.GetResponseStream();
-                StreamReader reader = new StreamReader(dataStream);
-                string datosDesdePhp = reader.ReadToEnd();
+                    // Obtiene la respuesta del servidor
+                    WebResponse response = request.GetResponse();
+                    dataStream = response.GetResponseStream();
+                    StreamReader reader = new StreamReader(dataStream);
+                    datosDesdePhp = reader.ReadToEnd();
 
-                // Cierra el lector de respuesta y el stream
-                reader.Close();
-                dataStream.Close();
-                response.Close();
+                    // Cierra el lector de respuesta y el stream
+                    reader.Close();
+                    dataStream.Close();
+                    response.Close();
+                }
+                catch (Exception ex)
+                {
+                    this.Cursor = Cursors.Default;
+                    MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
 
                 string[] parts = datosDesdePhp.Split('▲');

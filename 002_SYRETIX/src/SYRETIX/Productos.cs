@@ -450,17 +450,26 @@ namespace SYRETIX
                             request.ContentType = "application/x-www-form-urlencoded";
                             request.ContentLength = data.Length;
 
-                            var s = request.GetRequestStream();
-                            s.Write(data, 0, data.Length);
-                            s.Close();
+                            string responseFromServer;
+                            try
+                            {
+                                var s = request.GetRequestStream();
+                                s.Write(data, 0, data.Length);
+                                s.Close();
 
-                            WebResponse myWebResponse = request.GetResponse();
-                            s = myWebResponse.GetResponseStream();
-                            StreamReader streamRead = new StreamReader(s);
-                            string responseFromServer = streamRead.ReadToEnd();
-                            streamRead.Close();
-                            s.Close();
-                            myWebResponse.Close();
+                                using WebResponse myWebResponse = request.GetResponse();
+                                s = myWebResponse.GetResponseStream();
+                                using StreamReader streamRead = new StreamReader(s);
+                                responseFromServer = streamRead.ReadToEnd();
+                                streamRead.Close();
+                                s.Close();
+                                myWebResponse.Close();
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
 
                             if (responseFromServer != "")
                             {
