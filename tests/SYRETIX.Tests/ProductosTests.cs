@@ -293,6 +293,9 @@ namespace SYRETIX.Tests
         [InlineData("Precio2", "100", "Precio2_Leave_1", "Rec2", "25", null)]
         [InlineData("Rec3", "0", "Rec3_Leave_1", "Precio3", "80", "Margen 0")]
         [InlineData("Precio3", "60", "Precio3_Leave_1", "Rec3", "-25", null)]
+        [InlineData("textRec1", "-", "textRec1_Leave", "txtVenta1", "", "")]
+        [InlineData("Rec2", ".", "Rec2_Leave", "Precio2", "", "")]
+        [InlineData("Rec3", "-", "Rec3_Leave_1", "Precio3", "", "")]
         public void CalculadorasDeRecargoYPrecio(string caja, string valor, string salida, string resultado, string esperado, string margen)
         {
             arnes.Operar(() =>

@@ -455,12 +455,18 @@ namespace SYRETIX
 			}
 			if (textRec1.Text.Length > 0 & txtPrecioComp.Text.Length > 0)
 			{
-				// Sale price is cost plus the percentage: cost 80 with 25 gives 80 + 80·25/100 =
-				// 100, and the margin is 20.
-				double num = double.Parse(txtPrecioComp.Text) + double.Parse(txtPrecioComp.Text) * double.Parse(textRec1.Text) / 100.0;
-				double num2 = double.Parse(txtPrecioComp.Text) * (double.Parse(textRec1.Text) / 100.0);
-				txtVenta1.Text = string.Format("{0:0.##}", num);
-				label16.Text = "Margen " + string.Format("{0:#,##0.##}", num2);
+				try
+				{
+					// Sale price is cost plus the percentage: cost 80 with 25 gives 80 + 80·25/100 =
+					// 100, and the margin is 20.
+					double num = double.Parse(txtPrecioComp.Text) + double.Parse(txtPrecioComp.Text) * double.Parse(textRec1.Text) / 100.0;
+					double num2 = double.Parse(txtPrecioComp.Text) * (double.Parse(textRec1.Text) / 100.0);
+					txtVenta1.Text = string.Format("{0:0.##}", num);
+					label16.Text = "Margen " + string.Format("{0:#,##0.##}", num2);
+				}
+				catch (Exception)
+				{
+				}
 			}
 			// A zero sale price is shown as an empty field.
 			if (txtVenta1.Text == "" || txtVenta1.Text == "0")
@@ -535,12 +541,18 @@ namespace SYRETIX
 			}
 			if (Rec3.Text.Length > 0 & txtPrecioComp.Text.Length > 0)
 			{
-				double num = double.Parse(txtPrecioComp.Text) + double.Parse(txtPrecioComp.Text) * double.Parse(Rec3.Text) / 100.0;
-				double num2 = double.Parse(txtPrecioComp.Text) * (double.Parse(Rec3.Text) / 100.0);
-				Precio3.Text = string.Format("{0:0.##}", num);
-				// Shares label16 with the first price, so it shows whichever margin was computed
-				// last.
-				label16.Text = "Margen " + string.Format("{0:#,##0.##}", num2);
+				try
+				{
+					double num = double.Parse(txtPrecioComp.Text) + double.Parse(txtPrecioComp.Text) * double.Parse(Rec3.Text) / 100.0;
+					double num2 = double.Parse(txtPrecioComp.Text) * (double.Parse(Rec3.Text) / 100.0);
+					Precio3.Text = string.Format("{0:0.##}", num);
+					// Shares label16 with the first price, so it shows whichever margin was computed
+					// last.
+					label16.Text = "Margen " + string.Format("{0:#,##0.##}", num2);
+				}
+				catch (Exception)
+				{
+				}
 			}
 			if (Precio3.Text == "0")
 			{

@@ -632,8 +632,8 @@ namespace SYRETIX
 
         /// <summary>
         /// Sale price = purchase × (1 + Rec2/100), and margin = purchase × Rec2/100. For example,
-        /// purchase 1000 with Rec2 20 gives price 1200 and margin 200. Non-numeric input throws,
-        /// because nothing catches it here.
+        /// purchase 1000 with Rec2 20 gives price 1200 and margin 200. Input that does not parse,
+        /// such as a lone "-" or ".", leaves the price as it was.
         /// </summary>
         private void Rec2_Leave(object sender, EventArgs e)
         {
@@ -645,10 +645,17 @@ namespace SYRETIX
             }
             if ((Rec2.Text.Length > 0) & (txtPrecioComp.Text.Length > 0))
             {
-                double PrecioVa = double.Parse(txtPrecioComp.Text) + ((double.Parse(txtPrecioComp.Text) * double.Parse(Rec2.Text)) / 100);
-                double M = double.Parse(txtPrecioComp.Text) * (double.Parse(Rec2.Text) / 100);
-                Precio2.Text = string.Format("{0:0.##}", PrecioVa);
-                label16.Text = "Margen " + string.Format("{0:#,##0.##}", M);
+                try
+                {
+                    double PrecioVa = double.Parse(txtPrecioComp.Text) + ((double.Parse(txtPrecioComp.Text) * double.Parse(Rec2.Text)) / 100);
+                    double M = double.Parse(txtPrecioComp.Text) * (double.Parse(Rec2.Text) / 100);
+                    Precio2.Text = string.Format("{0:0.##}", PrecioVa);
+                    label16.Text = "Margen " + string.Format("{0:#,##0.##}", M);
+                }
+                catch (Exception)
+                {
+
+                }
             }
             if (Precio2.Text == "0")
             {
