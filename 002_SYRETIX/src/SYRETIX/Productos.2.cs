@@ -314,7 +314,9 @@ namespace SYRETIX
             No_Buscar.Checked = false;
             Vence.Text = "31/12/2100";
             TextBox1.Select();
+            Image anterior = pictureBox1.Image;
             pictureBox1.Image = Image.FromFile("imagen.png");
+            if (anterior != pictureBox1.ErrorImage && anterior != pictureBox1.InitialImage) anterior?.Dispose();
 
             // Mientras haya una compra en curso se conservan los datos del proveedor
             if (!chec_Compras.Checked && !chec_ModComp.Checked && !chec_ElimComp.Checked)
