@@ -57,6 +57,9 @@ namespace SYRETIX.Tests
                 Assert.Equal("9600", Dato("venta2", "0007001"));
                 Assert.Equal("DISTRIBUIDORA SUR | 80012345-6", Dato("proveedor", "0007001"));
                 Assert.Equal("", Leer(f, "textBox9"));
+                Llenar(f, "7004", "JABON 3+1 AL 50%", "LIMPIEZA", "8000", "25");
+                Llamar(f, "Button1_Click_1");
+                Assert.Equal("JABON 3+1 AL 50%", Dato("descripcion", "0007004"));
 
                 Marcar(f, "RadioButton2", true);
                 Poner(f, "textBox9", "0007001");
@@ -70,6 +73,10 @@ namespace SYRETIX.Tests
                 ((Button)Arnes.Campo(f, "Button2")).PerformClick();
                 Assert.Equal("", Leer(f, "TextBox1"));
                 Assert.Equal("", Leer(f, "textBox9"));
+                // The server out of reach while typing: a message, and the screen carries on.
+                G("_host", "127.0.0.1:1");
+                foreach (string caja in new[] { "TextBox1", "ComboBox1", "ComboBox2", "ComboBox3", "ComboBox4" }) Poner(f, caja, "C");
+                G("_host", "127.0.0.1:" + Arnes.Puerto);
                 Poner(f, "TextBox1", "COLA");
                 Assert.True(Grilla(f, "DataG1").Visible);
                 Assert.Equal("0007001", Grilla(f, "DataG1").Rows[0].Cells[1].Value);
@@ -95,6 +102,7 @@ namespace SYRETIX.Tests
             Assert.Contains("Producto registrado.", arnes.Mensajes);
             Assert.Contains("Producto modificado.", arnes.Mensajes);
             Assert.Contains("Producto eliminado.", arnes.Mensajes);
+            Assert.Equal(5, System.Linq.Enumerable.Count(arnes.Mensajes, m => m.StartsWith("El servidor no responde.")));
         }
 
         [Fact]
@@ -174,6 +182,19 @@ namespace SYRETIX.Tests
             Assert.Contains("Artículo eliminado del Registro de Compras.", arnes.Mensajes);
             Assert.Contains("Compra eliminada: 1 artículos.", arnes.Mensajes);
             Assert.Equal(0L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM compras"));
+
+            // An invoice number shorter than 001-001-0000001 is recorded as typed.
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Llenar(f, "7004", "SAL 1KG", "ALMACEN", "3000", "20");
+                Llamar(f, "button8_Click");
+                Marcar(f, "chec_Compras", true);
+                Poner(f, "Txt_FactNum", "123");
+                Poner(f, "Txt_timbrado", "12345678");
+                Llamar(f, "Button1_Click_1");
+            });
+            Assert.Equal("123", Arnes.Servidor.Valor("SELECT factura FROM compras WHERE codigo='0007004'"));
         }
 
         [Fact]
@@ -222,6 +243,10 @@ namespace SYRETIX.Tests
                 Poner(f, "ComboBox1", "GOLOSINAS");
                 Llamar(f, "button6_Click_1");
                 ((DateTimePicker)Arnes.Campo(f, "Vence")).Value = new DateTime(2027, 6, 30);
+                // An error reply is shown and the report stops, leaving its file for the next one.
+                Arnes.Servidor.Ejecutar("ALTER TABLE productos RENAME TO productos_");
+                try { Llamar(f, "label25_Click_1"); }
+                finally { Arnes.Servidor.Ejecutar("ALTER TABLE productos_ RENAME TO productos"); }
                 Llamar(f, "label25_Click_1");
                 Assert.False(((Label)Arnes.Campo(f, "mensaje_lab")).Visible);
             });
@@ -229,6 +254,12 @@ namespace SYRETIX.Tests
             Assert.Contains("CHOCOLATE 100G", texto);
             Assert.DoesNotContain("CARAMELOS", texto);
             Assert.Contains("Valor Total Gs. 20,000", texto);
+
+            // All products: the error is shown and the program closes, as its code chooses.
+            Arnes.Servidor.Ejecutar("ALTER TABLE productos RENAME TO productos_");
+            try { arnes.Operar(() => Llamar(Abrir(), "label25_Click_1")); }
+            finally { Arnes.Servidor.Ejecutar("ALTER TABLE productos_ RENAME TO productos"); }
+            Assert.Single(arnes.Mensajes, m => m.Contains("no such table: productos"));
         }
 
         // ---- rules ----
@@ -262,6 +293,9 @@ namespace SYRETIX.Tests
         [InlineData("Precio2", "100", "Precio2_Leave_1", "Rec2", "25", null)]
         [InlineData("Rec3", "0", "Rec3_Leave_1", "Precio3", "80", "Margen 0")]
         [InlineData("Precio3", "60", "Precio3_Leave_1", "Rec3", "-25", null)]
+        [InlineData("textRec1", "-", "textRec1_Leave", "txtVenta1", "", "")]
+        [InlineData("Rec2", ".", "Rec2_Leave", "Precio2", "", "")]
+        [InlineData("Rec3", "-", "Rec3_Leave_1", "Precio3", "", "")]
         public void CalculadorasDeRecargoYPrecio(string caja, string valor, string salida, string resultado, string esperado, string margen)
         {
             arnes.Operar(() =>

@@ -29,7 +29,7 @@ namespace SYRETIX
             string nu = textBox9.Text;
             var req = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/consultar_prod_x_cod.php");
             req.Method = "POST";
-            byte[] bytes = Encoding.UTF8.GetBytes($"nu={nu}▼");
+            byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString($"{nu}▼"));
             req.ContentType = "application/x-www-form-urlencoded";
             req.ContentLength = bytes.Length;
             using (var s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
@@ -173,9 +173,9 @@ namespace SYRETIX
                 }
 
                 if (Txt_FactNum.Text == "") { MessageBox.Show("Escriba el número de la factura para esta compra."); Txt_FactNum.Focus(); return; }
-                string establecimiento = Txt_FactNum.Text.Substring(0, 3);
-                string puntoExpedicion = Txt_FactNum.Text.Substring(3, 3);
-                string numeroFactura = Txt_FactNum.Text.Substring(6, 7);
+                string establecimiento = Txt_FactNum.Text.PadRight(13).Substring(0, 3);
+                string puntoExpedicion = Txt_FactNum.Text.PadRight(13).Substring(3, 3);
+                string numeroFactura = Txt_FactNum.Text.PadRight(13).Substring(6, 7);
 
                 if (Txt_timbrado.Text == "") { MessageBox.Show("Escriba el timbrado de la factura para esta compra."); Txt_timbrado.Focus(); return; }
 
@@ -215,10 +215,10 @@ namespace SYRETIX
 
             var req2 = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/insert_productos.php");
             req2.Method = "POST";
-            byte[] b = Encoding.UTF8.GetBytes(
-                $"nu={cod}▼{nom}▼{preComp}▼{rec1}▼{venta1}▼{prov}▼{eti}▼{lote}▼{estante}▼{tipo_op}▼{tipo_hist}▼{presentac}▼" +
+            byte[] b = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(
+                $"{cod}▼{nom}▼{preComp}▼{rec1}▼{venta1}▼{prov}▼{eti}▼{lote}▼{estante}▼{tipo_op}▼{tipo_hist}▼{presentac}▼" +
                 $"{piva}▼{vigente}▼{rec2}▼{rec3}▼{preVenta2}▼{preVenta3}▼{cant2}▼{cant3}▼{vence}▼{compraCant}▼{Global.USUARIO_SIST}▼{rucCompra}▼" +
-                $"{factCompra}▼{timCompra}▼{controlavance}▼{id_prov}");
+                $"{factCompra}▼{timCompra}▼{controlavance}▼{id_prov}"));
             req2.ContentType = "application/x-www-form-urlencoded";
             req2.ContentLength = b.Length;
             using (var s = req2.GetRequestStream()) s.Write(b, 0, b.Length);
@@ -314,7 +314,9 @@ namespace SYRETIX
             No_Buscar.Checked = false;
             Vence.Text = "31/12/2100";
             TextBox1.Select();
+            Image anterior = pictureBox1.Image;
             pictureBox1.Image = Image.FromFile("imagen.png");
+            if (anterior != pictureBox1.ErrorImage && anterior != pictureBox1.InitialImage) anterior?.Dispose();
 
             // Mientras haya una compra en curso se conservan los datos del proveedor
             if (!chec_Compras.Checked && !chec_ModComp.Checked && !chec_ElimComp.Checked)
@@ -367,7 +369,7 @@ namespace SYRETIX
             string cod = textBox9.Text;
             var req = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/consultar_prod_x_cod.php");
             req.Method = "POST";
-            byte[] b = Encoding.UTF8.GetBytes($"nu={cod}▼");
+            byte[] b = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString($"{cod}▼"));
             req.ContentType = "application/x-www-form-urlencoded";
             req.ContentLength = b.Length;
             using (var s = req.GetRequestStream()) s.Write(b, 0, b.Length);

@@ -167,10 +167,14 @@ namespace SYRETIX
                 string[] partesSecc = datosDesdePhp.Split('▲');
 
                 // A first ▲ field longer than 100 characters is taken as a server error text and
-                // shown as it is. The method still goes on and tries to parse that text as rows.
+                // shown as it is, and the report stops.
                 if (partesSecc[0].Length > 100)
                 {
                     MessageBox.Show(datosDesdePhp);
+                    doc.Close();
+                    archivo.Close();
+                    mensaje_lab.Visible = false;
+                    return;
                 }
             }
             else
@@ -208,6 +212,7 @@ namespace SYRETIX
                     MessageBox.Show(datosDesdePhp);
                     mensaje_lab.Visible = false;
                     System.Windows.Forms.Application.Exit();
+                    return;
                 }
                 mensaje_lab.Visible = false;
             }
@@ -402,21 +407,31 @@ namespace SYRETIX
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.ContentLength = byteArray.Length;
 
-                // Envía los datos
-                Stream dataStream = request.GetRequestStream();
-                dataStream.Write(byteArray, 0, byteArray.Length);
-                dataStream.Close();
+                string datosDesdePhp;
+                try
+                {
+                    // Envía los datos
+                    Stream dataStream = request.GetRequestStream();
+                    dataStream.Write(byteArray, 0, byteArray.Length);
+                    dataStream.Close();
 
-                // Obtiene la respuesta del servidor
-                WebResponse response = request.GetResponse();
-                dataStream = response.GetResponseStream();
-                StreamReader reader = new StreamReader(dataStream);
-                string datosDesdePhp = reader.ReadToEnd();
+                    // Obtiene la respuesta del servidor
+                    WebResponse response = request.GetResponse();
+                    dataStream = response.GetResponseStream();
+                    StreamReader reader = new StreamReader(dataStream);
+                    datosDesdePhp = reader.ReadToEnd();
 
-                // Cierra el lector de respuesta y el stream
-                reader.Close();
-                dataStream.Close();
-                response.Close();
+                    // Cierra el lector de respuesta y el stream
+                    reader.Close();
+                    dataStream.Close();
+                    response.Close();
+                }
+                catch (Exception ex)
+                {
+                    this.Cursor = Cursors.Default;
+                    MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
 
                 string[] parts = datosDesdePhp.Split('▲');
@@ -507,21 +522,31 @@ namespace SYRETIX
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.ContentLength = byteArray.Length;
 
-                // Envía los datos
-                Stream dataStream = request.GetRequestStream();
-                dataStream.Write(byteArray, 0, byteArray.Length);
-                dataStream.Close();
+                string datosDesdePhp;
+                try
+                {
+                    // Envía los datos
+                    Stream dataStream = request.GetRequestStream();
+                    dataStream.Write(byteArray, 0, byteArray.Length);
+                    dataStream.Close();
 
-                // Obtiene la respuesta del servidor
-                WebResponse response = request.GetResponse();
-                dataStream = response.GetResponseStream();
-                StreamReader reader = new StreamReader(dataStream);
-                string datosDesdePhp = reader.ReadToEnd();
+                    // Obtiene la respuesta del servidor
+                    WebResponse response = request.GetResponse();
+                    dataStream = response.GetResponseStream();
+                    StreamReader reader = new StreamReader(dataStream);
+                    datosDesdePhp = reader.ReadToEnd();
 
-                // Cierra el lector de respuesta y el stream
-                reader.Close();
-                dataStream.Close();
-                response.Close();
+                    // Cierra el lector de respuesta y el stream
+                    reader.Close();
+                    dataStream.Close();
+                    response.Close();
+                }
+                catch (Exception ex)
+                {
+                    this.Cursor = Cursors.Default;
+                    MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
 
                 string[] parts = datosDesdePhp.Split('▲');
@@ -607,8 +632,8 @@ namespace SYRETIX
 
         /// <summary>
         /// Sale price = purchase × (1 + Rec2/100), and margin = purchase × Rec2/100. For example,
-        /// purchase 1000 with Rec2 20 gives price 1200 and margin 200. Non-numeric input throws,
-        /// because nothing catches it here.
+        /// purchase 1000 with Rec2 20 gives price 1200 and margin 200. Input that does not parse,
+        /// such as a lone "-" or ".", leaves the price as it was.
         /// </summary>
         private void Rec2_Leave(object sender, EventArgs e)
         {
@@ -620,10 +645,17 @@ namespace SYRETIX
             }
             if ((Rec2.Text.Length > 0) & (txtPrecioComp.Text.Length > 0))
             {
-                double PrecioVa = double.Parse(txtPrecioComp.Text) + ((double.Parse(txtPrecioComp.Text) * double.Parse(Rec2.Text)) / 100);
-                double M = double.Parse(txtPrecioComp.Text) * (double.Parse(Rec2.Text) / 100);
-                Precio2.Text = string.Format("{0:0.##}", PrecioVa);
-                label16.Text = "Margen " + string.Format("{0:#,##0.##}", M);
+                try
+                {
+                    double PrecioVa = double.Parse(txtPrecioComp.Text) + ((double.Parse(txtPrecioComp.Text) * double.Parse(Rec2.Text)) / 100);
+                    double M = double.Parse(txtPrecioComp.Text) * (double.Parse(Rec2.Text) / 100);
+                    Precio2.Text = string.Format("{0:0.##}", PrecioVa);
+                    label16.Text = "Margen " + string.Format("{0:#,##0.##}", M);
+                }
+                catch (Exception)
+                {
+
+                }
             }
             if (Precio2.Text == "0")
             {
