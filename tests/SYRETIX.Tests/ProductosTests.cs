@@ -204,11 +204,30 @@ namespace SYRETIX.Tests
         [Fact]
         public void ReportePorSeccionListaSusProductosConSuTotal()
         {
-            Productos7("GOLOSINAS");
-            string texto = Reporte(f => { Poner(f, "ComboBox1", "GOLOSINAS"); Llamar(f, "button6_Click_1"); });
-            Assert.Contains("REPORTE DE PRODUCTOS POR SECCIÓN GOLOSINAS", texto);
+            Productos7("DULCES & GOLOSINAS");
+            // One without a purchase price: its subtotal prints as 0.
+            Arnes.Servidor.Ejecutar("INSERT INTO productos (codigo, descripcion, seccion, stock, compra) VALUES ('0007013', 'CHICLES X10', 'DULCES & GOLOSINAS', 2, NULL)");
+            // A server error first, by section and for all products: shown, and the report dropped
+            // (its file released for the next one).
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Poner(f, "ComboBox1", "DULCES & GOLOSINAS");
+                Arnes.Servidor.Ejecutar("ALTER TABLE productos RENAME TO productos_");
+                try
+                {
+                    Llamar(f, "button6_Click_1");
+                    Poner(f, "ComboBox1", "");
+                    Llamar(f, "button6_Click_1");
+                }
+                finally { Arnes.Servidor.Ejecutar("ALTER TABLE productos_ RENAME TO productos"); }
+            });
+            Assert.Contains(arnes.Mensajes, m => m.Contains("Fatal error"));
+            string texto = Reporte(f => { Poner(f, "ComboBox1", "DULCES & GOLOSINAS"); Llamar(f, "button6_Click_1"); });
+            Assert.Contains("REPORTE DE PRODUCTOS POR SECCIÓN DULCES & GOLOSINAS", texto);
             Assert.Contains("CHOCOLATE 100G", texto);
             Assert.Contains("CARAMELOS X50", texto);
+            Assert.Contains("CHICLES X10", texto);
             Assert.DoesNotContain("DETERGENTE", texto);
             Assert.Contains("Valor Total Gs. 35,000", texto);
         }

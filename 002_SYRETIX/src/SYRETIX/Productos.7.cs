@@ -116,7 +116,7 @@ namespace SYRETIX
                     string nu_ = Global.secc;
                     var request_str = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/rep_prod_x_secc.php");
                     request_str.Method = "POST";
-                    byte[] byteArray_PRO2 = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", nu_));
+                    byte[] byteArray_PRO2 = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", nu_)));
                     request_str.ContentType = "application/x-www-form-urlencoded";
                     // The length must be the byte count rather than the string length, because the
                     // trailing marker character takes more than one byte in UTF-8.
@@ -135,6 +135,8 @@ namespace SYRETIX
                     if (fichaProd_PRO[0].Length > 100)
                     {
                         MessageBox.Show(row_text_PRO);
+                        doc_PRO.Close(); archivo_PRO.Close();
+                        return null;
                     }
                 }
                 else
@@ -160,11 +162,12 @@ namespace SYRETIX
                     string[] fichaProd_PRO = row_text_PRO.Split('▲');
                     // A first field longer than 100 characters is treated as an error text from
                     // the server. Here the message is shown and the whole application exits, while
-                    // the section branch shows it and carries on.
+                    // the section branch shows it and drops the report.
                     if (fichaProd_PRO[0].Length > 100)
                     {
                         MessageBox.Show(row_text_PRO);
                         Application.Exit();
+                        return null;
                     }
                 }
                 if (row_text_PRO != "")
@@ -222,7 +225,7 @@ namespace SYRETIX
                             // Adds to the shared total without resetting it, so
                             // Global.Total_Rep_Prod must be zeroed before each call or the printed
                             // value will include earlier reports.
-                            Global.Total_Rep_Prod = Global.Total_Rep_Prod + double.Parse(columnas_PRO[5]);
+                            Global.Total_Rep_Prod = Global.Total_Rep_Prod + SUM_PRO;
                         }
                     }
                 }
