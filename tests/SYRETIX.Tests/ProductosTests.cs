@@ -159,6 +159,11 @@ namespace SYRETIX.Tests
                 ElegirProveedor(f);
                 Llamar(f, "button8_Click");
                 Llamar(f, "Btn_EminaComp_Click_1");
+                // The server out of reach while the supplier is typed: said, and the cursor back.
+                G("_host", "127.0.0.1:1");
+                Poner(f, "ComboBox5", "Distribuidora");
+                G("_host", "127.0.0.1:" + Arnes.Puerto);
+                Assert.Equal(Cursors.Default, f.Cursor);
             }, v =>
             {
                 if (v is NORSARIA.compras_reg c && vista == null)
@@ -174,6 +179,7 @@ namespace SYRETIX.Tests
             Assert.Contains("Artículo eliminado del Registro de Compras.", arnes.Mensajes);
             Assert.Contains("Compra eliminada: 1 artículos.", arnes.Mensajes);
             Assert.Equal(0L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM compras"));
+            Assert.Contains(arnes.Mensajes, m => m.StartsWith("El servidor no responde."));
         }
 
         [Fact]

@@ -71,25 +71,36 @@ namespace SYRETIX
                     request_server.Method = "POST";
 
                     // POST datos
-                    byte[] post_Data = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", nu));
+                    byte[] post_Data = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", nu)));
 
                     // Send about POST datos
                     request_server.ContentType = "application/x-www-form-urlencoded";
                     // Must be the UTF-8 byte count, not the character count, since '▼' takes more
                     // than one byte.
                     request_server.ContentLength = post_Data.Length;
-                    Stream stream_server = request_server.GetRequestStream();
-                    stream_server.Write(post_Data, 0, post_Data.Length);
-                    stream_server.Close();
+                    string data_server;
+                    try
+                    {
+                        Stream stream_server = request_server.GetRequestStream();
+                        stream_server.Write(post_Data, 0, post_Data.Length);
+                        stream_server.Close();
 
-                    // Capturar respuesta
-                    var response_server = request_server.GetResponse();
-                    stream_server = response_server.GetResponseStream();
-                    var readStream_server = new StreamReader(stream_server);
-                    var data_server = readStream_server.ReadToEnd();
-                    readStream_server.Close();
-                    stream_server.Close();
-                    response_server.Close();
+                        // Capturar respuesta
+                        using var response_server = request_server.GetResponse();
+                        stream_server = response_server.GetResponseStream();
+                        var readStream_server = new StreamReader(stream_server);
+                        data_server = readStream_server.ReadToEnd();
+                        readStream_server.Close();
+                        stream_server.Close();
+                        response_server.Close();
+                    }
+                    catch (Exception ex)
+                    {
+                        (ex as WebException)?.Response?.Close();
+                        this.Cursor = Cursors.Default;
+                        MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
 
                     // Detener circulo de espera
                     this.Cursor = Cursors.Default;
