@@ -105,25 +105,25 @@ namespace SYRETIX.Tests
                 Productos f = Abrir();
                 var p = new NORSARIA.Proveedor();
                 p.Show();
-                p.Com_proveedor.Text = "FRUTAS DEL ESTE";
+                p.Com_proveedor.Text = "FRUTAS & VERDURAS DEL ESTE";
                 p.Txt_RUC.Text = "4567890-1";
                 Llamar(p, "Btn_registrar_Click");
                 Assert.True(p.IsDisposed);
 
-                p = Elegir("FRUTAS DEL ESTE");
+                p = Elegir("FRUTAS & VERDURAS DEL ESTE");
                 p.Txt_RUC.Text = "4567890-2";
                 Llamar(p, "Btn_Modificar_Click");
-                Assert.Equal("4567890-2", Convert.ToString(Arnes.Servidor.Valor("SELECT ruc FROM proveedores WHERE nombre='FRUTAS DEL ESTE'")));
+                Assert.Equal("4567890-2", Convert.ToString(Arnes.Servidor.Valor("SELECT ruc FROM proveedores WHERE nombre='FRUTAS & VERDURAS DEL ESTE'")));
 
                 Llamar(f, "button8_Click");
-                Elegir("FRUTAS DEL ESTE").Close();
-                Assert.Equal("FRUTAS DEL ESTE", Leer(f, "ComboBox5"));
+                Elegir("FRUTAS & VERDURAS DEL ESTE").Close();
+                Assert.Equal("FRUTAS & VERDURAS DEL ESTE", Leer(f, "ComboBox5"));
                 Assert.Equal("4567890-2", Leer(f, "Txt_RUC"));
 
                 p = Elegir("DISTRIBUIDORA SUR");
                 Llamar(p, "Btn_Eliminar_Click");
                 Assert.Equal(1L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM proveedores"));
-                Assert.Equal("FRUTAS DEL ESTE", Convert.ToString(Arnes.Servidor.Valor("SELECT nombre FROM proveedores")));
+                Assert.Equal("FRUTAS & VERDURAS DEL ESTE", Convert.ToString(Arnes.Servidor.Valor("SELECT nombre FROM proveedores")));
             });
             Assert.Equal(new[] { "Proveedor registrado.", "Proveedor modificado.", "¿Confirma que realmente desea eliminar?", "DISTRIBUIDORA SUR, RUC: 80012345-6 se eliminó." }, arnes.Mensajes);
         }

@@ -43,7 +43,7 @@ namespace NORSARIA
 			httpWebRequest.Method = "POST";
 			// The body is "nu=" followed by each field ended by '▼'. The register, edit and delete
 			// calls use the same layout.
-			byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", nombre));//pone consulta a la url
+			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", nombre)));//pone consulta a la url
 			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
 			httpWebRequest.ContentLength = bytes.Length;
 			Stream requestStream = httpWebRequest.GetRequestStream();
@@ -105,6 +105,7 @@ namespace NORSARIA
             {
                 Txt_RUC.Text = "";
                 id_prov = 0;
+                label_id.Text = "0";
             }
             else
             {
@@ -150,6 +151,8 @@ namespace NORSARIA
             {
                 Txt_RUC.Text = "";
                 id_prov = 0;
+                label_id.Text = "0";
+                timer1.Stop();
             }
             else
             {
@@ -186,7 +189,7 @@ namespace NORSARIA
             Cursor = Cursors.WaitCursor;
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/proveedor_registrar.php");
             httpWebRequest.Method = "POST";
-            byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼", Com_proveedor.Text, Txt_RUC.Text));
+            byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼", Com_proveedor.Text, Txt_RUC.Text)));
             httpWebRequest.ContentType = "application/x-www-form-urlencoded";
             httpWebRequest.ContentLength = bytes.Length;
             Stream requestStream = httpWebRequest.GetRequestStream();
@@ -233,7 +236,7 @@ namespace NORSARIA
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/proveedor_editar.php");
                 httpWebRequest.Method = "POST";
                 // Sends the id, name and RUC in that order.
-                byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}▼", label_id.Text, Com_proveedor.Text, Txt_RUC.Text));
+                byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}▼", label_id.Text, Com_proveedor.Text, Txt_RUC.Text)));
                 httpWebRequest.ContentType = "application/x-www-form-urlencoded";
                 httpWebRequest.ContentLength = bytes.Length;
                 Stream requestStream = httpWebRequest.GetRequestStream();
@@ -282,8 +285,8 @@ namespace NORSARIA
                     Cursor = Cursors.WaitCursor;
                     HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/proveedor_eliminar.php");
                     httpWebRequest.Method = "POST";
-                    // Sends id_prov, which the timer sets together with label_id.
-                    byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", id_prov));
+                    // Sends label_id, the id the guard above checked and Modificar sends.
+                    byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", label_id.Text));
                     httpWebRequest.ContentType = "application/x-www-form-urlencoded";
                     httpWebRequest.ContentLength = bytes.Length;
                     Stream requestStream = httpWebRequest.GetRequestStream();
