@@ -182,6 +182,36 @@ namespace SYRETIX.Tests
             Assert.Contains(arnes.Mensajes, m => m.StartsWith("El servidor no responde."));
         }
 
+        /// <summary>
+        /// Compras, the purchase list: a server error on opening is shown; a quantity that is not a
+        /// number adds nothing to a code already listed.
+        /// </summary>
+        [Fact]
+        public void ComprasNoSumaUnaCantidadQueNoEsNumero()
+        {
+            SYRETIX.Global.conexion.Close();
+            SYRETIX.Global.conexion.Open();
+            new System.Data.SQLite.SQLiteCommand(File.ReadAllText(Path.Combine(Arnes.Instalacion, "ecvlocal.sql")).Replace("<NNN>", "912"), SYRETIX.Global.conexion).ExecuteNonQuery();
+            Arnes.Servidor.Ejecutar("INSERT INTO productos (codigo, descripcion, compra, iva) VALUES ('0007020', 'HARINA 1KG', 3000, 10)");
+            arnes.Operar(() =>
+            {
+                Arnes.Servidor.Ejecutar("ALTER TABLE productos RENAME TO productos_");
+                try { new Compras().Show(); }
+                finally { Arnes.Servidor.Ejecutar("ALTER TABLE productos_ RENAME TO productos"); }
+                Compras c = new Compras();
+                c.Show();
+                foreach (string cant in new[] { "2", "1/2" })
+                {
+                    Poner(c, "Codigo", "0007020");
+                    Poner(c, "Cant", cant);
+                    Llamar(c, "Listar_Click");
+                }
+                Assert.Equal("2", Grilla(c, "DataG1").Rows[0].Cells[2].Value);
+                Assert.Same(Arnes.Campo(c, "Cant"), c.ActiveControl);
+            });
+            Assert.Contains(arnes.Mensajes, m => m.Contains("Fatal error"));
+        }
+
         [Fact]
         public void TransferenciaMueveElStockYUnaQueNoAlcanzaNoSeDaPorHecha()
         {

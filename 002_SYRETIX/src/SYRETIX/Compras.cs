@@ -62,11 +62,13 @@ namespace SYRETIX
 
         /// <summary>
         /// Brings the local product copy that "Agregar" reads up to date from the server
-        /// (listar_productos.php), then shows the user's list.
+        /// (listar_productos.php), then shows the user's list. A server error is shown and the
+        /// copy kept as it was.
         /// </summary>
         private void Compras_Load(object sender, System.EventArgs e)
         {
             string respuesta = Ventas.Enviar("listar_productos.php", "▼");
+            if (respuesta.ToUpper().Contains("<BR")) { MessageBox.Show(respuesta); MostrarGridCompra(); return; }
             new SQLiteCommand("DELETE FROM productos;", Global.conexion).ExecuteNonQuery();
             foreach (string fila in respuesta.Split('↔'))
             {
@@ -95,6 +97,7 @@ namespace SYRETIX
                 // Rounded to whole units, with the current culture's group separators. An empty
                 // list sums to NULL, shown as 0.
                 this.Text = String.Format("{0:#,##0}", dr.IsDBNull(0) ? 0 : Convert.ToDouble(dr[0]));
+                dr.Close();
 
             }
             catch (Exception)
@@ -137,6 +140,7 @@ namespace SYRETIX
                 //por cada registro obtenido sumamos uno.
                 sum++;
             }
+            dr.Close();
             //tambien vamos poniendo esa suma en un label
             items_Label.Text = sum.ToString() + " ítems.";
             // Column order here must match the SELECT order; column 0 holds the row id and is
@@ -193,10 +197,10 @@ namespace SYRETIX
                     //un pequeño descanso
                     dr.Close();
                     //verificamos si no tenemos el dato en cantidad
-                    if (Cant.Text == "" | Cant.Text == "0")
+                    if (Cant.Text == "" | Cant.Text == "0" | !double.TryParse(Cant.Text, out _))
                     {
-                        // With no quantity, or zero, nothing is stored; focus moves to the
-                        // quantity box so the user can fill it and add again.
+                        // With no quantity, zero or one that is not a number, nothing is stored;
+                        // focus moves to the quantity box so the user can fill it and add again.
                         Cant.Select();
                     }
 
@@ -217,8 +221,8 @@ namespace SYRETIX
                             //actualizar
                             string cad = ("UPDATE compras_tem SET CANT= CANT + @cant WHERE CODIGO=@codigo AND USUARIO=@usuario;");
                             SQLiteCommand sql = new SQLiteCommand(cad, Global.conexion);
-                            // Cant must parse as a number here. For example, a row holding 3 plus
-                            // an entry of 2 leaves 5.
+                            // Cant is a number here (checked above). For example, a row holding 3
+                            // plus an entry of 2 leaves 5.
                             sql.Parameters.AddWithValue("@cant", double.Parse(Cant.Text).ToString());
                             sql.Parameters.AddWithValue("@codigo", Codigo.Text);
                             sql.Parameters.AddWithValue("@usuario", Global.USUARIO_SIST);
