@@ -164,6 +164,10 @@ namespace SYRETIX.Tests
                 Poner(f, "ComboBox5", "Distribuidora");
                 G("_host", "127.0.0.1:" + Arnes.Puerto);
                 Assert.Equal(Cursors.Default, f.Cursor);
+                // A server error while the supplier is typed: shown, not read as suppliers.
+                Arnes.Servidor.Ejecutar("ALTER TABLE proveedores RENAME TO proveedores_");
+                try { Poner(f, "ComboBox5", "Distribuidora Sur"); }
+                finally { Arnes.Servidor.Ejecutar("ALTER TABLE proveedores_ RENAME TO proveedores"); }
             }, v =>
             {
                 if (v is NORSARIA.compras_reg c && vista == null)
@@ -180,6 +184,7 @@ namespace SYRETIX.Tests
             Assert.Contains("Compra eliminada: 1 artículos.", arnes.Mensajes);
             Assert.Equal(0L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM compras"));
             Assert.Contains(arnes.Mensajes, m => m.StartsWith("El servidor no responde."));
+            Assert.Contains(arnes.Mensajes, m => m.Contains("Fatal error"));
         }
 
         /// <summary>

@@ -107,9 +107,9 @@ namespace SYRETIX
 
                     // Error al buscar
                     string data_result = data_server.ToUpper();
-                    // Any reply containing "warning" in any letter case is shown raw instead of
-                    // being parsed as results.
-                    bool statusT = data_result.Contains("WARNING");
+                    // Any reply containing "warning" in any letter case, or a server error page
+                    // (an HTML line break), is shown raw instead of being parsed as results.
+                    bool statusT = data_result.Contains("WARNING") || data_result.Contains("<BR");
                     if (statusT == true)
                     {
                         MessageBox.Show(data_server);
