@@ -113,25 +113,25 @@ namespace SYRETIX.Tests
                 Productos f = Abrir();
                 var p = new NORSARIA.Proveedor();
                 p.Show();
-                p.Com_proveedor.Text = "FRUTAS DEL ESTE";
+                p.Com_proveedor.Text = "FRUTAS & VERDURAS DEL ESTE";
                 p.Txt_RUC.Text = "4567890-1";
                 Llamar(p, "Btn_registrar_Click");
                 Assert.True(p.IsDisposed);
 
-                p = Elegir("FRUTAS DEL ESTE");
+                p = Elegir("FRUTAS & VERDURAS DEL ESTE");
                 p.Txt_RUC.Text = "4567890-2";
                 Llamar(p, "Btn_Modificar_Click");
-                Assert.Equal("4567890-2", Convert.ToString(Arnes.Servidor.Valor("SELECT ruc FROM proveedores WHERE nombre='FRUTAS DEL ESTE'")));
+                Assert.Equal("4567890-2", Convert.ToString(Arnes.Servidor.Valor("SELECT ruc FROM proveedores WHERE nombre='FRUTAS & VERDURAS DEL ESTE'")));
 
                 Llamar(f, "button8_Click");
-                Elegir("FRUTAS DEL ESTE").Close();
-                Assert.Equal("FRUTAS DEL ESTE", Leer(f, "ComboBox5"));
+                Elegir("FRUTAS & VERDURAS DEL ESTE").Close();
+                Assert.Equal("FRUTAS & VERDURAS DEL ESTE", Leer(f, "ComboBox5"));
                 Assert.Equal("4567890-2", Leer(f, "Txt_RUC"));
 
                 p = Elegir("DISTRIBUIDORA SUR");
                 Llamar(p, "Btn_Eliminar_Click");
                 Assert.Equal(1L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM proveedores"));
-                Assert.Equal("FRUTAS DEL ESTE", Convert.ToString(Arnes.Servidor.Valor("SELECT nombre FROM proveedores")));
+                Assert.Equal("FRUTAS & VERDURAS DEL ESTE", Convert.ToString(Arnes.Servidor.Valor("SELECT nombre FROM proveedores")));
             });
             Assert.Equal(new[] { "Proveedor registrado.", "Proveedor modificado.", "¿Confirma que realmente desea eliminar?", "DISTRIBUIDORA SUR, RUC: 80012345-6 se eliminó." }, arnes.Mensajes);
         }
@@ -167,6 +167,15 @@ namespace SYRETIX.Tests
                 ElegirProveedor(f);
                 Llamar(f, "button8_Click");
                 Llamar(f, "Btn_EminaComp_Click_1");
+                // The server out of reach while the supplier is typed: said, and the cursor back.
+                G("_host", "127.0.0.1:1");
+                Poner(f, "ComboBox5", "Distribuidora");
+                G("_host", "127.0.0.1:" + Arnes.Puerto);
+                Assert.Equal(Cursors.Default, f.Cursor);
+                // A server error while the supplier is typed: shown, not read as suppliers.
+                Arnes.Servidor.Ejecutar("ALTER TABLE proveedores RENAME TO proveedores_");
+                try { Poner(f, "ComboBox5", "Distribuidora Sur"); }
+                finally { Arnes.Servidor.Ejecutar("ALTER TABLE proveedores_ RENAME TO proveedores"); }
             }, v =>
             {
                 if (v is NORSARIA.compras_reg c && vista == null)
@@ -182,6 +191,8 @@ namespace SYRETIX.Tests
             Assert.Contains("Artículo eliminado del Registro de Compras.", arnes.Mensajes);
             Assert.Contains("Compra eliminada: 1 artículos.", arnes.Mensajes);
             Assert.Equal(0L, Arnes.Servidor.Valor("SELECT COUNT(*) FROM compras"));
+            Assert.Contains(arnes.Mensajes, m => m.StartsWith("El servidor no responde."));
+            Assert.Contains(arnes.Mensajes, m => m.Contains("Fatal error"));
 
             // An invoice number shorter than 001-001-0000001 is recorded as typed.
             arnes.Operar(() =>
@@ -195,6 +206,36 @@ namespace SYRETIX.Tests
                 Llamar(f, "Button1_Click_1");
             });
             Assert.Equal("123", Arnes.Servidor.Valor("SELECT factura FROM compras WHERE codigo='0007004'"));
+        }
+
+        /// <summary>
+        /// Compras, the purchase list: a server error on opening is shown; a quantity that is not a
+        /// number adds nothing to a code already listed.
+        /// </summary>
+        [Fact]
+        public void ComprasNoSumaUnaCantidadQueNoEsNumero()
+        {
+            SYRETIX.Global.conexion.Close();
+            SYRETIX.Global.conexion.Open();
+            new System.Data.SQLite.SQLiteCommand(File.ReadAllText(Path.Combine(Arnes.Instalacion, "ecvlocal.sql")).Replace("<NNN>", "912"), SYRETIX.Global.conexion).ExecuteNonQuery();
+            Arnes.Servidor.Ejecutar("INSERT INTO productos (codigo, descripcion, compra, iva) VALUES ('0007020', 'HARINA 1KG', 3000, 10)");
+            arnes.Operar(() =>
+            {
+                Arnes.Servidor.Ejecutar("ALTER TABLE productos RENAME TO productos_");
+                try { new Compras().Show(); }
+                finally { Arnes.Servidor.Ejecutar("ALTER TABLE productos_ RENAME TO productos"); }
+                Compras c = new Compras();
+                c.Show();
+                foreach (string cant in new[] { "2", "1/2" })
+                {
+                    Poner(c, "Codigo", "0007020");
+                    Poner(c, "Cant", cant);
+                    Llamar(c, "Listar_Click");
+                }
+                Assert.Equal("2", Grilla(c, "DataG1").Rows[0].Cells[2].Value);
+                Assert.Same(Arnes.Campo(c, "Cant"), c.ActiveControl);
+            });
+            Assert.Contains(arnes.Mensajes, m => m.Contains("Fatal error"));
         }
 
         [Fact]
@@ -225,11 +266,30 @@ namespace SYRETIX.Tests
         [Fact]
         public void ReportePorSeccionListaSusProductosConSuTotal()
         {
-            Productos7("GOLOSINAS");
-            string texto = Reporte(f => { Poner(f, "ComboBox1", "GOLOSINAS"); Llamar(f, "button6_Click_1"); });
-            Assert.Contains("REPORTE DE PRODUCTOS POR SECCIÓN GOLOSINAS", texto);
+            Productos7("DULCES & GOLOSINAS");
+            // One without a purchase price: its subtotal prints as 0.
+            Arnes.Servidor.Ejecutar("INSERT INTO productos (codigo, descripcion, seccion, stock, compra) VALUES ('0007013', 'CHICLES X10', 'DULCES & GOLOSINAS', 2, NULL)");
+            // A server error first, by section and for all products: shown, and the report dropped
+            // (its file released for the next one).
+            arnes.Operar(() =>
+            {
+                Productos f = Abrir();
+                Poner(f, "ComboBox1", "DULCES & GOLOSINAS");
+                Arnes.Servidor.Ejecutar("ALTER TABLE productos RENAME TO productos_");
+                try
+                {
+                    Llamar(f, "button6_Click_1");
+                    Poner(f, "ComboBox1", "");
+                    Llamar(f, "button6_Click_1");
+                }
+                finally { Arnes.Servidor.Ejecutar("ALTER TABLE productos_ RENAME TO productos"); }
+            });
+            Assert.Contains(arnes.Mensajes, m => m.Contains("Fatal error"));
+            string texto = Reporte(f => { Poner(f, "ComboBox1", "DULCES & GOLOSINAS"); Llamar(f, "button6_Click_1"); });
+            Assert.Contains("REPORTE DE PRODUCTOS POR SECCIÓN DULCES & GOLOSINAS", texto);
             Assert.Contains("CHOCOLATE 100G", texto);
             Assert.Contains("CARAMELOS X50", texto);
+            Assert.Contains("CHICLES X10", texto);
             Assert.DoesNotContain("DETERGENTE", texto);
             Assert.Contains("Valor Total Gs. 35,000", texto);
         }
