@@ -61,6 +61,13 @@ namespace SYRETIX.Tests
                 Llamar(f, "button4_Click", "button4");
                 Assert.Equal(clave + "▲MARÍA GÓMEZ▲7.5▲1234567▲0971 654321▲ASUNCIÓN", Vendedor(id));
 
+                // Cleared, the form picks no seller: another name typed in is neither saved over her nor deleted.
+                f.TextBox1.Text = "PEDRO";
+                f.TextBox2.Text = f.TextBox3.Text = f.TextBox4.Text = f.TextBox5.Text = f.Comi.Text = "9";
+                Llamar(f, "button4_Click", "button4");
+                Llamar(f, "Button3_Click", "Button3");
+                Assert.Equal(clave + "▲MARÍA GÓMEZ▲7.5▲1234567▲0971 654321▲ASUNCIÓN", Vendedor(id));
+
                 Elegir(f, id);
                 Llamar(f, "Button3_Click", "Button3");
                 f.Dispose();

@@ -160,6 +160,7 @@ namespace SYRETIX
 			TextBox4.Text = "";
 			TextBox5.Text = "";
 			Comi.Text = "";
+			ID_LABEL.Text = "";
 			No_Buscar.Checked = false;
 			TextBox1.Select();
 		}
@@ -452,7 +453,7 @@ namespace SYRETIX
 			{
 				MessageBox.Show("No es posible eliminarse a sí mismo este Usuario.", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
-			else if (MessageBox.Show("¿Confirma que realmente desea eliminar?", "¿ESTÁ SEGURO/A?", MessageBoxButtons.YesNo) != DialogResult.No)
+			else if (ID_LABEL.Text != "" && MessageBox.Show("¿Confirma que realmente desea eliminar?", "¿ESTÁ SEGURO/A?", MessageBoxButtons.YesNo) != DialogResult.No)
 			{
 				string cmdText = "DELETE FROM Vendedores WHERE ID=@id;";
 				SQLiteCommand sQLiteCommand = new SQLiteCommand(cmdText, Global.conexion);
@@ -499,7 +500,7 @@ namespace SYRETIX
 
 		private void button4_Click(object sender, EventArgs e)
 		{
-			if (TextBox1.Text == "")
+			if (TextBox1.Text == "" || ID_LABEL.Text == "")
 			{
 				TextBox1.Select();
 			}
