@@ -126,15 +126,21 @@ namespace SYRETIX.Tests
                     VALUES (last_insert_rowid(), @p2, @p3, @p4, @p5, @p6)", v);
             }
             Global.comision_sobre = comisionSobre;
-            new Arnes().Operar(() =>
+            Arnes arnes = new Arnes();
+            arnes.Operar(() =>
             {
                 Vendedores f = new Vendedores();
                 f.Show();
                 Elegir(f, id);
                 ((DateTimePicker)Arnes.Campo(f, "Fdesde")).Value = new DateTime(2026, 3, 1);
                 ((DateTimePicker)Arnes.Campo(f, "Fhasta")).Value = new DateTime(2026, 3, 31);
+                // A server error shows and ends the report; pressed again, it is made.
+                Arnes.Servidor.Ejecutar("ALTER TABLE ventas_items RENAME TO ventas_items_");
+                try { Arnes.Llamar(f, "button6_Click", Arnes.Campo(f, "button6"), EventArgs.Empty); }
+                finally { Arnes.Servidor.Ejecutar("ALTER TABLE ventas_items_ RENAME TO ventas_items"); }
                 Arnes.Llamar(f, "button6_Click", Arnes.Campo(f, "button6"), EventArgs.Empty);
             });
+            Assert.Contains("Fatal error", Assert.Single(arnes.Mensajes));
             string reporte = IngresosTests.UltimoPdf();
             Assert.Contains("LUIS BENÍTEZ", reporte);
             Assert.Contains("QUESO", reporte);

@@ -621,7 +621,7 @@ namespace SYRETIX
 
             // ◄ Lo sig. configura como se guardara el PDF:
 
-            System.IO.FileStream archivo = new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
+            using System.IO.FileStream archivo = new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
             PdfWriter docwriter = PdfWriter.GetInstance(doc, archivo); // ◄ Le decimos que haremos con el archivo en caso que ya exista, en este caso le decimos que lo cree
             docwriter.CompressionLevel = iTextSharp.text.pdf.PdfStream.BEST_COMPRESSION;
             docwriter.SetFullCompression();
@@ -768,6 +768,8 @@ namespace SYRETIX
             if (respmax == true)
             {
                 MessageBox.Show(line);
+                doc.Close();
+                return;
             }
 
             // ◄ Leemos los datos recibidos y los pasamos a la tabla que agregaremos al PDF:

@@ -23,7 +23,7 @@ namespace SYRETIX
             Document doc = new Document(PageSize.A4, 30, 20, 20, 20);
             // Indicamos donde vamos a guardar el documento
 
-            FileStream archivo = new FileStream(arc_nuevo, FileMode.Create, FileAccess.Write, FileShare.None);
+            using FileStream archivo = new FileStream(arc_nuevo, FileMode.Create, FileAccess.Write, FileShare.None);
             PdfWriter writer = PdfWriter.GetInstance(doc, archivo);
 
             // Configurar compresión: y Habilita la compresión total del PDF.
@@ -159,12 +159,14 @@ namespace SYRETIX
             requestStream.Close();
             response.Close();
             string res_mayus = res.ToUpper();
-            // A response containing "<br" in any letter case is shown to the user as it is.
-            // Parsing still goes on afterwards, so that text is also split into table rows.
+            // A response containing "<br" in any letter case is shown to the user as it is, and
+            // the report stops there.
             bool res_contiene = res_mayus.Contains("<BR");
             if (res_contiene == true)
             {
                 MessageBox.Show(res);
+                doc.Close();
+                return null;
             }
             if (res != "")
             {
