@@ -63,7 +63,7 @@ namespace SYRETIX.Tests
             return string.Join(" ", texto.Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries));
         }
 
-        Cierre Procesar(string d1, string d2, string d3, string d4)
+        Cierre Procesar(string d1, string d2, string d3, string d4, string manejador = "button1_Click")
         {
             Cierre c = null;
             arnes.Operar(() =>
@@ -73,7 +73,7 @@ namespace SYRETIX.Tests
                 c.Show();
                 string[] montos = { d1, d2, d3, d4 };
                 foreach (int i in new[] { 0, 1, 2, 3 }) ((TextBox)Arnes.Campo(c, "Mon" + (i == 0 ? "" : (i + 1).ToString()) + "_declarado")).Text = montos[i];
-                Arnes.Llamar(c, "button1_Click", null, EventArgs.Empty);
+                Arnes.Llamar(c, manejador, null, EventArgs.Empty);
                 Application.DoEvents();
             });
             return c;
@@ -117,14 +117,37 @@ namespace SYRETIX.Tests
         }
 
         [Theory]
-        [InlineData("abc", "10", "0", "0")]
-        [InlineData("500", "10", "0", "")]
-        public void UnMontoDeclaradoVacioOQueNoEsNumeroNoProcesa(string d1, string d2, string d3, string d4)
+        [InlineData("abc", "10", "0", "0", "button1_Click")]
+        [InlineData("500", "10", "0", "", "button1_Click")]
+        [InlineData("500", "10", "0", "", "Declarado_por_Lb_Click")]
+        public void UnMontoDeclaradoVacioOQueNoEsNumeroNoProcesa(string d1, string d2, string d3, string d4, string manejador)
         {
-            Cierre c = Procesar(d1, d2, d3, d4);
+            Cierre c = Procesar(d1, d2, d3, d4, manejador);
             Assert.False(c.IsDisposed);
             Assert.Empty(Directory.GetFiles(".", "*.pdf"));
             Assert.False(File.Exists(visor));
+        }
+
+        /// <summary>
+        /// The movements, the petty-cash entries, then the closing of the shift fail on the server: each time
+        /// the error shows, the form stays open, and the next try writes the file of the same minute again.
+        /// </summary>
+        [Fact]
+        public void TrasUnErrorDelServidorElCierreSeRepite()
+        {
+            Vender(DateTime.Now.ToString("yyyy-MM-dd"), "CONTADO", "001-001-0000010", ("7770001", "1", "12000"));
+            foreach (var (falla, arreglo) in new[] {
+                ("ALTER TABLE divisas RENAME TO divisas_", "ALTER TABLE divisas_ RENAME TO divisas"),
+                ("ALTER TABLE ingresos RENAME TO ingresos_", "ALTER TABLE ingresos_ RENAME TO ingresos"),
+                ("CREATE TRIGGER sin_cierre BEFORE INSERT ON cierres_turno BEGIN SELECT RAISE(ABORT, 'sin cierre'); END", "DROP TRIGGER sin_cierre") })
+            {
+                S.Ejecutar(falla);
+                try { Assert.False(Procesar("12000", "0", "0", "0").IsDisposed); }
+                finally { S.Ejecutar(arreglo); }
+            }
+            Assert.Equal(3, arnes.Mensajes.Count(m => m.Contains("Fatal error")));
+            Assert.True(Procesar("12000", "0", "0", "0").IsDisposed);
+            Assert.Equal("0▲0▲0▲0▲0", Llamar("cierre", usuario));
         }
 
         Rep_ventas Reporte(string desde, string hasta, string operador, Action<Rep_ventas> opcion, string boton)

@@ -75,7 +75,7 @@ namespace SYRETIX
             string ARCHIVO_PDF = "\\DOC_PDF\\CIERRES_PDF\\" + Global.USUARIO_SIST + "_" + DateTime.Now.ToString("dd-MM-yy") + "_" + DateTime.Now.ToString("HH-mm") + "_CIERRE.pdf";
 
             var Doc_PDF = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 30, 20, 20, 20);
-            var archivo = new FileStream(ARCHIVO_PDF, FileMode.Create, FileAccess.Write, FileShare.None);
+            using var archivo = new FileStream(ARCHIVO_PDF, FileMode.Create, FileAccess.Write, FileShare.None);
             var writer = iTextSharp.text.pdf.PdfWriter.GetInstance(Doc_PDF, archivo);
             writer.CompressionLevel = 0;
             writer.SetFullCompression();
@@ -431,8 +431,9 @@ namespace SYRETIX
                 "\\DOC_PDF\\CIERRES_PDF\\" + Global.USUARIO_SIST + "_" + DateTime.Now.ToString("dd-MM-yy") + "_" + DateTime.Now.ToString("HH-mm") + "_CAJA_CHICA.pdf";
             var Doc_PDF = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 30, 20, 20, 20);
             // FileShare.None keeps the file locked until Doc_PDF.Close, so no other program can
-            // open it while the report is built.
-            var archivo = new FileStream(ARCHIVO_PDF, FileMode.Create, FileAccess.Write, FileShare.None);
+            // open it while the report is built. When the report stops early (a server error),
+            // using releases it as the method ends, so Procesar can be pressed again.
+            using var archivo = new FileStream(ARCHIVO_PDF, FileMode.Create, FileAccess.Write, FileShare.None);
             var writer = iTextSharp.text.pdf.PdfWriter.GetInstance(Doc_PDF, archivo);
             // CompressionLevel 0 turns off compression of content streams. SetFullCompression
             // separately switches to compressed object and cross-reference streams, which needs
@@ -587,6 +588,11 @@ namespace SYRETIX
             response.Close();           
             string[] DP_data_caja = DATA.Split('▲'); 
             Cursor = Cursors.Default;
+            if (DATA.ToUpper().Contains("<BR"))
+            {
+                MessageBox.Show(DATA);
+                return;
+            }
 
             if (DATA.Trim() != "")
             {
@@ -1301,10 +1307,9 @@ namespace SYRETIX
 
         private void Declarado_por_Lb_Click(object sender, EventArgs e)
         {
-            // Clicking the prompt label starts the same report without the empty-field checks in
-            // button1_Click and without setting Global.mon_declarado. If the server returns data,
-            // an empty or non-numeric amount field then throws in Double.Parse.
-            reportarCajaChica();
+            // Clicking the prompt label does what Procesar does: an empty amount field gets the
+            // focus, and only with all four filled is the report made.
+            button1_Click(sender, e);
         }
     }
 }
