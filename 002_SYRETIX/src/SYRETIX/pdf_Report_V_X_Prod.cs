@@ -19,7 +19,7 @@ namespace SYRETIX
             Document pdfDoc = new Document(PageSize.A4, 30f, 20f, 20f, 20f);
             // The file path begins with a backslash, so it resolves against the root of the
             // current drive, and FileMode.Create overwrites any previous report there.
-            FileStream archivo = new FileStream(_nameFile, FileMode.Create, FileAccess.Write, FileShare.None);
+            using FileStream archivo = new FileStream(_nameFile, FileMode.Create, FileAccess.Write, FileShare.None);
             PdfWriter writer = PdfWriter.GetInstance(pdfDoc, archivo);
             writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
             writer.SetFullCompression();
@@ -118,11 +118,13 @@ namespace SYRETIX
             stream.Close();
             response.Close();
             // Only the first field is measured: a first field over 100 characters is taken as a
-            // server message and shown in full, but parsing still goes on below.
+            // server message, shown in full, and the report stops there.
             string[] sql_server_norsaria = resultado_sql.Split('▲');
             if (sql_server_norsaria[0].Length > 100)
             {
                 MessageBox.Show(resultado_sql);
+                pdfDoc.Close();
+                return null;
             }
             if (resultado_sql.Trim() != "")
             {
