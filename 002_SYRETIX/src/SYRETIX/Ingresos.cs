@@ -94,6 +94,7 @@ namespace SYRETIX
                     Nombre_box.Items.Add(consulta1.GetString(0));
                 }
             }
+            consulta1.Close();
 
             // If the icon file is missing or unreadable, the button keeps its designer image.
             string pathButton1 = "iconos\\registrar.png";
@@ -421,6 +422,7 @@ namespace SYRETIX
                 editorInsert2__1Command.Parameters.AddWithValue("@nombre", Nombre_box.Text);
                 editorInsert2__1Command.ExecuteNonQuery();
             }
+            consulta2.Close();
         }
 
         private void Limpiar()

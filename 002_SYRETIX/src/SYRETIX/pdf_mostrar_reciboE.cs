@@ -21,7 +21,7 @@ namespace SYRETIX
             // must already exist there; Create overwrites an earlier receipt with the same number.
             string Ruta = "\\DOC_PDF\\RECIBOS_PDF\\EGRESOS\\" + comp + "_RECIBOS.pdf";
             Document doc = new Document(PageSize.A4, 30, 20, 20, 20);
-            FileStream archivo = new FileStream(Ruta, FileMode.Create, FileAccess.Write, FileShare.None);
+            using FileStream archivo = new FileStream(Ruta, FileMode.Create, FileAccess.Write, FileShare.None);
             PdfWriter writer = PdfWriter.GetInstance(doc, archivo);
             writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
             writer.SetFullCompression();

@@ -15,7 +15,7 @@ namespace SYRETIX
             // The path starts with a backslash, so it is rooted at the current drive, not the
             // program folder. FileMode.Create overwrites an earlier receipt with the same
             // comprobante, and FileShare.None fails if that PDF is still open in a viewer.
-            System.IO.FileStream archivo = new System.IO.FileStream(nombrearchivo_, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
+            using System.IO.FileStream archivo = new System.IO.FileStream(nombrearchivo_, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
             iTextSharp.text.pdf.PdfWriter wri = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, archivo);
 
             wri.CompressionLevel = 9;
@@ -81,8 +81,8 @@ namespace SYRETIX
             tc_.AddCell("Fecha " + DateTime.Now.ToString());
             
             // Each amount is parsed with double.Parse under the current culture, so an empty or
-            // non-numeric monto throws here, after the file is already open and locked. "#,##0.##"
-            // drops zero decimals: 1500 prints as 1,500 and 1500.5 as 1,500.5.
+            // non-numeric monto throws here, after the file is already open; using releases it.
+            // "#,##0.##" drops zero decimals: 1500 prints as 1,500 and 1500.5 as 1,500.5.
             tc_.AddCell("Son " + SYRETIX.Global.SIMB_+ " "+ double.Parse(SYRETIX.Global.monto).ToString("#,##0.##") + ".- | "+ SYRETIX.Global.simboloMoneda2 + " " + double.Parse(SYRETIX.Global.monto2).ToString("#,##0.##") + ".- | " + SYRETIX.Global.simboloMoneda3 + " " + double.Parse(SYRETIX.Global.monto3).ToString("#,##0.##") + ".- | " + SYRETIX.Global.simboloMoneda4 + " " + double.Parse(SYRETIX.Global.monto4).ToString("#,##0.##") + ".-");
 
             tc_.AddCell("Recibí de " + SYRETIX.Global.nombre.ToUpper());
