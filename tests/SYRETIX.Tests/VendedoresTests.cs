@@ -61,6 +61,13 @@ namespace SYRETIX.Tests
                 Llamar(f, "button4_Click", "button4");
                 Assert.Equal(clave + "▲MARÍA GÓMEZ▲7.5▲1234567▲0971 654321▲ASUNCIÓN", Vendedor(id));
 
+                // Cleared, the form picks no seller: another name typed in is neither saved over her nor deleted.
+                f.TextBox1.Text = "PEDRO";
+                f.TextBox2.Text = f.TextBox3.Text = f.TextBox4.Text = f.TextBox5.Text = f.Comi.Text = "9";
+                Llamar(f, "button4_Click", "button4");
+                Llamar(f, "Button3_Click", "Button3");
+                Assert.Equal(clave + "▲MARÍA GÓMEZ▲7.5▲1234567▲0971 654321▲ASUNCIÓN", Vendedor(id));
+
                 Elegir(f, id);
                 Llamar(f, "Button3_Click", "Button3");
                 f.Dispose();
@@ -119,15 +126,21 @@ namespace SYRETIX.Tests
                     VALUES (last_insert_rowid(), @p2, @p3, @p4, @p5, @p6)", v);
             }
             Global.comision_sobre = comisionSobre;
-            new Arnes().Operar(() =>
+            Arnes arnes = new Arnes();
+            arnes.Operar(() =>
             {
                 Vendedores f = new Vendedores();
                 f.Show();
                 Elegir(f, id);
                 ((DateTimePicker)Arnes.Campo(f, "Fdesde")).Value = new DateTime(2026, 3, 1);
                 ((DateTimePicker)Arnes.Campo(f, "Fhasta")).Value = new DateTime(2026, 3, 31);
+                // A server error shows and ends the report; pressed again, it is made.
+                Arnes.Servidor.Ejecutar("ALTER TABLE ventas_items RENAME TO ventas_items_");
+                try { Arnes.Llamar(f, "button6_Click", Arnes.Campo(f, "button6"), EventArgs.Empty); }
+                finally { Arnes.Servidor.Ejecutar("ALTER TABLE ventas_items_ RENAME TO ventas_items"); }
                 Arnes.Llamar(f, "button6_Click", Arnes.Campo(f, "button6"), EventArgs.Empty);
             });
+            Assert.Contains("Fatal error", Assert.Single(arnes.Mensajes));
             string reporte = IngresosTests.UltimoPdf();
             Assert.Contains("LUIS BENÍTEZ", reporte);
             Assert.Contains("QUESO", reporte);
