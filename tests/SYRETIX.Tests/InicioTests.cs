@@ -36,6 +36,21 @@ namespace SYRETIX.Tests
             Assert.True(otra.Menu);
             Assert.Equal(new[] { "Clave de acceso incorrecta." }, otra.Mensajes);
         }
+
+        [Fact]
+        public void UnTelefonoConMasQuedaConUnSoloCodigoDePais()
+        {
+            string telefono = null;
+            new Arnes().Operar(() =>
+            {
+                Instalacion f = new Instalacion();
+                object caja = Arnes.Campo(f, "Txt_Tel");
+                caja.GetType().GetProperty("Texts").SetValue(caja, "+595981123456");
+                Arnes.Llamar(f, "Comenzar_Click", null, EventArgs.Empty);
+                telefono = (string)caja.GetType().GetProperty("Texts").GetValue(caja);
+            });
+            Assert.Equal("595981123456", telefono);
+        }
     }
 
     /// <summary>

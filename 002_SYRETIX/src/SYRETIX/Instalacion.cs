@@ -21,7 +21,6 @@ namespace SYRETIX
 
         private void Comenzar_Click(object sender, EventArgs e)
         {
-            Cursor = Cursors.WaitCursor;
             try
             {
                 if (Txt_Tel.Texts.Length > 0)
@@ -42,7 +41,8 @@ namespace SYRETIX
                     if ((Txt_Tel.Texts.Substring(0, 1) == "+") == true)
                     {
                         MessageBox.Show("Escriba números entero, no debe anteponer +. Ejemplo: 595980000000");
-                        Txt_Tel.Texts = "595" + Txt_Tel.Texts.Substring(1, Txt_Tel.Texts.Length - 1);
+                        // Only the plus goes: "+595981123456" becomes "595981123456".
+                        Txt_Tel.Texts = Txt_Tel.Texts.Substring(1, Txt_Tel.Texts.Length - 1);
                         return;
                     }
                     // Only a number shorter than 12 digits is rejected here; longer numbers pass.
@@ -77,6 +77,8 @@ namespace SYRETIX
                 Txt_empresa.Select();
                 return;
             }
+            // Set after the checks, which send the user back with the normal cursor.
+            Cursor = Cursors.WaitCursor;
             Principal interfaz = new Principal();
             // Global.NUM_caja is padded to three digits, so "7" becomes "007". A non-numeric value
             // throws here, outside the try above.
