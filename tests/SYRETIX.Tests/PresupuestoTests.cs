@@ -25,5 +25,23 @@ namespace SYRETIX.Tests
             Assert.Equal("Precios con IVA incluido & válidos por 15 días.", Global.PresuText);
             Assert.Equal(new[] { "Se guardó la configuración del presupuesto." }, arnes.Mensajes);
         }
+
+        [Fact]
+        public void SinServidorLaConfiguracionDelPresupuestoLoDiceAlAbrirYAlCerrar()
+        {
+            Global._host = "127.0.0.1:1";
+            Arnes arnes = new Arnes();
+            try
+            {
+                arnes.Operar(() =>
+                {
+                    Presu_Conf conf = new Presu_Conf();
+                    conf.Show();
+                    conf.Close();
+                });
+            }
+            finally { Global._host = Arnes.Servidor.Prefijo.Substring(7).TrimEnd('/'); }
+            Assert.Equal(2, arnes.Mensajes.FindAll(m => m.StartsWith("El servidor no responde.")).Count);
+        }
     }
 }

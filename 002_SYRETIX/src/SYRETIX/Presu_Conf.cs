@@ -36,24 +36,34 @@ namespace SYRETIX
 
             request.ContentType = "application/x-www-form-urlencoded";
             request.ContentLength = postBytes.Length;
-            Stream requestStream = request.GetRequestStream();
+            string result;
+            try
+            {
+                Stream requestStream = request.GetRequestStream();
 
-            // Now send the form data. 
-            requestStream.Write(postBytes, 0, postBytes.Length);
-            requestStream.Close();
+                // Now send the form data. 
+                requestStream.Write(postBytes, 0, postBytes.Length);
+                requestStream.Close();
 
-            WebResponse response = request.GetResponse();
-            requestStream = response.GetResponseStream();
+                using WebResponse response = request.GetResponse();
+                requestStream = response.GetResponseStream();
 
-            // Open the stream using a StreamReader for easy access.
-            StreamReader reader = new StreamReader(requestStream);
-            // Read the content fully up to the end.
-            string result = reader.ReadToEnd();
+                // Open the stream using a StreamReader for easy access.
+                StreamReader reader = new StreamReader(requestStream);
+                // Read the content fully up to the end.
+                result = reader.ReadToEnd();
 
-            // Clean up the streams.
-            reader.Close();
-            requestStream.Close();
-            response.Close();
+                // Clean up the streams.
+                reader.Close();
+                requestStream.Close();
+                response.Close();
+            }
+            catch (Exception ex)
+            {
+                (ex as WebException)?.Response?.Close();
+                MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             string[] values = result.Split('▲'); // ciudad; texto
             // A first segment over 100 characters is treated as a server message and shown raw
@@ -64,9 +74,8 @@ namespace SYRETIX
             }
             else
             {
-                // A blank reply keeps the designer defaults. A non-blank reply must contain '▲',
-                // or values[1] throws.
-                if (result.Trim() != "")
+                // A blank reply, or a short one without '▲', keeps the designer defaults.
+                if (result.Trim() != "" && values.Length > 1)
                 {
                      Txt_ciudad.Text = values[0];
                      Global.PresuCiudad = values[0];
@@ -95,24 +104,35 @@ namespace SYRETIX
 
             request.ContentType = "application/x-www-form-urlencoded";
             request.ContentLength = postBytes.Length;
-            Stream requestStream = request.GetRequestStream();
+            string result;
+            try
+            {
+                Stream requestStream = request.GetRequestStream();
 
-            // Now send the form data. 
-            requestStream.Write(postBytes, 0, postBytes.Length);
-            requestStream.Close();
+                // Now send the form data. 
+                requestStream.Write(postBytes, 0, postBytes.Length);
+                requestStream.Close();
 
-            WebResponse response = request.GetResponse();
-            requestStream = response.GetResponseStream();
+                using WebResponse response = request.GetResponse();
+                requestStream = response.GetResponseStream();
 
-            // Open the stream using a StreamReader for easy access.
-            StreamReader reader = new StreamReader(requestStream);
-            // Read the content fully up to the end.
-            string result = reader.ReadToEnd();
+                // Open the stream using a StreamReader for easy access.
+                StreamReader reader = new StreamReader(requestStream);
+                // Read the content fully up to the end.
+                result = reader.ReadToEnd();
 
-            // Clean up the streams.
-            reader.Close();
-            requestStream.Close();
-            response.Close();
+                // Clean up the streams.
+                reader.Close();
+                requestStream.Close();
+                response.Close();
+            }
+            catch (Exception ex)
+            {
+                (ex as WebException)?.Response?.Close();
+                this.Cursor = Cursors.Default;
+                MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             string[] values = result.Split('▲');
             this.Cursor = Cursors.Default;
