@@ -138,6 +138,21 @@ namespace SYRETIX.Tests
             Assert.Equal(new[] { "USD", "Dividir", "7300", "Multiplicar", "0.18" }, cargado);
             Assert.Equal(new object[] { "PYG", "Dólares", "USD", "Dividir", 7300.0, "ARS", "Multiplicar", 0.18 },
                 new[] { G("SIMB_"), G("denominacion3"), G("simboloMoneda3"), G("operacion3"), G("valorMoneda3"), G("simboloMoneda2"), G("operacion2"), G("valorMoneda2") });
+
+            // With no server the screen opens and Registrar says so.
+            G("_host", "127.0.0.1:1");
+            arnes = new Arnes();
+            try
+            {
+                arnes.Operar(() =>
+                {
+                    var monedas = new NORSARIA.Monedas();
+                    Arnes.Llamar(monedas, "Monedas_Load", null, EventArgs.Empty);
+                    Arnes.Llamar(monedas, "Button1_Click", null, EventArgs.Empty);
+                });
+            }
+            finally { G("_host", "127.0.0.1:" + Arnes.Puerto); }
+            Assert.Equal(2, arnes.Mensajes.FindAll(m => m.StartsWith("El servidor no responde.")).Count);
         }
 
         [Theory]

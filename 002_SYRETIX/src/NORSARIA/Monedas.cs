@@ -32,17 +32,26 @@ namespace NORSARIA
 			byte[] byteArray = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", ""));
 			request.ContentType = "application/x-www-form-urlencoded";
 			request.ContentLength = byteArray.Length;
-			Stream dataStream = request.GetRequestStream();
-			dataStream.Write(byteArray, 0, byteArray.Length);
-			dataStream.Close();
-			WebResponse response = request.GetResponse();
-			dataStream = response.GetResponseStream();
-			StreamReader streamReader = new StreamReader(dataStream);
 			string strError;
-			strError = streamReader.ReadToEnd();
-			streamReader.Close();
-			dataStream.Close();
-			response.Close();
+			try
+			{
+				Stream dataStream = request.GetRequestStream();
+				dataStream.Write(byteArray, 0, byteArray.Length);
+				dataStream.Close();
+				using WebResponse response = request.GetResponse();
+				dataStream = response.GetResponseStream();
+				StreamReader streamReader = new StreamReader(dataStream);
+				strError = streamReader.ReadToEnd();
+				streamReader.Close();
+				dataStream.Close();
+				response.Close();
+			}
+			catch (Exception ex)
+			{
+				(ex as WebException)?.Response?.Close();
+				MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 
 			string strDatosMayuscula = strError.ToUpper();
 			// A reply containing "<br" in any letter case is treated as a server error and shown
@@ -162,20 +171,29 @@ namespace NORSARIA
 			request = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/monedas_registrar.php");
 			request.Method = "POST";
 			// Fourteen '▼'-ended fields, in the same order the load reads them.
-			byte[] byteArray = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}▼{6}▼{7}▼{8}▼{9}▼{10}▼{11}▼{12}▼{13}▼", Simbolo, Descripcion, SimboloConvertido, DescripcionConvertido, Operador, sValor, Simbolo2, Descripcion2, Operador2, sValor2, Simbolo3, Descripcion3, Operador3, sValor3));
+			byte[] byteArray = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}▼{3}▼{4}▼{5}▼{6}▼{7}▼{8}▼{9}▼{10}▼{11}▼{12}▼{13}▼", Simbolo, Descripcion, SimboloConvertido, DescripcionConvertido, Operador, sValor, Simbolo2, Descripcion2, Operador2, sValor2, Simbolo3, Descripcion3, Operador3, sValor3)));
 			request.ContentType = "application/x-www-form-urlencoded";
 			request.ContentLength = byteArray.Length;
-			Stream dataStream = request.GetRequestStream();
-			dataStream.Write(byteArray, 0, byteArray.Length);
-			dataStream.Close();
-			WebResponse response = request.GetResponse();
-			dataStream = response.GetResponseStream();
-			StreamReader streamReader = new StreamReader(dataStream);
 			string strError;
-			strError = streamReader.ReadToEnd();
-			streamReader.Close();
-			dataStream.Close();
-			response.Close();
+			try
+			{
+				Stream dataStream = request.GetRequestStream();
+				dataStream.Write(byteArray, 0, byteArray.Length);
+				dataStream.Close();
+				using WebResponse response = request.GetResponse();
+				dataStream = response.GetResponseStream();
+				StreamReader streamReader = new StreamReader(dataStream);
+				strError = streamReader.ReadToEnd();
+				streamReader.Close();
+				dataStream.Close();
+				response.Close();
+			}
+			catch (Exception ex)
+			{
+				(ex as WebException)?.Response?.Close();
+				MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 
 			string strDatosMayuscula = strError.ToUpper();
 			bool errorOcurrido = strDatosMayuscula.Contains("<BR");
