@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.Windows.Forms;
 using NORSARIA;
 using Xunit;
@@ -27,6 +28,18 @@ namespace SYRETIX.Tests
             Assert.Equal("tienda", Global.FE_TenantId);
             Assert.Equal("https://127.0.0.1:8890/", Global.FE_URL);
             Assert.Single(arnes.Mensajes);
+        }
+
+        [Fact]
+        public void UnaTablaDeUnaVersionAnteriorSeLeePorNombre()
+        {
+            Arnes.CarpetaNueva();
+            Global.conexion.Close();
+            Global.conexion.Open();
+            // The columns added since go to the end of the table, NULL in its row.
+            new SQLiteCommand("CREATE TABLE fact_elec_conf (id INTEGER PRIMARY KEY, id_fe, apikey, url); INSERT INTO fact_elec_conf (id_fe, apikey, url) VALUES ('tienda', 'clave', 'https://127.0.0.1:8890/')", Global.conexion).ExecuteNonQuery();
+            new Arnes().Operar(() => new FactElectr_Conf().Show());
+            Assert.Equal(("tienda", "clave", "", "https://127.0.0.1:8890/"), (Global.FE_TenantId, Global.FE_ApiKey, Global.FE_Punto, Global.FE_URL));
         }
     }
 }

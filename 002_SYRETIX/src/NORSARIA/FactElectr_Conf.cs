@@ -41,7 +41,7 @@ namespace NORSARIA
                 //verificar que el link contenga https
                 try
                 {
-                    if (Txt_URL.Text.Substring(0, 5) != "https")
+                    if (!Txt_URL.Text.StartsWith("https"))
                     {
                         //si no lo contiene que se lo agregue
                         string url = Txt_URL.Text.Trim();
@@ -140,25 +140,25 @@ namespace NORSARIA
             {
                 reader.Read();
 
-                // Ordinals 1 to 7 follow the CREATE column order, with id at 0. Reordering the
-                // schema shifts every field.
-                Txt_ID.Text = reader.GetString(1);
-                Global.FE_TenantId = reader.GetString(1);
+                // Read by name: an older table gets its missing columns appended at the end, NULL
+                // in its row, which read as "".
+                Txt_ID.Text = reader["id_fe"].ToString();
+                Global.FE_TenantId = reader["id_fe"].ToString();
 
-                Txt_ApiKey.Text = reader.GetString(2);
-                Global.FE_ApiKey = reader.GetString(2);
+                Txt_ApiKey.Text = reader["apikey"].ToString();
+                Global.FE_ApiKey = reader["apikey"].ToString();
 
-                Txt_Punto.Text = reader.GetString(3);
-                Global.FE_Punto = reader.GetString(3);
+                Txt_Punto.Text = reader["punto"].ToString();
+                Global.FE_Punto = reader["punto"].ToString();
 
-                Txt_URL.Text = reader.GetString(4);
-                Global.FE_URL = reader.GetString(4);
+                Txt_URL.Text = reader["url"].ToString();
+                Global.FE_URL = reader["url"].ToString();
 
-                com_TipoTransaccion.Text = reader.GetString(5);
+                com_TipoTransaccion.Text = reader["tipo_transac"].ToString();
 
-                com_tipoImpuesto.Text = reader.GetString(6);
+                com_tipoImpuesto.Text = reader["tipo_imp"].ToString();
 
-                Txt_Mensaje.Text = reader.GetString(7);
+                Txt_Mensaje.Text = reader["mensaje"].ToString();
 
                 //formato y imprimir_directo
                 try
@@ -184,6 +184,7 @@ namespace NORSARIA
                 catch { }
                 // punto/mensaje/apikey/url ya se cargaron arriba
             }
+            reader.Close();
 
         }
 
