@@ -169,8 +169,8 @@ namespace SYRETIX
             if (processes.Length > 1)
             {
                 MessageBox.Show("El sistema ya está abierto en otra instancia.");
-                // Application.Exit only posts a close request. Code after the call that reaches
-                // this method keeps running until control returns to the message loop.
+                // Application.Exit only posts a close request, so the load stops when this
+                // returns true.
                 Application.Exit();
                 return true;
             }
@@ -265,7 +265,7 @@ namespace SYRETIX
             #endregion
 
             // *************** VERIFICAR QUE NO ESTÉ EL PROGRAMA ABIERTO ***************
-            NoAbrirDosVeces();
+            if (NoAbrirDosVeces()) return;
 
             // Sets regional settings before any later step parses numbers or dates from the
             // database or the web service.
@@ -792,18 +792,29 @@ namespace SYRETIX
                 Encoding.UTF8.GetBytes(string.Format("nu={0}▼", ""));
                 myRequest.ContentType = "application/x-www-form-urlencoded";
                 myRequest.ContentLength = data.Length;
-                System.IO.Stream stream = myRequest.GetRequestStream();
-                stream.Write(data, 0, data.Length);
-                stream.Close();
+                // A service that does not answer is told, and the start goes on as with an empty
+                // reply: the new row stays and the access key is shown.
+                string sResultado = "";
+                try
+                {
+                    System.IO.Stream stream = myRequest.GetRequestStream();
+                    stream.Write(data, 0, data.Length);
+                    stream.Close();
 
-                // Getting the response
-                WebResponse wResp = myRequest.GetResponse();
-                System.IO.Stream stream1 = wResp.GetResponseStream();
-                System.IO.StreamReader sr = new System.IO.StreamReader(stream1);
-                string sResultado = sr.ReadToEnd();
-                sr.Close();
-                stream1.Close();
-                wResp.Close();
+                    // Getting the response
+                    using WebResponse wResp = myRequest.GetResponse();
+                    System.IO.Stream stream1 = wResp.GetResponseStream();
+                    System.IO.StreamReader sr = new System.IO.StreamReader(stream1);
+                    sResultado = sr.ReadToEnd();
+                    sr.Close();
+                    stream1.Close();
+                    wResp.Close();
+                }
+                catch (Exception ex)
+                {
+                    (ex as WebException)?.Response?.Close();
+                    MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
 
                 string[] dato2 = sResultado.Split('▲');
                 // A first field longer than 100 characters is taken as an error text from the
