@@ -97,9 +97,9 @@ namespace ConfigurationLibrary.Configuration
         {
             get
             {
-                // Locks on the instance itself, not on the dictionary lock object, so indexer
-                // access and AddValueToInstanceDictionary do not exclude each other.
-                lock (this)
+                // Locks on the dictionary lock object, as AddValueToInstanceDictionary does, so a
+                // set here and a merge there do not change the dictionary at once.
+                lock (_instanceDictionaryLockObject)
                 {
                     key = KeyNormalizer.an(key, IsCaseSensitive, InstanceDictionary);
                     return InstanceDictionary[key];
@@ -107,7 +107,7 @@ namespace ConfigurationLibrary.Configuration
             }
             set
             {
-                lock (this)
+                lock (_instanceDictionaryLockObject)
                 {
                     key = KeyNormalizer.an(key, IsCaseSensitive, InstanceDictionary);
                     InstanceDictionary[key] = value;
