@@ -67,8 +67,8 @@ namespace NORSARIA
 			{
 				char char_separa = '↔';
 				// Records split on '↔', fields on '▲'. Field 0 is skipped, and fields 1 to 14 fill
-				// the rows top to bottom. A record with fewer than 15 fields throws. Every record
-				// writes the same boxes, so the last one wins.
+				// the rows top to bottom. A record with fewer than 15 fields, such as a short reply
+				// without '▲', is skipped. Every record writes the same boxes, so the last one wins.
 				string[] word = strError.Split(char_separa);
 				foreach (var wordSeparadobyComma in word)
 				{
@@ -78,6 +78,8 @@ namespace NORSARIA
 					char chrcomma = '▲';
 					string[] vpersonasp;
 					vpersonasp = wordSeparadobyComma.Split(chrcomma);
+					if (vpersonasp.Length < 15)
+					{ continue; }
 
 					Txt_simbolo1.Text = vpersonasp[1];
 					Txt_Descrip1.Text = vpersonasp[2];
