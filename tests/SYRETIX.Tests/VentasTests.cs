@@ -259,6 +259,37 @@ namespace SYRETIX.Tests
             Assert.Equal("0", Ventas_("SELECT COUNT(*) FROM ventas WHERE usuario=@p0"));
         }
 
+        /// <summary>
+        /// A ticket or roll invoice whose file cannot be written stops the credit sale with that error, not as an
+        /// unregistered client, and leaves the stock as it was: the next try closes the sale and takes it down once.
+        /// </summary>
+        [Theory]
+        [InlineData("", @"C:\\TICKET\001-911-0000005.txt")]
+        [InlineData("7.5 Para TMU200", @"C:\\TICKET\FACTURA_001-911-0000005.txt")]
+        public void UnTicketQueNoSeGuardaNoDescuentaStockYLaVentaACreditoSeCierraAlReintentar(string formato, string archivo)
+        {
+            S.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, telefono) VALUES (77, 'COMERCIAL LOPEZ', '80012345-6', 'ASUNCION', '0981')");
+            Fijar("FACTURA_TIPO", formato);
+            Directory.CreateDirectory(archivo);
+            Exception error = null;
+            Abrir(v =>
+            {
+                Listar(v, "1");
+                K(v, "RAZON_TBox").Focus();
+                K(v, "RAZON_TBox").Text = "comercial l";
+                Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
+                ((CheckBox)K(v, "checCred_o_Cont")).Checked = true;
+                ((CheckBox)K(v, "checFacturar")).Checked = formato != "";
+                error = Record.Exception(() => Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty));
+                Directory.Delete(archivo);
+                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            });
+            Assert.IsType<UnauthorizedAccessException>(error?.InnerException);
+            Assert.Empty(arnes.Mensajes);
+            Assert.Equal("9", S.Filas("SELECT stock FROM productos WHERE id=9001"));
+            Assert.Equal("CREDITO▲77", Ventas_("SELECT condicion, id_cliente FROM ventas WHERE usuario=@p0"));
+        }
+
         [Theory]
         [InlineData("60000", "2,500", "Vuelto Gs.", "8.21", "0.36")]
         [InlineData("50000", "-7,500", "Faltante Gs.", "8.21", "-1.07")]

@@ -32,9 +32,9 @@ namespace SYRETIX
         }
 
         /// <summary>
-        /// Closes the current sale. It reads this register's next invoice number, asks the server
-        /// to deduct stock, fetches the sale lines, builds the ticket text, writes it to a file and
-        /// prints it. Then it advances the counter, records the sale and clears the temporary
+        /// Closes the current sale. It reads this register's next invoice number, fetches the sale
+        /// lines, builds the ticket text, writes it to a file and prints it. Then it asks the server
+        /// to deduct stock, advances the counter, records the sale and clears the temporary
         /// lines. It returns true only when a write to a port-named printer was attempted on an
         /// opened handle. On the USB path it returns false even when printing ran.
         /// </summary>
@@ -64,46 +64,25 @@ namespace SYRETIX
                 Global.NUM_FACT = String.Format("{0:000}", znesta) + "-" + Global.NUM_caja + "-" + String.Format("{0:0000000}", PNUM);
             }
             DRx.Close();
-            HttpWebRequest webrequestF = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/descontar_stock.php");
-            webrequestF.Method = "POST";
-            // The user and establishment travel in one field joined by '▼'. The body is UTF-8 and
-            // is not URL-encoded.
-            byte[] bytes = Encoding.UTF8.GetBytes(String.Format("nu={0}▼{1}", Global.USUARIO_SIST, Global.num_esta));
-            webrequestF.ContentType = "application/x-www-form-urlencoded";
-            webrequestF.ContentLength = bytes.Length;
-            Stream os = webrequestF.GetRequestStream();
-            os.Write(bytes, 0, bytes.Length);
-            os.Close();
-            WebResponse webresponseF = webrequestF.GetResponse();
-            os = webresponseF.GetResponseStream();
-            StreamReader sr = new StreamReader(os);
-            string response = sr.ReadToEnd();
-            sr.Close();
-            os.Close();
-            webresponseF.Close();
-            string[] RES1 = response.Split('▲');
-            // A first field over 100 characters is taken as a server message and shown. Apart from
-            // that, this reply is not checked.
-            if (RES1[0].Length > 100) { MessageBox.Show(response); }
             bool resultado = false;
             HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/crear_ticket.php");
             webrequest.Method = "POST";
             byte[] bytes1 = Encoding.UTF8.GetBytes(String.Format("nu={0}", Global.USUARIO_SIST));
             webrequest.ContentType = "application/x-www-form-urlencoded";
             webrequest.ContentLength = bytes1.Length;
-            os = webrequest.GetRequestStream();
+            Stream os = webrequest.GetRequestStream();
             os.Write(bytes1, 0, bytes1.Length);
             os.Close();
             WebResponse webresponse = webrequest.GetResponse();
             os = webresponse.GetResponseStream();
-            sr = new StreamReader(os);
-            response = sr.ReadToEnd();
+            StreamReader sr = new StreamReader(os);
+            string response = sr.ReadToEnd();
             sr.Close();
             os.Close();
             webresponse.Close();
             string response1 = response.ToUpper();
             // Any "WARNING" in the reply, in any case, stops here and returns false. Nothing is
-            // printed, counted or recorded, but the stock deduction request has already been sent.
+            // printed, deducted, counted or recorded.
             bool Resx = response1.Contains("WARNING");
             if (Resx)
             {
@@ -576,14 +555,37 @@ namespace SYRETIX
                 // USB path.
                 Global.altura = 0;
             }
+            // The stock goes down only after printing, so a ticket stopped above leaves it as it
+            // was for the next try.
+            HttpWebRequest webrequestF = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/descontar_stock.php");
+            webrequestF.Method = "POST";
+            // The user and establishment travel in one field joined by '▼'. The body is UTF-8 and
+            // is not URL-encoded.
+            byte[] bytes = Encoding.UTF8.GetBytes(String.Format("nu={0}▼{1}", Global.USUARIO_SIST, Global.num_esta));
+            webrequestF.ContentType = "application/x-www-form-urlencoded";
+            webrequestF.ContentLength = bytes.Length;
+            os = webrequestF.GetRequestStream();
+            os.Write(bytes, 0, bytes.Length);
+            os.Close();
+            WebResponse webresponseF = webrequestF.GetResponse();
+            os = webresponseF.GetResponseStream();
+            sr = new StreamReader(os);
+            response = sr.ReadToEnd();
+            sr.Close();
+            os.Close();
+            webresponseF.Close();
+            string[] RES1 = response.Split('▲');
+            // A first field over 100 characters is taken as a server message and shown. Apart from
+            // that, this reply is not checked.
+            if (RES1[0].Length > 100) { MessageBox.Show(response); }
             // The counter moves only after printing. If anything above throws, the number is not
             // used up, and the next sale builds the same NUM_FACT and file name again.
             string SQLxx2 = "UPDATE CONFIG" + Global.NUM_caja + " SET NUM_FACT=NUM_FACT+1;";
             SQLiteCommand SQ2 = new SQLiteCommand(SQLxx2, Global.conexion);
             SQ2.ExecuteNonQuery();
 
-            // Order after printing: advance the counter, record the sale, clear the temporary
-            // lines, then refresh the main screen.
+            // Order after printing: deduct the stock, advance the counter, record the sale, clear
+            // the temporary lines, then refresh the main screen.
             venta.RegistrarVenta();
             venta.BorraTemporal();
             Principal p1 = new Principal();

@@ -400,16 +400,14 @@ namespace SYRETIX
 							Global.VCredito = true;
 							// A credit sale needs a numeric client id; a blank or non-numeric
 							// label makes int.Parse throw and shows the "not registered" message.
-							// Because CerrarVenta runs inside the same try, any exception it
-							// throws shows that message too.
 							Global.ID_cliente = int.Parse(ID_CLIENTE_LB.Text);
-							CerrarVenta();
 						}
 						catch (Exception)
 						{
 							MessageBox.Show("Este cliente todavía no está registrado.\nRegísterlo y vuelva a intentar.", "¡ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 							return;
 						}
+						CerrarVenta();
 					}
 
 					Global.MontoP = TOTAL_label.Text;

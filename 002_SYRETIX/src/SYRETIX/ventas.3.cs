@@ -174,27 +174,6 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 	NumLet scaler = new NumLet();
 
 	GeneraNumFactura();
-	//Descuenta Stock:
-	HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create("http://"+Global._host+"/norsaria/descontar_stock.php");
-	request.Method = "POST";
-	string postData = String.Format("nu={0}▼{1}", Global.USUARIO_SIST, Global.num_esta);
-	byte[] byteArray = Encoding.UTF8.GetBytes(postData);
-	request.ContentType = "application/x-www-form-urlencoded";
-	request.ContentLength = byteArray.Length;
-	Stream newStream = request.GetRequestStream();
-	// Send the data.
-	newStream.Write(byteArray, 0, byteArray.Length);
-	newStream.Close();
-	WebResponse response = request.GetResponse();
-	newStream = response.GetResponseStream();
-	StreamReader reader = new StreamReader(newStream);
-	String respuest = reader.ReadToEnd();
-	reader.Close();
-	newStream.Close();
-	response.Close();
-	string[] flag = respuest.Split('▲');
-		if (flag[0].Length > 100) { MessageBox.Show(respuest); }
-	//Fin Descuenta Stock.
 	//Aquí Copia ticket desde el Servidor
 	HttpWebRequest request2 = (HttpWebRequest)HttpWebRequest.Create("http://"+Global._host+"/norsaria/crear_ticket.php");
 	request2.Method = "POST";
@@ -340,6 +319,27 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 	Global.altura=0;
 	}
 	//Fin de print 75mm
+	//Descuenta Stock:
+	HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create("http://"+Global._host+"/norsaria/descontar_stock.php");
+	request.Method = "POST";
+	string postData = String.Format("nu={0}▼{1}", Global.USUARIO_SIST, Global.num_esta);
+	byte[] byteArray = Encoding.UTF8.GetBytes(postData);
+	request.ContentType = "application/x-www-form-urlencoded";
+	request.ContentLength = byteArray.Length;
+	Stream newStream = request.GetRequestStream();
+	// Send the data.
+	newStream.Write(byteArray, 0, byteArray.Length);
+	newStream.Close();
+	WebResponse response = request.GetResponse();
+	newStream = response.GetResponseStream();
+	StreamReader reader = new StreamReader(newStream);
+	String respuest = reader.ReadToEnd();
+	reader.Close();
+	newStream.Close();
+	response.Close();
+	string[] flag = respuest.Split('▲');
+		if (flag[0].Length > 100) { MessageBox.Show(respuest); }
+	//Fin Descuenta Stock.
 //Actualiza Num Factura
 ActualizaNumFactura();
 VB1.RegistrarVenta();
