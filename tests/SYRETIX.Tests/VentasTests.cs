@@ -290,6 +290,23 @@ namespace SYRETIX.Tests
             Assert.Equal("CREDITO▲77", Ventas_("SELECT condicion, id_cliente FROM ventas WHERE usuario=@p0"));
         }
 
+        /// <summary>A ticket in currency 3 spells the cents of the total in that currency (7,500 / 1,400 = 5.36).</summary>
+        [Fact]
+        public void UnTicketEnMonedaTresDiceLosCentimosDeSuTotal()
+        {
+            Fijar("operacion3", "Dividir");
+            Fijar("valorMoneda3", 1400.0);
+            Fijar("simboloMoneda3", "R$");
+            Abrir(v =>
+            {
+                Listar(v, "1");
+                ((CheckBox)K(v, "checMon3")).Checked = true;
+                K(v, "Entrega_text").Text = "10000";
+                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            });
+            Assert.Contains("SON R$ CINCO TREINTA Y SEIS", File.ReadAllText("LPT1:"));
+        }
+
         [Theory]
         [InlineData("60000", "2,500", "Vuelto Gs.", "8.21", "0.36")]
         [InlineData("50000", "-7,500", "Faltante Gs.", "8.21", "-1.07")]

@@ -311,9 +311,8 @@ namespace SYRETIX
                 double iva10 = sub10 / 11;
                 VOU += "----------------------------------------\nSUBTOTAL EXENTO: " + subesenta.ToString() + "\nSUBTOTAL 5%: " + sub5.ToString() + "\nSUBTOTAL 10%: " + sub10.ToString() + "\n----------------------------------------\nLIQUIDACION DEL IVA 5%: " + string.Format("{0:0.##}", iva5) + "\nLIQUIDACION DEL IVA 10%: " + string.Format("{0:0.##}", iva10) + "\nTOTAL DEL IVA: " + string.Format("{0:0.##}", (iva5 + iva10)) + "\n";
             }
-            // Only currency 2 replaces this with the converted total. For currencies 3 and 4, the
-            // cents spelled out come from the base-currency total while the amount is converted.
-            string strTotalf = double.Parse(Global.Totalx).ToString("0.00");
+            // The cents spelled out come from the total in the currency printed, as the amount.
+            string strTotalf = totalx.ToString("0.00");
             string rslt = "";
             if (Global.impFactEn == 2)
             {
