@@ -543,9 +543,9 @@ namespace SYRETIX
                             p.StartInfo = info;
                             p.Start();
 
-                            // Unlike the first copy, this call is not wrapped, so a process
-                            // without a message loop throws out of Print.
-                            p.WaitForInputIdle();
+                            // As for the first copy, a process without a message loop is
+                            // ignored.
+                            try { p.WaitForInputIdle(); } catch { }
                             System.Threading.Thread.Sleep(3000);
                         }
                     }
