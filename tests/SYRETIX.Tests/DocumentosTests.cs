@@ -305,13 +305,14 @@ namespace SYRETIX.Tests
             {
                 Listar(v, "101", "2");
                 K(v, "RUC_TBox").Text = "4567890-1";
+                K(v, "RAZON_TBox").Text += " & HIJOS";
                 Arnes.Llamar(v, "Btn_Devolucion_Click", null, EventArgs.Empty);
                 filas = ((DataGridView)K(v, "DataG1")).Rows.Count;
             });
             Assert.Equal(new[] { "¿Realmente desea Devolver?" }, arnes.Mensajes);
             Assert.Equal(0, filas);
             Assert.Equal("22", S.Filas("SELECT stock FROM productos WHERE id=9101"));
-            Assert.Equal("DEVOLUCION▲FERRETERIA GOMEZ▲-15000▲-2", Venta("SELECT comprobante, cliente, total, (SELECT SUM(cantidad) FROM ventas_items i WHERE i.id_venta=v.id) FROM ventas v WHERE usuario=@p0"));
+            Assert.Equal("DEVOLUCION▲FERRETERIA GOMEZ & HIJOS▲-15000▲-2", Venta("SELECT comprobante, cliente, total, (SELECT SUM(cantidad) FROM ventas_items i WHERE i.id_venta=v.id) FROM ventas v WHERE usuario=@p0"));
         }
 
         [Fact]

@@ -46,7 +46,7 @@ private void Btn_Devolucion_Click(object sender, EventArgs e)
 	//Rec cabeceza y detalle Devolucion:
 	HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create("http://" + Global._host + "/norsaria/devolucion.php");
 	request.Method = "POST";
-	string postData = String.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}▼{6}▼{7}▼{8}",vusu, date, Hour, RAZON_TBox.Text, RUC_TBox.Text, Global.DIRECCION_F, Global.NUM_FACT, Global.COND, Global.NUM_caja );
+	string postData = "nu=" + Uri.EscapeDataString(String.Format("{0}▼{1}▼{2}▼{3}▼{4}▼{5}▼{6}▼{7}▼{8}",vusu, date, Hour, RAZON_TBox.Text, RUC_TBox.Text, Global.DIRECCION_F, Global.NUM_FACT, Global.COND, Global.NUM_caja ));
 	byte[] byteArray = Encoding.UTF8.GetBytes(postData);
 	request.ContentType = "application/x-www-form-urlencoded";
 	request.ContentLength = byteArray.Length;
