@@ -136,7 +136,7 @@ namespace SYRETIX
 						}
 						if (RUC_TBox.Text == "")
 						{
-							RAZON_TBox.Select();
+							RUC_TBox.Select();
 							return;
 						}
 					}

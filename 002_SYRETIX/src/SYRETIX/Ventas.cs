@@ -796,6 +796,7 @@ namespace SYRETIX
 			}
 			catch
 			{
+				MessageBox.Show("No hay respuesta del servidor.", "Uff... ¡qué pena!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 

@@ -597,7 +597,8 @@ void RAZON_TBox_Validating(object sender, System.ComponentModel.CancelEventArgs 
 	}
 	if (double.Parse(lab_vueltoVal3.Text) < 0.00000000000000001)
 	{
-		if (lab_vuelto3.Text.Substring(0, 8) == "Faltante") { button1_Click(null, null); return; }
+		if (lab_vuelto3.Text.Substring(0, 8) == "Faltante") { button1_Click(null, null); }
+		return;
 	}
 		DialogResult result = MessageBox.Show("¿Confirma que ''" + lab_vuelto3.Text + "'' es correcto?", "¿ESTÁ SEGURO/A?",
 		MessageBoxButtons.YesNo, MessageBoxIcon.Question);
