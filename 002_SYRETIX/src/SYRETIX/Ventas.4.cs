@@ -135,7 +135,8 @@ namespace SYRETIX
 				path = string.Concat(array2);
 			}
 			Document document = new Document(PageSize.A4, 30f, 20f, 20f, 20f);
-			PdfWriter pdfWriter = PdfWriter.GetInstance(document, new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None));
+			using FileStream archivo = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None);
+			PdfWriter pdfWriter = PdfWriter.GetInstance(document, archivo);
 			pdfWriter.CompressionLevel = 9;
 			pdfWriter.SetFullCompression();
 			document.Open();
@@ -432,6 +433,7 @@ namespace SYRETIX
 			pdfContentByte.EndText();
 			pdfWriter.Flush();
 			document.Close();
+			archivo.Close();
 			// Opens the finished file with the viewer associated with .pdf in the shell.
 			Global.AbrirDocumento(path);
 			// Stock is deducted only on a pass where CONTADOR_F is 1. The server response is shown

@@ -24,7 +24,8 @@ namespace SYRETIX
             // The left margin of 60 and right margin of 20 match the frame drawn from x=60 to
             // width-20.
             Document document = new Document(PageSize.A4, 60f, 20f, 90f, 20f);
-            PdfWriter instance = PdfWriter.GetInstance(document, new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None));
+            using FileStream archivo = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None);
+            PdfWriter instance = PdfWriter.GetInstance(document, archivo);
             instance.CompressionLevel = 9;
             instance.SetFullCompression();
             document.Open();
@@ -321,7 +322,8 @@ namespace SYRETIX
             directContent.EndText();
             instance.Flush();
             document.Close();
-            // The document must be closed first so the viewer opens a complete file.
+            archivo.Close();
+            // The document and its file must be closed first so the viewer opens a complete file.
             Global.AbrirDocumento(text);
             visu.BorraTemporal();
             // These global sums must be zero on entry, because the row loop only adds to them.

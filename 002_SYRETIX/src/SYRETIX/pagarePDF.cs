@@ -28,7 +28,7 @@ namespace SYRETIX
             // The name follows the pattern <AquienP>_dd-MM-yy_HH-mm_REPORTE.pdf. Two notes for the
             // same person in the same minute map to the same file, and FileMode.Create overwrites
             // the earlier one.
-            FileStream fs = new FileStream(archivo, FileMode.Create, FileAccess.Write, FileShare.None);
+            using FileStream fs = new FileStream(archivo, FileMode.Create, FileAccess.Write, FileShare.None);
             // las 4 últimas cifras son: izquiera, derecha, superior, inferior
 
             PdfWriter writer = PdfWriter.GetInstance(doc, fs);
