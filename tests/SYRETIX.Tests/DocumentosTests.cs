@@ -213,6 +213,31 @@ namespace SYRETIX.Tests
             Assert.Equal("001-912-0000005▲FACTURA▲24000", Venta("SELECT num_fact, comprobante, total FROM ventas WHERE usuario=@p0"));
         }
 
+        [Fact]
+        public void UnErrorDelServidorDetieneLaFacturaDeEscribaniaSinRegistrarla()
+        {
+            Global.FACTURA_TIPO = "A4 Entero, Escribanía, Orginal";
+            Global.Objeto = "";
+            S.Ejecutar("ALTER TABLE temporal_resto RENAME TO temporal_resto_");
+            try
+            {
+                Abrir(v =>
+                {
+                    Listar(v, "102", "2");
+                    K(v, "RUC_TBox").Text = "4567890-1";
+                    Tildar(v, "checFacturar");
+                    Cobrar(v, "24000");
+                    Cobrar(v, "24000");
+                }, f => { if (f is Objeto o) { for (int n = 0; n < 5; n++) o.cajas[n].Text = "A"; o.Aceptar_Click(null, EventArgs.Empty); } });
+            }
+            finally { S.Ejecutar("ALTER TABLE temporal_resto_ RENAME TO temporal_resto"); }
+            Assert.Contains("Fatal error", Assert.Single(arnes.Mensajes));
+            Assert.Empty(Documentos());
+            Assert.Equal("0", Venta("SELECT COUNT(*) FROM ventas WHERE usuario=@p0"));
+            Assert.Equal("10", S.Filas("SELECT stock FROM productos WHERE id=9102"));
+            Assert.Equal(5L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG912", Global.conexion).ExecuteScalar());
+        }
+
         [Theory]
         [InlineData("7.5 Para TMU200", 0, "No. INTERNO: 001-912-0000005")]
         [InlineData("A4 Doble, 16 items, Ori. - Dup.", 1, "FACTURA No.:001-912-0000005")]
@@ -260,6 +285,31 @@ namespace SYRETIX.Tests
             Assert.Equal("0▲0", Venta("SELECT (SELECT COUNT(*) FROM ventas WHERE usuario=@p0), (SELECT COUNT(*) FROM temporal WHERE usuario=@p0)"));
             Assert.Equal("8", S.Filas("SELECT stock FROM productos WHERE id=9103"));
             Assert.Equal(5L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG912", Global.conexion).ExecuteScalar());
+        }
+
+        [Fact]
+        public void UnErrorDelServidorDetieneElPresupuestoYElSiguienteSaleCompleto()
+        {
+            Abrir(v =>
+            {
+                S.Ejecutar("ALTER TABLE temporal_resto RENAME TO temporal_resto_");
+                try
+                {
+                    Listar(v, "103", "3");
+                    K(v, "RUC_TBox").Text = "4567890-1";
+                    Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
+                    Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                }
+                finally { S.Ejecutar("ALTER TABLE temporal_resto_ RENAME TO temporal_resto"); }
+                Listar(v, "103", "3");
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
+                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            });
+            Assert.Contains("Fatal error", Assert.Single(arnes.Mensajes));
+            string pdf = Documentos().Single();
+            Assert.Matches(@"3 +ACEITE 1L +14,000 +42,000", pdf);
+            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 42,000", pdf);
         }
 
         [Fact]

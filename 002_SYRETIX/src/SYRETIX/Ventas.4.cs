@@ -277,11 +277,14 @@ namespace SYRETIX
 			requestStream.Close();
 			response.Close();
 			string text7 = text6.ToUpper();
-			// A response containing "<br" is taken as a server error page and shown. Execution
-			// still continues with that text as data.
+			// A response containing "<br" is taken as a server error page and shown, and the
+			// invoice stops there (the page count starts again for the next sale); leaving the
+			// method releases the file.
 			if (text7.Contains("<BR"))
 			{
 				MessageBox.Show(text6, "ERROR DE SERVIDOR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				Global.CONTADOR_F = 1;
+				return;
 			}
 			// num2 is the distance below the page top for the first item row. Each row moves it
 			// down 12 pt.

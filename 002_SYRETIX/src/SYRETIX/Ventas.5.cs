@@ -149,12 +149,15 @@ namespace SYRETIX
             requestStream.Close();
             httpWebResponse.Close();
             string text4 = t.ToUpper();
-            // A server error page contains HTML line breaks. It is shown to the user, but the
-            // response is still parsed as rows.
+            // A server error page contains HTML line breaks. It is shown to the user and the quote
+            // stops there (the page count starts again for the next document); leaving the method
+            // releases the file.
             bool flag2 = text4.Contains("<BR");
             if (flag2)
             {
                 MessageBox.Show(t, "ERROR DE SERVIDOR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                Global.CONTADOR_F = 1;
+                return;
             }
             // Item rows start 311pt below the page top, just under the column titles at top-299,
             // and each row moves down 8.25pt.
