@@ -186,6 +186,8 @@ namespace SYRETIX.Tests
         {
             Global.FACTURA_TIPO = "A4 Entero, Escribanía, Orginal";
             Global.Objeto = "";
+            // Two discount lines (sold by a negative price), one of them twice.
+            S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '2501011200000', 'DESCUENTO', 1, -3000), (@p0, '2501011200010', 'DESCUENTO', 2, -1000)", usuario);
             Abrir(v =>
             {
                 Listar(v, "102", "2");
@@ -208,9 +210,11 @@ namespace SYRETIX.Tests
             Assert.Matches(@"Sección: *II +Contribuyente:\s+FERRETERIA GOMEZ", pdf);
             Assert.Contains("Razón Social: FERRETERIA GOMEZ", pdf);
             Assert.Matches("LIBRO ESCOLAR +24,000", pdf);
-            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 24,000", pdf);
-            Assert.Contains("Son Gs. VEINTICUATRO MIL---", pdf);
-            Assert.Equal("001-912-0000005▲FACTURA▲24000", Venta("SELECT num_fact, comprobante, total FROM ventas WHERE usuario=@p0"));
+            Assert.Contains("VALOR PARCIAL: Gs. 24,000", pdf);
+            Assert.Contains("DESCUENTO: Gs. 5,000", pdf);
+            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 19,000", pdf);
+            Assert.Contains("Son Gs. DIECINUEVE MIL---", pdf);
+            Assert.Equal("001-912-0000005▲FACTURA▲19000", Venta("SELECT num_fact, comprobante, total FROM ventas WHERE usuario=@p0"));
         }
 
         [Fact]
@@ -267,6 +271,8 @@ namespace SYRETIX.Tests
         public void PresupuestoConLaCiudadYElTextoGuardadosSinVentaNiStock()
         {
             S.Ejecutar("INSERT OR REPLACE INTO presu_config (id, ciudad, texto) VALUES (1, 'San Lorenzo', 'Precios con IVA incluido, válidos por 15 días.')");
+            // Two discount lines (sold by a negative price), one of them twice.
+            S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '2501011200000', 'DESCUENTO', 1, -3000), (@p0, '2501011200010', 'DESCUENTO', 2, -1000)", usuario);
             Abrir(v =>
             {
                 Listar(v, "103", "3");
@@ -280,8 +286,10 @@ namespace SYRETIX.Tests
             Assert.Contains("FERRETERIA GOMEZ", pdf);
             Assert.Contains("PRESUPUESTO N° 1-912-", pdf);
             Assert.Matches(@"3 +ACEITE 1L +14,000 +42,000", pdf);
-            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 42,000", pdf);
-            Assert.Contains("Son Gs. CUARENTA Y DOS MIL---", pdf);
+            Assert.Contains("VALOR PARCIAL: Gs. 42,000", pdf);
+            Assert.Contains("DESCUENTO: Gs. 5,000", pdf);
+            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 37,000", pdf);
+            Assert.Contains("Son Gs. TREINTA Y SIETE MIL---", pdf);
             Assert.Equal("0▲0", Venta("SELECT (SELECT COUNT(*) FROM ventas WHERE usuario=@p0), (SELECT COUNT(*) FROM temporal WHERE usuario=@p0)"));
             Assert.Equal("8", S.Filas("SELECT stock FROM productos WHERE id=9103"));
             Assert.Equal(5L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG912", Global.conexion).ExecuteScalar());

@@ -306,11 +306,11 @@ namespace SYRETIX
 				double num5 = double.Parse(array4[2]);
 				string text10 = array4[3];
 				double num6 = double.Parse(array4[5]);
-				// A negative amount in field 5 marks the discount line. If more than one row is
-				// negative, only the last one is kept in num3.
+				// A negative amount in field 5 marks a discount line. num3 adds up the amounts
+				// (field 5 by field 2) of all such rows.
 				if (num6 < 0.0)
 				{
-					num3 = num6;
+					num3 += num6 * num5;
 				}
 				double num7 = 0.0;
 				// A rate other than 0, 5 or 10 adds the row to no column and to no total.

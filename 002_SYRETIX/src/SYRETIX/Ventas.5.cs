@@ -186,11 +186,11 @@ namespace SYRETIX
                     double num4 = double.Parse(array3[2]);
                     string text6 = array3[3];
                     double num5 = double.Parse(array3[5]);
-                    // num2 keeps the unit price of the last line whose price is negative, not
-                    // multiplied by its quantity.
+                    // num2 adds up the amounts (unit price by quantity) of the lines whose price
+                    // is negative: the discount.
                     if (num5 < 0.0)
                     {
-                        num2 = num5;
+                        num2 += num5 * num4;
                     }
                     double num6;
                     // A rate other than 0, 5 or 10 adds to no sum, yet the row is still printed
