@@ -296,6 +296,24 @@ namespace SYRETIX.Tests
         }
 
         [Fact]
+        public void UnPresupuestoDeMasLineasQueLaHojaDejaCadaHojaEnSuArchivo()
+        {
+            for (int i = 0; i < 53; i++)
+                S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '0000101', @p1, 1, 1000)", usuario, "ITEM " + (i + 1));
+            Abrir(v =>
+            {
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
+                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            });
+            string[] pdf = Documentos();
+            Assert.Equal(2, pdf.Length);
+            Assert.Contains("ITEM 1 ", pdf[0]);
+            Assert.DoesNotContain("ITEM 53", pdf[0]);
+            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 1,000", pdf[1]);
+        }
+
+        [Fact]
         public void UnErrorDelServidorDetieneElPresupuestoYElSiguienteSaleCompleto()
         {
             Abrir(v =>

@@ -105,7 +105,8 @@ namespace SYRETIX
 			string path;
 			// The path begins with a backslash, so it resolves against the root of the current
 			// drive. RazonS goes into the file name unfiltered, and FileMode.Create overwrites any
-			// file with the same name.
+			// file with the same name. A quote's number goes by the second, so its name adds the
+			// page (CONTADOR_F), and the pages of a long quote each keep a file of their own.
 			if (Global.presu == 1)
 			{
 				string[] array2 = new string[5]
@@ -117,7 +118,7 @@ namespace SYRETIX
 			null
 				};
 				array2[3] = Global.RazonS;
-				array2[4] = "_.pdf";
+				array2[4] = "_" + Global.CONTADOR_F + ".pdf";
 				path = string.Concat(array2);
 			}
 			else

@@ -14,11 +14,12 @@ namespace SYRETIX
             Global.Limite = 52; Ventas visu = this;
             string text = "";
 
-            // The name is unique only to the second. FileMode.Create replaces a file of the same
-            // name.
+            // The number is unique only to the second, so the file name adds the page (CONTADOR_F):
+            // the pages of a long quote, made within the same second, each keep a file of their
+            // own. FileMode.Create replaces a file of the same name.
             string text2 = "PRESUPUESTO N° " + Global.num_esta + "-" + Global.NUM_caja + "-" +  DateTime.Now.ToString("yyMMddHHmmss");
             // The path is rooted at the current drive, and the folders must already exist.
-            text = "\\DOC_PDF\\PRESUPUESTOS_PDF\\" + Global.RazonS + "_" + text2 + "_.pdf";
+            text = "\\DOC_PDF\\PRESUPUESTOS_PDF\\" + Global.RazonS + "_" + text2 + "_" + Global.CONTADOR_F + ".pdf";
 
             string filePath = text;
             // The left margin of 60 and right margin of 20 match the frame drawn from x=60 to
