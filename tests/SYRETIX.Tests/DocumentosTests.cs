@@ -188,6 +188,7 @@ namespace SYRETIX.Tests
             Global.Objeto = "";
             // Two discount lines (sold by a negative price), one of them twice.
             S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '2501011200000', 'DESCUENTO', 1, -3000), (@p0, '2501011200010', 'DESCUENTO', 2, -1000)", usuario);
+            S.Ejecutar("UPDATE clientes SET nombre='FERRETERIA GOMEZ S/A' WHERE id=78");
             Abrir(v =>
             {
                 Listar(v, "102", "2");
@@ -208,7 +209,9 @@ namespace SYRETIX.Tests
             Assert.Matches(@"Objeto: *COMPRAVENTA DE INMUEBLE\.-", pdf);
             Assert.Matches(@"Nro\. de Escritura:\s+123 +Protocolo: *A", pdf);
             Assert.Matches(@"Sección: *II +Contribuyente:\s+FERRETERIA GOMEZ", pdf);
-            Assert.Contains("Razón Social: FERRETERIA GOMEZ", pdf);
+            Assert.Contains("Razón Social: FERRETERIA GOMEZ S/A", pdf);
+            // The client's name is part of the file's name, and the file stays in the documents' folder.
+            Assert.Equal(Environment.CurrentDirectory, Path.GetDirectoryName(File.ReadAllLines(visor).Single()));
             Assert.Matches("LIBRO ESCOLAR +24,000", pdf);
             Assert.Contains("VALOR PARCIAL: Gs. 24,000", pdf);
             Assert.Contains("DESCUENTO: Gs. 5,000", pdf);
@@ -273,6 +276,7 @@ namespace SYRETIX.Tests
             S.Ejecutar("INSERT OR REPLACE INTO presu_config (id, ciudad, texto) VALUES (1, 'San Lorenzo', 'Precios con IVA incluido, válidos por 15 días.')");
             // Two discount lines (sold by a negative price), one of them twice.
             S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '2501011200000', 'DESCUENTO', 1, -3000), (@p0, '2501011200010', 'DESCUENTO', 2, -1000)", usuario);
+            S.Ejecutar("UPDATE clientes SET nombre='FERRETERIA GOMEZ S/A' WHERE id=78");
             Abrir(v =>
             {
                 Listar(v, "103", "3");
@@ -283,7 +287,7 @@ namespace SYRETIX.Tests
             string pdf = Documentos().Single();
             Assert.Contains("San Lorenzo, " + DateTime.Now.ToString("dd"), pdf);
             Assert.Contains("Precios con IVA incluido, válidos por 15 días.", pdf);
-            Assert.Contains("FERRETERIA GOMEZ", pdf);
+            Assert.Contains("FERRETERIA GOMEZ S/A", pdf);
             Assert.Contains("PRESUPUESTO N° 1-912-", pdf);
             Assert.Matches(@"3 +ACEITE 1L +14,000 +42,000", pdf);
             Assert.Contains("VALOR PARCIAL: Gs. 42,000", pdf);

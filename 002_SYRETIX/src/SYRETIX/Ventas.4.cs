@@ -104,7 +104,8 @@ namespace SYRETIX
 			string text5 = text;
 			string path;
 			// The path begins with a backslash, so it resolves against the root of the current
-			// drive. RazonS goes into the file name unfiltered, and FileMode.Create overwrites any
+			// drive. RazonS goes into the file name with the characters a file name can't hold
+			// replaced by '_', so the file stays in its folder, and FileMode.Create overwrites any
 			// file with the same name. A quote's number goes by the second, so its name adds the
 			// page (CONTADOR_F), and the pages of a long quote each keep a file of their own.
 			if (Global.presu == 1)
@@ -117,7 +118,7 @@ namespace SYRETIX
 			null,
 			null
 				};
-				array2[3] = Global.RazonS;
+				array2[3] = string.Join("_", Global.RazonS.Split(Path.GetInvalidFileNameChars()));
 				array2[4] = "_" + Global.CONTADOR_F + ".pdf";
 				path = string.Concat(array2);
 			}
@@ -131,7 +132,7 @@ namespace SYRETIX
 			null,
 			null
 				};
-				array2[3] = Global.RazonS;
+				array2[3] = string.Join("_", Global.RazonS.Split(Path.GetInvalidFileNameChars()));
 				array2[4] = "_.pdf";
 				path = string.Concat(array2);
 			}

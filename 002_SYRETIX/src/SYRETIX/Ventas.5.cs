@@ -18,8 +18,9 @@ namespace SYRETIX
             // the pages of a long quote, made within the same second, each keep a file of their
             // own. FileMode.Create replaces a file of the same name.
             string text2 = "PRESUPUESTO N° " + Global.num_esta + "-" + Global.NUM_caja + "-" +  DateTime.Now.ToString("yyMMddHHmmss");
-            // The path is rooted at the current drive, and the folders must already exist.
-            text = "\\DOC_PDF\\PRESUPUESTOS_PDF\\" + Global.RazonS + "_" + text2 + "_" + Global.CONTADOR_F + ".pdf";
+            // The path is rooted at the current drive, and the folders must already exist. The
+            // characters of the client's name that a file name can't hold become '_'.
+            text = "\\DOC_PDF\\PRESUPUESTOS_PDF\\" + string.Join("_", Global.RazonS.Split(Path.GetInvalidFileNameChars())) + "_" + text2 + "_" + Global.CONTADOR_F + ".pdf";
 
             string filePath = text;
             // The left margin of 60 and right margin of 20 match the frame drawn from x=60 to

@@ -20,12 +20,13 @@ namespace SYRETIX
         public object PagareMostrarPDF()
         {
             // Variable Locales
-            string archivo = @"\DOC_PDF\PAGARES_PDF\" + Global.AquienP + '_' + DateTime.Now.ToString("dd-MM-yy") + '_' + DateTime.Now.ToString("HH-mm") + "_REPORTE.pdf";
+            string archivo = @"\DOC_PDF\PAGARES_PDF\" + string.Join("_", Global.AquienP.Split(Path.GetInvalidFileNameChars())) + '_' + DateTime.Now.ToString("dd-MM-yy") + '_' + DateTime.Now.ToString("HH-mm") + "_REPORTE.pdf";
 
             // Margins are left 30, right 20, top 20, bottom 20. A4 is 595 pt wide, so 595 - 30 -
             // 20 = 545 pt are usable, which is why every table below is locked to 545.
             Document doc = new Document(PageSize.A4, 30f, 20f, 20f, 20f);
-            // The name follows the pattern <AquienP>_dd-MM-yy_HH-mm_REPORTE.pdf. Two notes for the
+            // The name follows the pattern <AquienP>_dd-MM-yy_HH-mm_REPORTE.pdf, the characters of
+            // AquienP that a file name can't hold replaced by '_'. Two notes for the
             // same person in the same minute map to the same file, and FileMode.Create overwrites
             // the earlier one.
             using FileStream fs = new FileStream(archivo, FileMode.Create, FileAccess.Write, FileShare.None);
