@@ -186,6 +186,9 @@ namespace SYRETIX.Tests
         {
             Global.FACTURA_TIPO = "A4 Entero, Escribanía, Orginal";
             Global.Objeto = "";
+            // Two discount lines (sold by a negative price), one of them twice.
+            S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '2501011200000', 'DESCUENTO', 1, -3000), (@p0, '2501011200010', 'DESCUENTO', 2, -1000)", usuario);
+            S.Ejecutar("UPDATE clientes SET nombre='FERRETERIA GOMEZ S/A' WHERE id=78");
             Abrir(v =>
             {
                 Listar(v, "102", "2");
@@ -206,11 +209,40 @@ namespace SYRETIX.Tests
             Assert.Matches(@"Objeto: *COMPRAVENTA DE INMUEBLE\.-", pdf);
             Assert.Matches(@"Nro\. de Escritura:\s+123 +Protocolo: *A", pdf);
             Assert.Matches(@"Sección: *II +Contribuyente:\s+FERRETERIA GOMEZ", pdf);
-            Assert.Contains("Razón Social: FERRETERIA GOMEZ", pdf);
+            Assert.Contains("Razón Social: FERRETERIA GOMEZ S/A", pdf);
+            // The client's name is part of the file's name, and the file stays in the documents' folder.
+            Assert.Equal(Environment.CurrentDirectory, Path.GetDirectoryName(File.ReadAllLines(visor).Single()));
             Assert.Matches("LIBRO ESCOLAR +24,000", pdf);
-            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 24,000", pdf);
-            Assert.Contains("Son Gs. VEINTICUATRO MIL---", pdf);
-            Assert.Equal("001-912-0000005▲FACTURA▲24000", Venta("SELECT num_fact, comprobante, total FROM ventas WHERE usuario=@p0"));
+            Assert.Contains("VALOR PARCIAL: Gs. 24,000", pdf);
+            Assert.Contains("DESCUENTO: Gs. 5,000", pdf);
+            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 19,000", pdf);
+            Assert.Contains("Son Gs. DIECINUEVE MIL---", pdf);
+            Assert.Equal("001-912-0000005▲FACTURA▲19000", Venta("SELECT num_fact, comprobante, total FROM ventas WHERE usuario=@p0"));
+        }
+
+        [Fact]
+        public void UnErrorDelServidorDetieneLaFacturaDeEscribaniaSinRegistrarla()
+        {
+            Global.FACTURA_TIPO = "A4 Entero, Escribanía, Orginal";
+            Global.Objeto = "";
+            S.Ejecutar("ALTER TABLE temporal_resto RENAME TO temporal_resto_");
+            try
+            {
+                Abrir(v =>
+                {
+                    Listar(v, "102", "2");
+                    K(v, "RUC_TBox").Text = "4567890-1";
+                    Tildar(v, "checFacturar");
+                    Cobrar(v, "24000");
+                    Cobrar(v, "24000");
+                }, f => { if (f is Objeto o) { for (int n = 0; n < 5; n++) o.cajas[n].Text = "A"; o.Aceptar_Click(null, EventArgs.Empty); } });
+            }
+            finally { S.Ejecutar("ALTER TABLE temporal_resto_ RENAME TO temporal_resto"); }
+            Assert.Contains("Fatal error", Assert.Single(arnes.Mensajes));
+            Assert.Empty(Documentos());
+            Assert.Equal("0", Venta("SELECT COUNT(*) FROM ventas WHERE usuario=@p0"));
+            Assert.Equal("10", S.Filas("SELECT stock FROM productos WHERE id=9102"));
+            Assert.Equal(5L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG912", Global.conexion).ExecuteScalar());
         }
 
         [Theory]
@@ -242,6 +274,9 @@ namespace SYRETIX.Tests
         public void PresupuestoConLaCiudadYElTextoGuardadosSinVentaNiStock()
         {
             S.Ejecutar("INSERT OR REPLACE INTO presu_config (id, ciudad, texto) VALUES (1, 'San Lorenzo', 'Precios con IVA incluido, válidos por 15 días.')");
+            // Two discount lines (sold by a negative price), one of them twice.
+            S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '2501011200000', 'DESCUENTO', 1, -3000), (@p0, '2501011200010', 'DESCUENTO', 2, -1000)", usuario);
+            S.Ejecutar("UPDATE clientes SET nombre='FERRETERIA GOMEZ S/A' WHERE id=78");
             Abrir(v =>
             {
                 Listar(v, "103", "3");
@@ -252,14 +287,59 @@ namespace SYRETIX.Tests
             string pdf = Documentos().Single();
             Assert.Contains("San Lorenzo, " + DateTime.Now.ToString("dd"), pdf);
             Assert.Contains("Precios con IVA incluido, válidos por 15 días.", pdf);
-            Assert.Contains("FERRETERIA GOMEZ", pdf);
+            Assert.Contains("FERRETERIA GOMEZ S/A", pdf);
             Assert.Contains("PRESUPUESTO N° 1-912-", pdf);
             Assert.Matches(@"3 +ACEITE 1L +14,000 +42,000", pdf);
-            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 42,000", pdf);
-            Assert.Contains("Son Gs. CUARENTA Y DOS MIL---", pdf);
+            Assert.Contains("VALOR PARCIAL: Gs. 42,000", pdf);
+            Assert.Contains("DESCUENTO: Gs. 5,000", pdf);
+            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 37,000", pdf);
+            Assert.Contains("Son Gs. TREINTA Y SIETE MIL---", pdf);
             Assert.Equal("0▲0", Venta("SELECT (SELECT COUNT(*) FROM ventas WHERE usuario=@p0), (SELECT COUNT(*) FROM temporal WHERE usuario=@p0)"));
             Assert.Equal("8", S.Filas("SELECT stock FROM productos WHERE id=9103"));
             Assert.Equal(5L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG912", Global.conexion).ExecuteScalar());
+        }
+
+        [Fact]
+        public void UnPresupuestoDeMasLineasQueLaHojaDejaCadaHojaEnSuArchivo()
+        {
+            for (int i = 0; i < 53; i++)
+                S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '0000101', @p1, 1, 1000)", usuario, "ITEM " + (i + 1));
+            Abrir(v =>
+            {
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
+                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            });
+            string[] pdf = Documentos();
+            Assert.Equal(2, pdf.Length);
+            Assert.Contains("ITEM 1 ", pdf[0]);
+            Assert.DoesNotContain("ITEM 53", pdf[0]);
+            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 1,000", pdf[1]);
+        }
+
+        [Fact]
+        public void UnErrorDelServidorDetieneElPresupuestoYElSiguienteSaleCompleto()
+        {
+            Abrir(v =>
+            {
+                S.Ejecutar("ALTER TABLE temporal_resto RENAME TO temporal_resto_");
+                try
+                {
+                    Listar(v, "103", "3");
+                    K(v, "RUC_TBox").Text = "4567890-1";
+                    Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
+                    Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                }
+                finally { S.Ejecutar("ALTER TABLE temporal_resto_ RENAME TO temporal_resto"); }
+                Listar(v, "103", "3");
+                K(v, "RUC_TBox").Text = "4567890-1";
+                Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
+                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            });
+            Assert.Contains("Fatal error", Assert.Single(arnes.Mensajes));
+            string pdf = Documentos().Single();
+            Assert.Matches(@"3 +ACEITE 1L +14,000 +42,000", pdf);
+            Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 42,000", pdf);
         }
 
         [Fact]

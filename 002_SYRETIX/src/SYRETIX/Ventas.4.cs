@@ -104,8 +104,10 @@ namespace SYRETIX
 			string text5 = text;
 			string path;
 			// The path begins with a backslash, so it resolves against the root of the current
-			// drive. RazonS goes into the file name unfiltered, and FileMode.Create overwrites any
-			// file with the same name.
+			// drive. RazonS goes into the file name with the characters a file name can't hold
+			// replaced by '_', so the file stays in its folder, and FileMode.Create overwrites any
+			// file with the same name. A quote's number goes by the second, so its name adds the
+			// page (CONTADOR_F), and the pages of a long quote each keep a file of their own.
 			if (Global.presu == 1)
 			{
 				string[] array2 = new string[5]
@@ -116,8 +118,8 @@ namespace SYRETIX
 			null,
 			null
 				};
-				array2[3] = Global.RazonS;
-				array2[4] = "_.pdf";
+				array2[3] = string.Join("_", Global.RazonS.Split(Path.GetInvalidFileNameChars()));
+				array2[4] = "_" + Global.CONTADOR_F + ".pdf";
 				path = string.Concat(array2);
 			}
 			else
@@ -130,12 +132,13 @@ namespace SYRETIX
 			null,
 			null
 				};
-				array2[3] = Global.RazonS;
+				array2[3] = string.Join("_", Global.RazonS.Split(Path.GetInvalidFileNameChars()));
 				array2[4] = "_.pdf";
 				path = string.Concat(array2);
 			}
 			Document document = new Document(PageSize.A4, 30f, 20f, 20f, 20f);
-			PdfWriter pdfWriter = PdfWriter.GetInstance(document, new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None));
+			using FileStream archivo = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None);
+			PdfWriter pdfWriter = PdfWriter.GetInstance(document, archivo);
 			pdfWriter.CompressionLevel = 9;
 			pdfWriter.SetFullCompression();
 			document.Open();
@@ -276,11 +279,14 @@ namespace SYRETIX
 			requestStream.Close();
 			response.Close();
 			string text7 = text6.ToUpper();
-			// A response containing "<br" is taken as a server error page and shown. Execution
-			// still continues with that text as data.
+			// A response containing "<br" is taken as a server error page and shown, and the
+			// invoice stops there (the page count starts again for the next sale); leaving the
+			// method releases the file.
 			if (text7.Contains("<BR"))
 			{
 				MessageBox.Show(text6, "ERROR DE SERVIDOR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				Global.CONTADOR_F = 1;
+				return;
 			}
 			// num2 is the distance below the page top for the first item row. Each row moves it
 			// down 12 pt.
@@ -302,11 +308,11 @@ namespace SYRETIX
 				double num5 = double.Parse(array4[2]);
 				string text10 = array4[3];
 				double num6 = double.Parse(array4[5]);
-				// A negative amount in field 5 marks the discount line. If more than one row is
-				// negative, only the last one is kept in num3.
+				// A negative amount in field 5 marks a discount line. num3 adds up the amounts
+				// (field 5 by field 2) of all such rows.
 				if (num6 < 0.0)
 				{
-					num3 = num6;
+					num3 += num6 * num5;
 				}
 				double num7 = 0.0;
 				// A rate other than 0, 5 or 10 adds the row to no column and to no total.
@@ -432,6 +438,7 @@ namespace SYRETIX
 			pdfContentByte.EndText();
 			pdfWriter.Flush();
 			document.Close();
+			archivo.Close();
 			// Opens the finished file with the viewer associated with .pdf in the shell.
 			Global.AbrirDocumento(path);
 			// Stock is deducted only on a pass where CONTADOR_F is 1. The server response is shown

@@ -14,17 +14,20 @@ namespace SYRETIX
             Global.Limite = 52; Ventas visu = this;
             string text = "";
 
-            // The name is unique only to the second. FileMode.Create replaces a file of the same
-            // name.
+            // The number is unique only to the second, so the file name adds the page (CONTADOR_F):
+            // the pages of a long quote, made within the same second, each keep a file of their
+            // own. FileMode.Create replaces a file of the same name.
             string text2 = "PRESUPUESTO N° " + Global.num_esta + "-" + Global.NUM_caja + "-" +  DateTime.Now.ToString("yyMMddHHmmss");
-            // The path is rooted at the current drive, and the folders must already exist.
-            text = "\\DOC_PDF\\PRESUPUESTOS_PDF\\" + Global.RazonS + "_" + text2 + "_.pdf";
+            // The path is rooted at the current drive, and the folders must already exist. The
+            // characters of the client's name that a file name can't hold become '_'.
+            text = "\\DOC_PDF\\PRESUPUESTOS_PDF\\" + string.Join("_", Global.RazonS.Split(Path.GetInvalidFileNameChars())) + "_" + text2 + "_" + Global.CONTADOR_F + ".pdf";
 
             string filePath = text;
             // The left margin of 60 and right margin of 20 match the frame drawn from x=60 to
             // width-20.
             Document document = new Document(PageSize.A4, 60f, 20f, 90f, 20f);
-            PdfWriter instance = PdfWriter.GetInstance(document, new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None));
+            using FileStream archivo = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None);
+            PdfWriter instance = PdfWriter.GetInstance(document, archivo);
             instance.CompressionLevel = 9;
             instance.SetFullCompression();
             document.Open();
@@ -148,12 +151,15 @@ namespace SYRETIX
             requestStream.Close();
             httpWebResponse.Close();
             string text4 = t.ToUpper();
-            // A server error page contains HTML line breaks. It is shown to the user, but the
-            // response is still parsed as rows.
+            // A server error page contains HTML line breaks. It is shown to the user and the quote
+            // stops there (the page count starts again for the next document); leaving the method
+            // releases the file.
             bool flag2 = text4.Contains("<BR");
             if (flag2)
             {
                 MessageBox.Show(t, "ERROR DE SERVIDOR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                Global.CONTADOR_F = 1;
+                return;
             }
             // Item rows start 311pt below the page top, just under the column titles at top-299,
             // and each row moves down 8.25pt.
@@ -182,11 +188,11 @@ namespace SYRETIX
                     double num4 = double.Parse(array3[2]);
                     string text6 = array3[3];
                     double num5 = double.Parse(array3[5]);
-                    // num2 keeps the unit price of the last line whose price is negative, not
-                    // multiplied by its quantity.
+                    // num2 adds up the amounts (unit price by quantity) of the lines whose price
+                    // is negative: the discount.
                     if (num5 < 0.0)
                     {
-                        num2 = num5;
+                        num2 += num5 * num4;
                     }
                     double num6;
                     // A rate other than 0, 5 or 10 adds to no sum, yet the row is still printed
@@ -321,7 +327,8 @@ namespace SYRETIX
             directContent.EndText();
             instance.Flush();
             document.Close();
-            // The document must be closed first so the viewer opens a complete file.
+            archivo.Close();
+            // The document and its file must be closed first so the viewer opens a complete file.
             Global.AbrirDocumento(text);
             visu.BorraTemporal();
             // These global sums must be zero on entry, because the row loop only adds to them.
