@@ -29,7 +29,8 @@ namespace Servidor
             string cod = Campo(nu, 0), prov = Campo(nu, 5).Split('|')[0].Trim(), ruc = Campo(nu, 23), fact = Campo(nu, 24), tim = Campo(nu, 25), avance = Campo(nu, 26);
             if (Valor("SELECT 1 FROM productos WHERE codigo=@p0 AND id<>@p1", cod, id ?? "") != null)
                 return "WARNING: el código " + cod + " ya está registrado.";
-            object idProv = Valor("SELECT id FROM proveedores WHERE nombre=@p0 COLLATE MAYUSCULAS", prov);
+            // The supplier by the id picked from the list (the last field), else by its name.
+            object idProv = Valor("SELECT id FROM proveedores WHERE id=@p0", Campo(nu, 27)) ?? Valor("SELECT id FROM proveedores WHERE nombre=@p0 COLLATE MAYUSCULAS", prov);
             if (id == null && idProv == null)
                 return "Este proveedor no existe. Regístrelo primero con su RUC.";
             double cant = Num(Campo(nu, 6)), baja = Num(Campo(nu, 7));

@@ -210,6 +210,8 @@ namespace SYRETIX
                 if (partesTodo[0].Length > 100)
                 {
                     MessageBox.Show(datosDesdePhp);
+                    doc.Close();
+                    archivo.Close();
                     mensaje_lab.Visible = false;
                     System.Windows.Forms.Application.Exit();
                     return;

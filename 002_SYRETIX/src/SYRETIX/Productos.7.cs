@@ -166,6 +166,7 @@ namespace SYRETIX
                     if (fichaProd_PRO[0].Length > 100)
                     {
                         MessageBox.Show(row_text_PRO);
+                        doc_PRO.Close(); archivo_PRO.Close();
                         Application.Exit();
                         return null;
                     }
