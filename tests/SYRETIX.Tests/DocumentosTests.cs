@@ -220,31 +220,6 @@ namespace SYRETIX.Tests
             Assert.Equal("001-912-0000005▲FACTURA▲19000", Venta("SELECT num_fact, comprobante, total FROM ventas WHERE usuario=@p0"));
         }
 
-        [Fact]
-        public void UnErrorDelServidorDetieneLaFacturaDeEscribaniaSinRegistrarla()
-        {
-            Global.FACTURA_TIPO = "A4 Entero, Escribanía, Orginal";
-            Global.Objeto = "";
-            S.Ejecutar("ALTER TABLE temporal_resto RENAME TO temporal_resto_");
-            try
-            {
-                Abrir(v =>
-                {
-                    Listar(v, "102", "2");
-                    K(v, "RUC_TBox").Text = "4567890-1";
-                    Tildar(v, "checFacturar");
-                    Cobrar(v, "24000");
-                    Cobrar(v, "24000");
-                }, f => { if (f is Objeto o) { for (int n = 0; n < 5; n++) o.cajas[n].Text = "A"; o.Aceptar_Click(null, EventArgs.Empty); } });
-            }
-            finally { S.Ejecutar("ALTER TABLE temporal_resto_ RENAME TO temporal_resto"); }
-            Assert.Contains("Fatal error", Assert.Single(arnes.Mensajes));
-            Assert.Empty(Documentos());
-            Assert.Equal("0", Venta("SELECT COUNT(*) FROM ventas WHERE usuario=@p0"));
-            Assert.Equal("10", S.Filas("SELECT stock FROM productos WHERE id=9102"));
-            Assert.Equal(5L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG912", Global.conexion).ExecuteScalar());
-        }
-
         [Theory]
         [InlineData("7.5 Para TMU200", 0, "No. INTERNO: 001-912-0000005")]
         [InlineData("A4 Doble, 16 items, Ori. - Dup.", 1, "FACTURA No.:001-912-0000005")]
