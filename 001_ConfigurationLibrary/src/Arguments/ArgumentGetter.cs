@@ -1,6 +1,6 @@
 using System.Threading;
-using A;
 using ConfigurationLibrary.Configuration;
+using ConfigurationLibrary.Implementation;
 using CoreLibrary.Interfaces.Arguments;
 using CoreLibrary.Threads.Utility;
 using StringTable;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
-using A;
+using ConfigurationLibrary.Implementation;
 using ConfigurationLibrary.Interfaces.Configuration;
 using CoreLibrary.Interfaces.Collections;
 using CoreLibrary.Interfaces.Configuration.BaseTypes;

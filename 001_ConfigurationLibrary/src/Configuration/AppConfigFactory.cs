@@ -1,5 +1,5 @@
 using System.Threading;
-using A;
+using ConfigurationLibrary.Implementation;
 using CoreLibrary.Interfaces.Configuration.Factory;
 using CoreLibrary.Threads.Utility;
 using StringTable;

@@ -1,4 +1,4 @@
-using A;
+using ConfigurationLibrary.Implementation;
 using ConfigurationLibrary.Interfaces.Configuration.Cipher;
 
 namespace ConfigurationLibrary.Configuration.Cipher

@@ -1,4 +1,4 @@
-using A;
+using ConfigurationLibrary.Implementation;
 using ConfigurationLibrary.Interfaces.Configuration;
 
 namespace ConfigurationLibrary.Configuration.Json

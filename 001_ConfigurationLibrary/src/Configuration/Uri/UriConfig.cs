@@ -1,4 +1,4 @@
-using A;
+using ConfigurationLibrary.Implementation;
 using CoreLibrary.Interfaces.Configuration;
 
 namespace ConfigurationLibrary.Configuration.Uri

@@ -5,7 +5,7 @@ using ConfigurationLibrary.Configuration;
 using CoreLibrary.Interfaces.Collections;
 using CoreLibrary.Interfaces.Configuration.Persister;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     /// <summary>
     /// Reads the values from Source when the dictionary is first used and again whenever Source

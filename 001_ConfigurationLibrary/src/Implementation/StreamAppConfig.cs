@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Text;
 using CoreLibrary.Interfaces.Configuration.Persister;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     /// <summary>
     /// Reads Stream when it is set, otherwise FilePath if that file exists. Save writes to the

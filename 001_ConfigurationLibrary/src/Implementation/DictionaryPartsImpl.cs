@@ -1,6 +1,6 @@
 using CoreLibrary.Interfaces.Collections;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     /// <summary>
     /// The separator is a plain field rather than an entry of the dictionary, so it never shows

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CoreLibrary.Interfaces.Configuration;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     /// <summary>
     /// The name=value pairs of Uri's query string, unescaped ('+' as a space); a name without

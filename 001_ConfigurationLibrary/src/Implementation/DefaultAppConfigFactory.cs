@@ -4,7 +4,7 @@ using ConfigurationLibrary.Interfaces.Configuration;
 using CoreLibrary.Interfaces.Configuration.BaseTypes;
 using CoreLibrary.Interfaces.Configuration.Factory;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     /// <summary>
     /// One slot per type key, filled on first request: IAppConfig gives an XmlAppConfig,

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using CoreLibrary.Interfaces.Collections;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     /// <summary>
     /// Dictionary whose indexer gives default(TValue) for a missing key, so a missing setting

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using ConfigurationLibrary.Interfaces.Configuration;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     /// <summary>
     /// The appSettings of an app.config-style document:

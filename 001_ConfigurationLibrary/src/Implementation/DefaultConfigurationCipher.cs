@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Text;
 using ConfigurationLibrary.Interfaces.Configuration.Cipher;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     /// <summary>
     /// AES (CBC, PKCS7) over the UTF-8 bytes of a value; the cipher text is Base64.

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using CoreLibrary.Interfaces.Collections;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     internal static class KeyNormalizer
     {

@@ -5,7 +5,7 @@ using ConfigurationLibrary.Interfaces.Configuration;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     /// <summary>
     /// A flat JSON object whose properties are the settings; numbers and booleans are read as

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CoreLibrary.Interfaces.Arguments;
 
-namespace A
+namespace ConfigurationLibrary.Implementation
 {
     /// <summary>
     /// Arguments of the form /name:value or -name:value become settings; the value is everything
