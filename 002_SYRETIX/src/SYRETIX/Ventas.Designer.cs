@@ -1,4 +1,4 @@
-// Designer part of the sales screen: the controls the code of Ventas*.cs and ventas.3.cs uses, laid
+// Designer part of the sales screen: the controls the code of Ventas*.cs uses, laid
 // out as the code reads them, and each handler of those files wired to its control and event.
 namespace SYRETIX
 {
