@@ -101,7 +101,7 @@ namespace ConfigurationLibrary.Configuration
                 // set here and a merge there do not change the dictionary at once.
                 lock (_instanceDictionaryLockObject)
                 {
-                    key = KeyNormalizer.an(key, IsCaseSensitive, InstanceDictionary);
+                    key = KeyNormalizer.Normalize(key, IsCaseSensitive, InstanceDictionary);
                     return InstanceDictionary[key];
                 }
             }
@@ -109,7 +109,7 @@ namespace ConfigurationLibrary.Configuration
             {
                 lock (_instanceDictionaryLockObject)
                 {
-                    key = KeyNormalizer.an(key, IsCaseSensitive, InstanceDictionary);
+                    key = KeyNormalizer.Normalize(key, IsCaseSensitive, InstanceDictionary);
                     InstanceDictionary[key] = value;
                 }
             }

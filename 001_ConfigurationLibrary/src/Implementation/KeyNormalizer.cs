@@ -10,7 +10,7 @@ namespace ConfigurationLibrary.Implementation
         /// A case-insensitive lookup gets back the spelling already stored, so "KEY" reaches the
         /// entry saved as "Key"; a case-sensitive one, or an unknown key, is returned unchanged.
         /// </summary>
-        internal static string an(string key, bool isCaseSensitive, IInstanceDictionary<string, string> dictionary)
+        internal static string Normalize(string key, bool isCaseSensitive, IInstanceDictionary<string, string> dictionary)
         {
             if (isCaseSensitive)
             {
