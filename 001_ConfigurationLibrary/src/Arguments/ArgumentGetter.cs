@@ -39,8 +39,7 @@ namespace ConfigurationLibrary.Arguments
                     instance = ThreadProperty.Instance.GetGlobalThreadProperty<DefaultArgumentGetter>(StringLookup.GetString36());
                     if (instance == null)
                     {
-                        var created = new DefaultArgumentGetter();
-                        ThreadProperty.Instance.SetGlobalThreadProperty(StringLookup.GetString36(), created);
+                        ThreadProperty.Instance.SetGlobalThreadProperty(StringLookup.GetString36(), new DefaultArgumentGetter());
                         instance = ThreadProperty.Instance.GetGlobalThreadProperty<DefaultArgumentGetter>(StringLookup.GetString36());
                     }
                 }
@@ -49,8 +48,7 @@ namespace ConfigurationLibrary.Arguments
                     instance = ThreadProperty.Instance.GetThreadProperty<DefaultArgumentGetter>(StringLookup.GetString36(), null, true);
                     if (instance == null)
                     {
-                        var created = new DefaultArgumentGetter();
-                        ThreadProperty.Instance.SetThreadProperty(StringLookup.GetString36(), created, Thread.CurrentThread);
+                        ThreadProperty.Instance.SetThreadProperty(StringLookup.GetString36(), new DefaultArgumentGetter(), Thread.CurrentThread);
                         instance = ThreadProperty.Instance.GetThreadProperty<DefaultArgumentGetter>(StringLookup.GetString36(), null, true);
                     }
                 }

@@ -227,7 +227,7 @@ namespace ConfigurationLibrary.Configuration
         /// </summary>
         public virtual void Dispose()
         {
-            AppConfigFactory.Instance.SetInstance(typeof(IAppConfig), (IConfigurationBase) null);
+            AppConfigFactory.Instance.SetInstance(typeof(IAppConfig), null);
         }
 
         /// <summary>

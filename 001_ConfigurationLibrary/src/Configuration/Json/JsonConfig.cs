@@ -12,8 +12,7 @@ namespace ConfigurationLibrary.Configuration.Json
 
         public static IJsonConfig CreateNewInstance()
         {
-            var isCaseSensitive = true;
-            return CreateNewInstance(isCaseSensitive);
+            return CreateNewInstance(true);
         }
 
         public static IJsonConfig CreateNewInstance(bool isCaseSensitive)
