@@ -101,7 +101,7 @@ namespace SYRETIX
 			// temporary line; any parse failure simply skips this.
 			try
 			{
-				double num = double.Parse(this.TextBox1.Text);
+				double nuevoPrecio = double.Parse(this.TextBox1.Text);
 				if (this.ID_LABEL.Text.Trim() != "")
 				{
 					this.CambiarPrecioTemp();
@@ -111,21 +111,21 @@ namespace SYRETIX
 			{
 			}
 			this.cuenta_en_linea();
-			string text = "";
+			string signo = "";
 			// Codes shorter than 7 characters are left-padded with zeros to 7, keeping a leading
 			// minus in front, e.g. "-45" becomes "-0000045".
 			if (this.TextBox1.Text.Length < 7 & this.TextBox1.Text.Length > 0)
 			{
 				if (this.TextBox1.Text.Substring(0, 1) == "-")
 				{
-					text = "-";
+					signo = "-";
 					this.TextBox1.Text = this.TextBox1.Text.Substring(1, this.TextBox1.Text.Length - 1);
 				}
 				while (this.TextBox1.Text.Length != 7)
 				{
 					this.TextBox1.Text = "0" + this.TextBox1.Text;
 				}
-				if (text == "-")
+				if (signo == "-")
 				{
 					this.TextBox1.Text = "-" + this.TextBox1.Text;
 				}
@@ -134,20 +134,20 @@ namespace SYRETIX
 			// reading a product code.
 			if (this.DataG3.Visible)
 			{
-				string text2 = this.DataG3.CurrentRow.Cells[0].Value.ToString();
-				string text3 = this.DataG3.CurrentRow.Cells[1].Value.ToString();
-				string text4 = this.DataG3.CurrentRow.Cells[2].Value.ToString();
-				string text5 = this.DataG3.CurrentRow.Cells[4].Value.ToString();
-				string text6 = this.DataG3.CurrentRow.Cells[3].Value.ToString();
+				string razonSocial = this.DataG3.CurrentRow.Cells[0].Value.ToString();
+				string ruc = this.DataG3.CurrentRow.Cells[1].Value.ToString();
+				string direccion = this.DataG3.CurrentRow.Cells[2].Value.ToString();
+				string idCliente = this.DataG3.CurrentRow.Cells[4].Value.ToString();
+				string telefono = this.DataG3.CurrentRow.Cells[3].Value.ToString();
 				// Outside an online sale the row is a client; during one it is an online order,
 				// whose third column is the order number.
 				if (Global.venta_enLinea == 0)
 				{
-					this.RAZON_TBox.Text = text2;
-					this.RUC_TBox.Text = text3;
-					Global.DIRECCION_F = text4;
-					this.ID_CLIENTE_LB.Text = text5;
-					Global.Cel_DeuP = text6;
+					this.RAZON_TBox.Text = razonSocial;
+					this.RUC_TBox.Text = ruc;
+					Global.DIRECCION_F = direccion;
+					this.ID_CLIENTE_LB.Text = idCliente;
+					Global.Cel_DeuP = telefono;
 					this.DataG3.Visible = false;
 					this.TextBox1.Select();
 					if (Global.espera == 1)
@@ -174,7 +174,7 @@ namespace SYRETIX
 			// a registered code is looked up as an ordinary product below.
 			if (this.TextBox1.Text.Length == 13)
 			{
-				bool flag = false;
+				bool registrado = false;
 				if (this.TextBox1.Text.Substring(0, 2) == Global.Balanza_K || this.TextBox1.Text.Substring(0, 2) == Global.Balanza_U)
 				{
 					try
@@ -194,12 +194,12 @@ namespace SYRETIX
 							{
 								using (StreamReader streamReader = new StreamReader(responseStream))
 								{
-									string text7 = streamReader.ReadToEnd();
+									string respuesta = streamReader.ReadToEnd();
 									// Any non-empty reply without "ERROR" counts as a registered
 									// product, so the weight is not split out of the code.
-									if (!string.IsNullOrEmpty(text7) && !text7.ToUpper().Contains("ERROR"))
+									if (!string.IsNullOrEmpty(respuesta) && !respuesta.ToUpper().Contains("ERROR"))
 									{
-										flag = true;
+										registrado = true;
 									}
 								}
 							}
@@ -209,15 +209,15 @@ namespace SYRETIX
 					{
 					}
 				}
-				if (!flag)
+				if (!registrado)
 				{
 					// Weight scale: characters 7 to 11 hold the weight in grams, so
 					// "12345670125009" style codes give 01250 / 1000 = 1.25 as the quantity. Only
 					// read when the first two of those digits are below 30.
 					if (this.TextBox1.Text.Substring(0, 2) == Global.Balanza_K && int.Parse(this.TextBox1.Text.Substring(7, 2)) < 30)
 					{
-						float value = float.Parse(this.TextBox1.Text.Substring(7, 5)) / 1000f;
-						this.TextBox4.Text = string.Format("{0:0.###}", value);
+						float peso = float.Parse(this.TextBox1.Text.Substring(7, 5)) / 1000f;
+						this.TextBox4.Text = string.Format("{0:0.###}", peso);
 						// Keeps only the 7-character product code, matching the zero padding
 						// applied to short codes above.
 						this.TextBox1.Text = this.TextBox1.Text.Substring(0, 7);
@@ -226,8 +226,8 @@ namespace SYRETIX
 					// quantity 3. Only read when the first two of those digits are below 2.
 					if (this.TextBox1.Text.Substring(0, 2) == Global.Balanza_U && int.Parse(this.TextBox1.Text.Substring(7, 2)) < 2)
 					{
-						int num2 = int.Parse(this.TextBox1.Text.Substring(7, 5));
-						this.TextBox4.Text = string.Format("{0:0.###}", num2);
+						int unidades = int.Parse(this.TextBox1.Text.Substring(7, 5));
+						this.TextBox4.Text = string.Format("{0:0.###}", unidades);
 						this.TextBox1.Text = this.TextBox1.Text.Substring(0, 7);
 					}
 				}
@@ -275,7 +275,7 @@ namespace SYRETIX
 			}
 			else
 			{
-				string text8 = "";
+				string respuesta = "";
 				this.Cursor = Cursors.WaitCursor;
 				HttpWebRequest httpWebRequest2 = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/consultar_prod_x_cod.php");
 				httpWebRequest2.Method = "POST";
@@ -288,22 +288,22 @@ namespace SYRETIX
 				WebResponse response2 = httpWebRequest2.GetResponse();
 				requestStream2 = response2.GetResponseStream();
 				StreamReader streamReader2 = new StreamReader(requestStream2);
-				text8 = streamReader2.ReadToEnd();
+				respuesta = streamReader2.ReadToEnd();
 				streamReader2.Close();
 				requestStream2.Close();
 				response2.Close();
 				this.Cursor = Cursors.Default;
-				string text9 = text8.ToUpper();
+				string text9 = respuesta.ToUpper();
 				bool flag2 = text9.Contains("ERROR");
 				if (flag2)
 				{
-					MessageBox.Show(text8);
+					MessageBox.Show(respuesta);
 				}
 				else
 				{
-					if (text8 != "")
+					if (respuesta != "")
 					{
-						Global.si = text8;
+						Global.si = respuesta;
 					}
 					else
 					{
@@ -313,14 +313,14 @@ namespace SYRETIX
 					// The product reply is fields joined by '▲': 0 id, 1 description, 2 code, 5
 					// base price, 17 and 18 the second and third prices, 14 a flag that forces
 					// quantity 1.
-					string[] array = Global.si.Split('▲');
-					this.ID_LABEL.Text = array[0];
-					this.TextBox2.Text = array[1];
-					this.TextBox1.Text = array[2];
-					double precioVentaP = double.Parse(array[3].ToString());
-					string text10 = array[4].ToString();
+					string[] campos = Global.si.Split('▲');
+					this.ID_LABEL.Text = campos[0];
+					this.TextBox2.Text = campos[1];
+					this.TextBox1.Text = campos[2];
+					double precioVentaP = double.Parse(campos[3].ToString());
+					string recargo1 = campos[4].ToString();
 					// A product whose base price is zero or less is never added to the sale.
-					if (double.Parse(array[5].ToString()) <= 0.0)
+					if (double.Parse(campos[5].ToString()) <= 0.0)
 					{
 						MessageBox.Show("Este artículo tiene ''Precio Cero''. No puede listarse.\nVaya a Regsistro de Productos y cambie su precio a un valor correcto.", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					}
@@ -328,34 +328,34 @@ namespace SYRETIX
 					{
 						if (this.TextBox3.Text == "")
 						{
-							this.TextBox3.Text = string.Format("{0:0.##}", double.Parse(array[5].ToString()));
+							this.TextBox3.Text = string.Format("{0:0.##}", double.Parse(campos[5].ToString()));
 						}
-						string text11 = array[6].ToString();
-						string text12 = array[9].ToString();
-						string text13 = array[10].ToString();
-						string text14 = array[11].ToString();
-						string text15 = array[12].ToString();
-						int num3 = int.Parse(array[13].ToString());
-						float num4 = float.Parse(array[17].ToString());
-						float num5 = float.Parse(array[18].ToString());
-						float num6 = float.Parse(array[19].ToString());
-						float num7 = float.Parse(array[20].ToString());
-						this.Opt_Precio3.Text = "<&3: " + double.Parse(array[18]).ToString("0.##");
-						this.Opt_Precio2.Text = "<&2: " + double.Parse(array[17]).ToString("0.##");
-						this.Opt_Precio1.Text = "<&1: " + double.Parse(array[5]).ToString("0.##");
+						string proveedor = campos[6].ToString();
+						string text12 = campos[9].ToString();
+						string seccion = campos[10].ToString();
+						string subSeccion = campos[11].ToString();
+						string marca = campos[12].ToString();
+						int iva = int.Parse(campos[13].ToString());
+						float precio2 = float.Parse(campos[17].ToString());
+						float precio3 = float.Parse(campos[18].ToString());
+						float aPartir2 = float.Parse(campos[19].ToString());
+						float aPartir3 = float.Parse(campos[20].ToString());
+						this.Opt_Precio3.Text = "<&3: " + double.Parse(campos[18]).ToString("0.##");
+						this.Opt_Precio2.Text = "<&2: " + double.Parse(campos[17]).ToString("0.##");
+						this.Opt_Precio1.Text = "<&1: " + double.Parse(campos[5]).ToString("0.##");
 						if (this.Opt_Precio2.Checked)
 						{
-							this.TextBox3.Text = double.Parse(array[17]).ToString("0.##");
+							this.TextBox3.Text = double.Parse(campos[17]).ToString("0.##");
 						}
 						if (this.Opt_Precio3.Checked)
 						{
-							this.TextBox3.Text = double.Parse(array[18]).ToString("0.##");
+							this.TextBox3.Text = double.Parse(campos[18]).ToString("0.##");
 						}
 						// Quantity defaults to 1 when empty or zero; the second check also moves
 						// focus to the quantity box so the user can change it before listing.
 						if (this.TextBox4.Text == "" | this.TextBox4.Text == "0")
 						{
-							if (array[14].ToString() == "1")
+							if (campos[14].ToString() == "1")
 							{
 								this.TextBox4.Text = "1";
 							}
@@ -367,9 +367,9 @@ namespace SYRETIX
 						}
 						else
 						{
-							string text16 = this.TextBox4.Text;
-							string sISTEMA_USUARIO = Global.USUARIO_SIST;
-							string text17 = this.TextBox3.Text;
+							string cantidad = this.TextBox4.Text;
+							string usuario = Global.USUARIO_SIST;
+							string precio = this.TextBox3.Text;
 							this.Cursor = Cursors.WaitCursor;
 							HttpWebRequest httpWebRequest3 = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/temporal_update_o_insert.php");
 							httpWebRequest3.Method = "POST";
@@ -378,9 +378,9 @@ namespace SYRETIX
 							byte[] bytes3 = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}▼{3}", new object[]
 							{
 								this.TextBox1.Text,
-								text16,
-								sISTEMA_USUARIO,
-								text17
+								cantidad,
+								usuario,
+								precio
 							})));
 							httpWebRequest3.ContentType = "application/x-www-form-urlencoded";
 							httpWebRequest3.ContentLength = (long)bytes3.Length;
@@ -390,16 +390,16 @@ namespace SYRETIX
 							WebResponse response3 = httpWebRequest3.GetResponse();
 							requestStream3 = response3.GetResponseStream();
 							StreamReader streamReader3 = new StreamReader(requestStream3);
-							string text18 = streamReader3.ReadToEnd();
+							string respuestaTemporal = streamReader3.ReadToEnd();
 							streamReader3.Close();
 							requestStream3.Close();
 							response3.Close();
 							this.Cursor = Cursors.Default;
 							// Server errors come back as long text in place of fields, so a reply
 							// over 100 characters is shown as a message instead of clearing the form.
-							if (text18.Length > 100)
+							if (respuestaTemporal.Length > 100)
 							{
-								MessageBox.Show(text18);
+								MessageBox.Show(respuestaTemporal);
 							}
 							else
 							{
