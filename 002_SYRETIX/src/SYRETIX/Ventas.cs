@@ -422,11 +422,11 @@ namespace SYRETIX
 
 		public void Apartirde()
 		{
-			string sISTEMA_USUARIO = Global.USUARIO_SIST;
+			string usuario = Global.USUARIO_SIST;
 			this.Cursor = Cursors.WaitCursor;
 			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/precios_menores.php");
 			httpWebRequest.Method = "POST";
-			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(sISTEMA_USUARIO));
+			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(usuario));
 			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
 			httpWebRequest.ContentLength = (long)bytes.Length;
 			Stream requestStream = httpWebRequest.GetRequestStream();
@@ -435,14 +435,14 @@ namespace SYRETIX
 			WebResponse response = httpWebRequest.GetResponse();
 			requestStream = response.GetResponseStream();
 			StreamReader streamReader = new StreamReader(requestStream);
-			string pRECIOS_MENORES = streamReader.ReadToEnd();
+			string preciosMenores = streamReader.ReadToEnd();
 			streamReader.Close();
 			requestStream.Close();
 			response.Close();
-			string[] array = pRECIOS_MENORES.Split('▲');
-			if (array[0].Length > 100)
+			string[] campos = preciosMenores.Split('▲');
+			if (campos[0].Length > 100)
 			{
-				MessageBox.Show(pRECIOS_MENORES);
+				MessageBox.Show(preciosMenores);
 			}
 		}
 
@@ -451,12 +451,12 @@ namespace SYRETIX
 			// Sale by price has no product code, so one is built from the current time as
 			// yyMMddHHmmss plus "0", e.g. 14:05:09 on a 3 March of year 24 gives "2403031405090".
 			this.TextBox1.Text = DateTime.Now.ToString("yy") + DateTime.Now.ToString("MM") + DateTime.Now.ToString("dd") + DateTime.Now.ToString("HH") + DateTime.Now.ToString("mm") + DateTime.Now.ToString("ss") + "0";
-			string text = this.TextBox1.Text;
-			string text2 = this.TextBox4.Text;
-			string sISTEMA_USUARIO = Global.USUARIO_SIST;
-			string text3 = this.TextBox3.Text;
+			string codigo = this.TextBox1.Text;
+			string cantidad = this.TextBox4.Text;
+			string usuario = Global.USUARIO_SIST;
+			string precio = this.TextBox3.Text;
 			// A zero price is rejected before anything is sent, and the entry fields are cleared.
-			if (double.Parse(text3) == 0.0)
+			if (double.Parse(precio) == 0.0)
 			{
 				MessageBox.Show("Este artículo no puede tener ''Precio Cero''. Escriba un valor correcto.", "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				this.TextBox1.Text = "";
@@ -465,17 +465,17 @@ namespace SYRETIX
 				this.TextBox1.Select();
 				return;
 			}
-			string text4 = this.TextBox2.Text.ToUpper();
+			string descripcion = this.TextBox2.Text.ToUpper();
 			this.Cursor = Cursors.WaitCursor;
 			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/vender_x_precio.php");
 			httpWebRequest.Method = "POST";
 			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}▼{3}▼{4}", new object[]
 			{
-				text,
-				text2,
-				sISTEMA_USUARIO,
-				text3,
-				text4
+				codigo,
+				cantidad,
+				usuario,
+				precio,
+				descripcion
 			})));
 			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
 			httpWebRequest.ContentLength = (long)bytes.Length;
@@ -485,15 +485,15 @@ namespace SYRETIX
 			WebResponse response = httpWebRequest.GetResponse();
 			requestStream = response.GetResponseStream();
 			StreamReader streamReader = new StreamReader(requestStream);
-			string text5 = streamReader.ReadToEnd();
+			string respuesta = streamReader.ReadToEnd();
 			streamReader.Close();
 			requestStream.Close();
 			response.Close();
 			this.Cursor = Cursors.Default;
 			// A reply over 100 characters is taken as a server error message.
-			if (text5.Length > 100)
+			if (respuesta.Length > 100)
 			{
-				MessageBox.Show(text5);
+				MessageBox.Show(respuesta);
 			}
 			else
 			{
