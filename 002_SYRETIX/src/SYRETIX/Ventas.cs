@@ -520,8 +520,8 @@ namespace SYRETIX
 			{
 				try
 				{
-					int num = int.Parse(this.items_Label.Text.Substring(0, 2));
-					if (num > 23)
+					int cantidadItems = int.Parse(this.items_Label.Text.Substring(0, 2));
+					if (cantidadItems > 23)
 					{
 						this.labelFACTURAR.Visible = true;
 						this.AlertaFacturar();
@@ -532,11 +532,11 @@ namespace SYRETIX
 				}
 			}
 			this.DataG1.Rows.Clear();
-			string sISTEMA_USUARIO = Global.USUARIO_SIST;
+			string usuario = Global.USUARIO_SIST;
 			this.Cursor = Cursors.WaitCursor;
 			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/mostrar_en_ventas.php");
 			httpWebRequest.Method = "POST";
-			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", sISTEMA_USUARIO)));
+			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", usuario)));
 			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
 			httpWebRequest.ContentLength = (long)bytes.Length;
 			Stream requestStream = httpWebRequest.GetRequestStream();
@@ -545,42 +545,42 @@ namespace SYRETIX
 			WebResponse response = httpWebRequest.GetResponse();
 			requestStream = response.GetResponseStream();
 			StreamReader streamReader = new StreamReader(requestStream);
-			string text = streamReader.ReadToEnd();
+			string respuesta = streamReader.ReadToEnd();
 			streamReader.Close();
 			requestStream.Close();
 			response.Close();
-			string[] array = text.Split('▲');
+			string[] campos = respuesta.Split('▲');
 			this.Cursor = Cursors.Default;
-			if (array[0].Length > 100)
+			if (campos[0].Length > 100)
 			{
-				MessageBox.Show(text);
+				MessageBox.Show(respuesta);
 			}
 			else
 			{
-				if (text != "")
+				if (respuesta != "")
 				{
 					this.DataG2.Visible = true;
 					// Rows are separated by '↔' and fields by '▲'; an empty first field marks a
 					// blank trailing row and is skipped.
-					string[] array2 = text.Split('↔');
-					foreach (string text2 in array2)
+					string[] filas = respuesta.Split('↔');
+					foreach (string fila in filas)
 					{
-						string[] array3 = text2.Split('▲');
-						if (array3[0] != "")
+						string[] camposFila = fila.Split('▲');
+						if (camposFila[0] != "")
 						{
-							string item = string.Format("{0:0.##}", double.Parse(array3[5].ToString()));
-							string item2 = string.Format("{0:0.##}", double.Parse(array3[4].ToString()));
+							string total = string.Format("{0:0.##}", double.Parse(camposFila[5].ToString()));
+							string precio = string.Format("{0:0.##}", double.Parse(camposFila[4].ToString()));
 							this.DataG1.Rows.Add(new object[]
 							{
-								array3[0],
-								array3[1],
-								array3[2],
-								array3[3],
-								item2,
-								item,
-								array3[6],
-								array3[7],
-								array3[8]
+								camposFila[0],
+								camposFila[1],
+								camposFila[2],
+								camposFila[3],
+								precio,
+								total,
+								camposFila[6],
+								camposFila[7],
+								camposFila[8]
 							});
 							Ventas.items++;
 							this.items_Label.Text = Ventas.items.ToString() + " items";
@@ -626,21 +626,21 @@ namespace SYRETIX
 			WebResponse response = httpWebRequest.GetResponse();
 			requestStream = response.GetResponseStream();
 			StreamReader streamReader = new StreamReader(requestStream);
-			string text = streamReader.ReadToEnd();
+			string respuesta = streamReader.ReadToEnd();
 			streamReader.Close();
 			requestStream.Close();
 			response.Close();
-			string text2 = text.ToUpper();
+			string text2 = respuesta.ToUpper();
 			// An HTML "<br" in the reply marks a server error page.
 			bool flag = text2.Contains("<BR");
 			if (flag)
 			{
-				MessageBox.Show(text);
+				MessageBox.Show(respuesta);
 			}
 			else
 			{
 				this.Espera_lab.Text = "";
-				this.Espera_lab.Text = text + " ventas en Espera";
+				this.Espera_lab.Text = respuesta + " ventas en Espera";
 			}
 		}
 
@@ -661,41 +661,41 @@ namespace SYRETIX
 				WebResponse response = httpWebRequest.GetResponse();
 				requestStream = response.GetResponseStream();
 				StreamReader streamReader = new StreamReader(requestStream);
-				string text = streamReader.ReadToEnd();
+				string respuesta = streamReader.ReadToEnd();
 				streamReader.Close();
 				requestStream.Close();
 				response.Close();
-				string[] array = text.Split('▲');
+				string[] campos = respuesta.Split('▲');
 				this.Cursor = Cursors.Default;
-				if (array[0].Length > 100)
+				if (campos[0].Length > 100)
 				{
-					MessageBox.Show(text);
+					MessageBox.Show(respuesta);
 				}
-				else if (text.Trim() != "")
+				else if (respuesta.Trim() != "")
 				{
-					int num = 0;
-					string[] array2 = text.Trim().Split('↔');
-					foreach (string text2 in array2)
+					int ventasEnLinea = 0;
+					string[] filas = respuesta.Trim().Split('↔');
+					foreach (string fila in filas)
 					{
-						string[] array3 = text2.Trim().Split('▲');
-						if (array3[0] != "")
+						string[] camposFila = fila.Trim().Split('▲');
+						if (camposFila[0] != "")
 						{
 							// Each online sale is shown as at most 15 characters of name and 5 of
 							// the second field, one per line when the label is taller than one
 							// row, otherwise joined by " | " after "VL:".
-							int num2 = array3[0].ToString().Length;
-							if (num2 > 15)
+							int largoNombre = camposFila[0].ToString().Length;
+							if (largoNombre > 15)
 							{
-								num2 = 15;
+								largoNombre = 15;
 							}
-							int num3 = array3[1].ToString().Length;
-							if (num3 > 5)
+							int largoId = camposFila[1].ToString().Length;
+							if (largoId > 5)
 							{
-								num3 = 5;
+								largoId = 5;
 							}
 							if (this.en_linea.Height > 16)
 							{
-								this.en_linea.Text = this.en_linea.Text + "\n" + array3[0].ToString().Substring(0, num2) + "," + array3[1].ToString().Substring(0, num3);
+								this.en_linea.Text = this.en_linea.Text + "\n" + camposFila[0].ToString().Substring(0, largoNombre) + "," + camposFila[1].ToString().Substring(0, largoId);
 							}
 							else
 							{
@@ -703,18 +703,18 @@ namespace SYRETIX
 								{
 									this.en_linea.Text = "VL:";
 								}
-								this.en_linea.Text = this.en_linea.Text + " | " + array3[0].ToString().Substring(0, num2) + "," + array3[1].ToString().Substring(0, num3);
+								this.en_linea.Text = this.en_linea.Text + " | " + camposFila[0].ToString().Substring(0, largoNombre) + "," + camposFila[1].ToString().Substring(0, largoId);
 							}
-							num++;
+							ventasEnLinea++;
 						}
 					}
-					if (num > 1)
+					if (ventasEnLinea > 1)
 					{
-						this.label10.Text = num.ToString() + " Ventas en línea ";
+						this.label10.Text = ventasEnLinea.ToString() + " Ventas en línea ";
 					}
 					else
 					{
-						this.label10.Text = num.ToString() + " Venta en línea ";
+						this.label10.Text = ventasEnLinea.ToString() + " Venta en línea ";
 					}
 				}
 			}
@@ -729,10 +729,10 @@ namespace SYRETIX
 			try
 			{
 				this.DataG2.Rows.Clear();
-				string text = this.TextBox2.Text;
+				string descripcion = this.TextBox2.Text;
 				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/consultar_precios.php");
 				httpWebRequest.Method = "POST";
-				byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}", text, Global.num_esta, Global.ConSuc)));
+				byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}", descripcion, Global.num_esta, Global.ConSuc)));
 				httpWebRequest.ContentType = "application/x-www-form-urlencoded";
 				httpWebRequest.ContentLength = (long)bytes.Length;
 				Stream requestStream = httpWebRequest.GetRequestStream();
@@ -741,45 +741,45 @@ namespace SYRETIX
 				WebResponse response = httpWebRequest.GetResponse();
 				requestStream = response.GetResponseStream();
 				StreamReader streamReader = new StreamReader(requestStream);
-				string text2 = streamReader.ReadToEnd();
+				string respuesta = streamReader.ReadToEnd();
 				streamReader.Close();
 				requestStream.Close();
 				response.Close();
-				string text3 = text2.ToUpper();
+				string text3 = respuesta.ToUpper();
 				bool flag = text3.Contains("<BR");
 				if (flag)
 				{
-					MessageBox.Show(text2);
+					MessageBox.Show(respuesta);
 				}
 				else
 				{
-					string text4 = text2;
-					string[] array = text4.Split('↔');
-					foreach (string text5 in array)
+					string text4 = respuesta;
+					string[] filas = text4.Split('↔');
+					foreach (string fila in filas)
 					{
-						if (!string.IsNullOrWhiteSpace(text5))
+						if (!string.IsNullOrWhiteSpace(fila))
 						{
-							string[] array2 = text5.Split('▲');
-							string item = string.Format("{0:0.##}", double.Parse(array2[4].ToString()));
+							string[] campos = fila.Split('▲');
+							string precio = string.Format("{0:0.##}", double.Parse(campos[4].ToString()));
 							this.DataG2.Rows.Add(new object[]
 							{
-								array2[2],
-								array2[1],
-								item,
-								double.Parse(array2[5]),
-								double.Parse(array2[12]),
-								double.Parse(array2[13]),
-								double.Parse(array2[14]),
-								double.Parse(array2[15]),
-								double.Parse(array2[16]),
-								double.Parse(array2[17]),
-								double.Parse(array2[18]),
-								double.Parse(array2[19]),
-								double.Parse(array2[20]),
-								double.Parse(array2[21]),
-								double.Parse(array2[22]),
-								double.Parse(array2[23]),
-								double.Parse(array2[24])
+								campos[2],
+								campos[1],
+								precio,
+								double.Parse(campos[5]),
+								double.Parse(campos[12]),
+								double.Parse(campos[13]),
+								double.Parse(campos[14]),
+								double.Parse(campos[15]),
+								double.Parse(campos[16]),
+								double.Parse(campos[17]),
+								double.Parse(campos[18]),
+								double.Parse(campos[19]),
+								double.Parse(campos[20]),
+								double.Parse(campos[21]),
+								double.Parse(campos[22]),
+								double.Parse(campos[23]),
+								double.Parse(campos[24])
 							});
 						}
 					}
