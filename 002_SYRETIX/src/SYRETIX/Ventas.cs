@@ -183,7 +183,7 @@ namespace SYRETIX
 						httpWebRequest.Method = "POST";
 						byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(this.TextBox1.Text));
 						httpWebRequest.ContentType = "application/x-www-form-urlencoded";
-						httpWebRequest.ContentLength = (long)bytes.Length;
+						httpWebRequest.ContentLength = bytes.Length;
 						using (Stream requestStream = httpWebRequest.GetRequestStream())
 						{
 							requestStream.Write(bytes, 0, bytes.Length);
@@ -281,7 +281,7 @@ namespace SYRETIX
 				httpWebRequest2.Method = "POST";
 				byte[] bytes2 = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(this.TextBox1.Text));
 				httpWebRequest2.ContentType = "application/x-www-form-urlencoded";
-				httpWebRequest2.ContentLength = (long)bytes2.Length;
+				httpWebRequest2.ContentLength = bytes2.Length;
 				Stream requestStream2 = httpWebRequest2.GetRequestStream();
 				requestStream2.Write(bytes2, 0, bytes2.Length);
 				requestStream2.Close();
@@ -383,7 +383,7 @@ namespace SYRETIX
 								precio
 							})));
 							httpWebRequest3.ContentType = "application/x-www-form-urlencoded";
-							httpWebRequest3.ContentLength = (long)bytes3.Length;
+							httpWebRequest3.ContentLength = bytes3.Length;
 							Stream requestStream3 = httpWebRequest3.GetRequestStream();
 							requestStream3.Write(bytes3, 0, bytes3.Length);
 							requestStream3.Close();
@@ -428,7 +428,7 @@ namespace SYRETIX
 			httpWebRequest.Method = "POST";
 			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(usuario));
 			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
-			httpWebRequest.ContentLength = (long)bytes.Length;
+			httpWebRequest.ContentLength = bytes.Length;
 			Stream requestStream = httpWebRequest.GetRequestStream();
 			requestStream.Write(bytes, 0, bytes.Length);
 			requestStream.Close();
@@ -478,7 +478,7 @@ namespace SYRETIX
 				descripcion
 			})));
 			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
-			httpWebRequest.ContentLength = (long)bytes.Length;
+			httpWebRequest.ContentLength = bytes.Length;
 			Stream requestStream = httpWebRequest.GetRequestStream();
 			requestStream.Write(bytes, 0, bytes.Length);
 			requestStream.Close();
@@ -538,7 +538,7 @@ namespace SYRETIX
 			httpWebRequest.Method = "POST";
 			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", usuario)));
 			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
-			httpWebRequest.ContentLength = (long)bytes.Length;
+			httpWebRequest.ContentLength = bytes.Length;
 			Stream requestStream = httpWebRequest.GetRequestStream();
 			requestStream.Write(bytes, 0, bytes.Length);
 			requestStream.Close();
@@ -619,7 +619,7 @@ namespace SYRETIX
 			httpWebRequest.Method = "POST";
 			byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", ""));
 			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
-			httpWebRequest.ContentLength = (long)bytes.Length;
+			httpWebRequest.ContentLength = bytes.Length;
 			Stream requestStream = httpWebRequest.GetRequestStream();
 			requestStream.Write(bytes, 0, bytes.Length);
 			requestStream.Close();
@@ -654,7 +654,7 @@ namespace SYRETIX
 				httpWebRequest.Method = "POST";
 				byte[] bytes = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", ""));
 				httpWebRequest.ContentType = "application/x-www-form-urlencoded";
-				httpWebRequest.ContentLength = (long)bytes.Length;
+				httpWebRequest.ContentLength = bytes.Length;
 				Stream requestStream = httpWebRequest.GetRequestStream();
 				requestStream.Write(bytes, 0, bytes.Length);
 				requestStream.Close();
@@ -734,7 +734,7 @@ namespace SYRETIX
 				httpWebRequest.Method = "POST";
 				byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}", descripcion, Global.num_esta, Global.ConSuc)));
 				httpWebRequest.ContentType = "application/x-www-form-urlencoded";
-				httpWebRequest.ContentLength = (long)bytes.Length;
+				httpWebRequest.ContentLength = bytes.Length;
 				Stream requestStream = httpWebRequest.GetRequestStream();
 				requestStream.Write(bytes, 0, bytes.Length);
 				requestStream.Close();
