@@ -293,9 +293,7 @@ namespace SYRETIX
 				requestStream2.Close();
 				response2.Close();
 				this.Cursor = Cursors.Default;
-				string text9 = respuesta.ToUpper();
-				bool flag2 = text9.Contains("ERROR");
-				if (flag2)
+				if (respuesta.ToUpper().Contains("ERROR"))
 				{
 					MessageBox.Show(respuesta);
 				}
@@ -630,10 +628,8 @@ namespace SYRETIX
 			streamReader.Close();
 			requestStream.Close();
 			response.Close();
-			string text2 = respuesta.ToUpper();
 			// An HTML "<br" in the reply marks a server error page.
-			bool flag = text2.Contains("<BR");
-			if (flag)
+			if (respuesta.ToUpper().Contains("<BR"))
 			{
 				MessageBox.Show(respuesta);
 			}
@@ -745,16 +741,13 @@ namespace SYRETIX
 				streamReader.Close();
 				requestStream.Close();
 				response.Close();
-				string text3 = respuesta.ToUpper();
-				bool flag = text3.Contains("<BR");
-				if (flag)
+				if (respuesta.ToUpper().Contains("<BR"))
 				{
 					MessageBox.Show(respuesta);
 				}
 				else
 				{
-					string text4 = respuesta;
-					string[] filas = text4.Split('↔');
+					string[] filas = respuesta.Split('↔');
 					foreach (string fila in filas)
 					{
 						if (!string.IsNullOrWhiteSpace(fila))
