@@ -101,7 +101,6 @@ namespace SYRETIX
 			string text2 = Global.DIRECCION_F + "                                                                             ";
 			string text3 = DateTime.Today.ToString("dd-MMM-yyyy");
 			string text4 = " - Hora: " + DateAndTime.TimeOfDay.ToString("HH:mm");
-			string text5 = text;
 			string path;
 			// The path begins with a backslash, so it resolves against the root of the current
 			// drive. RazonS goes into the file name with the characters a file name can't hold
@@ -156,7 +155,7 @@ namespace SYRETIX
 			pdfContentByte.BeginText();
 			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 10f);
-			pdfContentByte.ShowTextAligned(0, "Fecha: " + text3 + text4 + text5, 65f, num - 140f, 0f);
+			pdfContentByte.ShowTextAligned(0, "Fecha: " + text3 + text4 + text, 65f, num - 140f, 0f);
 			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.ShowTextAligned(0, "Razón Social: " + razonS + "        RUC: " + rUC + "        Teléfono: " + Global.Tel_Cliente, 65f, num - 155f, 0f);
 			pdfContentByte.SetColorFill(BaseColor.Black);
@@ -278,11 +277,10 @@ namespace SYRETIX
 			streamReader.Close();
 			requestStream.Close();
 			response.Close();
-			string text7 = text6.ToUpper();
 			// A response containing "<br" is taken as a server error page and shown, and the
 			// invoice stops there (the page count starts again for the next sale); leaving the
 			// method releases the file.
-			if (text7.Contains("<BR"))
+			if (text6.ToUpper().Contains("<BR"))
 			{
 				MessageBox.Show(text6, "ERROR DE SERVIDOR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				Global.CONTADOR_F = 1;
@@ -386,8 +384,7 @@ namespace SYRETIX
 			// appended.
 			if (value2.Length > 2)
 			{
-				string text23 = value2.Substring(value2.Length - 2, 2);
-				if (text23 != "00")
+				if (value2.Substring(value2.Length - 2, 2) != "00")
 				{
 					string number = value2.Substring(value2.Length - 2, 2);
 					text22 = text22 + " " + numLet.enletras(number);
