@@ -64,8 +64,8 @@ namespace SYRETIX
 		/// </summary>
 		private void FacturaGrandeEscri()
 		{
-			string text = "";
-			// Invoices take their number from GeneraNumFactura, and the header line (text) stays
+			string cabecera = "";
+			// Invoices take their number from GeneraNumFactura, and the header line (cabecera) stays
 			// empty. Quotes get a number built here from the establishment, the box and the
 			// current time, so no counter is used.
 			if (Global.presu == 0)
@@ -77,7 +77,7 @@ namespace SYRETIX
 				// Slots 5 and 6 stay null and concatenate as empty. With num_esta "1" and NUM_caja
 				// "2" the result is "001-002-" followed by the 12-digit yyMMddHHmmss stamp. A
 				// non-numeric num_esta or NUM_caja throws in int.Parse.
-				string[] array = new string[7]
+				string[] partesNumero = new string[7]
 				{
 			int.Parse(Global.num_esta).ToString("000"),
 			"-",
@@ -88,19 +88,19 @@ namespace SYRETIX
 			null
 				};
 				DateTime now = DateTime.Now;
-				array[4] = now.ToString("yyMMddHHmmss");
-				Global.NUM_FACT = string.Concat(array);
-				text = "                                                   " + Global.Condi + "            N° " + Global.NUM_FACT;
+				partesNumero[4] = now.ToString("yyMMddHHmmss");
+				Global.NUM_FACT = string.Concat(partesNumero);
+				cabecera = "                                                   " + Global.Condi + "            N° " + Global.NUM_FACT;
 			}
 			// The open screen records the sale and clears its lines at the end.
 			Ventas ventas = this;
-			string razonS = Global.RazonS;
-			string rUC = Global.RUC;
+			string razonSocial = Global.RazonS;
+			string ruc = Global.RUC;
 			// The trailing spaces make sure Substring(0, 70) below has enough characters even for
 			// a short or empty address.
-			string text2 = Global.DIRECCION_F + "                                                                             ";
-			string text3 = DateTime.Today.ToString("dd-MMM-yyyy");
-			string text4 = " - Hora: " + DateAndTime.TimeOfDay.ToString("HH:mm");
+			string direccion = Global.DIRECCION_F + "                                                                             ";
+			string fecha = DateTime.Today.ToString("dd-MMM-yyyy");
+			string hora = " - Hora: " + DateAndTime.TimeOfDay.ToString("HH:mm");
 			string path;
 			// The path begins with a backslash, so it resolves against the root of the current
 			// drive. RazonS goes into the file name with the characters a file name can't hold
@@ -109,7 +109,7 @@ namespace SYRETIX
 			// page (CONTADOR_F), and the pages of a long quote each keep a file of their own.
 			if (Global.presu == 1)
 			{
-				string[] array2 = new string[5]
+				string[] partesRuta = new string[5]
 				{
 			"\\DOC_PDF\\PRESUPUESTOS_PDF\\",
 			Global.NUM_FACT,
@@ -117,13 +117,13 @@ namespace SYRETIX
 			null,
 			null
 				};
-				array2[3] = string.Join("_", Global.RazonS.Split(Path.GetInvalidFileNameChars()));
-				array2[4] = "_" + Global.CONTADOR_F + ".pdf";
-				path = string.Concat(array2);
+				partesRuta[3] = string.Join("_", Global.RazonS.Split(Path.GetInvalidFileNameChars()));
+				partesRuta[4] = "_" + Global.CONTADOR_F + ".pdf";
+				path = string.Concat(partesRuta);
 			}
 			else
 			{
-				string[] array2 = new string[5]
+				string[] partesRuta = new string[5]
 				{
 			"\\DOC_PDF\\FACTURAS_PDF\\",
 			Global.NUM_FACT,
@@ -131,9 +131,9 @@ namespace SYRETIX
 			null,
 			null
 				};
-				array2[3] = string.Join("_", Global.RazonS.Split(Path.GetInvalidFileNameChars()));
-				array2[4] = "_.pdf";
-				path = string.Concat(array2);
+				partesRuta[3] = string.Join("_", Global.RazonS.Split(Path.GetInvalidFileNameChars()));
+				partesRuta[4] = "_.pdf";
+				path = string.Concat(partesRuta);
 			}
 			Document document = new Document(PageSize.A4, 30f, 20f, 20f, 20f);
 			using FileStream archivo = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None);
@@ -143,28 +143,28 @@ namespace SYRETIX
 			document.Open();
 			document.NewPage();
 			PdfContentByte pdfContentByte = null;
-			float num = document.PageSize.Top;
+			float tope = document.PageSize.Top;
 			Rectangle rect;
 			if (Global.presu == 1)
 			{
-				Image instance = Image.GetInstance(Path.GetFullPath("logo_presu.png"));
-				instance.SetAbsolutePosition(60f, num - 130f);
-				document.Add(instance);
+				Image logo = Image.GetInstance(Path.GetFullPath("logo_presu.png"));
+				logo.SetAbsolutePosition(60f, tope - 130f);
+				document.Add(logo);
 			}
 			pdfContentByte = pdfWriter.DirectContent;
 			pdfContentByte.BeginText();
 			pdfContentByte.SetColorFill(BaseColor.Black);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 10f);
-			pdfContentByte.ShowTextAligned(0, "Fecha: " + text3 + text4 + text, 65f, num - 140f, 0f);
+			pdfContentByte.ShowTextAligned(0, "Fecha: " + fecha + hora + cabecera, 65f, tope - 140f, 0f);
 			pdfContentByte.SetColorFill(BaseColor.Black);
-			pdfContentByte.ShowTextAligned(0, "Razón Social: " + razonS + "        RUC: " + rUC + "        Teléfono: " + Global.Tel_Cliente, 65f, num - 155f, 0f);
+			pdfContentByte.ShowTextAligned(0, "Razón Social: " + razonSocial + "        RUC: " + ruc + "        Teléfono: " + Global.Tel_Cliente, 65f, tope - 155f, 0f);
 			pdfContentByte.SetColorFill(BaseColor.Black);
-			pdfContentByte.ShowTextAligned(0, "Dirección: " + text2.Substring(0, 70), 65f, num - 170f, 0f);
+			pdfContentByte.ShowTextAligned(0, "Dirección: " + direccion.Substring(0, 70), 65f, tope - 170f, 0f);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 8f);
 			pdfContentByte.SetColorFill(BaseColor.Blue);
-			pdfContentByte.ShowTextAligned(0, "VALOR DE VENTA", 440f, num - 183f, 0f);
+			pdfContentByte.ShowTextAligned(0, "VALOR DE VENTA", 440f, tope - 183f, 0f);
 			pdfContentByte.SetColorFill(BaseColor.Blue);
-			pdfContentByte.ShowTextAligned(0, "                                          ARTÍCULOS Y/O SERVICIOS                                                 EXENTA                 IVA 5%                   IVA 10%", 75f, num - 193f, 0f);
+			pdfContentByte.ShowTextAligned(0, "                                          ARTÍCULOS Y/O SERVICIOS                                                 EXENTA                 IVA 5%                   IVA 10%", 75f, tope - 193f, 0f);
 			pdfContentByte.EndText();
 			// iTextSharp takes the corners as (llx, lly, urx, ury) and normalises swapped values.
 			// Border 15 is LEFT|RIGHT|TOP|BOTTOM, which draws all four sides.
@@ -184,7 +184,7 @@ namespace SYRETIX
 			pdfContentByte.Rectangle(rect);
 			pdfContentByte = pdfWriter.DirectContent;
 			pdfContentByte.SetLineWidth(0.5f);
-			rect = new Rectangle(document.PageSize.Width - 230f, num - 185f, 60f, 133f);
+			rect = new Rectangle(document.PageSize.Width - 230f, tope - 185f, 60f, 133f);
 			rect.Border = 15;
 			rect.BorderWidth = 0.5f;
 			rect.BorderColor = new BaseColor(0, 0, 205);
@@ -192,7 +192,7 @@ namespace SYRETIX
 			pdfContentByte.Rectangle(rect);
 			pdfContentByte = pdfWriter.DirectContent;
 			pdfContentByte.SetLineWidth(0.5f);
-			rect = new Rectangle(document.PageSize.Width - 164f, num - 185f, document.PageSize.Width - 92f, 133f);
+			rect = new Rectangle(document.PageSize.Width - 164f, tope - 185f, document.PageSize.Width - 92f, 133f);
 			rect.Border = 15;
 			rect.BorderWidth = 0.5f;
 			rect.BorderColor = new BaseColor(0, 0, 205);
@@ -229,12 +229,12 @@ namespace SYRETIX
 			pdfContentByte.ShowTextAligned(0, Global.Contri, 296f, 594f, 0f);
 			pdfContentByte = pdfWriter.DirectContent;
 			pdfContentByte.SetLineWidth(0.5f);
-			pdfContentByte.MoveTo(document.PageSize.Width - 20f, num - 195f);
-			pdfContentByte.LineTo(60f, num - 195f);
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, tope - 195f);
+			pdfContentByte.LineTo(60f, tope - 195f);
 			pdfContentByte.SetColorStroke(new BaseColor(Color.Blue));
 			pdfContentByte.Stroke();
-			pdfContentByte.MoveTo(document.PageSize.Width - 20f, num - 185f);
-			pdfContentByte.LineTo(60f, num - 185f);
+			pdfContentByte.MoveTo(document.PageSize.Width - 20f, tope - 185f);
+			pdfContentByte.LineTo(60f, tope - 185f);
 			pdfContentByte.SetColorStroke(new BaseColor(Color.Blue));
 			pdfContentByte.Stroke();
 			// Footer rows are 12 pt apart, from 145 down to 73. The totals text below sits about
@@ -273,121 +273,121 @@ namespace SYRETIX
 			WebResponse response = httpWebRequest.GetResponse();
 			requestStream = response.GetResponseStream();
 			StreamReader streamReader = new StreamReader(requestStream);
-			string text6 = streamReader.ReadToEnd();
+			string respuesta = streamReader.ReadToEnd();
 			streamReader.Close();
 			requestStream.Close();
 			response.Close();
 			// A response containing "<br" is taken as a server error page and shown, and the
 			// invoice stops there (the page count starts again for the next sale); leaving the
 			// method releases the file.
-			if (text6.ToUpper().Contains("<BR"))
+			if (respuesta.ToUpper().Contains("<BR"))
 			{
-				MessageBox.Show(text6, "ERROR DE SERVIDOR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(respuesta, "ERROR DE SERVIDOR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				Global.CONTADOR_F = 1;
 				return;
 			}
-			// num2 is the distance below the page top for the first item row. Each row moves it
+			// distanciaFila is the distance below the page top for the first item row. Each row moves it
 			// down 12 pt.
-			double num2 = 261.0;
+			double distanciaFila = 261.0;
 			NumLet numLet = new NumLet();
-			double num3 = 0.0;
-			double num4 = 0.0;
+			double descuentos = 0.0;
+			double totalNeto = 0.0;
 			// Rows are separated by '↔' and fields by '▲'. Field 2 is multiplied by field 5, field
 			// 3 is the description, and field 4 is the VAT rate (0, 5 or 10). Fragments shorter
 			// than 3 characters, such as the piece left by a trailing separator, are skipped.
-			string[] array3 = text6.Trim().Split('↔');
-			foreach (string text8 in array3)
+			string[] filas = respuesta.Trim().Split('↔');
+			foreach (string fila in filas)
 			{
-				if (text8.Length < 3)
+				if (fila.Length < 3)
 				{
 					continue;
 				}
-				string[] array4 = text8.Trim().Split('▲');
-				double num5 = double.Parse(array4[2]);
-				string text10 = array4[3];
-				double num6 = double.Parse(array4[5]);
-				// A negative amount in field 5 marks a discount line. num3 adds up the amounts
+				string[] campos = fila.Trim().Split('▲');
+				double cantidad = double.Parse(campos[2]);
+				string descripcion = campos[3];
+				double precio = double.Parse(campos[5]);
+				// A negative amount in field 5 marks a discount line. descuentos adds up the amounts
 				// (field 5 by field 2) of all such rows.
-				if (num6 < 0.0)
+				if (precio < 0.0)
 				{
-					num3 += num6 * num5;
+					descuentos += precio * cantidad;
 				}
-				double num7 = 0.0;
+				double montoExenta = 0.0;
 				// A rate other than 0, 5 or 10 adds the row to no column and to no total.
-				if (double.Parse(array4[4]) == 0.0)
+				if (double.Parse(campos[4]) == 0.0)
 				{
-					num7 = num6 * num5;
-					Global.SumExe += num6 * num5;
+					montoExenta = precio * cantidad;
+					Global.SumExe += precio * cantidad;
 				}
-				double num8 = 0.0;
-				if (double.Parse(array4[4]) == 5.0)
+				double montoIva5 = 0.0;
+				if (double.Parse(campos[4]) == 5.0)
 				{
-					num8 = num6 * num5;
-					Global.Sum5 += num6 * num5;
+					montoIva5 = precio * cantidad;
+					Global.Sum5 += precio * cantidad;
 				}
-				double num9 = 0.0;
-				if (double.Parse(array4[4]) == 10.0)
+				double montoIva10 = 0.0;
+				if (double.Parse(campos[4]) == 10.0)
 				{
-					num9 = num6 * num5;
-					Global.Sum10 += num6 * num5;
+					montoIva10 = precio * cantidad;
+					Global.Sum10 += precio * cantidad;
 				}
 				// The description is padded and cut to 50 characters. The Lucida Console font
 				// (lucon.ttf) is monospaced, so the fixed widths line up as columns.
-				string text13 = (text10 + "                                                                            ").Substring(0, 50);
-				string text14 = "           " + num7.ToString("#,##0");
-				string text16 = "            " + num8.ToString("#,##0");
-				string text17 = "           " + num9.ToString("#,##0");
+				string columnaDescripcion = (descripcion + "                                                                            ").Substring(0, 50);
+				string textoExenta = "           " + montoExenta.ToString("#,##0");
+				string textoIva5 = "            " + montoIva5.ToString("#,##0");
+				string textoIva10 = "           " + montoIva10.ToString("#,##0");
 				// A zero amount is replaced by spaces so the column stays blank instead of showing
 				// "0".
-				if (num7 == 0.0)
+				if (montoExenta == 0.0)
 				{
-					text14 = "            ";
+					textoExenta = "            ";
 				}
-				if (num8 == 0.0)
+				if (montoIva5 == 0.0)
 				{
-					text16 = "            ";
+					textoIva5 = "            ";
 				}
-				if (num9 == 0.0)
+				if (montoIva10 == 0.0)
 				{
-					text17 = "            ";
+					textoIva10 = "            ";
 				}
 				// Taking the last 11 characters right-aligns each amount. Amounts longer than 11
 				// characters lose their leading digits.
-				string text18 = text14.Substring(text14.Length - 11, 11);
-				string text20 = text16.Substring(text16.Length - 11, 11);
-				string text21 = text17.Substring(text17.Length - 11, 11);
+				string columnaExenta = textoExenta.Substring(textoExenta.Length - 11, 11);
+				string columnaIva5 = textoIva5.Substring(textoIva5.Length - 11, 11);
+				string columnaIva10 = textoIva10.Substring(textoIva10.Length - 11, 11);
 				pdfContentByte.BeginText();
 				pdfContentByte.SetColorFill(BaseColor.Black);
 				pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);
-				pdfContentByte.ShowTextAligned(0, text13 + text18 + " " + text20 + " " + text21, 63f, num - (float)num2, 0f);
+				pdfContentByte.ShowTextAligned(0, columnaDescripcion + columnaExenta + " " + columnaIva5 + " " + columnaIva10, 63f, tope - (float)distanciaFila, 0f);
 				pdfContentByte.EndText();
-				num2 += 12.0;
+				distanciaFila += 12.0;
 			}
-			// The discount row's product is already inside one of the rate sums. Subtracting num3
+			// The discount row's product is already inside one of the rate sums. Subtracting descuentos
 			// adds it back, so TotalNum is the gross before discount. For example, 100,000 at 10%
-			// plus a -10,000 discount at 10% gives Sum10 = 90,000, TotalNum = 100,000 and num4 =
+			// plus a -10,000 discount at 10% gives Sum10 = 90,000, TotalNum = 100,000 and totalNeto =
 			// 90,000.
-			Global.TotalNum = Global.SumExe + Global.Sum5 + Global.Sum10 + num3 * -1.0;
+			Global.TotalNum = Global.SumExe + Global.Sum5 + Global.Sum10 + descuentos * -1.0;
 			// Prices include VAT, so the tax share is amount*5/105 = amount/21 and amount*10/110 =
 			// amount/11. For example, 110,000 / 11 = 10,000.
 			Global.Total_iva5 = Global.Sum5 / 21.0;
 			Global.Total_iva10 = Global.Sum10 / 11.0;
 			Global.Total_Iva = Global.Total_iva5 + Global.Total_iva10;
-			string value = string.Format("{0:#,##0}", Global.TotalNum);
-			string value2 = string.Format("{0:#,##0.00}", Global.TotalNum);
-			num4 = Global.TotalNum + num3;
-			double num10 = num4;
-			// The amount in words is based on num10 (the net total). The cents check below reads
-			// value2, which is formatted from TotalNum.
-			string text22 = numLet.enletras(num10.ToString("#,##0"));
+			string valorParcial = string.Format("{0:#,##0}", Global.TotalNum);
+			string valorConDecimales = string.Format("{0:#,##0.00}", Global.TotalNum);
+			totalNeto = Global.TotalNum + descuentos;
+			double totalVentas = totalNeto;
+			// The amount in words is based on totalVentas (the net total). The cents check below reads
+			// valorConDecimales, which is formatted from TotalNum.
+			string enLetras = numLet.enletras(totalVentas.ToString("#,##0"));
 			// When the last two digits (the decimals) are not "00", they are spelled out and
 			// appended.
-			if (value2.Length > 2)
+			if (valorConDecimales.Length > 2)
 			{
-				if (value2.Substring(value2.Length - 2, 2) != "00")
+				if (valorConDecimales.Substring(valorConDecimales.Length - 2, 2) != "00")
 				{
-					string number = value2.Substring(value2.Length - 2, 2);
-					text22 = text22 + " " + numLet.enletras(number);
+					string decimales = valorConDecimales.Substring(valorConDecimales.Length - 2, 2);
+					enLetras = enLetras + " " + numLet.enletras(decimales);
 				}
 			}
 			pdfContentByte.BeginText();
@@ -395,15 +395,15 @@ namespace SYRETIX
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);
 			// The value is padded and its last 12 characters are taken, which right-aligns each
 			// column total under its header.
-			string text24 = "                                                                                     " + Global.SumExe.ToString("#,##0");
-			pdfContentByte.ShowTextAligned(0, text24.Substring(text24.Length - 12, 12), document.PageSize.Width - 237f, 135f, 0f);
-			string text25 = "                                                                                     " + Global.Sum5.ToString("#,##0");
-			pdfContentByte.ShowTextAligned(0, text25.Substring(text25.Length - 12, 12), document.PageSize.Width - 165f, 135f, 0f);
-			string text26 = "                                                                                     " + Global.Sum10.ToString("#,##0");
-			pdfContentByte.ShowTextAligned(0, text26.Substring(text26.Length - 12, 12), document.PageSize.Width - 93f, 135f, 0f);
-			pdfContentByte.ShowTextAligned(0, "VALOR PARCIAL: " + Global.SIMB_ + " " + value, 61.5f, 135f, 0f);
-			pdfContentByte.ShowTextAligned(0, "DESCUENTO: " + Global.SIMB_ + " " + (num3 * -1.0).ToString("#,##0"), 61.5f, 123f, 0f);
-			pdfContentByte.ShowTextAligned(0, "TOTAL: " + Global.SIMB_ + " " + num4.ToString("#,##0"), 61.5f, 111f, 0f);
+			string sumaExenta = "                                                                                     " + Global.SumExe.ToString("#,##0");
+			pdfContentByte.ShowTextAligned(0, sumaExenta.Substring(sumaExenta.Length - 12, 12), document.PageSize.Width - 237f, 135f, 0f);
+			string sumaIva5 = "                                                                                     " + Global.Sum5.ToString("#,##0");
+			pdfContentByte.ShowTextAligned(0, sumaIva5.Substring(sumaIva5.Length - 12, 12), document.PageSize.Width - 165f, 135f, 0f);
+			string sumaIva10 = "                                                                                     " + Global.Sum10.ToString("#,##0");
+			pdfContentByte.ShowTextAligned(0, sumaIva10.Substring(sumaIva10.Length - 12, 12), document.PageSize.Width - 93f, 135f, 0f);
+			pdfContentByte.ShowTextAligned(0, "VALOR PARCIAL: " + Global.SIMB_ + " " + valorParcial, 61.5f, 135f, 0f);
+			pdfContentByte.ShowTextAligned(0, "DESCUENTO: " + Global.SIMB_ + " " + (descuentos * -1.0).ToString("#,##0"), 61.5f, 123f, 0f);
+			pdfContentByte.ShowTextAligned(0, "TOTAL: " + Global.SIMB_ + " " + totalNeto.ToString("#,##0"), 61.5f, 111f, 0f);
 			pdfContentByte.EndText();
 			pdfContentByte.BeginText();
 			pdfContentByte.SetColorFill(BaseColor.Black);
@@ -416,22 +416,22 @@ namespace SYRETIX
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);
 			pdfContentByte.ShowTextAligned(0, "TOTAL REEMBOLSO DE IMPUESTO / TASA: " + Global.SumExe.ToString("#,##0"), 61.5f, 87f, 0f);
 			pdfContentByte.ShowTextAligned(0, "TOTAL VENTAS / SERVICIOS: ", 61.5f, 75f, 0f);
-			string text27 = "                    " + Global.SIMB_ + " " + num10.ToString("#,##0");
-			string text28 = text27.Substring(text27.Length - 20, 20);
+			string textoTotal = "                    " + Global.SIMB_ + " " + totalVentas.ToString("#,##0");
+			string columnaTotal = textoTotal.Substring(textoTotal.Length - 20, 20);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 11f);
-			pdfContentByte.ShowTextAligned(0, text28, 440f, 75f, 0f);
+			pdfContentByte.ShowTextAligned(0, columnaTotal, 440f, 75f, 0f);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("arial.ttf", "Identity-H", embedded: true), 8f);
 			// The words are padded with dashes and cut at 100 characters, so there is always a
 			// fixed-length line and longer text is truncated.
-			string text29 = "Son " + Global.SIMB_ + " " + (text22 + "------------------------------------------------------------------------------------------------------------------------------------------------------------------").Substring(0, 100);
-			pdfContentByte.ShowTextAligned(0, text29, 61.5f, 63f, 0f);
+			string lineaLetras = "Son " + Global.SIMB_ + " " + (enLetras + "------------------------------------------------------------------------------------------------------------------------------------------------------------------").Substring(0, 100);
+			pdfContentByte.ShowTextAligned(0, lineaLetras, 61.5f, 63f, 0f);
 			pdfContentByte.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", embedded: true), 10f);
 			// ShowTextAligned is never passed a null message.
 			if (Global.mJE_ == null)
 			{
 				Global.mJE_ = "";
 			}
-			pdfContentByte.ShowTextAligned(0, Global.mJE_, 61.5f, num - 792f, 0f);
+			pdfContentByte.ShowTextAligned(0, Global.mJE_, 61.5f, tope - 792f, 0f);
 			pdfContentByte.EndText();
 			pdfWriter.Flush();
 			document.Close();
@@ -453,14 +453,14 @@ namespace SYRETIX
 				WebResponse response2 = httpWebRequest2.GetResponse();
 				requestStream2 = response2.GetResponseStream();
 				StreamReader streamReader2 = new StreamReader(requestStream2);
-				string text30 = streamReader2.ReadToEnd();
+				string respuestaStock = streamReader2.ReadToEnd();
 				streamReader2.Close();
 				requestStream2.Close();
 				response2.Close();
-				string[] array5 = text30.Split('▲');
-				if (array5[0].Length > 100)
+				string[] camposStock = respuestaStock.Split('▲');
+				if (camposStock[0].Length > 100)
 				{
-					MessageBox.Show(text30);
+					MessageBox.Show(respuestaStock);
 				}
 			}
 			// Only invoices advance the local counter. The table is chosen per box (CONFIG +
@@ -485,10 +485,10 @@ namespace SYRETIX
 			Global.Total_iva10 = 0.0;
 			Global.Total_iva5 = 0.0;
 			Global.TotalNum = 0.0;
-			string uSUARIO_SIST = Global.USUARIO_SIST;
+			string usuario = Global.USUARIO_SIST;
 			HttpWebRequest httpWebRequest3 = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/fact_consult_temp.php");
 			httpWebRequest3.Method = "POST";
-			byte[] bytes3 = Encoding.UTF8.GetBytes(string.Format("nu={0}", uSUARIO_SIST));
+			byte[] bytes3 = Encoding.UTF8.GetBytes(string.Format("nu={0}", usuario));
 			httpWebRequest3.ContentType = "application/x-www-form-urlencoded";
 			httpWebRequest3.ContentLength = bytes3.Length;
 			Stream requestStream3 = httpWebRequest3.GetRequestStream();
@@ -497,19 +497,19 @@ namespace SYRETIX
 			WebResponse response3 = httpWebRequest3.GetResponse();
 			requestStream3 = response3.GetResponseStream();
 			StreamReader streamReader3 = new StreamReader(requestStream3);
-			string text31 = streamReader3.ReadToEnd();
+			string respuestaTemporal = streamReader3.ReadToEnd();
 			streamReader3.Close();
 			requestStream3.Close();
 			response3.Close();
-			string[] array6 = text31.Split('▲');
-			if (array6[0].Length > 100)
+			string[] camposTemporal = respuestaTemporal.Split('▲');
+			if (camposTemporal[0].Length > 100)
 			{
-				MessageBox.Show(text31);
+				MessageBox.Show(respuestaTemporal);
 			}
 			// "SI" means temporary items remain for this user. Another document is then produced
 			// by recursion, and CONTADOR_F counts the passes. Any other reply resets the counter
 			// to 1 for the next sale.
-			if (array6[0] == "SI")
+			if (camposTemporal[0] == "SI")
 			{
 				Global.CONTADOR_F++;
 				FacturaGrandeEscri();
