@@ -76,7 +76,7 @@ namespace SYRETIX
             directContent.ShowTextAligned(0, "CANTIDAD                                      " + "ARTÍCULOS Y/O SERVICIOS                                                                               " + "PRECIO/U             MONTO", 61f, top - 299f, 0f);
             directContent.EndText();
             //Cuadro
-            Rectangle rectangle = new Rectangle((float)document.PageSize.Width - 20f, top - 290f, 60f, 59.256f);
+            Rectangle rectangle = new Rectangle(document.PageSize.Width - 20f, top - 290f, 60f, 59.256f);
             // Border 15 draws all four sides.
             rectangle.Border = 15;
             rectangle.BorderWidth = 0.5f;
@@ -85,7 +85,7 @@ namespace SYRETIX
             directContent.Rectangle(rectangle);
             directContent = pdfWriter.DirectContent;
             directContent.SetLineWidth(0.5f);
-            rectangle = new Rectangle((float)document.PageSize.Width - 135f, top - 290f, (float)document.PageSize.Width - 490f, 109f);
+            rectangle = new Rectangle(document.PageSize.Width - 135f, top - 290f, document.PageSize.Width - 490f, 109f);
             rectangle.Border = 15;
             rectangle.BorderWidth = 0.5f;
             rectangle.BorderColor = new BaseColor(0, 0, 205);
@@ -93,7 +93,7 @@ namespace SYRETIX
             directContent.Rectangle(rectangle);
             directContent = pdfWriter.DirectContent;
             directContent.SetLineWidth(0.5f);
-            rectangle = new Rectangle((float)document.PageSize.Width - 135f, top - 290f, (float)document.PageSize.Width - 77f, 109f);
+            rectangle = new Rectangle(document.PageSize.Width - 135f, top - 290f, document.PageSize.Width - 77f, 109f);
             rectangle.Border = 15;
             rectangle.BorderWidth = 0.5f;
             rectangle.BorderColor = new BaseColor(0, 0, 205);
@@ -101,27 +101,27 @@ namespace SYRETIX
             directContent.Rectangle(rectangle);
             directContent = pdfWriter.DirectContent;
             directContent.SetLineWidth(0.5f);
-            directContent.MoveTo((float)document.PageSize.Width - 20f, top - 290f);
+            directContent.MoveTo(document.PageSize.Width - 20f, top - 290f);
             directContent.LineTo(60f, top - 290f);
             directContent.SetColorStroke(new BaseColor(System.Drawing.Color.Blue));
             directContent.Stroke();
-            directContent.MoveTo((float)document.PageSize.Width - 20f, top - 300f);
+            directContent.MoveTo(document.PageSize.Width - 20f, top - 300f);
             directContent.LineTo(60f, top - 300f);
             directContent.SetColorStroke(new BaseColor(System.Drawing.Color.Blue));
             directContent.Stroke();
             // The lines at 109, 97, 85 and 73 separate the totals rows, whose text sits at 99, 87,
             // 75 and 63.
-            directContent.MoveTo((float)document.PageSize.Width - 20f, 109f);
+            directContent.MoveTo(document.PageSize.Width - 20f, 109f);
             directContent.LineTo(60f, 109f);
-            directContent.MoveTo((float)document.PageSize.Width - 20f, 97f);
+            directContent.MoveTo(document.PageSize.Width - 20f, 97f);
             directContent.LineTo(60f, 97f);
             directContent.SetColorStroke(new BaseColor(System.Drawing.Color.Blue));
             directContent.Stroke();
-            directContent.MoveTo((float)document.PageSize.Width - 20f, 85f);
+            directContent.MoveTo(document.PageSize.Width - 20f, 85f);
             directContent.LineTo(60f, 85f);
             directContent.SetColorStroke(new BaseColor(System.Drawing.Color.Blue));
             directContent.Stroke();
-            directContent.MoveTo((float)document.PageSize.Width - 20f, 73f);
+            directContent.MoveTo(document.PageSize.Width - 20f, 73f);
             directContent.LineTo(60f, 73f);
             directContent.SetColorStroke(new BaseColor(System.Drawing.Color.Blue));
             directContent.Stroke();
@@ -139,7 +139,7 @@ namespace SYRETIX
 				Global.Limite
 			}));
             httpWebRequest.ContentType = "application/x-www-form-urlencoded";
-            httpWebRequest.ContentLength = (long)bytes10.Length;
+            httpWebRequest.ContentLength = bytes10.Length;
             global::System.IO.Stream requestStream = httpWebRequest.GetRequestStream();
             requestStream.Write(bytes10, 0, bytes10.Length);
             requestStream.Close();
@@ -259,7 +259,7 @@ namespace SYRETIX
                     directContent.BeginText();
                     directContent.SetColorFill(BaseColor.Black);
                     directContent.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", "Identity-H", true), 8f);
-                    directContent.ShowTextAligned(0, cantidadTexto + "     " + descripcionTexto + " " + precioColumna + " " + montoColumna, 65f, (float)(top - (float)desplazamiento), 0f);
+                    directContent.ShowTextAligned(0, cantidadTexto + "     " + descripcionTexto + " " + precioColumna + " " + montoColumna, 65f, top - (float)desplazamiento, 0f);
                     directContent.EndText();
                     desplazamiento += 8.25;
                 }
@@ -349,7 +349,7 @@ namespace SYRETIX
             httpWebRequest4.Method = "POST";
             byte[] bytes4 = global::System.Text.Encoding.UTF8.GetBytes(string.Format("nu={0}", new object[]{NU_FAC}));
             httpWebRequest4.ContentType = "application/x-www-form-urlencoded";
-            httpWebRequest4.ContentLength = (long)bytes4.Length;
+            httpWebRequest4.ContentLength = bytes4.Length;
             global::System.IO.Stream requestStream2 = httpWebRequest4.GetRequestStream();
             requestStream2.Write(bytes4, 0, bytes4.Length);
             requestStream2.Close();
