@@ -150,12 +150,10 @@ namespace SYRETIX
             streamReader.Close();
             requestStream.Close();
             httpWebResponse.Close();
-            string text4 = respuesta.ToUpper();
             // A server error page contains HTML line breaks. It is shown to the user and the quote
             // stops there (the page count starts again for the next document); leaving the method
             // releases the file.
-            bool flag2 = text4.Contains("<BR");
-            if (flag2)
+            if (respuesta.ToUpper().Contains("<BR"))
             {
                 MessageBox.Show(respuesta, "ERROR DE SERVIDOR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Global.CONTADOR_F = 1;
@@ -278,14 +276,12 @@ namespace SYRETIX
             // This is the net after the discount, 90,000 in the example above. It is the figure
             // printed as the total and spelled in words.
             totalNeto = Global.TotalNum + descuento;
-            double dec = totalNeto;
-            string totalEnLetras = numLet.enletras(dec.ToString("#,##0.##"));
+            string totalEnLetras = numLet.enletras(totalNeto.ToString("#,##0.##"));
             // The cents come from TotalNum formatted with two decimals. For 1,234.50 they are
             // "50", which are spelled after the whole part. "00" adds nothing.
             if (totalDosDecimales.Length > 2)
             {
-                string text12 = totalDosDecimales.Substring(totalDosDecimales.Length - 2, 2);
-                if (text12 != "00")
+                if (totalDosDecimales.Substring(totalDosDecimales.Length - 2, 2) != "00")
                 {
                     string centavos = totalDosDecimales.Substring(totalDosDecimales.Length - 2, 2);
                     totalEnLetras = totalEnLetras + " " + numLet.enletras(centavos);
