@@ -91,34 +91,34 @@ namespace SYRETIX
 			DataG1.Height = 195;
 			DataG1.Left = 27;
 			DataG1.Top = TextBox1.Top + TextBox1.Height + 1;
-			string filename = "iconos\\registrar.png";
+			string iconoRegistrar = "iconos\\registrar.png";
 			try
 			{
-				Button1.Image = System.Drawing.Image.FromFile(filename);
+				Button1.Image = System.Drawing.Image.FromFile(iconoRegistrar);
 			}
 			catch (Exception)
 			{
 			}
-			string filename2 = "iconos\\modificar.png";
+			string iconoModificar = "iconos\\modificar.png";
 			try
 			{
-				button4.Image = System.Drawing.Image.FromFile(filename2);
+				button4.Image = System.Drawing.Image.FromFile(iconoModificar);
 			}
 			catch (Exception)
 			{
 			}
-			string filename3 = "iconos\\limpiar.png";
+			string iconoLimpiar = "iconos\\limpiar.png";
 			try
 			{
-				Button2.Image = System.Drawing.Image.FromFile(filename3);
+				Button2.Image = System.Drawing.Image.FromFile(iconoLimpiar);
 			}
 			catch (Exception)
 			{
 			}
-			string filename4 = "iconos\\eliminar.png";
+			string iconoEliminar = "iconos\\eliminar.png";
 			try
 			{
-				Button3.Image = System.Drawing.Image.FromFile(filename4);
+				Button3.Image = System.Drawing.Image.FromFile(iconoEliminar);
 			}
 			catch (Exception)
 			{
@@ -203,19 +203,17 @@ namespace SYRETIX
 						WebResponse response = httpWebRequest.GetResponse();
 						requestStream = response.GetResponseStream();
 						StreamReader streamReader = new StreamReader(requestStream);
-						string text = streamReader.ReadToEnd();
+						string respuesta = streamReader.ReadToEnd();
 						streamReader.Close();
 						requestStream.Close();
 						response.Close();
-						string text2 = text.ToUpper();
-						bool num = text2.Contains("<BR");
-						if (num)
+						if (respuesta.ToUpper().Contains("<BR"))
 						{
-							MessageBox.Show(text);
+							MessageBox.Show(respuesta);
 						}
 						else
 						{
-							if (text == "")
+							if (respuesta == "")
 							{
 								DataG1.Visible = false;
 							}
@@ -223,13 +221,13 @@ namespace SYRETIX
 							{
 								DataG1.Rows.Clear();
 								DataG1.Visible = true;
-								string[] array = text.Trim().Split('↔');
-								foreach (string text3 in array)
+								string[] filas = respuesta.Trim().Split('↔');
+								foreach (string fila in filas)
 								{
-									if (text3 != "")
+									if (fila != "")
 									{
-										string[] array2 = text3.Trim().Split('▲');
-										DataG1.Rows.Add(array2[0], array2[1]);
+										string[] campos = fila.Trim().Split('▲');
+										DataG1.Rows.Add(campos[0], campos[1]);
 									}
 								}
 							}
@@ -368,20 +366,18 @@ namespace SYRETIX
 											WebResponse response = httpWebRequest.GetResponse();
 											requestStream = response.GetResponseStream();
 											StreamReader streamReader = new StreamReader(requestStream);
-											string text = streamReader.ReadToEnd();
+											string respuesta = streamReader.ReadToEnd();
 											streamReader.Close();
 											requestStream.Close();
 											response.Close();
-											string text2 = text.ToUpper();
-											bool num = text2.Contains("<BR");
-											if (num)
+											if (respuesta.ToUpper().Contains("<BR"))
 											{
-												MessageBox.Show(text);
+												MessageBox.Show(respuesta);
 											}
 											else
 											{
-												MessageBox.Show(text.Trim(), "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-												if (text.Trim().Substring(0, 6) != "...Est")
+												MessageBox.Show(respuesta.Trim(), "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+												if (respuesta.Trim().Substring(0, 6) != "...Est")
 												{
 													LIMPIAR();
 													TextBox1.Select();
@@ -411,32 +407,30 @@ namespace SYRETIX
 			WebResponse response = httpWebRequest.GetResponse();
 			requestStream = response.GetResponseStream();
 			StreamReader streamReader = new StreamReader(requestStream);
-			string text = streamReader.ReadToEnd();
+			string respuesta = streamReader.ReadToEnd();
 			streamReader.Close();
 			requestStream.Close();
 			response.Close();
-			string text2 = text.ToUpper();
-			bool num = text2.Contains("<BR");
-			if (num)
+			if (respuesta.ToUpper().Contains("<BR"))
 			{
-				MessageBox.Show(text);
+				MessageBox.Show(respuesta);
 			}
 			else
 			{
-				if (text.Trim() != "")
+				if (respuesta.Trim() != "")
 				{
-					string[] array = text.Trim().Split('↔');
-					foreach (string text3 in array)
+					string[] filas = respuesta.Trim().Split('↔');
+					foreach (string fila in filas)
 					{
-						if (text3 != "")
+						if (fila != "")
 						{
-							string[] array2 = text3.Trim().Split('▲');
-							TextBox1.Text = array2[0];
-							TextBox2.Text = array2[1];
-							TextBox3.Text = array2[2];
-							TextBox4.Text = array2[3];
-							TextBox5.Text = array2[4];
-							Comi.Text = array2[5];
+							string[] campos = fila.Trim().Split('▲');
+							TextBox1.Text = campos[0];
+							TextBox2.Text = campos[1];
+							TextBox3.Text = campos[2];
+							TextBox4.Text = campos[3];
+							TextBox5.Text = campos[4];
+							Comi.Text = campos[5];
 						}
 					}
 				}
@@ -469,12 +463,12 @@ namespace SYRETIX
 				requestStream.Close();
 				WebResponse response = httpWebRequest.GetResponse();
 				StreamReader streamReader = new StreamReader(response.GetResponseStream());
-				string text = streamReader.ReadToEnd();
+				string respuesta = streamReader.ReadToEnd();
 				streamReader.Close();
 				response.Close();
-				if (text.ToUpper().Contains("<BR"))
+				if (respuesta.ToUpper().Contains("<BR"))
 				{
-					MessageBox.Show(text);
+					MessageBox.Show(respuesta);
 					return;
 				}
 				MessageBox.Show(TextBox1.Text + " se eliminó.", "Hecho", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -537,20 +531,18 @@ namespace SYRETIX
 					WebResponse response = httpWebRequest.GetResponse();
 					requestStream = response.GetResponseStream();
 					StreamReader streamReader = new StreamReader(requestStream);
-					string text = streamReader.ReadToEnd();
+					string respuesta = streamReader.ReadToEnd();
 					streamReader.Close();
 					requestStream.Close();
 					response.Close();
-					string text2 = text.ToUpper();
-					bool num = text2.Contains("<BR");
-					if (num)
+					if (respuesta.ToUpper().Contains("<BR"))
 					{
-						MessageBox.Show(text);
+						MessageBox.Show(respuesta);
 					}
 					else
 					{
-						MessageBox.Show(text.Trim(), "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-						if (text.Trim().Substring(0, 6) != "...Est")
+						MessageBox.Show(respuesta.Trim(), "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						if (respuesta.Trim().Substring(0, 6) != "...Est")
 						{
 							LIMPIAR();
 							TextBox1.Select();
@@ -564,7 +556,7 @@ namespace SYRETIX
 		{
 			try
 			{
-				float num = float.Parse(Comi.Text.ToString());
+				float comision = float.Parse(Comi.Text.ToString());
 			}
 			catch (Exception)
 			{
@@ -763,9 +755,7 @@ namespace SYRETIX
             loadreader.Close();
             writeStream.Close();
             response.Close();
-            string swgln = line.ToUpper();
-            bool respmax = swgln.Contains("<BR");
-            if (respmax == true)
+            if (line.ToUpper().Contains("<BR"))
             {
                 MessageBox.Show(line);
                 doc.Close();
