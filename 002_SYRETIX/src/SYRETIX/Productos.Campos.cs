@@ -21,14 +21,14 @@ namespace SYRETIX
 	{
 		private void ComboBox3_TextChanged_1(object sender, EventArgs e)
 		{
-			string classNombre = ComboBox3.Text;
+			string texto = ComboBox3.Text;
 			// Text past 30 characters is cut back and reassigned, which raises TextChanged again;
 			// the second pass sees 30 characters and goes on to the lookup.
-			if (classNombre.Length > 30.0)
+			if (texto.Length > 30.0)
 			{
 				MessageBox.Show("No se permite texto mayor a " + 30.0.ToString() + " dógitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				classNombre = classNombre.Substring(0, 30);
-				ComboBox3.Text = classNombre;
+				texto = texto.Substring(0, 30);
+				ComboBox3.Text = texto;
 			}
 			if (ComboBox3.Text == "")
 			{
@@ -37,30 +37,30 @@ namespace SYRETIX
 			else
 			{
 				DataG2.Rows.Clear();
-				string classnum = ComboBox3.Text;
+				string buscado = ComboBox3.Text;
 				this.Cursor = Cursors.WaitCursor;
 				// This request runs on every keystroke and blocks the UI thread until the server
 				// answers.
-				HttpWebRequest classhrequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/listar_otro.php");
-				classhrequest.Method = "POST";
+				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/listar_otro.php");
+				httpWebRequest.Method = "POST";
 				// The typed text is URL-encoded in the form body and ends with the ▼ field marker
 				// the server expects.
-				byte[] array = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", classnum)));
-				classhrequest.ContentType = "application/x-www-form-urlencoded";
-				classhrequest.ContentLength = array.Length;
-				string text;
+				byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", buscado)));
+				httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+				httpWebRequest.ContentLength = bytes.Length;
+				string respuesta;
 				try
 				{
-					Stream responseStream = classhrequest.GetRequestStream();
-					responseStream.Write(array, 0, array.Length);
+					Stream responseStream = httpWebRequest.GetRequestStream();
+					responseStream.Write(bytes, 0, bytes.Length);
 					responseStream.Close();
-					WebResponse val = classhrequest.GetResponse();
-					responseStream = val.GetResponseStream();
+					WebResponse response = httpWebRequest.GetResponse();
+					responseStream = response.GetResponseStream();
 					StreamReader streamReader = new StreamReader(responseStream);
-					text = streamReader.ReadToEnd();
+					respuesta = streamReader.ReadToEnd();
 					streamReader.Close();
 					responseStream.Close();
-					val.Close();
+					response.Close();
 				}
 				catch (Exception ex)
 				{
@@ -68,29 +68,29 @@ namespace SYRETIX
 					MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
-				string[] responseArray = text.Split(new char[]
+				string[] responseArray = respuesta.Split(new char[]
 				{
 					'▲'
 				});
 				this.Cursor = Cursors.Default;
 				// A reply containing "<BR" is taken to be a server error page and shown raw
 				// instead of being parsed as suggestions.
-				if (text.ToUpper().Contains("<BR"))
+				if (respuesta.ToUpper().Contains("<BR"))
 				{
-					MessageBox.Show(text);
+					MessageBox.Show(respuesta);
 				}
-				else if (text != "")
+				else if (respuesta != "")
 				{
 					DataG2.Visible = true;
 					// Rows are separated by ↔ and fields by ▲; only the first field of each row is
 					// listed, and rows whose first field is empty are skipped.
-					string[] array2 = text.Split(new string[]
+					string[] filas = respuesta.Split(new string[]
 					{
 						"↔"
 					}, StringSplitOptions.None);
-					foreach (string classItem in array2)
+					foreach (string fila in filas)
 					{
-						string[] valores = classItem.Split(new char[]
+						string[] valores = fila.Split(new char[]
 						{
 							'▲'
 						});
@@ -123,12 +123,12 @@ namespace SYRETIX
 
 		private void ComboBox4_TextChanged_1(object sender, EventArgs e)
 		{
-			string text = ComboBox4.Text;
-			if (text.Length > 30.0)
+			string texto = ComboBox4.Text;
+			if (texto.Length > 30.0)
 			{
 				MessageBox.Show("No se permite texto mayor a " + 30.0.ToString() + " dógitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				text = text.Substring(0, 30);
-				ComboBox4.Text = text;
+				texto = texto.Substring(0, 30);
+				ComboBox4.Text = texto;
 			}
 			if (ComboBox4.Text == "")
 			{
@@ -137,27 +137,27 @@ namespace SYRETIX
 			else
 			{
 				DataG2.Rows.Clear();
-				string classnum = ComboBox4.Text;
+				string buscado = ComboBox4.Text;
 				this.Cursor = Cursors.WaitCursor;
 				// Same lookup as the category box, but against the brand list.
 				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/listar_marca.php");
 				httpWebRequest.Method = "POST";
-				byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", classnum)));
+				byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼", buscado)));
 				httpWebRequest.ContentType = "application/x-www-form-urlencoded";
 				httpWebRequest.ContentLength = bytes.Length;
-				string text2;
+				string respuesta;
 				try
 				{
 					Stream requestStream = httpWebRequest.GetRequestStream();
 					requestStream.Write(bytes, 0, bytes.Length);
 					requestStream.Close();
-					WebResponse val = httpWebRequest.GetResponse();
-					requestStream = val.GetResponseStream();
+					WebResponse response = httpWebRequest.GetResponse();
+					requestStream = response.GetResponseStream();
 					StreamReader streamReader = new StreamReader(requestStream);
-					text2 = streamReader.ReadToEnd();
+					respuesta = streamReader.ReadToEnd();
 					streamReader.Close();
 					requestStream.Close();
-					val.Close();
+					response.Close();
 				}
 				catch (Exception ex)
 				{
@@ -165,24 +165,24 @@ namespace SYRETIX
 					MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
-				string[] array = text2.Split(new char[]
+				string[] array = respuesta.Split(new char[]
 				{
 					'▲'
 				});
 				this.Cursor = Cursors.Default;
-				if (text2.ToUpper().Contains("<BR"))
+				if (respuesta.ToUpper().Contains("<BR"))
 				{
-					MessageBox.Show(text2);
+					MessageBox.Show(respuesta);
 				}
-				else if (text2 != "")
+				else if (respuesta != "")
 				{
 					DataG2.Visible = true;
-					foreach (string valor in text2.Split(new string[]{"↔"}, StringSplitOptions.None))
+					foreach (string valor in respuesta.Split(new string[]{"↔"}, StringSplitOptions.None))
 					{
-						string[] array2 = valor.Split(new char[]{'▲'});
-						if (array2[0] != "")
+						string[] valores = valor.Split(new char[]{'▲'});
+						if (valores[0] != "")
 						{
-							DataG2.Rows.Add(array2[0]);
+							DataG2.Rows.Add(valores[0]);
 						}
 					}
 					DataG2.Visible = true;
@@ -208,14 +208,14 @@ namespace SYRETIX
 
 		private void TextBox7_TextChanged_1(object sender, EventArgs e)
 		{
-			string text = TextBox7.Text;
+			string texto = TextBox7.Text;
 			// Assigning the trimmed text raises this handler again, where the length check then
 			// passes.
-			if (text.Length > 10.0)
+			if (texto.Length > 10.0)
 			{
 				MessageBox.Show("No se permite mayor a " + 10.0.ToString() + " dógitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				text = text.Substring(0, 10);
-				TextBox7.Text = text;
+				texto = texto.Substring(0, 10);
+				TextBox7.Text = texto;
 			}
 			TextBox7.Text = TextBox7.Text.Replace(",", ".");
 		}
@@ -252,19 +252,19 @@ namespace SYRETIX
 
 		private void pictureBox1_Click_1(object sender, EventArgs e)
 		{
-			OpenFileDialog classOpenFileDialog1 = new OpenFileDialog();
+			OpenFileDialog openFileDialog = new OpenFileDialog();
 			string str = string.Empty;
 			string filename = string.Empty;
-			using (classOpenFileDialog1)
+			using (openFileDialog)
 			{
-				classOpenFileDialog1.InitialDirectory = Ruta_img.Text;
-				classOpenFileDialog1.Filter = "(*.jpg)|*.jpg";
-				classOpenFileDialog1.FilterIndex = 2;
-				classOpenFileDialog1.RestoreDirectory = true;
-				if (classOpenFileDialog1.ShowDialog() == DialogResult.OK)
+				openFileDialog.InitialDirectory = Ruta_img.Text;
+				openFileDialog.Filter = "(*.jpg)|*.jpg";
+				openFileDialog.FilterIndex = 2;
+				openFileDialog.RestoreDirectory = true;
+				if (openFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					filename = classOpenFileDialog1.FileName;
-					Stream f = classOpenFileDialog1.OpenFile();
+					filename = openFileDialog.FileName;
+					Stream f = openFileDialog.OpenFile();
 					using (StreamReader r = new StreamReader(f))
 					{
 						str = r.ReadToEnd();
@@ -393,19 +393,19 @@ namespace SYRETIX
 				}
 			}
 			// The supplier list is identified by grid height equal to half of ComboBox5's width;
-			// rows there are "name|RUC|id", and val[1] and val[2] are read whenever the name part
+			// rows there are "name|RUC|id", and campos[1] and campos[2] are read whenever the name part
 			// is not empty.
 			if (DataG2.Height == ComboBox5.Width / 2)
 			{
-				string[] val = DataG2.CurrentRow.Cells[0].Value.ToString().Split(new char[]
+				string[] campos = DataG2.CurrentRow.Cells[0].Value.ToString().Split(new char[]
 				{
 					'|'
 				});
-				if (val[0] != "")
+				if (campos[0] != "")
 				{
-					ComboBox5.Text = val[0];
-					Txt_RUC.Text = val[1];
-					id_prov = int.Parse(val[2]);
+					ComboBox5.Text = campos[0];
+					Txt_RUC.Text = campos[1];
+					id_prov = int.Parse(campos[2]);
 				}
 				DataG2.Visible = false;
 			}
@@ -418,9 +418,9 @@ namespace SYRETIX
 
 		private void button7_Click(object sender, EventArgs e)
 		{
-			Compras score = new Compras();
-			score.ShowDialog();
-			score.Dispose();
+			Compras compras = new Compras();
+			compras.ShowDialog();
+			compras.Dispose();
 		}
 
 		private void textBox9_KeyPress(object sender, KeyPressEventArgs e)
@@ -459,10 +459,10 @@ namespace SYRETIX
 				{
 					// Sale price is cost plus the percentage: cost 80 with 25 gives 80 + 80·25/100 =
 					// 100, and the margin is 20.
-					double num = double.Parse(txtPrecioComp.Text) + double.Parse(txtPrecioComp.Text) * double.Parse(textRec1.Text) / 100.0;
-					double num2 = double.Parse(txtPrecioComp.Text) * (double.Parse(textRec1.Text) / 100.0);
-					txtVenta1.Text = string.Format("{0:0.##}", num);
-					label16.Text = "Margen " + string.Format("{0:#,##0.##}", num2);
+					double precioVenta = double.Parse(txtPrecioComp.Text) + double.Parse(txtPrecioComp.Text) * double.Parse(textRec1.Text) / 100.0;
+					double margen = double.Parse(txtPrecioComp.Text) * (double.Parse(textRec1.Text) / 100.0);
+					txtVenta1.Text = string.Format("{0:0.##}", precioVenta);
+					label16.Text = "Margen " + string.Format("{0:#,##0.##}", margen);
 				}
 				catch (Exception)
 				{
@@ -499,9 +499,9 @@ namespace SYRETIX
 					// swallowed and the field is left as it was.
 					if (double.Parse(txtVenta1.Text) > 0.0)
 					{
-						double num = double.Parse(txtVenta1.Text) - double.Parse(txtPrecioComp.Text);
-						double num2 = num / double.Parse(txtPrecioComp.Text) * 100.0;
-						textRec1.Text = num2.ToString("0.######");
+						double margen = double.Parse(txtVenta1.Text) - double.Parse(txtPrecioComp.Text);
+						double porcentaje = margen / double.Parse(txtPrecioComp.Text) * 100.0;
+						textRec1.Text = porcentaje.ToString("0.######");
 					}
 				}
 				catch (Exception)
@@ -522,9 +522,9 @@ namespace SYRETIX
 				{
 					// Same reverse calculation as for the first price, giving the second
 					// percentage.
-					double num = double.Parse(Precio2.Text) - double.Parse(txtPrecioComp.Text);
-					double num2 = num / double.Parse(txtPrecioComp.Text) * 100.0;
-					Rec2.Text = string.Format("{0:0.#######}", num2);
+					double margen = double.Parse(Precio2.Text) - double.Parse(txtPrecioComp.Text);
+					double porcentaje = margen / double.Parse(txtPrecioComp.Text) * 100.0;
+					Rec2.Text = string.Format("{0:0.#######}", porcentaje);
 				}
 				catch (Exception)
 				{
@@ -543,12 +543,12 @@ namespace SYRETIX
 			{
 				try
 				{
-					double num = double.Parse(txtPrecioComp.Text) + double.Parse(txtPrecioComp.Text) * double.Parse(Rec3.Text) / 100.0;
-					double num2 = double.Parse(txtPrecioComp.Text) * (double.Parse(Rec3.Text) / 100.0);
-					Precio3.Text = string.Format("{0:0.##}", num);
+					double precioVenta = double.Parse(txtPrecioComp.Text) + double.Parse(txtPrecioComp.Text) * double.Parse(Rec3.Text) / 100.0;
+					double margen = double.Parse(txtPrecioComp.Text) * (double.Parse(Rec3.Text) / 100.0);
+					Precio3.Text = string.Format("{0:0.##}", precioVenta);
 					// Shares label16 with the first price, so it shows whichever margin was computed
 					// last.
-					label16.Text = "Margen " + string.Format("{0:#,##0.##}", num2);
+					label16.Text = "Margen " + string.Format("{0:#,##0.##}", margen);
 				}
 				catch (Exception)
 				{
@@ -604,7 +604,7 @@ namespace SYRETIX
 			try
 			{
 				// Used only to validate: text that is not a number clears the field.
-				double num = double.Parse(Txt_Etabl.Text);
+				double establecimiento = double.Parse(Txt_Etabl.Text);
 			}
 			catch
 			{
@@ -621,7 +621,7 @@ namespace SYRETIX
 		{
 			try
 			{
-				double num = double.Parse(Txt_cant_Transf.Text);
+				double cantidad = double.Parse(Txt_cant_Transf.Text);
 			}
 			catch
 			{
@@ -653,36 +653,36 @@ namespace SYRETIX
 
 		private void Transferir()
 		{
-			HttpWebRequest classhrequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/transferencia.php");
-			classhrequest.Method = "POST";
+			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/transferencia.php");
+			httpWebRequest.Method = "POST";
 			// Fields are joined by ▼ in the order branch, quantity, product code; the server reads
 			// them by position.
-			byte[] array = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}", new object[]
+			byte[] bytes = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}", new object[]
 			{
 				Txt_Etabl.Text.Trim(),
 				Txt_cant_Transf.Text,
 				textBox9.Text
 			})));
-			classhrequest.ContentType = "application/x-www-form-urlencoded";
-			classhrequest.ContentLength = (long)array.Length;
-			Stream stream = classhrequest.GetRequestStream();
-			stream.Write(array, 0, array.Length);
+			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
+			httpWebRequest.ContentLength = bytes.Length;
+			Stream stream = httpWebRequest.GetRequestStream();
+			stream.Write(bytes, 0, bytes.Length);
 			stream.Close();
-			WebResponse val = classhrequest.GetResponse();
-			stream = val.GetResponseStream();
+			WebResponse response = httpWebRequest.GetResponse();
+			stream = response.GetResponseStream();
 			StreamReader streamReader = new StreamReader(stream);
-			string rspuesta2 = streamReader.ReadToEnd();
+			string respuesta = streamReader.ReadToEnd();
 			streamReader.Close();
 			stream.Close();
-			val.Close();
-			string[] array2 = rspuesta2.Split(new char[]
+			response.Close();
+			string[] campos = respuesta.Split(new char[]
 			{
 				'▲'
 			});
 			// A first field longer than 100 characters is treated as an error text and shown.
-			if (array2[0].Length > 100)
+			if (campos[0].Length > 100)
 			{
-				MessageBox.Show(rspuesta2);
+				MessageBox.Show(respuesta);
 				return;
 			}
 			MessageBox.Show(string.Concat(new string[]
