@@ -61,11 +61,9 @@ namespace NORSARIA
 				'▲'
 			});
 			Cursor = Cursors.Default;
-			string upper = respuesta.ToUpper();
 			// A reply that contains an HTML line break is treated as a server error page and shown
 			// as it is instead of being parsed.
-			bool flag2 = upper.Contains("<BR");
-			if (flag2)
+			if (respuesta.ToUpper().Contains("<BR"))
 			{
 				MessageBox.Show(respuesta);
 			}
@@ -73,23 +71,22 @@ namespace NORSARIA
 				{
 					// Rows are split on '↔' and fields on '▲'. Every row with a non-empty first
 					// field must have at least three fields, or the indexing below throws.
-					string[] array = respuesta.Split(new char[]
+					string[] filas = respuesta.Split(new char[]
 					{
 				'↔'
 					});
-					foreach (string cadenaTabla2 in array)
+					foreach (string fila in filas)
 					{
-						string[] array2 = cadenaTabla2.Split(new char[]
+						string[] campos = fila.Split(new char[]
 						{
 					'▲'
 						});
 						// Skips empty rows, such as the one left after a trailing separator.
-						bool flag3 = array2[0] != "";
-						if (flag3)
+						if (campos[0] != "")
 						{
 							// The row "Name▲123▲7" becomes the item "Name|123|7", the layout that
 							// the selection handler and timer split on '|'.
-							Com_proveedor.Items.Add(array2[0].Trim() + "|" + array2[1].Trim() + "|" + array2[2].Trim());
+							Com_proveedor.Items.Add(campos[0].Trim() + "|" + campos[1].Trim() + "|" + campos[2].Trim());
 						}
 					}
 				}
@@ -109,11 +106,9 @@ namespace NORSARIA
             }
             else
             {
-                bool flag = Com_proveedor.Text.Length > 0;
-                if (flag)
+                if (Com_proveedor.Text.Length > 0)
                 {
-                    bool flag2 = Com_proveedor.Text.Contains("|");
-                    if (flag2)
+                    if (Com_proveedor.Text.Contains("|"))
                     {
                         string[] t = Com_proveedor.Text.Split(new char[] { '|' });
                         try
@@ -156,11 +151,9 @@ namespace NORSARIA
             }
             else
             {
-                bool flag = Com_proveedor.Text.Length > 0;
-                if (flag)
+                if (Com_proveedor.Text.Length > 0)
                 {
-                    bool flag2 = Com_proveedor.Text.Contains("|");
-                    if (flag2)
+                    if (Com_proveedor.Text.Contains("|"))
                     {
                         string[] t = Com_proveedor.Text.Split(new char[] { '|' });
                         try
@@ -208,11 +201,9 @@ namespace NORSARIA
             });
             Cursor = Cursors.Default;
             MessageBox.Show(respuesta);
-            string upper = respuesta.ToUpper();
             // Register, edit and delete treat any reply containing "WARNING", in any case, as a
             // failure and keep the window open. Any other reply closes it.
-            bool flag2 = upper.Contains("WARNING");
-            if (flag2)
+            if (respuesta.ToUpper().Contains("WARNING"))
             {
                 MessageBox.Show(respuesta);
             }
@@ -225,8 +216,7 @@ namespace NORSARIA
         {
             // label_id keeps its designer value "0" until the timer parses an id, so "0" means no
             // listed supplier was chosen.
-            bool flag = label_id.Text == "0";
-            if (flag)
+            if (label_id.Text == "0")
             {
                 _ = MessageBox.Show("Este Proveedor no existe en el registro. Si desea agregar, presione el botón ''Registrar''.");
             }
@@ -255,9 +245,7 @@ namespace NORSARIA
                 });
                 Cursor = Cursors.Default;
                 MessageBox.Show(respuesta);
-                string upper = respuesta.ToUpper();
-                bool flag2 = upper.Contains("WARNING");
-                if (flag2)
+                if (respuesta.ToUpper().Contains("WARNING"))
                 {
                     MessageBox.Show(respuesta);
                 }
@@ -270,8 +258,7 @@ namespace NORSARIA
         private void Btn_Eliminar_Click(object sender, EventArgs e)
         {
 
-            bool flag = label_id.Text == "0";
-            if (flag)
+            if (label_id.Text == "0")
             {
                 _ = MessageBox.Show("Este Proveedor no existe en el registro. Si desea agregar, presione el botón ''Registrar''.");
             }
@@ -279,8 +266,7 @@ namespace NORSARIA
             {
                 // The dialog offers only Yes and No, and only No cancels.
                 DialogResult dialogResult = MessageBox.Show("¿Confirma que realmente desea eliminar?", "¿ESTÁ SEGURO/A?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                bool flag2 = dialogResult == DialogResult.No;
-                if (!flag2)
+                if (dialogResult != DialogResult.No)
                 {
                     Cursor = Cursors.WaitCursor;
                     HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/proveedor_eliminar.php");
@@ -304,9 +290,7 @@ namespace NORSARIA
 					'▲'
                     });
                     Cursor = Cursors.Default;
-                    string upper = respuesta.ToUpper();
-                    bool flag3 = upper.Contains("WARNING");
-                    if (flag3)
+                    if (respuesta.ToUpper().Contains("WARNING"))
                     {
                         MessageBox.Show(respuesta);
                     }
@@ -335,8 +319,7 @@ namespace NORSARIA
         }
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && components != null;
-            if (flag)
+            if (disposing && components != null)
             {
                 components.Dispose();
             }
