@@ -129,7 +129,7 @@ void Barra_sup_MouseUp(object sender, MouseEventArgs e)
 
 	void timer1_Tick(object sender, EventArgs e)
 	{
-	try{int result2 = Int32.Parse(items_Label.Text.Substring(0, 2)); if (result2<30) 
+	try{int numItems = Int32.Parse(items_Label.Text.Substring(0, 2)); if (numItems<30) 
 	{
 	labelFACTURAR.Visible=false;
 	label12.Visible=false;
@@ -157,8 +157,8 @@ int estab=Int32.Parse(Global.num_esta);
 
 SQLiteDataReader lector = null;
 string sql = "SELECT NUM_FACT FROM CONFIG" + Global.NUM_caja + ";";
-SQLiteCommand fmd = new SQLiteCommand(sql, Global.conexion);
-lector = fmd.ExecuteReader();
+SQLiteCommand cmd = new SQLiteCommand(sql, Global.conexion);
+lector = cmd.ExecuteReader();
  if (lector.HasRows )
  {
  lector.Read();
@@ -171,7 +171,7 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 	private void Factura75mm()
 	{
 	Ventas VB1=this;
-	NumLet scaler = new NumLet();
+	NumLet numLet = new NumLet();
 
 	GeneraNumFactura();
 	//Aquí Copia ticket desde el Servidor
@@ -241,13 +241,13 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 		+ "LIQUIDACION DEL IVA 10%: " + string.Format("{0:0}", liqui_iva_10) + salto
 		+ "TOTAL DEL IVA: " + string.Format("{0:0}", (liqui_iva_5 + liqui_iva_10)) + salto;
 	string TotalF=double.Parse(Global.Totalx).ToString("0.00"); string decimal_str="";
-	if (TotalF.Substring(TotalF.Length - 2, 2)!="00") { decimal_str = scaler.enletras(TotalF.Substring(TotalF.Length - 2, 2)); }
-	string TT_F="SON "+ Global.SIMB_ +" "+ scaler.enletras(Global.Totalx) +" "+ decimal_str;
+	if (TotalF.Substring(TotalF.Length - 2, 2)!="00") { decimal_str = numLet.enletras(TotalF.Substring(TotalF.Length - 2, 2)); }
+	string TT_F="SON "+ Global.SIMB_ +" "+ numLet.enletras(Global.Totalx) +" "+ decimal_str;
 	string TT_F2;
 	if(TT_F.Length>40)
 	{TT_F2=TT_F.Substring(0, 40) + salto + TT_F.Substring(40, TT_F.Length-40);}
 	else
-	{TT_F2="SON "+ Global.SIMB_ +" "+ scaler.enletras(Global.Totalx) +" "+ decimal_str;}	
+	{TT_F2="SON "+ Global.SIMB_ +" "+ numLet.enletras(Global.Totalx) +" "+ decimal_str;}	
 	
 	if (Global.Puerto_Ticket!="USB"){
 	string textfinal=T_Constru +
@@ -337,8 +337,8 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 	reader.Close();
 	newStream.Close();
 	response.Close();
-	string[] flag = respuest.Split('▲');
-		if (flag[0].Length > 100) { MessageBox.Show(respuest); }
+	string[] camposStock = respuest.Split('▲');
+		if (camposStock[0].Length > 100) { MessageBox.Show(respuest); }
 	//Fin Descuenta Stock.
 //Actualiza Num Factura
 ActualizaNumFactura();
