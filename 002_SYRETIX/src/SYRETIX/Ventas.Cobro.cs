@@ -150,16 +150,16 @@ namespace SYRETIX
 					{
 						if (Global.NUM_FACT == null)
 						{
-							FacturaNum fw = new();
-							fw.ShowDialog();
-							fw.Dispose();
+							FacturaNum facturaNum = new();
+							facturaNum.ShowDialog();
+							facturaNum.Dispose();
 							return;
 						}
 						if (Global.NUM_FACT.Length < 1)
 						{
-							FacturaNum fy = new();
-							fy.ShowDialog();
-							fy.Dispose();
+							FacturaNum facturaNum = new();
+							facturaNum.ShowDialog();
+							facturaNum.Dispose();
 							return;
 						}
 					}
@@ -502,22 +502,22 @@ namespace SYRETIX
 				// The reply is records split by '↔', each with fields split by '▲'; the first
 				// field is the total. With several records the last non-blank one wins, both for
 				// TOTAL_label and Global.ventaNormal.
-				string[] campo = responser.Trim().Split('↔');
-				foreach (string field in campo)
+				string[] registros = responser.Trim().Split('↔');
+				foreach (string registro in registros)
 				{
-					if (string.IsNullOrWhiteSpace(field))
+					if (string.IsNullOrWhiteSpace(registro))
 					{
 						continue;
 					}
-					string[] campo2 = field.Split('▲');
+					string[] campos = registro.Split('▲');
 					// Setting TOTAL_label raises TOTAL_label_TextChanged, which clears the payment
 					// and recalculates the currency totals. A first field that will not parse
 					// lands in the catch, which sets ventaNormal to 0 but leaves TOTAL_label
 					// unchanged.
-					TOTAL_label.Text = double.Parse(campo2[0]).ToString("#,##0.##");
-					double mvif = double.Parse(campo2[0]);
-					Global.ventaNormal = double.Parse(mvif.ToString());
-					if (campo2[0] == "")
+					TOTAL_label.Text = double.Parse(campos[0]).ToString("#,##0.##");
+					double total = double.Parse(campos[0]);
+					Global.ventaNormal = double.Parse(total.ToString());
+					if (campos[0] == "")
 					{
 						Global.ventaNormal = 0.00;
 					}
@@ -531,15 +531,15 @@ namespace SYRETIX
 
 		private void Entrega_text_TextChanged(object sender, EventArgs e)
 		{
-			string X = Entrega_text.Text;
-			int NN = 15;
+			string texto = Entrega_text.Text;
+			int largoMaximo = 15;
 			// The amount is capped at 15 characters; assigning the shortened text raises this
 			// handler again with the shortened value.
-			if (X.Length > NN)
+			if (texto.Length > largoMaximo)
 			{
-				MessageBox.Show("No se permite mayor a " + NN.ToString() + " dígitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				X = X.Substring(0, NN);
-				Entrega_text.Text = X;
+				MessageBox.Show("No se permite mayor a " + largoMaximo.ToString() + " dígitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				texto = texto.Substring(0, largoMaximo);
+				Entrega_text.Text = texto;
 			}
 			Principal local = new();
 			try
@@ -587,11 +587,11 @@ namespace SYRETIX
 		}
 		public void faltante2Escribir()
 		{
-			string Fer = Global.USUARIO_SIST;
-			double msdsd = 0;
-			double asdawwq = 0;
-			string xcf = DateTime.Now.ToString("yyyy-MM-dd");
-			string yge = DateTime.Now.ToString("HH:mm:ss");
+			string usuario = Global.USUARIO_SIST;
+			double montoPrincipal = 0;
+			double montoDivisa = 0;
+			string fecha = DateTime.Now.ToString("yyyy-MM-dd");
+			string hora = DateTime.Now.ToString("HH:mm:ss");
 			if (operacion2 == "Dividir")
 			{
 				// The "Dividir"/"Multiplicar" pairing is the reverse of TOTAL_label_TextChanged: a
@@ -599,10 +599,10 @@ namespace SYRETIX
 				// Example: 2 units at rate 7000 adds 14000 to Entrega_text.
 				Entrega_text.Text = (entregaVal + (faltanteVal2 * valorMoneda2)).ToString("0.##");
 				// The recorded amount is the main-currency value of the shortfall, negated;
-				// asdawwq keeps the amount in the other currency. If operacion2 is neither value,
+				// montoDivisa keeps the amount in the other currency. If operacion2 is neither value,
 				// both stay 0 while the request is still sent.
-				msdsd = -(faltanteVal2 * valorMoneda2);
-				asdawwq = faltanteVal2;
+				montoPrincipal = -(faltanteVal2 * valorMoneda2);
+				montoDivisa = faltanteVal2;
 				Entrega_text.Enabled = false;
 				Lab_Cabecera.Enabled = false;
 				Inicio local = new();
@@ -610,8 +610,8 @@ namespace SYRETIX
 			if (operacion2 == "Multiplicar")
 			{
 				Entrega_text.Text = (entregaVal + (faltanteVal2 / valorMoneda2)).ToString("0.##");
-				msdsd = -(faltanteVal2 / valorMoneda2);
-				asdawwq = faltanteVal2;
+				montoPrincipal = -(faltanteVal2 / valorMoneda2);
+				montoDivisa = faltanteVal2;
 				Entrega_text.Enabled = false;
 				Lab_Cabecera.Enabled = false;
 				Inicio local = new();
@@ -621,7 +621,7 @@ namespace SYRETIX
 			// The fields are joined with '▼' inside the single "nu" form value, in the order user,
 			// main-currency amount, foreign amount, date, time, "faltante"; the server reads them
 			// in that order. The doubles use the current culture's ToString.
-			byte[] byteData = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", Fer, msdsd.ToString(), asdawwq.ToString(), xcf, yge, "faltante"));
+			byte[] byteData = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", usuario, montoPrincipal.ToString(), montoDivisa.ToString(), fecha, hora, "faltante"));
 			myWebRequest.ContentType = "application/x-www-form-urlencoded";
 			myWebRequest.ContentLength = byteData.Length;
 			Stream postData = myWebRequest.GetRequestStream();
@@ -634,27 +634,25 @@ namespace SYRETIX
 			reader.Close();
 			postData.Close();
 			response.Close();
-			string No_ = responser.ToUpper();
 			// A reply containing "<br />" in any letter case is taken as a server error page and
 			// shown as is; any other reply is ignored.
-			bool xxx = No_.Contains("<BR />");
-			if (xxx == true)
+			if (responser.ToUpper().Contains("<BR />"))
 			{
 				MessageBox.Show(responser);
 			}
 		}
 		public void faltante3Escribir()
 		{
-			string Fer = Global.USUARIO_SIST;
-			double msdsd = 0;
-			double asdawwq = 0;
-			string xcf = DateTime.Now.ToString("yyyy-MM-dd");
-			string yge = DateTime.Now.ToString("HH:mm:ss");
+			string usuario = Global.USUARIO_SIST;
+			double montoPrincipal = 0;
+			double montoDivisa = 0;
+			string fecha = DateTime.Now.ToString("yyyy-MM-dd");
+			string hora = DateTime.Now.ToString("HH:mm:ss");
 			if (operacion3 == "Dividir")
 			{
 				Entrega_text.Text = (entregaVal + (faltanteVal3 * valorMoneda3)).ToString("0.##");
-				msdsd = -(faltanteVal3 * valorMoneda3);
-				asdawwq = faltanteVal3;
+				montoPrincipal = -(faltanteVal3 * valorMoneda3);
+				montoDivisa = faltanteVal3;
 				Entrega_text.Enabled = false;
 				Lab_Cabecera.Enabled = false;
 				Inicio local = new();
@@ -662,15 +660,15 @@ namespace SYRETIX
 			if (operacion3 == "Multiplicar")
 			{
 				Entrega_text.Text = (entregaVal + (faltanteVal3 / valorMoneda3)).ToString("0.##");
-				msdsd = -(faltanteVal3 / valorMoneda3);
-				asdawwq = faltanteVal3;
+				montoPrincipal = -(faltanteVal3 / valorMoneda3);
+				montoDivisa = faltanteVal3;
 				Entrega_text.Enabled = false;
 				Lab_Cabecera.Enabled = false;
 				Inicio local = new();
 			}
 			HttpWebRequest myWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/divisas_registrar3.php");
 			myWebRequest.Method = "POST";
-			byte[] byteData = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", Fer, msdsd.ToString(), asdawwq.ToString(), xcf, yge, "faltante"));
+			byte[] byteData = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", usuario, montoPrincipal.ToString(), montoDivisa.ToString(), fecha, hora, "faltante"));
 			myWebRequest.ContentType = "application/x-www-form-urlencoded";
 			myWebRequest.ContentLength = byteData.Length;
 			Stream postData = myWebRequest.GetRequestStream();
@@ -683,9 +681,7 @@ namespace SYRETIX
 			reader.Close();
 			postData.Close();
 			response.Close();
-			string No_ = responser.ToUpper();
-			bool xxx = No_.Contains("<BR />");
-			if (xxx == true)
+			if (responser.ToUpper().Contains("<BR />"))
 			{
 				MessageBox.Show(responser);
 			}
@@ -693,16 +689,16 @@ namespace SYRETIX
 
 		public void faltante4Escribir()
 		{
-			string Fer = Global.USUARIO_SIST;
-			double msdsd = 0;
-			double asdawwq = 0;
-			string xcf = DateTime.Now.ToString("yyyy-MM-dd");
-			string yge = DateTime.Now.ToString("HH:mm:ss");
+			string usuario = Global.USUARIO_SIST;
+			double montoPrincipal = 0;
+			double montoDivisa = 0;
+			string fecha = DateTime.Now.ToString("yyyy-MM-dd");
+			string hora = DateTime.Now.ToString("HH:mm:ss");
 			if (operacion4 == "Dividir")
 			{
 				Entrega_text.Text = (entregaVal + (faltanteVal4 * valorMoneda4)).ToString("0.##");
-				msdsd = -(faltanteVal4 * valorMoneda4);
-				asdawwq = faltanteVal4;
+				montoPrincipal = -(faltanteVal4 * valorMoneda4);
+				montoDivisa = faltanteVal4;
 				Entrega_text.Enabled = false;
 				Lab_Cabecera.Enabled = false;
 				Inicio local = new();
@@ -710,15 +706,15 @@ namespace SYRETIX
 			if (operacion4 == "Multiplicar")
 			{
 				Entrega_text.Text = (entregaVal + (faltanteVal4 / valorMoneda4)).ToString("0.##");
-				msdsd = -(faltanteVal4 / valorMoneda4);
-				asdawwq = faltanteVal4;
+				montoPrincipal = -(faltanteVal4 / valorMoneda4);
+				montoDivisa = faltanteVal4;
 				Entrega_text.Enabled = false;
 				Lab_Cabecera.Enabled = false;
 				Inicio local = new();
 			}
 			HttpWebRequest myWebRequest = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/divisas_registrar4.php");
 			myWebRequest.Method = "POST";
-			byte[] byteData = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", Fer, msdsd.ToString(), asdawwq.ToString(), xcf, yge, "faltante"));
+			byte[] byteData = Encoding.UTF8.GetBytes(string.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", usuario, montoPrincipal.ToString(), montoDivisa.ToString(), fecha, hora, "faltante"));
 			myWebRequest.ContentType = "application/x-www-form-urlencoded";
 			myWebRequest.ContentLength = byteData.Length;
 			Stream postData = myWebRequest.GetRequestStream();
@@ -731,9 +727,7 @@ namespace SYRETIX
 			reader.Close();
 			postData.Close();
 			response.Close();
-			string No_ = responser.ToUpper();
-			bool xxx = No_.Contains("<BR />");
-			if (xxx == true)
+			if (responser.ToUpper().Contains("<BR />"))
 			{
 				MessageBox.Show(responser);
 			}
@@ -832,13 +826,13 @@ namespace SYRETIX
 			}
 			else
 			{
-				string X = TextBox2.Text;
-				int NN = 150;
-				if (X.Length > NN)
+				string texto = TextBox2.Text;
+				int largoMaximo = 150;
+				if (texto.Length > largoMaximo)
 				{
-					MessageBox.Show("No se permite mayor a " + NN.ToString() + " dógitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					X = X.Substring(0, NN);
-					TextBox2.Text = X;
+					MessageBox.Show("No se permite mayor a " + largoMaximo.ToString() + " dógitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					texto = texto.Substring(0, largoMaximo);
+					TextBox2.Text = texto;
 				}
 				// Assigning Text moves the caret to the start, so it is put back at the end for
 				// typing to continue.
@@ -900,13 +894,13 @@ namespace SYRETIX
 					{
 					}
 				}
-				string X = RUC_TBox.Text;
-				int NN = 15;
-				if (X.Length > NN)
+				string texto = RUC_TBox.Text;
+				int largoMaximo = 15;
+				if (texto.Length > largoMaximo)
 				{
-					MessageBox.Show("No se permite mayor a " + NN.ToString() + " dígitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					X = X.Substring(0, NN);
-					RUC_TBox.Text = X;
+					MessageBox.Show("No se permite mayor a " + largoMaximo.ToString() + " dígitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					texto = texto.Substring(0, largoMaximo);
+					RUC_TBox.Text = texto;
 				}
 				// Every keystroke in the tax number field sends a lookup on the UI thread unless
 				// NO_buscar is checked.
@@ -948,8 +942,8 @@ namespace SYRETIX
 						Global.RUC = campo[1].ToUpper();
 						// A tax number containing '-' marks the customer as a taxpayer for the
 						// electronic invoice.
-						bool veramos = campo[1].ToUpper().Contains("-");
-						if (veramos == false)
+						bool esContribuyente = campo[1].ToUpper().Contains("-");
+						if (esContribuyente == false)
 						{
 							Global.FE_Contribuyente = "false";
 						}
@@ -973,8 +967,8 @@ namespace SYRETIX
 						}
 						try
 						{
-							string[] campos2 = campo[3].Trim().Split(';');
-							Global.Tel_Cliente = campos2[0].ToUpper();
+							string[] telefonos = campo[3].Trim().Split(';');
+							Global.Tel_Cliente = telefonos[0].ToUpper();
 						}
 						catch
 						{
@@ -1014,34 +1008,34 @@ namespace SYRETIX
 				// total by the rate, anything else multiplies. Example: total 7000 with
 				// valorMoneda2 = 7000 and "Dividir" shows 1 in lab_totalVal2. A TOTAL_label text
 				// that double.Parse rejects throws out of this handler.
-				double resumasTotal2_33 = double.Parse(TOTAL_label.Text) / valorMoneda2;
-				lab_totalVal2.Text = resumasTotal2_33.ToString("0.##");
+				double totalMoneda2 = double.Parse(TOTAL_label.Text) / valorMoneda2;
+				lab_totalVal2.Text = totalMoneda2.ToString("0.##");
 			}
 			else
 			{
-				double resumasTotal2_33 = double.Parse(TOTAL_label.Text) * valorMoneda2;
-				lab_totalVal2.Text = resumasTotal2_33.ToString("0.##");
+				double totalMoneda2 = double.Parse(TOTAL_label.Text) * valorMoneda2;
+				lab_totalVal2.Text = totalMoneda2.ToString("0.##");
 			}
 			if (operacion3 == "Dividir")
 			{
-				double resumasTotal3_33 = double.Parse(TOTAL_label.Text) / valorMoneda3;
-				lab_totalVal3.Text = resumasTotal3_33.ToString("0.##");
+				double totalMoneda3 = double.Parse(TOTAL_label.Text) / valorMoneda3;
+				lab_totalVal3.Text = totalMoneda3.ToString("0.##");
 			}
 			else
 			{
-				double resumasTotal3_33 = double.Parse(TOTAL_label.Text) * valorMoneda3;
-				lab_totalVal3.Text = resumasTotal3_33.ToString("0.##");
+				double totalMoneda3 = double.Parse(TOTAL_label.Text) * valorMoneda3;
+				lab_totalVal3.Text = totalMoneda3.ToString("0.##");
 			}
 			if (operacion4 == "Dividir")
 			{
-				double resumasTotal4_33 = double.Parse(TOTAL_label.Text) / valorMoneda4;
-				lab_totalVal4.Text = resumasTotal4_33.ToString("0.##");
+				double totalMoneda4 = double.Parse(TOTAL_label.Text) / valorMoneda4;
+				lab_totalVal4.Text = totalMoneda4.ToString("0.##");
 
 			}
 			else
 			{
-				double resumasTotal4_33 = double.Parse(TOTAL_label.Text) * valorMoneda4;
-				lab_totalVal4.Text = resumasTotal4_33.ToString("0.##");
+				double totalMoneda4 = double.Parse(TOTAL_label.Text) * valorMoneda4;
+				lab_totalVal4.Text = totalMoneda4.ToString("0.##");
 			}
 		}
 
