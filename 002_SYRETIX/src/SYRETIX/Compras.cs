@@ -239,8 +239,8 @@ namespace SYRETIX
                             //si no existe...
                             dr2.Close();
                             //agregar el producto al tem
-                            string num = "INSERT INTO compras_tem (codigo, descripcion, compra, prov, ruc, timbrado, cant, iva, usuario) VALUES (@codigo, @descripcion, @compra, @prov, @ruc, @timbrado, @cant, @iva, @usuario);";
-                            SQLiteCommand cmdn = new SQLiteCommand(num, Global.conexion);
+                            string insercion = "INSERT INTO compras_tem (codigo, descripcion, compra, prov, ruc, timbrado, cant, iva, usuario) VALUES (@codigo, @descripcion, @compra, @prov, @ruc, @timbrado, @cant, @iva, @usuario);";
+                            SQLiteCommand cmdn = new SQLiteCommand(insercion, Global.conexion);
                             cmdn.Parameters.AddWithValue("@codigo", Codigo.Text);
                             cmdn.Parameters.AddWithValue("@descripcion", Descrip.Text);
                             cmdn.Parameters.AddWithValue("@compra", Precio.Text);
