@@ -277,7 +277,7 @@ namespace SYRETIX
                         httpWebRequest.ContentType = "application/x-www-form-urlencoded";
 
                         //Definimos el tamaño del contenido a enviar.
-                        httpWebRequest.ContentLength = (long)bytes.Length;
+                        httpWebRequest.ContentLength = bytes.Length;
 
                         //Accedemos a la sección de envío de información de la web.
                         Stream requestStream = httpWebRequest.GetRequestStream();
