@@ -227,7 +227,7 @@ namespace SYRETIX
                 string recibir;
                 using (var response = request.GetResponse())
                 using (var stream = new StreamReader(response.GetResponseStream()))
-                    recibir = (string)stream.ReadToEnd();
+                    recibir = stream.ReadToEnd();
 
                 // Line breaks in the server reply are removed and outer spaces trimmed before the
                 // folder suffix is added. Example: a reply of "C:/srv\n" gives
