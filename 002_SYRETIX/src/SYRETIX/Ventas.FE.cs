@@ -29,13 +29,13 @@ namespace SYRETIX
 			{
 				string[] c = fila.Split('▲');
 				total += double.Parse(c[3], CultureInfo.InvariantCulture);
-				items.Append((items.Length > 0 ? "," : "") + "{\"descripcion\":" + J(c[1]) + ",\"cantidad\":" + c[0] + ",\"precio\":" + c[2] + ",\"iva\":" + c[4] + "}");
+				items.Append((items.Length > 0 ? "," : "") + "{\"descripcion\":" + CadenaJson(c[1]) + ",\"cantidad\":" + c[0] + ",\"precio\":" + c[2] + ",\"iva\":" + c[4] + "}");
 			}
-			string datos = "{\"tenantId\":" + J(Global.FE_TenantId) + ",\"apiKey\":" + J(Global.FE_ApiKey) + ",\"punto\":" + J(Global.FE_Punto)
-				+ ",\"formato\":" + J(Global.FE_Formato) + ",\"cliente\":{\"razon\":" + J(Global.RazonS) + ",\"ruc\":" + J(Global.RUC)
-				+ ",\"contribuyente\":" + J(Global.FE_Contribuyente) + ",\"direccion\":" + J(Global.FE_Direccion) + ",\"email\":" + J(Global.FE_email)
-				+ ",\"tipoContribuyente\":" + J(Global.FE_TipoContr) + ",\"codigo\":" + J(Global.FE_CodCliente) + ",\"entidadGobierno\":" + J(Global.FE_EntidadGobierno)
-				+ "},\"condicion\":" + J(Global.Condicion) + ",\"items\":[" + items + "],\"total\":" + total.ToString(CultureInfo.InvariantCulture) + "}";
+			string datos = "{\"tenantId\":" + CadenaJson(Global.FE_TenantId) + ",\"apiKey\":" + CadenaJson(Global.FE_ApiKey) + ",\"punto\":" + CadenaJson(Global.FE_Punto)
+				+ ",\"formato\":" + CadenaJson(Global.FE_Formato) + ",\"cliente\":{\"razon\":" + CadenaJson(Global.RazonS) + ",\"ruc\":" + CadenaJson(Global.RUC)
+				+ ",\"contribuyente\":" + CadenaJson(Global.FE_Contribuyente) + ",\"direccion\":" + CadenaJson(Global.FE_Direccion) + ",\"email\":" + CadenaJson(Global.FE_email)
+				+ ",\"tipoContribuyente\":" + CadenaJson(Global.FE_TipoContr) + ",\"codigo\":" + CadenaJson(Global.FE_CodCliente) + ",\"entidadGobierno\":" + CadenaJson(Global.FE_EntidadGobierno)
+				+ "},\"condicion\":" + CadenaJson(Global.Condicion) + ",\"items\":[" + items + "],\"total\":" + total.ToString(CultureInfo.InvariantCulture) + "}";
 			RegistrarVenta();
 			Enviar("registrar_fe.php", pendiente + "▼▼" + datos);
 			BorraTemporal();
@@ -72,7 +72,7 @@ namespace SYRETIX
 		}
 
 		/// <summary>A JSON string.</summary>
-		static string J(string texto)
+		static string CadenaJson(string texto)
 		{
 			StringBuilder j = new StringBuilder("\"");
 			foreach (char ch in texto ?? "")
