@@ -9,39 +9,39 @@ namespace SYRETIX
     {
         public object Mostrar_Cierre_pdf()
         {
-            string azu = DateTime.Today.ToString("dd-MM-yy");
+            string fecha = DateTime.Today.ToString("dd-MM-yy");
             // The path starts with a backslash, so it resolves from the root of the current drive,
             // and the DOC_PDF\CIERRES_PDF folders must already exist. Two closings in the same
             // minute share a name, and FileMode.Create overwrites the earlier one.
-            string extra = "\\DOC_PDF\\CIERRES_PDF\\" + DateTime.Now.ToString("dd-MM-yy") + "_" + DateTime.Now.ToString("HH-mm") + "_CIERRE.pdf";
+            string ruta = "\\DOC_PDF\\CIERRES_PDF\\" + DateTime.Now.ToString("dd-MM-yy") + "_" + DateTime.Now.ToString("HH-mm") + "_CIERRE.pdf";
             Document doc = new Document(PageSize.A4, 30, 20, 20, 20);
 
-            FileStream archivo = new FileStream(extra, FileMode.Create, FileAccess.Write, FileShare.None);
+            FileStream archivo = new FileStream(ruta, FileMode.Create, FileAccess.Write, FileShare.None);
             PdfWriter writer = PdfWriter.GetInstance(doc, archivo);
             writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
             writer.SetFullCompression();
             doc.Open();
             doc.NewPage();
-            float numax = doc.PageSize.Top;
+            float bordeSuperior = doc.PageSize.Top;
 
             try
             {
                 // The logo is optional: a missing or unreadable logo.png is swallowed and the
                 // report is produced without it.
-                Image morgul = Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
-                morgul.CompressionLevel = PdfStream.NO_COMPRESSION;
-                doc.Add(morgul);
+                Image logo = Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
+                logo.CompressionLevel = PdfStream.NO_COMPRESSION;
+                doc.Add(logo);
             }
             catch (Exception) { }
 
-            PdfContentByte vom = writer.DirectContent;
+            PdfContentByte pdfContentByte = writer.DirectContent;
             Paragraph linea = new Paragraph();
             linea.Font = FontFactory.GetFont(FontFactory.TIMES, 18, BaseColor.Black);
             linea.Add(new Chunk("CIERRE DE CAJA - " + Global.USUARIO_SIST + " - Caja " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
             doc.Add(linea);
             doc.Add(new Paragraph(" "));
 
-            vom.SetColorFill(BaseColor.Black);
+            pdfContentByte.SetColorFill(BaseColor.Black);
             PdfPTable tabla1 = new PdfPTable(1);
             tabla1.WidthPercentage = 100;
             tabla1.DefaultCell.BorderColor = new iTextSharp.text.BaseColor(128, 128, 128);
@@ -58,7 +58,7 @@ namespace SYRETIX
             doc.Close();
             archivo.Close();
             // Opens the PDF with the program associated with .pdf files.
-            Global.AbrirDocumento(extra);
+            Global.AbrirDocumento(ruta);
             return null;
         }
 
