@@ -259,7 +259,7 @@ namespace SYRETIX
                 Global.Op_Incluir_IN_EG,Global.OP_Ambos_Incl_IN_EG,Global.NoVenta_Op_Ingresos,Global.NoVenta_Op_Egresos,
                 Global.NoVenta_Op_Ing_Egr_Ambos,Global.operadorRp));
             req.ContentType = "application/x-www-form-urlencoded";
-            req.ContentLength = (long)datosReq.Length;
+            req.ContentLength = datosReq.Length;
 
             // With ContentLength set, exactly datosReq.Length bytes must be written before the
             // stream is closed, or the request fails.
