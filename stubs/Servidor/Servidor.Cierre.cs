@@ -11,7 +11,7 @@ namespace Servidor
             CREATE TABLE IF NOT EXISTS cierres_turno (id INTEGER PRIMARY KEY, usuario TEXT, fecha TEXT, hora TEXT,
                 ultima_venta INTEGER, ultimo_ingreso INTEGER, ultima_divisa INTEGER);";
 
-        /// <summary>Rows of the table t in the open shift of user @p0.</summary>
+        /// <summary>Rows of the given table in the open shift of user @p0.</summary>
         static string Turno(string tabla, string ultimo) =>
             " FROM " + tabla + " WHERE usuario=@p0 AND id > IFNULL((SELECT MAX(" + ultimo + ") FROM cierres_turno WHERE usuario=@p0), 0)";
 
@@ -23,8 +23,8 @@ namespace Servidor
         /// Cash sales of the shift per currency: main-currency totals plus the exchanges, then currencies 2-4, whose
         /// numbers come as the values @p2-@p4 (the calls pass user, 1, 2, 3, 4).
         /// </summary>
-        static string VentasMoneda(int m) => m == 1 ? "(SELECT IFNULL(SUM(total), 0)" + VentasTurno + ") + (SELECT IFNULL(SUM(monto), 0)" + DivisasTurno + ")"
-            : "(SELECT IFNULL(SUM(monto_moneda), 0)" + DivisasTurno + " AND moneda=@p" + m + ")";
+        static string VentasMoneda(int moneda) => moneda == 1 ? "(SELECT IFNULL(SUM(total), 0)" + VentasTurno + ") + (SELECT IFNULL(SUM(monto), 0)" + DivisasTurno + ")"
+            : "(SELECT IFNULL(SUM(monto_moneda), 0)" + DivisasTurno + " AND moneda=@p" + moneda + ")";
         static readonly string VentasMonedas = VentasMoneda(1) + ", " + VentasMoneda(2) + ", " + VentasMoneda(3) + ", " + VentasMoneda(4);
         static string CajaChica(string monto) => "(SELECT IFNULL(SUM(" + monto + "), 0)" + CajaChicaTurno + ")";
 

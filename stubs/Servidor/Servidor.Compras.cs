@@ -40,17 +40,17 @@ namespace Servidor
                 return "Este artículo ya existe en el Registro de Compras de la factura " + fact + ".";
             if (avance == "2" && enCompra == null)
                 return "WARNING: este artículo no está en el Registro de Compras de la factura " + fact + ".";
-            object[] v = { Campo(nu, 1), cod, Num(Campo(nu, 2)), Campo(nu, 3), Num(Campo(nu, 4)), Campo(nu, 5), cant - baja - (avance == "2" ? Convert.ToDouble(enCompra) : 0),
+            object[] valores = { Campo(nu, 1), cod, Num(Campo(nu, 2)), Campo(nu, 3), Num(Campo(nu, 4)), Campo(nu, 5), cant - baja - (avance == "2" ? Convert.ToDouble(enCompra) : 0),
                 baja, Campo(nu, 8), Campo(nu, 9), Campo(nu, 10), Campo(nu, 11), (int)Num(Campo(nu, 12)), Campo(nu, 13), Campo(nu, 14), Campo(nu, 15),
                 Num(Campo(nu, 16)), Num(Campo(nu, 17)), Num(Campo(nu, 18)), Num(Campo(nu, 19)), Campo(nu, 20), idProv ?? 0, id };
             if (id == null)
                 Ejecutar(@"INSERT INTO productos (descripcion, codigo, compra, rec1, venta1, proveedor, stock, baja, otro, seccion, sub_seccion, marca, iva,
                            vigente, rec2, rec3, venta2, venta3, a_partir2, a_partir3, vence, id_prov) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7,
-                           @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, @p17, @p18, @p19, @p20, @p21)", v);
+                           @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, @p17, @p18, @p19, @p20, @p21)", valores);
             else
                 Ejecutar(@"UPDATE productos SET descripcion=@p0, codigo=@p1, compra=@p2, rec1=@p3, venta1=@p4, proveedor=@p5, stock=stock+@p6, baja=@p7,
                            otro=@p8, seccion=@p9, sub_seccion=@p10, marca=@p11, iva=@p12, vigente=@p13, rec2=@p14, rec3=@p15, venta2=@p16, venta3=@p17,
-                           a_partir2=@p18, a_partir3=@p19, vence=@p20, id_prov=CASE WHEN @p21=0 THEN id_prov ELSE @p21 END WHERE id=@p22", v);
+                           a_partir2=@p18, a_partir3=@p19, vence=@p20, id_prov=CASE WHEN @p21=0 THEN id_prov ELSE @p21 END WHERE id=@p22", valores);
             if (avance == "1")
                 Ejecutar("INSERT INTO compras (prov, ruc, factura, timbrado, codigo, descripcion, cant, compra, usuario) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8)",
                     prov, ruc, fact, tim, cod, Campo(nu, 1), cant, Num(Campo(nu, 2)), Campo(nu, 22));
@@ -69,9 +69,9 @@ namespace Servidor
             else
                 Ejecutar("DELETE FROM compras WHERE prov=@p0 COLLATE MAYUSCULAS AND ruc=@p1 AND factura=@p2 AND timbrado=@p3 AND (@p5='4' OR codigo=@p4)",
                     Campo(nu, 2), Campo(nu, 3), Campo(nu, 4), Campo(nu, 5), Campo(nu, 6), op);
-            long n = (long)Valor("SELECT changes()");
-            if (n == 0) return "WARNING: no se encontró lo que desea eliminar.";
-            return op == "1" ? "Producto eliminado." : op == "3" ? "Artículo eliminado del Registro de Compras." : "Compra eliminada: " + n + " artículos.";
+            long eliminados = (long)Valor("SELECT changes()");
+            if (eliminados == 0) return "WARNING: no se encontró lo que desea eliminar.";
+            return op == "1" ? "Producto eliminado." : op == "3" ? "Artículo eliminado del Registro de Compras." : "Compra eliminada: " + eliminados + " artículos.";
         }
 
         string Sugerir(string columna, string[] nu) =>

@@ -32,13 +32,13 @@ namespace Servidor
     public class ServicioFE : IDisposable
     {
         readonly HttpListener escucha = new HttpListener();
-        readonly Servidor s;
+        readonly Servidor servidor;
         public readonly string Url;
 
         /// <summary>base: e.g. "https://127.0.0.1:8888"; the invoices are posted to base + "/fact_elect/index.php".</summary>
         public ServicioFE(Servidor servidor, string base_)
         {
-            s = servidor;
+            this.servidor = servidor;
             Url = base_.TrimEnd('/') + "/fact_elect/index.php";
             if (base_.StartsWith("https://"))
                 Certificado(new Uri(base_).Port);
@@ -72,21 +72,21 @@ namespace Servidor
         /// <summary>PVK: 24-byte header, 20-byte key header, then n, p, q, dp, dq, iq and d, little-endian.</summary>
         static bool ClaveCompleta(string pvk)
         {
-            byte[] b = File.Exists(pvk) ? File.ReadAllBytes(pvk) : new byte[0];
+            byte[] bytes = File.Exists(pvk) ? File.ReadAllBytes(pvk) : new byte[0];
             int pos = 44;
             foreach (int largo in new[] { 256, 128, 128, 128, 128, 128, 256 })
-                if ((pos += largo) > b.Length || b[pos - 1] == 0) return false;
+                if ((pos += largo) > bytes.Length || bytes[pos - 1] == 0) return false;
             return true;
         }
 
         static void Correr(string programa, string argumentos)
         {
-            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(programa, argumentos)
+            using (System.Diagnostics.Process proceso = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(programa, argumentos)
                 { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
             {
-                p.StandardOutput.ReadToEnd();
-                p.StandardError.ReadToEnd();
-                p.WaitForExit();
+                proceso.StandardOutput.ReadToEnd();
+                proceso.StandardError.ReadToEnd();
+                proceso.WaitForExit();
             }
         }
 
@@ -94,25 +94,25 @@ namespace Servidor
         {
             while (escucha.IsListening)
             {
-                HttpListenerContext c;
-                try { c = escucha.GetContext(); }
+                HttpListenerContext contexto;
+                try { contexto = escucha.GetContext(); }
                 catch { return; }
                 byte[] datos;
                 string tipo = "text/plain; charset=UTF-8";
                 try
                 {
-                    string cuerpo = new StreamReader(c.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                    string ruta = Path.GetFileName(c.Request.Url.AbsolutePath);
+                    string cuerpo = new StreamReader(contexto.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                    string ruta = Path.GetFileName(contexto.Request.Url.AbsolutePath);
                     string respuesta;
-                    lock (s.bd)
+                    lock (servidor.bd)
                     {
                         if (ruta == "ver_pdf.php")
                         {
-                            object json = s.Valor("SELECT json FROM fe_facturas WHERE cdc = @p0 AND tenant = @p1", c.Request.QueryString["cdc"] ?? "", c.Request.QueryString["tenant"] ?? "");
-                            if (json == null) { c.Response.StatusCode = 404; respuesta = "No existe"; }
+                            object json = servidor.Valor("SELECT json FROM fe_facturas WHERE cdc = @p0 AND tenant = @p1", contexto.Request.QueryString["cdc"] ?? "", contexto.Request.QueryString["tenant"] ?? "");
+                            if (json == null) { contexto.Response.StatusCode = 404; respuesta = "No existe"; }
                             else
                             {
-                                datos = Pdf(s.Filas("SELECT 'FACTURA ELECTRONICA', punto || '-' || substr('0000000' || num, -7), 'CDC: ' || cdc, 'Estado: ' || estado FROM fe_facturas WHERE cdc = @p0", c.Request.QueryString["cdc"]).Split('▲'), (string)json);
+                                datos = Pdf(servidor.Filas("SELECT 'FACTURA ELECTRONICA', punto || '-' || substr('0000000' || num, -7), 'CDC: ' || cdc, 'Estado: ' || estado FROM fe_facturas WHERE cdc = @p0", contexto.Request.QueryString["cdc"]).Split('▲'), (string)json);
                                 tipo = "application/pdf";
                                 respuesta = null;
                                 goto responder;
@@ -120,23 +120,23 @@ namespace Servidor
                         }
                         else if (ruta == "cancelar_api.php") respuesta = Cancelar(HttpUtility.ParseQueryString(cuerpo, Encoding.UTF8));
                         else if (ruta == "index.php" || ruta == "") respuesta = Recibir(cuerpo);
-                        else { c.Response.StatusCode = 404; respuesta = "No existe"; }
+                        else { contexto.Response.StatusCode = 404; respuesta = "No existe"; }
                     }
                     datos = Encoding.UTF8.GetBytes(respuesta);
                 }
-                catch (Exception ex) { c.Response.StatusCode = 500; datos = Encoding.UTF8.GetBytes("Estado: error\n" + ex.Message); }
+                catch (Exception ex) { contexto.Response.StatusCode = 500; datos = Encoding.UTF8.GetBytes("Estado: error\n" + ex.Message); }
             responder:
-                c.Response.ContentType = tipo;
-                c.Response.ContentLength64 = datos.Length;
-                c.Response.OutputStream.Write(datos, 0, datos.Length);
-                c.Response.Close();
+                contexto.Response.ContentType = tipo;
+                contexto.Response.ContentLength64 = datos.Length;
+                contexto.Response.OutputStream.Write(datos, 0, datos.Length);
+                contexto.Response.Close();
             }
         }
 
         static string Texto(string json, string clave)
         {
-            Match m = Regex.Match(json, "\"" + clave + "\"\\s*:\\s*(?:\"((?:[^\"\\\\]|\\\\.)*)\"|([-0-9.]+))");
-            return m.Success ? Regex.Unescape(m.Groups[1].Value) + m.Groups[2].Value : "";
+            Match coincidencia = Regex.Match(json, "\"" + clave + "\"\\s*:\\s*(?:\"((?:[^\"\\\\]|\\\\.)*)\"|([-0-9.]+))");
+            return coincidencia.Success ? Regex.Unescape(coincidencia.Groups[1].Value) + coincidencia.Groups[2].Value : "";
         }
 
         /// <summary>An invoice: numbered per tenant and point of sale, with a CDC of 44 digits.</summary>
@@ -145,41 +145,41 @@ namespace Servidor
             string tenant = Texto(json, "tenantId"), punto = Texto(json, "punto");
             if (tenant == "" || Texto(json, "apiKey") == "" || !json.Contains("\"items\""))
                 return "Estado: error\nMensaje: faltan tenantId, apiKey o items";
-            long num = (long)s.Valor("SELECT IFNULL(MAX(num), 0) + 1 FROM fe_facturas WHERE tenant = @p0 AND punto = @p1", tenant, punto);
+            long num = (long)servidor.Valor("SELECT IFNULL(MAX(num), 0) + 1 FROM fe_facturas WHERE tenant = @p0 AND punto = @p1", tenant, punto);
             string cdc = "01" + Regex.Replace(punto, "\\D", "").PadLeft(6, '0') + num.ToString("0000000") + DateTime.Now.ToString("yyyyMMddHHmmss")
                 + new Random().Next(100000000, 999999999) + "0000000000";
             cdc = cdc.Substring(0, 44);
-            s.Ejecutar("INSERT INTO fe_facturas (tenant, punto, num, cdc, json) VALUES (@p0, @p1, @p2, @p3, @p4)", tenant, punto, num, cdc, json);
+            servidor.Ejecutar("INSERT INTO fe_facturas (tenant, punto, num, cdc, json) VALUES (@p0, @p1, @p2, @p3, @p4)", tenant, punto, num, cdc, json);
             return "Estado: success\nNUM: " + num + "\nCDC: " + cdc + "\n";
         }
 
-        string Cancelar(System.Collections.Specialized.NameValueCollection f)
+        string Cancelar(System.Collections.Specialized.NameValueCollection formulario)
         {
-            object estado = s.Valor("SELECT estado FROM fe_facturas WHERE cdc = @p0 AND tenant = @p1", f["cdc"] ?? "", f["tenantId"] ?? "");
-            if (estado == null || (f["apiKey"] ?? "") == "")
+            object estado = servidor.Valor("SELECT estado FROM fe_facturas WHERE cdc = @p0 AND tenant = @p1", formulario["cdc"] ?? "", formulario["tenantId"] ?? "");
+            if (estado == null || (formulario["apiKey"] ?? "") == "")
                 return "{\"status\":\"error\",\"message\":\"CDC inexistente para este contribuyente\"}";
             if ((string)estado == "cancelado")
                 return "{\"status\":\"error\",\"message\":\"El documento ya fue cancelado\"}";
-            s.Ejecutar("UPDATE fe_facturas SET estado = 'cancelado', motivo = @p0 WHERE cdc = @p1", f["motivo"] ?? "", f["cdc"]);
+            servidor.Ejecutar("UPDATE fe_facturas SET estado = 'cancelado', motivo = @p0 WHERE cdc = @p1", formulario["motivo"] ?? "", formulario["cdc"]);
             return "{\"status\":\"success\",\"message\":\"Documento cancelado\"}";
         }
 
         /// <summary>A one-page PDF with the lines given and the invoice's items (Helvetica, WinAnsi).</summary>
         static byte[] Pdf(string[] cabecera, string json)
         {
-            StringBuilder t = new StringBuilder("BT /F1 11 Tf 50 790 Td 15 TL\n");
-            Action<string> linea = x => t.Append("(" + x.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") Tj T*\n");
+            StringBuilder contenido = new StringBuilder("BT /F1 11 Tf 50 790 Td 15 TL\n");
+            Action<string> linea = x => contenido.Append("(" + x.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") Tj T*\n");
             foreach (string x in cabecera) linea(x);
             linea("Cliente: " + Texto(json, "razon") + "  RUC: " + Texto(json, "ruc"));
             foreach (Match m in Regex.Matches(json, "\\{[^{}]*\"descripcion\"[^{}]*\\}"))
                 linea(Texto(m.Value, "cantidad") + " x " + Texto(m.Value, "descripcion") + "  " + Texto(m.Value, "precio") + "  IVA " + Texto(m.Value, "iva") + "%");
             linea("TOTAL: " + Texto(json, "total"));
-            t.Append("ET");
+            contenido.Append("ET");
             Encoding latin = Encoding.GetEncoding(28591);
             string[] objetos = {
                 "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
                 "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 5 0 R >> >> /Contents 4 0 R >>",
-                "<< /Length " + latin.GetByteCount(t.ToString()) + " >>\nstream\n" + t + "\nendstream",
+                "<< /Length " + latin.GetByteCount(contenido.ToString()) + " >>\nstream\n" + contenido + "\nendstream",
                 "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>" };
             MemoryStream pdf = new MemoryStream();
             Action<string> escribir = x => { byte[] b = latin.GetBytes(x); pdf.Write(b, 0, b.Length); };

@@ -31,14 +31,14 @@ namespace Servidor
         }
 
         /// <summary>nu=pending number, real=its number from the e-invoicing service, cdc: the pending sale is completed.</summary>
-        string completar_fe_pendiente(NameValueCollection f)
+        string completar_fe_pendiente(NameValueCollection formulario)
         {
             object id = Valor(@"SELECT v.id FROM ventas v JOIN ventas_fe e ON e.id_venta = v.id WHERE v.num_fact = @p0 AND e.cdc = ''
-                                ORDER BY v.id DESC LIMIT 1", f["nu"] ?? "");
+                                ORDER BY v.id DESC LIMIT 1", formulario["nu"] ?? "");
             if (id == null) return "";
-            Ejecutar("UPDATE ventas SET num_fact = @p0 WHERE id = @p1", f["real"] ?? "", id);
-            Ejecutar("UPDATE ventas_items SET num_fact = @p0 WHERE id_venta = @p1", f["real"] ?? "", id);
-            Ejecutar("UPDATE ventas_fe SET cdc = @p0, datos = '' WHERE id_venta = @p1", f["cdc"] ?? "", id);
+            Ejecutar("UPDATE ventas SET num_fact = @p0 WHERE id = @p1", formulario["real"] ?? "", id);
+            Ejecutar("UPDATE ventas_items SET num_fact = @p0 WHERE id_venta = @p1", formulario["real"] ?? "", id);
+            Ejecutar("UPDATE ventas_fe SET cdc = @p0, datos = '' WHERE id_venta = @p1", formulario["cdc"] ?? "", id);
             return "";
         }
 
