@@ -42,7 +42,7 @@ namespace CustomControls.RJControls
     [DefaultEvent("_TextChanged")]
     public class RJTextBox : UserControl
     {
-        private readonly TextBox textBox1 = new TextBox();
+        private readonly TextBox caja = new TextBox();
         private bool passwordChar;
         private bool mostrandoPlaceholder;
         private string placeholderText = "";
@@ -51,20 +51,20 @@ namespace CustomControls.RJControls
 
         public RJTextBox()
         {
-            textBox1.BorderStyle = BorderStyle.None;
-            textBox1.Dock = DockStyle.Fill;
-            textBox1.TextChanged += (s, e) => { if (!mostrandoPlaceholder) _TextChanged?.Invoke(this, e); };
-            textBox1.Click += (s, e) => OnClick(e);
-            textBox1.MouseClick += (s, e) => OnMouseClick(e);
+            caja.BorderStyle = BorderStyle.None;
+            caja.Dock = DockStyle.Fill;
+            caja.TextChanged += (s, e) => { if (!mostrandoPlaceholder) _TextChanged?.Invoke(this, e); };
+            caja.Click += (s, e) => OnClick(e);
+            caja.MouseClick += (s, e) => OnMouseClick(e);
             // On GotFocus, not Enter: the focus coming back to the box (after a message box,
             // through OnGotFocus) raises no Enter, and a placeholder put while it was away would
             // stay under the typed text.
-            textBox1.GotFocus += (s, e) => QuitarPlaceholder();
-            textBox1.Leave += (s, e) => PonerPlaceholder();
-            textBox1.KeyDown += (s, e) => OnKeyDown(e);
-            textBox1.KeyPress += (s, e) => OnKeyPress(e);
+            caja.GotFocus += (s, e) => QuitarPlaceholder();
+            caja.Leave += (s, e) => PonerPlaceholder();
+            caja.KeyDown += (s, e) => OnKeyDown(e);
+            caja.KeyPress += (s, e) => OnKeyPress(e);
             Padding = new Padding(7);
-            Controls.Add(textBox1);
+            Controls.Add(caja);
         }
 
         public Color BorderColor { get; set; } = Color.MediumSlateBlue;
@@ -77,55 +77,55 @@ namespace CustomControls.RJControls
         public bool PasswordChar
         {
             get { return passwordChar; }
-            set { passwordChar = value; if (!mostrandoPlaceholder) textBox1.UseSystemPasswordChar = value; }
+            set { passwordChar = value; if (!mostrandoPlaceholder) caja.UseSystemPasswordChar = value; }
         }
 
         public bool Multiline
         {
-            get { return textBox1.Multiline; }
-            set { textBox1.Multiline = value; }
+            get { return caja.Multiline; }
+            set { caja.Multiline = value; }
         }
 
         public string PlaceholderText
         {
             get { return placeholderText; }
-            set { placeholderText = value; textBox1.Text = ""; PonerPlaceholder(); }
+            set { placeholderText = value; caja.Text = ""; PonerPlaceholder(); }
         }
 
         public string Texts
         {
-            get { return mostrandoPlaceholder ? "" : textBox1.Text; }
-            set { QuitarPlaceholder(); textBox1.Text = value; PonerPlaceholder(); }
+            get { return mostrandoPlaceholder ? "" : caja.Text; }
+            set { QuitarPlaceholder(); caja.Text = value; PonerPlaceholder(); }
         }
 
         public override Color ForeColor
         {
             get { return base.ForeColor; }
-            set { base.ForeColor = value; if (!mostrandoPlaceholder) textBox1.ForeColor = value; }
+            set { base.ForeColor = value; if (!mostrandoPlaceholder) caja.ForeColor = value; }
         }
 
         public override Color BackColor
         {
             get { return base.BackColor; }
-            set { base.BackColor = value; textBox1.BackColor = value; }
+            set { base.BackColor = value; caja.BackColor = value; }
         }
 
         public override Font Font
         {
             get { return base.Font; }
-            set { base.Font = value; textBox1.Font = value; }
+            set { base.Font = value; caja.Font = value; }
         }
 
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
-            textBox1.Focus();
+            caja.Focus();
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            using (Pen pen = new Pen(textBox1.Focused ? BorderFocusColor : BorderColor, BorderSize))
+            using (Pen pen = new Pen(caja.Focused ? BorderFocusColor : BorderColor, BorderSize))
             {
                 if (UnderlinedStyle)
                     e.Graphics.DrawLine(pen, 0, Height - 1, Width, Height - 1);
@@ -136,20 +136,20 @@ namespace CustomControls.RJControls
 
         private void PonerPlaceholder()
         {
-            if (textBox1.Text != "" || placeholderText == "" || textBox1.Focused) return;
+            if (caja.Text != "" || placeholderText == "" || caja.Focused) return;
             mostrandoPlaceholder = true;
-            textBox1.UseSystemPasswordChar = false;
-            textBox1.Text = placeholderText;
-            textBox1.ForeColor = PlaceholderColor;
+            caja.UseSystemPasswordChar = false;
+            caja.Text = placeholderText;
+            caja.ForeColor = PlaceholderColor;
         }
 
         private void QuitarPlaceholder()
         {
             if (!mostrandoPlaceholder) return;
-            textBox1.Text = "";
+            caja.Text = "";
             mostrandoPlaceholder = false;
-            textBox1.ForeColor = ForeColor;
-            textBox1.UseSystemPasswordChar = passwordChar;
+            caja.ForeColor = ForeColor;
+            caja.UseSystemPasswordChar = passwordChar;
         }
     }
 }
