@@ -13,7 +13,7 @@ namespace SYRETIX.Tests
     /// <summary>The cash closing (Cierre, menu Boton5) and the sales reports (Rep_ventas, menu Boton6).</summary>
     public class CierreTests
     {
-        static Servidor.Servidor S => Arnes.Servidor;
+        static Servidor.Servidor Servidor => Arnes.Servidor;
         readonly Arnes arnes = new Arnes();
         readonly string usuario = "CAJA" + Guid.NewGuid().ToString("N").Substring(0, 6);
         readonly string visor = Path.Combine(Path.GetTempPath(), "visor-" + Guid.NewGuid() + ".log");
@@ -32,7 +32,7 @@ namespace SYRETIX.Tests
             Global.simboloMoneda2 = "US$"; Global.simboloMoneda3 = "R$"; Global.simboloMoneda4 = "$";
             Global.denominacion1 = "GUARANÍES"; Global.denominacion2 = "DÓLARES"; Global.denominacion3 = "REALES"; Global.denominacion4 = "PESOS";
             Global.ColorSistema = Color.Navy;
-            S.Ejecutar(@"INSERT OR REPLACE INTO productos (id, descripcion, codigo, compra, venta1, stock) VALUES
+            Servidor.Ejecutar(@"INSERT OR REPLACE INTO productos (id, descripcion, codigo, compra, venta1, stock) VALUES
                 (9101, 'YERBA 500G', '7770001', 9000, 12000, 50), (9102, 'AZUCAR 1KG', '7770002', 5000, 6500, 50)");
         }
 
@@ -44,7 +44,7 @@ namespace SYRETIX.Tests
         }
 
         static string Llamar(string metodo, params string[] nu) => (string)typeof(Servidor.Servidor).GetMethod(metodo,
-            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(S, new object[] { nu });
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Servidor, new object[] { nu });
 
         /// <summary>A sale as the sales screen makes it: lines into the user's open list, then registered.</summary>
         void Vender(string fecha, string condicion, string numero, params (string codigo, string cantidad, string precio)[] lineas)
@@ -141,9 +141,9 @@ namespace SYRETIX.Tests
                 ("ALTER TABLE ingresos RENAME TO ingresos_", "ALTER TABLE ingresos_ RENAME TO ingresos"),
                 ("CREATE TRIGGER sin_cierre BEFORE INSERT ON cierres_turno BEGIN SELECT RAISE(ABORT, 'sin cierre'); END", "DROP TRIGGER sin_cierre") })
             {
-                S.Ejecutar(falla);
+                Servidor.Ejecutar(falla);
                 try { Assert.False(Procesar("12000", "0", "0", "0").IsDisposed); }
-                finally { S.Ejecutar(arreglo); }
+                finally { Servidor.Ejecutar(arreglo); }
             }
             Assert.Equal(3, arnes.Mensajes.Count(m => m.Contains("Fatal error")));
             Assert.True(Procesar("12000", "0", "0", "0").IsDisposed);
@@ -185,7 +185,7 @@ namespace SYRETIX.Tests
             Assert.Contains("31-03-2019 10:00:00 1 TICKET A-4 CLIENTE A-4 13,000 " + usuario, pdf);
             Assert.DoesNotContain("A-1", pdf);
             Assert.DoesNotContain("A-5", pdf);
-            Assert.Contains("*Total Gs. 43,500*", (string)S.Valor("SELECT mensaje FROM whatsapp ORDER BY id DESC LIMIT 1"));
+            Assert.Contains("*Total Gs. 43,500*", (string)Servidor.Valor("SELECT mensaje FROM whatsapp ORDER BY id DESC LIMIT 1"));
             Assert.EndsWith("REPORTE.pdf", File.ReadAllText(visor).Trim());
 
             // Cash only; and a range with no sales gives an empty list with a zero total.
@@ -211,7 +211,7 @@ namespace SYRETIX.Tests
             Assert.Contains("7770002 1 AZUCAR 1KG 5,000 6,500 30% 1,500", pdf);
             Assert.Contains("7770001 3 YERBA 500G 27,000 36,000 33.33% 9,000", pdf);
             Assert.Contains("Valor Venta Gs. 42,500 Valor Compra Gs. 32,000 Total Margen Gs. 10,500", pdf);
-            Assert.Contains("*Valor Venta*\nGs. 42,500", (string)S.Valor("SELECT mensaje FROM whatsapp ORDER BY id DESC LIMIT 1"));
+            Assert.Contains("*Valor Venta*\nGs. 42,500", (string)Servidor.Valor("SELECT mensaje FROM whatsapp ORDER BY id DESC LIMIT 1"));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace SYRETIX.Tests
     /// <summary>The sales documents: invoices in each format, the quote, the pagaré, returns, sales on hold and online orders.</summary>
     public class DocumentosTests : IDisposable
     {
-        static Servidor.Servidor S => Arnes.Servidor;
+        static Servidor.Servidor Servidor => Arnes.Servidor;
         static Control K(Ventas v, string nombre) => (Control)Arnes.Campo(v, nombre);
         static void Tildar(Ventas v, string casilla) => ((CheckBox)K(v, casilla)).Checked = true;
         readonly Arnes arnes = new Arnes();
@@ -45,10 +45,10 @@ namespace SYRETIX.Tests
             Global.Presupuestar = Global.Facturar = Global.FCredito = Global.CPagare = false;
             Global.mJE_ = "GRACIAS POR SU COMPRA"; Global.ColorSistema = Color.Navy; Global.operacion2 = "Dividir"; Global.valorMoneda2 = 7000;
             Global.Razon_EMPRESA = "ALMACEN SOSA"; Global.Ruc_EMPRESA = "1234567-8"; Global.Cel_DeuP = ""; Global.Text_Pagare = "";
-            S.Ejecutar(@"INSERT OR REPLACE INTO productos (id, descripcion, codigo, compra, venta1, stock, iva) VALUES
+            Servidor.Ejecutar(@"INSERT OR REPLACE INTO productos (id, descripcion, codigo, compra, venta1, stock, iva) VALUES
                 (9101, 'YERBA MATE 500G', '0000101', 5000, 7500, 20, 10), (9102, 'LIBRO ESCOLAR', '0000102', 9000, 12000, 10, 0),
                 (9103, 'ACEITE 1L', '0000103', 10000, 14000, 8, 5)");
-            S.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, telefono) VALUES (78, 'FERRETERIA GOMEZ', '4567890-1', 'LUQUE', '0982111222')");
+            Servidor.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, telefono) VALUES (78, 'FERRETERIA GOMEZ', '4567890-1', 'LUQUE', '0982111222')");
         }
 
         /// <summary>The options these tests turn on go back off for the other classes.</summary>
@@ -103,7 +103,7 @@ namespace SYRETIX.Tests
             return texto;
         }).ToArray() : new string[0];
 
-        string Venta(string sql) => S.Filas(sql, usuario);
+        string Venta(string sql) => Servidor.Filas(sql, usuario);
 
         [Fact]
         public void FacturaA4DobleConClienteItemsTotalesYMontoEnLetras()
@@ -131,7 +131,7 @@ namespace SYRETIX.Tests
             Assert.Contains("ORIGINAL: CLIENTE", pdf);
             Assert.Contains("DUPLICADO: ARCHIVO TRIBUTARIO", pdf);
             Assert.Equal("001-912-0000005▲FACTURA▲27000▲FERRETERIA GOMEZ", Venta("SELECT num_fact, comprobante, total, cliente FROM ventas WHERE usuario=@p0"));
-            Assert.Equal("18↔9", S.Filas("SELECT stock FROM productos WHERE id IN (9101, 9102) ORDER BY id"));
+            Assert.Equal("18↔9", Servidor.Filas("SELECT stock FROM productos WHERE id IN (9101, 9102) ORDER BY id"));
             Assert.Equal(6L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG912", Global.conexion).ExecuteScalar());
             Assert.Equal("0", Venta("SELECT COUNT(*) FROM temporal WHERE usuario=@p0"));
         }
@@ -143,7 +143,7 @@ namespace SYRETIX.Tests
         {
             Global.FACTURA_TIPO = formato;
             for (int i = 0; i < limite + 1; i++)
-                S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio, iva) VALUES (@p0, '0000101', @p1, 1, 1000, 10)", usuario, "ITEM " + (i + 1));
+                Servidor.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio, iva) VALUES (@p0, '0000101', @p1, 1, 1000, 10)", usuario, "ITEM " + (i + 1));
             Abrir(v =>
             {
                 K(v, "RAZON_TBox").Text = "JUAN PEREZ";
@@ -160,7 +160,7 @@ namespace SYRETIX.Tests
             Assert.Contains("N° 001-912-0000006", pdf[1]);
             Assert.Equal("001-912-0000005▲" + limite * 1000 + "▲" + limite + "↔001-912-0000006▲1000▲1",
                 Venta("SELECT num_fact, total, (SELECT COUNT(*) FROM ventas_items i WHERE i.id_venta=v.id) FROM ventas v WHERE usuario=@p0 ORDER BY id"));
-            Assert.Equal((19 - limite).ToString(), S.Filas("SELECT stock FROM productos WHERE id=9101"));
+            Assert.Equal((19 - limite).ToString(), Servidor.Filas("SELECT stock FROM productos WHERE id=9101"));
         }
 
         [Fact]
@@ -187,8 +187,8 @@ namespace SYRETIX.Tests
             Global.FACTURA_TIPO = "A4 Entero, Escribanía, Orginal";
             Global.Objeto = "";
             // Two discount lines (sold by a negative price), one of them twice.
-            S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '2501011200000', 'DESCUENTO', 1, -3000), (@p0, '2501011200010', 'DESCUENTO', 2, -1000)", usuario);
-            S.Ejecutar("UPDATE clientes SET nombre='FERRETERIA GOMEZ S/A' WHERE id=78");
+            Servidor.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '2501011200000', 'DESCUENTO', 1, -3000), (@p0, '2501011200010', 'DESCUENTO', 2, -1000)", usuario);
+            Servidor.Ejecutar("UPDATE clientes SET nombre='FERRETERIA GOMEZ S/A' WHERE id=78");
             Abrir(v =>
             {
                 Listar(v, "102", "2");
@@ -248,10 +248,10 @@ namespace SYRETIX.Tests
         [Fact]
         public void PresupuestoConLaCiudadYElTextoGuardadosSinVentaNiStock()
         {
-            S.Ejecutar("INSERT OR REPLACE INTO presu_config (id, ciudad, texto) VALUES (1, 'San Lorenzo', 'Precios con IVA incluido, válidos por 15 días.')");
+            Servidor.Ejecutar("INSERT OR REPLACE INTO presu_config (id, ciudad, texto) VALUES (1, 'San Lorenzo', 'Precios con IVA incluido, válidos por 15 días.')");
             // Two discount lines (sold by a negative price), one of them twice.
-            S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '2501011200000', 'DESCUENTO', 1, -3000), (@p0, '2501011200010', 'DESCUENTO', 2, -1000)", usuario);
-            S.Ejecutar("UPDATE clientes SET nombre='FERRETERIA GOMEZ S/A' WHERE id=78");
+            Servidor.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '2501011200000', 'DESCUENTO', 1, -3000), (@p0, '2501011200010', 'DESCUENTO', 2, -1000)", usuario);
+            Servidor.Ejecutar("UPDATE clientes SET nombre='FERRETERIA GOMEZ S/A' WHERE id=78");
             Abrir(v =>
             {
                 Listar(v, "103", "3");
@@ -270,7 +270,7 @@ namespace SYRETIX.Tests
             Assert.Matches("TOTAL VENTAS / SERVICIOS: +Gs. 37,000", pdf);
             Assert.Contains("Son Gs. TREINTA Y SIETE MIL---", pdf);
             Assert.Equal("0▲0", Venta("SELECT (SELECT COUNT(*) FROM ventas WHERE usuario=@p0), (SELECT COUNT(*) FROM temporal WHERE usuario=@p0)"));
-            Assert.Equal("8", S.Filas("SELECT stock FROM productos WHERE id=9103"));
+            Assert.Equal("8", Servidor.Filas("SELECT stock FROM productos WHERE id=9103"));
             Assert.Equal(5L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG912", Global.conexion).ExecuteScalar());
         }
 
@@ -278,7 +278,7 @@ namespace SYRETIX.Tests
         public void UnPresupuestoDeMasLineasQueLaHojaDejaCadaHojaEnSuArchivo()
         {
             for (int i = 0; i < 53; i++)
-                S.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '0000101', @p1, 1, 1000)", usuario, "ITEM " + (i + 1));
+                Servidor.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '0000101', @p1, 1, 1000)", usuario, "ITEM " + (i + 1));
             Abrir(v =>
             {
                 K(v, "RUC_TBox").Text = "4567890-1";
@@ -297,7 +297,7 @@ namespace SYRETIX.Tests
         {
             Abrir(v =>
             {
-                S.Ejecutar("ALTER TABLE temporal_resto RENAME TO temporal_resto_");
+                Servidor.Ejecutar("ALTER TABLE temporal_resto RENAME TO temporal_resto_");
                 try
                 {
                     Listar(v, "103", "3");
@@ -305,7 +305,7 @@ namespace SYRETIX.Tests
                     Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
                     Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
                 }
-                finally { S.Ejecutar("ALTER TABLE temporal_resto_ RENAME TO temporal_resto"); }
+                finally { Servidor.Ejecutar("ALTER TABLE temporal_resto_ RENAME TO temporal_resto"); }
                 Listar(v, "103", "3");
                 K(v, "RUC_TBox").Text = "4567890-1";
                 Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
@@ -366,7 +366,7 @@ namespace SYRETIX.Tests
             });
             Assert.Equal(new[] { "¿Realmente desea Devolver?" }, arnes.Mensajes);
             Assert.Equal(0, filas);
-            Assert.Equal("22", S.Filas("SELECT stock FROM productos WHERE id=9101"));
+            Assert.Equal("22", Servidor.Filas("SELECT stock FROM productos WHERE id=9101"));
             Assert.Equal("DEVOLUCION▲FERRETERIA GOMEZ & HIJOS▲-15000▲-2", Venta("SELECT comprobante, cliente, total, (SELECT SUM(cantidad) FROM ventas_items i WHERE i.id_venta=v.id) FROM ventas v WHERE usuario=@p0"));
         }
 
@@ -379,7 +379,7 @@ namespace SYRETIX.Tests
                 Arnes.Llamar(v, "button2_Click", null, EventArgs.Empty);
             });
             Assert.Equal("0▲0", Venta("SELECT (SELECT COUNT(*) FROM ventas WHERE usuario=@p0), (SELECT COUNT(*) FROM temporal WHERE usuario=@p0)"));
-            Assert.Equal("20", S.Filas("SELECT stock FROM productos WHERE id=9101"));
+            Assert.Equal("20", Servidor.Filas("SELECT stock FROM productos WHERE id=9101"));
         }
 
         [Fact]
@@ -413,9 +413,9 @@ namespace SYRETIX.Tests
         [Fact]
         public void UnPedidoEnLineaPasaALaListaDeLaVenta()
         {
-            S.Ejecutar("INSERT OR REPLACE INTO pedidos_en_linea (id, cliente, ruc, direccion, telefono, cargado) VALUES (501, 'MARIA LOPEZ', '3333333', 'CAPIATA', '0971', 0)");
-            S.Ejecutar("DELETE FROM pedidos_en_linea_items WHERE id_pedido=501");
-            S.Ejecutar("INSERT INTO pedidos_en_linea_items (id_pedido, codigo, cantidad, precio) VALUES (501, '0000101', 3, 7500), (501, '0000103', 1, 14000)");
+            Servidor.Ejecutar("INSERT OR REPLACE INTO pedidos_en_linea (id, cliente, ruc, direccion, telefono, cargado) VALUES (501, 'MARIA LOPEZ', '3333333', 'CAPIATA', '0971', 0)");
+            Servidor.Ejecutar("DELETE FROM pedidos_en_linea_items WHERE id_pedido=501");
+            Servidor.Ejecutar("INSERT INTO pedidos_en_linea_items (id_pedido, codigo, cantidad, precio) VALUES (501, '0000101', 3, 7500), (501, '0000103', 1, 14000)");
             string lista = null, vuelta = null;
             Abrir(v =>
             {
@@ -427,7 +427,7 @@ namespace SYRETIX.Tests
             });
             Assert.Equal("MARIA LOPEZ|501", lista);
             Assert.Equal("2|36,500|MARIA LOPEZ|CAPIATA", vuelta);
-            Assert.Equal("1", S.Filas("SELECT cargado FROM pedidos_en_linea WHERE id=501"));
+            Assert.Equal("1", Servidor.Filas("SELECT cargado FROM pedidos_en_linea WHERE id=501"));
         }
     }
 }

@@ -12,9 +12,9 @@ namespace SYRETIX.Tests
     /// <summary>The electronic invoice of a sale and the sales book (Ventas_LV): list, PDF, cancel, resend, export.</summary>
     public class LibroVentasTests
     {
-        static Servidor.Servidor S => Arnes.Servidor;
+        static Servidor.Servidor Servidor => Arnes.Servidor;
         static Servidor.ServicioFE fe;
-        static string Fe => (fe ?? (fe = new Servidor.ServicioFE(S, "https://127.0.0.1:" + (int.Parse(Arnes.Puerto) + 1000)))).Url;
+        static string Fe => (fe ?? (fe = new Servidor.ServicioFE(Servidor, "https://127.0.0.1:" + (int.Parse(Arnes.Puerto) + 1000)))).Url;
         static Control K(object f, string nombre) => (Control)Arnes.Campo(f, nombre);
         readonly Arnes arnes = new Arnes();
         readonly string usuario = "FE" + Guid.NewGuid().ToString("N").Substring(0, 6);
@@ -46,9 +46,9 @@ namespace SYRETIX.Tests
             Global.FE_ApiKey = "";
             new NORSARIA.FactElectr_Conf().FactElectr_Conf_Load(null, null);
             Configurar(Fe);
-            S.Ejecutar(@"INSERT OR REPLACE INTO productos (id, descripcion, codigo, compra, venta1, stock, iva, vigente) VALUES
+            Servidor.Ejecutar(@"INSERT OR REPLACE INTO productos (id, descripcion, codigo, compra, venta1, stock, iva, vigente) VALUES
                 (9101, 'YERBA MATE 500G', '0000101', 9000, 12000, 50, 10, '1'), (9102, 'AZUCAR 1KG', '0000102', 5000, 6300, 50, 5, '1')");
-            S.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, email) VALUES (78, 'TIENDA FE SA', '80099999-1', 'LUQUE', 'fe@tienda.py')");
+            Servidor.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, email) VALUES (78, 'TIENDA FE SA', '80099999-1', 'LUQUE', 'fe@tienda.py')");
         }
 
         void Configurar(string url)
@@ -125,7 +125,7 @@ namespace SYRETIX.Tests
         static string Fila(DataGridView g, int i, params string[] columnas) =>
             string.Join("|", Array.ConvertAll(columnas, c => Convert.ToString(g.Rows[i].Cells[c].Value)));
 
-        string Venta => S.Filas("SELECT v.num_fact, v.total, v.comprobante, f.cdc, v.anulado, f.datos FROM ventas v JOIN ventas_fe f ON f.id_venta = v.id WHERE usuario = @p0", usuario);
+        string Venta => Servidor.Filas("SELECT v.num_fact, v.total, v.comprobante, f.cdc, v.anulado, f.datos FROM ventas v JOIN ventas_fe f ON f.id_venta = v.id WHERE usuario = @p0", usuario);
 
         [Fact]
         public void FacturaElectronicaLlegaAlServicioYApareceEnElLibroConNumYCdcFiltrableYExportada()
@@ -154,7 +154,7 @@ namespace SYRETIX.Tests
             Assert.Equal(new[] { punto + "-0000001", "18300", "FACTURA" }, new[] { venta[0], venta[1], venta[2] });
             Assert.Matches("^01[0-9]{42}$", venta[3]);
             Assert.Contains("Factura enviada exitosamente a SIFEN.\nNúmero: " + venta[0], arnes.Mensajes);
-            string json = S.Filas("SELECT json FROM fe_facturas WHERE cdc = @p0 AND tenant = 'tienda' AND num = 1", venta[3]);
+            string json = Servidor.Filas("SELECT json FROM fe_facturas WHERE cdc = @p0 AND tenant = 'tienda' AND num = 1", venta[3]);
             Assert.Contains("\"razon\":\"TIENDA FE SA\",\"ruc\":\"80099999-1\",\"contribuyente\":\"true\",\"direccion\":\"LUQUE\"", json);
             Assert.Contains("{\"descripcion\":\"AZUCAR 1KG\",\"cantidad\":1,\"precio\":6300,\"iva\":5}", json);
             Assert.Equal(venta[0] + "|TIENDA FE SA|80099999-1|18,300|CONTADO|Activo|" + venta[3], fila);
@@ -217,7 +217,7 @@ namespace SYRETIX.Tests
             });
             string[] venta = Venta.Split('▲');
             Assert.Equal(estado + "|" + estado + "|" + anulado, visto + "|" + despues + "|" + venta[4]);
-            Assert.StartsWith(enServicio, S.Filas("SELECT estado, motivo FROM fe_facturas WHERE cdc = @p0", venta[3]));
+            Assert.StartsWith(enServicio, Servidor.Filas("SELECT estado, motivo FROM fe_facturas WHERE cdc = @p0", venta[3]));
             Assert.Contains(estado == "Cancelado" ? "Factura N° " + venta[0] + " cancelada exitosamente en SIFEN." : "El motivo debe tener al menos 5 caracteres.", arnes.Mensajes);
         }
 
@@ -227,7 +227,7 @@ namespace SYRETIX.Tests
             Configurar("http://127.0.0.1:1/fact_elect/index.php");
             string antes = null, pendiente = null, reenviada = null;
             // Another invoice of the day, sorted after it by client.
-            S.Ejecutar("INSERT INTO ventas (num_fact, fecha, cliente, comprobante, total, condicion) VALUES ('999-999-0000001', @p0, 'AAA', 'FACTURA', 1, 'CONTADO')", DateTime.Now.ToString("yyyy-MM-dd"));
+            Servidor.Ejecutar("INSERT INTO ventas (num_fact, fecha, cliente, comprobante, total, condicion) VALUES ('999-999-0000001', @p0, 'AAA', 'FACTURA', 1, 'CONTADO')", DateTime.Now.ToString("yyyy-MM-dd"));
             arnes.Operar(() =>
             {
                 Cultura();
@@ -248,7 +248,7 @@ namespace SYRETIX.Tests
                     reenviada = Fila(g, fila.Index, "NumFact", "Estado", "Cdc");
                 });
             });
-            S.Ejecutar("DELETE FROM ventas WHERE num_fact = '999-999-0000001'");
+            Servidor.Ejecutar("DELETE FROM ventas WHERE num_fact = '999-999-0000001'");
             Assert.Matches("^" + punto + "-[0-9]{12}▲18300▲FACTURA▲▲0▲{", antes);
             Assert.Contains("\"items\":[{\"descripcion\":\"YERBA MATE 500G\"", antes);
             Assert.Contains(arnes.Mensajes, m => m.StartsWith("No se pudo enviar la factura electrónica; quedó pendiente."));
@@ -256,9 +256,9 @@ namespace SYRETIX.Tests
             string[] venta = Venta.Split('▲');
             Assert.Equal(punto + "-0000001|Activo|" + venta[3], reenviada);
             Assert.Matches("^01[0-9]{42}$", venta[3]);
-            Assert.Equal("1", S.Filas("SELECT COUNT(*) FROM fe_facturas WHERE cdc = @p0", venta[3]));
-            Assert.Equal("1", S.Filas("SELECT COUNT(*) FROM fe_facturas WHERE punto = @p0", punto));
-            Assert.Equal("", S.Filas("SELECT datos FROM ventas_fe f JOIN ventas v ON v.id = f.id_venta WHERE v.usuario = @p0", usuario));
+            Assert.Equal("1", Servidor.Filas("SELECT COUNT(*) FROM fe_facturas WHERE cdc = @p0", venta[3]));
+            Assert.Equal("1", Servidor.Filas("SELECT COUNT(*) FROM fe_facturas WHERE punto = @p0", punto));
+            Assert.Equal("", Servidor.Filas("SELECT datos FROM ventas_fe f JOIN ventas v ON v.id = f.id_venta WHERE v.usuario = @p0", usuario));
         }
 
         static string PdfTexto(string archivo)

@@ -13,7 +13,7 @@ namespace SYRETIX.Tests
     /// <summary>The sales screen: a sale from the first item to the printed ticket, and the rules it rests on.</summary>
     public class VentasTests
     {
-        static Servidor.Servidor S => Arnes.Servidor;
+        static Servidor.Servidor Servidor => Arnes.Servidor;
         static readonly Type Global = typeof(Principal).Assembly.GetType("SYRETIX.Global");
         static void Fijar(string campo, object valor) => Global.GetField(campo).SetValue(null, valor);
         static object Leer(string campo) => Global.GetField(campo).GetValue(null);
@@ -54,7 +54,7 @@ namespace SYRETIX.Tests
             Fijar("simboloMoneda2", "US$");
             Fijar("US_VEN_X_PRECIO", 1);
             Fijar("ConVendedor", 0);
-            S.Ejecutar(@"INSERT OR REPLACE INTO productos (id, descripcion, codigo, compra, venta1, stock, iva, vigente, venta2, venta3) VALUES
+            Servidor.Ejecutar(@"INSERT OR REPLACE INTO productos (id, descripcion, codigo, compra, venta1, stock, iva, vigente, venta2, venta3) VALUES
                 (9001, 'ARROZ 1KG', '0000001', 5000, 7500, 10, 10, '1', 7000, 6500), (9002, 'QUESO PARAGUAY', '2000123', 30000, 40000, 5, 5, '0', 0, 0),
                 (9003, 'HUEVO', '2100456', 800, 1000, 30, 10, '0', 0, 0)");
         }
@@ -90,7 +90,7 @@ namespace SYRETIX.Tests
 
         static string Raiz([CallerFilePath] string archivo = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(archivo), "..", ".."));
 
-        string Ventas_(string sql) => S.Filas(sql, usuario);
+        string Ventas_(string sql) => Servidor.Filas(sql, usuario);
 
         [Fact]
         public void VentaPorCodigoYBalanzaEnEfectivoConVueltoQuedaRegistradaImpresaYLaSiguienteEmpiezaVacia()
@@ -112,7 +112,7 @@ namespace SYRETIX.Tests
             Assert.Equal(new[] { "¿Confirma que ''Vuelto Gs.'' es correcto?" }, arnes.Mensajes);
             Assert.Equal("001-911-0000005▲2▲57500▲CONTADO▲TICKET▲60000▲2500", Ventas_("SELECT num_fact, (SELECT COUNT(*) FROM ventas_items i WHERE i.id_venta=v.id), total, condicion, comprobante, entrega, vuelto FROM ventas v WHERE usuario=@p0"));
             Assert.Equal("0000001▲1▲7500▲5000↔2000123▲1.25▲40000▲30000", Ventas_("SELECT codigo, cantidad, precio, costo FROM ventas_items WHERE id_venta=(SELECT id FROM ventas WHERE usuario=@p0) ORDER BY id"));
-            Assert.Equal("9↔3.75", S.Filas("SELECT stock FROM productos WHERE id IN (9001, 9002) ORDER BY id"));
+            Assert.Equal("9↔3.75", Servidor.Filas("SELECT stock FROM productos WHERE id IN (9001, 9002) ORDER BY id"));
             Assert.Equal(6L, new SQLiteCommand("SELECT NUM_FACT FROM CONFIG911", Conexion).ExecuteScalar());
             string ticket = File.ReadAllText("LPT1:");
             Assert.Contains("PEDIDO N.:001-911-0000005", ticket);
@@ -129,8 +129,8 @@ namespace SYRETIX.Tests
         [Fact]
         public void BuscarPorNombrePrecioTresCantidadQuitarVenderPorPrecioClienteYVendedorTicketUSB()
         {
-            S.Ejecutar("INSERT OR IGNORE INTO vendedores (id, clave, nombre) VALUES (900, 'v900', 'MARIA')");
-            S.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, telefono) VALUES (77, 'COMERCIAL LOPEZ', '80012345-6', 'ASUNCION', '0981')");
+            Servidor.Ejecutar("INSERT OR IGNORE INTO vendedores (id, clave, nombre) VALUES (900, 'v900', 'MARIA')");
+            Servidor.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, telefono) VALUES (77, 'COMERCIAL LOPEZ', '80012345-6', 'ASUNCION', '0981')");
             string impresora = Path.Combine(Environment.CurrentDirectory, "impresora.txt");
             Environment.SetEnvironmentVariable("NORSARIA_IMPRESORA", impresora);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Raiz(), "stubs", "Impresora") + ":" + Environment.GetEnvironmentVariable("PATH"));
@@ -175,8 +175,8 @@ namespace SYRETIX.Tests
         [Fact]
         public void LaVentaDeUnVendedorLoNombraEnVentasYEnElTicketYCuentaEnSuComision()
         {
-            S.Ejecutar("INSERT INTO vendedores (clave, nombre, comision) VALUES (@p0, @p0, 10)", usuario);
-            string id = S.Valor("SELECT last_insert_rowid()").ToString();
+            Servidor.Ejecutar("INSERT INTO vendedores (clave, nombre, comision) VALUES (@p0, @p0, 10)", usuario);
+            string id = Servidor.Valor("SELECT last_insert_rowid()").ToString();
             Fijar("ConVendedor", 1);
             Fijar("comision_sobre", 0);
             Abrir(v =>
@@ -268,7 +268,7 @@ namespace SYRETIX.Tests
         [InlineData("7.5 Para TMU200", @"C:\\TICKET\FACTURA_001-911-0000005.txt")]
         public void UnTicketQueNoSeGuardaNoDescuentaStockYLaVentaACreditoSeCierraAlReintentar(string formato, string archivo)
         {
-            S.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, telefono) VALUES (77, 'COMERCIAL LOPEZ', '80012345-6', 'ASUNCION', '0981')");
+            Servidor.Ejecutar("INSERT OR REPLACE INTO clientes (id, nombre, ruc, direccion, telefono) VALUES (77, 'COMERCIAL LOPEZ', '80012345-6', 'ASUNCION', '0981')");
             Fijar("FACTURA_TIPO", formato);
             Directory.CreateDirectory(archivo);
             Exception error = null;
@@ -286,7 +286,7 @@ namespace SYRETIX.Tests
             });
             Assert.IsType<UnauthorizedAccessException>(error?.InnerException);
             Assert.Empty(arnes.Mensajes);
-            Assert.Equal("9", S.Filas("SELECT stock FROM productos WHERE id=9001"));
+            Assert.Equal("9", Servidor.Filas("SELECT stock FROM productos WHERE id=9001"));
             Assert.Equal("CREDITO▲77", Ventas_("SELECT condicion, id_cliente FROM ventas WHERE usuario=@p0"));
         }
 
