@@ -11,9 +11,9 @@ namespace SYRETIX.Tests
     {
         // The Global fields by name, as the rows below name them.
         static readonly Type Global = typeof(Principal).Assembly.GetType("SYRETIX.Global");
-        static object G(string nombre) => Global.GetField(nombre).GetValue(null);
-        static void G(string nombre, object valor) => Global.GetField(nombre).SetValue(null, valor);
-        static SQLiteConnection Conexion => (SQLiteConnection)G("conexion");
+        static object Leer(string nombre) => Global.GetField(nombre).GetValue(null);
+        static void Fijar(string nombre, object valor) => Global.GetField(nombre).SetValue(null, valor);
+        static SQLiteConnection Conexion => (SQLiteConnection)Leer("conexion");
         static readonly string Caja = Arnes.Instalacion.Substring(Arnes.Instalacion.Length - 3);
 
         /// <summary>
@@ -25,9 +25,9 @@ namespace SYRETIX.Tests
             Arnes.CarpetaNueva();
             Conexion.Close();
             Conexion.Open();
-            G("ubicacion", Caja);
-            G("NUM_caja", Caja);
-            G("_host", "127.0.0.1:" + Arnes.Puerto);
+            Fijar("ubicacion", Caja);
+            Fijar("NUM_caja", Caja);
+            Fijar("_host", "127.0.0.1:" + Arnes.Puerto);
             foreach (string orden in File.ReadAllText(Path.Combine(Arnes.Instalacion, "ecvlocal.sql")).Replace("<NNN>", Caja).Split(';'))
                 if (orden.Trim() != "")
                     try { new SQLiteCommand(orden, Conexion).ExecuteNonQuery(); } catch (SQLiteException) { }
@@ -67,7 +67,7 @@ namespace SYRETIX.Tests
                 ("Balanza_x_K", "25"), ("Txt_vientoFuerte", "2"), ("check_Imp58", true), ("checSuc", true), ("host_", host), ("HostServicios", host));
             Assert.Equal(new[] { "Se guardó la configuración." }, arnes.Mensajes);
             Assert.Equal(new object[] { "LPT1", "Factura Electrónica", "3", "25", 1, 1, host, host },
-                new[] { G("Puerto_Ticket"), G("FACTURA_TIPO"), G("num_esta"), G("Balanza_K"), G("Imp58mm"), G("ConSuc"), G("_host"), G("_host_serv") });
+                new[] { Leer("Puerto_Ticket"), Leer("FACTURA_TIPO"), Leer("num_esta"), Leer("Balanza_K"), Leer("Imp58mm"), Leer("ConSuc"), Leer("_host"), Leer("_host_serv") });
             Assert.Equal(("Almacén Don Juan", 3L, "LPT1", "Factura Electrónica", 1L, 1L), ((string)Config("NOM_ESTABLE"), (long)Config("NUM_ESTABLE"), (string)Config("puer_imp"), (string)Config("factura"), (long)Config("Imp58"), (long)Config("consuc")));
 
             // The server host goes to servidor.inf in the program folder (here the test host's).
@@ -80,7 +80,7 @@ namespace SYRETIX.Tests
         public void ProbarWhatsAppEnviaAlIdYTelefonoDelPanelYConfigurarFacturaElectronicaLaAbre()
         {
             Instalar();
-            G("_host_serv", "127.0.0.1:" + Arnes.Puerto);
+            Fijar("_host_serv", "127.0.0.1:" + Arnes.Puerto);
             bool abierta = false;
             new Arnes().Operar(() =>
             {
@@ -114,7 +114,7 @@ namespace SYRETIX.Tests
         public void LasMonedasRegistradasVuelvenDelServidor()
         {
             Arnes.CarpetaNueva();
-            G("_host", "127.0.0.1:" + Arnes.Puerto);
+            Fijar("_host", "127.0.0.1:" + Arnes.Puerto);
             string[] cargado = null;
             Arnes arnes = new Arnes();
             arnes.Operar(() =>
@@ -137,10 +137,10 @@ namespace SYRETIX.Tests
             Assert.Equal(new[] { "Monedas registradas correctamente." }, arnes.Mensajes);
             Assert.Equal(new[] { "USD", "Dividir", "7300", "Multiplicar", "0.18" }, cargado);
             Assert.Equal(new object[] { "PYG", "Dólares", "USD", "Dividir", 7300.0, "ARS", "Multiplicar", 0.18 },
-                new[] { G("SIMB_"), G("denominacion3"), G("simboloMoneda3"), G("operacion3"), G("valorMoneda3"), G("simboloMoneda2"), G("operacion2"), G("valorMoneda2") });
+                new[] { Leer("SIMB_"), Leer("denominacion3"), Leer("simboloMoneda3"), Leer("operacion3"), Leer("valorMoneda3"), Leer("simboloMoneda2"), Leer("operacion2"), Leer("valorMoneda2") });
 
             // With no server the screen opens and Registrar says so.
-            G("_host", "127.0.0.1:1");
+            Fijar("_host", "127.0.0.1:1");
             arnes = new Arnes();
             try
             {
@@ -151,7 +151,7 @@ namespace SYRETIX.Tests
                     Arnes.Llamar(monedas, "Button1_Click", null, EventArgs.Empty);
                 });
             }
-            finally { G("_host", "127.0.0.1:" + Arnes.Puerto); }
+            finally { Fijar("_host", "127.0.0.1:" + Arnes.Puerto); }
             Assert.Equal(2, arnes.Mensajes.FindAll(m => m.StartsWith("El servidor no responde.")).Count);
         }
 

@@ -15,8 +15,8 @@ namespace SYRETIX.Tests
     public class DocumentosTests : IDisposable
     {
         static Servidor.Servidor Servidor => Arnes.Servidor;
-        static Control K(Ventas v, string nombre) => (Control)Arnes.Campo(v, nombre);
-        static void Tildar(Ventas v, string casilla) => ((CheckBox)K(v, casilla)).Checked = true;
+        static Control Elemento(Ventas v, string nombre) => (Control)Arnes.Campo(v, nombre);
+        static void Tildar(Ventas v, string casilla) => ((CheckBox)Elemento(v, casilla)).Checked = true;
         readonly Arnes arnes = new Arnes();
         readonly string usuario = "DOC" + Guid.NewGuid().ToString("N").Substring(0, 6);
         readonly string visor;
@@ -75,23 +75,23 @@ namespace SYRETIX.Tests
 
         static void Listar(Ventas v, string codigo, string cantidad)
         {
-            K(v, "TextBox4").Text = cantidad;
-            K(v, "TextBox1").Text = codigo;
-            Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
+            Elemento(v, "TextBox4").Text = cantidad;
+            Elemento(v, "TextBox1").Text = codigo;
+            Arnes.Llamar(v, "Listar_Click", Elemento(v, "Listar"), EventArgs.Empty);
         }
 
         /// <summary>Types part of the client's name and picks him from the client list (DataG3), which gives his id (a credit sale needs it).</summary>
         static void ElegirCliente(Ventas v)
         {
-            K(v, "RAZON_TBox").Focus();
-            K(v, "RAZON_TBox").Text = "ferreteria g";
-            Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
+            Elemento(v, "RAZON_TBox").Focus();
+            Elemento(v, "RAZON_TBox").Text = "ferreteria g";
+            Arnes.Llamar(v, "Listar_Click", Elemento(v, "Listar"), EventArgs.Empty);
         }
 
         static void Cobrar(Ventas v, string entrega)
         {
-            K(v, "Entrega_text").Text = entrega;
-            Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+            Elemento(v, "Entrega_text").Text = entrega;
+            Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
         }
 
         /// <summary>The text of each document the viewer was asked to open, in order.</summary>
@@ -113,7 +113,7 @@ namespace SYRETIX.Tests
             {
                 Listar(v, "101", "2");
                 Listar(v, "102", "1");
-                K(v, "RUC_TBox").Text = "4567890-1";
+                Elemento(v, "RUC_TBox").Text = "4567890-1";
                 Tildar(v, "checFacturar");
                 Cobrar(v, "30000");
             });
@@ -146,9 +146,9 @@ namespace SYRETIX.Tests
                 Servidor.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio, iva) VALUES (@p0, '0000101', @p1, 1, 1000, 10)", usuario, "ITEM " + (i + 1));
             Abrir(v =>
             {
-                K(v, "RAZON_TBox").Text = "JUAN PEREZ";
-                ((CheckBox)K(v, "NO_buscar")).Checked = true;
-                K(v, "RUC_TBox").Text = "123456";
+                Elemento(v, "RAZON_TBox").Text = "JUAN PEREZ";
+                ((CheckBox)Elemento(v, "NO_buscar")).Checked = true;
+                Elemento(v, "RUC_TBox").Text = "123456";
                 Tildar(v, "checFacturar");
                 Cobrar(v, "50000");
             });
@@ -171,7 +171,7 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "101", "1");
-                K(v, "RUC_TBox").Text = "4567890-1";
+                Elemento(v, "RUC_TBox").Text = "4567890-1";
                 Tildar(v, "checFacturar");
                 Cobrar(v, "10000");
                 Cobrar(v, "10000");
@@ -192,7 +192,7 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "102", "2");
-                K(v, "RUC_TBox").Text = "4567890-1";
+                Elemento(v, "RUC_TBox").Text = "4567890-1";
                 Tildar(v, "checFacturar");
                 Cobrar(v, "24000");
                 Cobrar(v, "24000");
@@ -231,7 +231,7 @@ namespace SYRETIX.Tests
             {
                 Listar(v, "101", "2");
                 Listar(v, "102", "1");
-                K(v, "RUC_TBox").Text = "4567890-1";
+                Elemento(v, "RUC_TBox").Text = "4567890-1";
                 Tildar(v, "checFacturar");
                 Cobrar(v, "30000");
                 Arnes.Llamar(v, "Label3_Click", null, EventArgs.Empty);
@@ -255,9 +255,9 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "103", "3");
-                K(v, "RUC_TBox").Text = "4567890-1";
-                Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
-                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                Elemento(v, "RUC_TBox").Text = "4567890-1";
+                Arnes.Llamar(Elemento(v, "checPresu"), "OnClick", EventArgs.Empty);
+                Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
             });
             string pdf = Documentos().Single();
             Assert.Contains("San Lorenzo, " + DateTime.Now.ToString("dd"), pdf);
@@ -281,9 +281,9 @@ namespace SYRETIX.Tests
                 Servidor.Ejecutar("INSERT INTO temporal (usuario, codigo, descripcion, cantidad, precio) VALUES (@p0, '0000101', @p1, 1, 1000)", usuario, "ITEM " + (i + 1));
             Abrir(v =>
             {
-                K(v, "RUC_TBox").Text = "4567890-1";
-                Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
-                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                Elemento(v, "RUC_TBox").Text = "4567890-1";
+                Arnes.Llamar(Elemento(v, "checPresu"), "OnClick", EventArgs.Empty);
+                Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
             });
             string[] pdf = Documentos();
             Assert.Equal(2, pdf.Length);
@@ -301,15 +301,15 @@ namespace SYRETIX.Tests
                 try
                 {
                     Listar(v, "103", "3");
-                    K(v, "RUC_TBox").Text = "4567890-1";
-                    Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
-                    Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                    Elemento(v, "RUC_TBox").Text = "4567890-1";
+                    Arnes.Llamar(Elemento(v, "checPresu"), "OnClick", EventArgs.Empty);
+                    Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
                 }
                 finally { Servidor.Ejecutar("ALTER TABLE temporal_resto_ RENAME TO temporal_resto"); }
                 Listar(v, "103", "3");
-                K(v, "RUC_TBox").Text = "4567890-1";
-                Arnes.Llamar(K(v, "checPresu"), "OnClick", EventArgs.Empty);
-                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                Elemento(v, "RUC_TBox").Text = "4567890-1";
+                Arnes.Llamar(Elemento(v, "checPresu"), "OnClick", EventArgs.Empty);
+                Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
             });
             Assert.Contains("Fatal error", Assert.Single(arnes.Mensajes));
             string pdf = Documentos().Single();
@@ -326,7 +326,7 @@ namespace SYRETIX.Tests
                 ElegirCliente(v);
                 Tildar(v, "checCred_o_Cont");
                 Tildar(v, "checCon_pag");
-                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
             }, f => { if (f is Pagare p) { p.Codeudor.Text = "ANA GOMEZ"; p.Cuotas.Value = 3; p.Generar_Click(null, EventArgs.Empty); } });
             string pdf = Documentos().Single();
             Assert.Contains("Monto: Gs. 15,000", pdf);
@@ -347,7 +347,7 @@ namespace SYRETIX.Tests
             {
                 foreach (string c in new[] { "checFacturar", "checCred_o_Cont", "checCon_pag" }) Tildar(v, c);
                 Listar(v, "101", "1");
-                visto = string.Join("|", new[] { "checFacturar", "checCred_o_Cont", "checCon_pag" }.Select(c => ((CheckBox)K(v, c)).Checked)) + "|" + Global.Facturar + Global.FCredito + Global.CPagare;
+                visto = string.Join("|", new[] { "checFacturar", "checCred_o_Cont", "checCon_pag" }.Select(c => ((CheckBox)Elemento(v, c)).Checked)) + "|" + Global.Facturar + Global.FCredito + Global.CPagare;
             });
             Assert.Equal("False|False|False|FalseFalseFalse", visto);
         }
@@ -359,10 +359,10 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "101", "2");
-                K(v, "RUC_TBox").Text = "4567890-1";
-                K(v, "RAZON_TBox").Text += " & HIJOS";
+                Elemento(v, "RUC_TBox").Text = "4567890-1";
+                Elemento(v, "RAZON_TBox").Text += " & HIJOS";
                 Arnes.Llamar(v, "Btn_Devolucion_Click", null, EventArgs.Empty);
-                filas = ((DataGridView)K(v, "DataG1")).Rows.Count;
+                filas = ((DataGridView)Elemento(v, "DataG1")).Rows.Count;
             });
             Assert.Equal(new[] { "¿Realmente desea Devolver?" }, arnes.Mensajes);
             Assert.Equal(0, filas);
@@ -392,14 +392,14 @@ namespace SYRETIX.Tests
                 Listar(v, "101", "2");
                 Listar(v, "103", "1");
                 ElegirCliente(v);
-                Arnes.Llamar(v, "button3_Click", K(v, "button3"), EventArgs.Empty);
-                enEspera = ((DataGridView)K(v, "DataG1")).Rows.Count + "|" + K(v, "RAZON_TBox").Text + "|" + K(v, "Espera_lab").Text;
-                Arnes.Llamar(v, "button3_Click", K(v, "button3"), EventArgs.Empty);
-                DataGridView g3 = (DataGridView)K(v, "DataG3");
+                Arnes.Llamar(v, "button3_Click", Elemento(v, "button3"), EventArgs.Empty);
+                enEspera = ((DataGridView)Elemento(v, "DataG1")).Rows.Count + "|" + Elemento(v, "RAZON_TBox").Text + "|" + Elemento(v, "Espera_lab").Text;
+                Arnes.Llamar(v, "button3_Click", Elemento(v, "button3"), EventArgs.Empty);
+                DataGridView g3 = (DataGridView)Elemento(v, "DataG3");
                 lista = g3.Visible + "|" + g3.Rows[0].Cells[0].Value + "|" + g3.Rows[0].Cells[1].Value;
-                Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
-                vuelta = ((DataGridView)K(v, "DataG1")).Rows.Count + "|" + K(v, "TOTAL_label").Text + "|" + K(v, "RAZON_TBox").Text + "|" + K(v, "ID_CLIENTE_LB").Text
-                    + "|" + Global.DIRECCION_F + "|" + K(v, "Espera_lab").Text;
+                Arnes.Llamar(v, "Listar_Click", Elemento(v, "Listar"), EventArgs.Empty);
+                vuelta = ((DataGridView)Elemento(v, "DataG1")).Rows.Count + "|" + Elemento(v, "TOTAL_label").Text + "|" + Elemento(v, "RAZON_TBox").Text + "|" + Elemento(v, "ID_CLIENTE_LB").Text
+                    + "|" + Global.DIRECCION_F + "|" + Elemento(v, "Espera_lab").Text;
             });
             Assert.Equal("0||1 ventas en Espera", enEspera);
             Assert.Equal("True|FERRETERIA GOMEZ|4567890-1", lista);
@@ -420,10 +420,10 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Arnes.Llamar(v, "en_linea_Click", null, EventArgs.Empty);
-                DataGridView g3 = (DataGridView)K(v, "DataG3");
+                DataGridView g3 = (DataGridView)Elemento(v, "DataG3");
                 lista = g3.Rows[0].Cells[0].Value + "|" + g3.Rows[0].Cells[2].Value;
-                Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
-                vuelta = ((DataGridView)K(v, "DataG1")).Rows.Count + "|" + K(v, "TOTAL_label").Text + "|" + K(v, "RAZON_TBox").Text + "|" + Global.DIRECCION_F;
+                Arnes.Llamar(v, "Listar_Click", Elemento(v, "Listar"), EventArgs.Empty);
+                vuelta = ((DataGridView)Elemento(v, "DataG1")).Rows.Count + "|" + Elemento(v, "TOTAL_label").Text + "|" + Elemento(v, "RAZON_TBox").Text + "|" + Global.DIRECCION_F;
             });
             Assert.Equal("MARIA LOPEZ|501", lista);
             Assert.Equal("2|36,500|MARIA LOPEZ|CAPIATA", vuelta);

@@ -15,7 +15,7 @@ namespace SYRETIX.Tests
         static Servidor.Servidor Servidor => Arnes.Servidor;
         static Servidor.ServicioFE fe;
         static string Fe => (fe ?? (fe = new Servidor.ServicioFE(Servidor, "https://127.0.0.1:" + (int.Parse(Arnes.Puerto) + 1000)))).Url;
-        static Control K(object f, string nombre) => (Control)Arnes.Campo(f, nombre);
+        static Control Elemento(object f, string nombre) => (Control)Arnes.Campo(f, nombre);
         readonly Arnes arnes = new Arnes();
         readonly string usuario = "FE" + Guid.NewGuid().ToString("N").Substring(0, 6);
         // A sales point of its own for each test: the service numbers each point's invoices from 1.
@@ -101,14 +101,14 @@ namespace SYRETIX.Tests
             foreach (Form f in Application.OpenForms) if (f is Ventas) v = (Ventas)f;
             foreach (string codigo in new[] { "101", "102" })
             {
-                K(v, "TextBox1").Text = codigo;
-                Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
+                Elemento(v, "TextBox1").Text = codigo;
+                Arnes.Llamar(v, "Listar_Click", Elemento(v, "Listar"), EventArgs.Empty);
             }
-            K(v, "RUC_TBox").Text = "80099999-1";
-            ((CheckBox)K(v, "checFacturar")).Checked = true;
-            K(v, "Entrega_text").Text = "20000";
-            Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
-            Esperar(() => !K(v, "label14").Visible);
+            Elemento(v, "RUC_TBox").Text = "80099999-1";
+            ((CheckBox)Elemento(v, "checFacturar")).Checked = true;
+            Elemento(v, "Entrega_text").Text = "20000";
+            Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
+            Esperar(() => !Elemento(v, "label14").Visible);
             v.Close();
         }
 
@@ -138,14 +138,14 @@ namespace SYRETIX.Tests
                 // The service's address typed as http: the settings make it https.
                 NORSARIA.FactElectr_Conf conf = new NORSARIA.FactElectr_Conf();
                 conf.Show();
-                K(conf, "Txt_URL").Text = Fe.Replace("https://", "http://");
+                Elemento(conf, "Txt_URL").Text = Fe.Replace("https://", "http://");
                 Arnes.Llamar(conf, "Btn_Guardar_Click", null, EventArgs.Empty);
                 VenderConFactura();
                 Libro((lv, g) =>
                 {
                     int i = g.Rows.Count - 1;
                     fila = Fila(g, i, "NumFact", "Cliente", "RUC", "Total", "Condicion", "Estado", "Cdc");
-                    K(lv, "txtFiltro").Text = Convert.ToString(g.Rows[i].Cells["Cdc"].Value);
+                    Elemento(lv, "txtFiltro").Text = Convert.ToString(g.Rows[i].Cells["Cdc"].Value);
                     filtrado = System.Linq.Enumerable.Count(System.Linq.Enumerable.Cast<DataGridViewRow>(g.Rows), r => r.Visible) + "|" + g.Rows[i].Visible;
                     Arnes.Llamar(lv, "btnPDF_Click", null, EventArgs.Empty);
                 });

@@ -22,14 +22,14 @@ namespace SYRETIX.Tests
             // The blank picture Limpiar shows, shipped beside the program as iniciar.sh lays it.
             File.Copy(Path.Combine(Arnes.Instalacion, "imagen.png"), "imagen.png");
             Servidor.Servidor servidor = Arnes.Servidor;
-            G("_host", "127.0.0.1:" + Arnes.Puerto);
+            Fijar("_host", "127.0.0.1:" + Arnes.Puerto);
             // Pictures left loading by the forms of earlier tests keep their connections.
             ServicePointManager.FindServicePoint(new Uri(servidor.Prefijo)).ConnectionLimit = 1000;
-            G("version", "2");
-            G("USUARIO_SIST", "ADMINISTRADOR");
-            G("USUARIO_RANGO", "Administrador");
-            G("NUM_caja", "0");
-            G("SIMB_", "Gs.");
+            Fijar("version", "2");
+            Fijar("USUARIO_SIST", "ADMINISTRADOR");
+            Fijar("USUARIO_RANGO", "Administrador");
+            Fijar("NUM_caja", "0");
+            Fijar("SIMB_", "Gs.");
             servidor.Ejecutar("DELETE FROM productos WHERE codigo LIKE '00070%'");
             foreach (string tabla in new[] { "proveedores", "compras", "stock_establecimiento" })
                 servidor.Ejecutar("DELETE FROM " + tabla);
@@ -74,9 +74,9 @@ namespace SYRETIX.Tests
                 Assert.Equal("", Leer(f, "TextBox1"));
                 Assert.Equal("", Leer(f, "textBox9"));
                 // The server out of reach while typing: a message, and the screen carries on.
-                G("_host", "127.0.0.1:1");
+                Fijar("_host", "127.0.0.1:1");
                 foreach (string caja in new[] { "TextBox1", "ComboBox1", "ComboBox2", "ComboBox3", "ComboBox4" }) Poner(f, caja, "C");
-                G("_host", "127.0.0.1:" + Arnes.Puerto);
+                Fijar("_host", "127.0.0.1:" + Arnes.Puerto);
                 Poner(f, "TextBox1", "COLA");
                 Assert.True(Grilla(f, "DataG1").Visible);
                 Assert.Equal("0007001", Grilla(f, "DataG1").Rows[0].Cells[1].Value);
@@ -168,9 +168,9 @@ namespace SYRETIX.Tests
                 Llamar(f, "button8_Click");
                 Llamar(f, "Btn_EminaComp_Click_1");
                 // The server out of reach while the supplier is typed: said, and the cursor back.
-                G("_host", "127.0.0.1:1");
+                Fijar("_host", "127.0.0.1:1");
                 Poner(f, "ComboBox5", "Distribuidora");
-                G("_host", "127.0.0.1:" + Arnes.Puerto);
+                Fijar("_host", "127.0.0.1:" + Arnes.Puerto);
                 Assert.Equal(Cursors.Default, f.Cursor);
                 // A server error while the supplier is typed: shown, not read as suppliers.
                 Arnes.Servidor.Ejecutar("ALTER TABLE proveedores RENAME TO proveedores_");
@@ -427,7 +427,7 @@ namespace SYRETIX.Tests
         static void Marcar(object f, string caja, bool si) => Arnes.Campo(f, caja).GetType().GetProperty("Checked").SetValue(Arnes.Campo(f, caja), si);
         static DataGridView Grilla(object f, string nombre) => (DataGridView)Arnes.Campo(f, nombre);
         static readonly Type Global = typeof(Productos).Assembly.GetType("SYRETIX.Global");
-        static void G(string campo, object valor) => Global.GetField(campo).SetValue(null, valor);
+        static void Fijar(string campo, object valor) => Global.GetField(campo).SetValue(null, valor);
 
         static Productos Abrir()
         {

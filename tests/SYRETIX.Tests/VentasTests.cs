@@ -18,7 +18,7 @@ namespace SYRETIX.Tests
         static void Fijar(string campo, object valor) => Global.GetField(campo).SetValue(null, valor);
         static object Leer(string campo) => Global.GetField(campo).GetValue(null);
         static SQLiteConnection Conexion => (SQLiteConnection)Leer("conexion");
-        static Control K(Ventas v, string nombre) => (Control)Arnes.Campo(v, nombre);
+        static Control Elemento(Ventas v, string nombre) => (Control)Arnes.Campo(v, nombre);
         static DataGridView Grid(Ventas v, string nombre) => (DataGridView)Arnes.Campo(v, nombre);
         readonly Arnes arnes = new Arnes();
         readonly string usuario = "CAJA" + Guid.NewGuid().ToString("N").Substring(0, 6);
@@ -83,9 +83,9 @@ namespace SYRETIX.Tests
 
         static void Listar(Ventas v, string codigo, string cantidad = "")
         {
-            K(v, "TextBox4").Text = cantidad;
-            K(v, "TextBox1").Text = codigo;
-            Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
+            Elemento(v, "TextBox4").Text = cantidad;
+            Elemento(v, "TextBox1").Text = codigo;
+            Arnes.Llamar(v, "Listar_Click", Elemento(v, "Listar"), EventArgs.Empty);
         }
 
         static string Raiz([CallerFilePath] string archivo = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(archivo), "..", ".."));
@@ -100,13 +100,13 @@ namespace SYRETIX.Tests
             {
                 Listar(v, "1");
                 Listar(v, "2000123012509");
-                total = K(v, "TOTAL_label").Text;
-                K(v, "Entrega_text").Text = "60000";
+                total = Elemento(v, "TOTAL_label").Text;
+                Elemento(v, "Entrega_text").Text = "60000";
                 Arnes.Llamar(v, "VUELTO_TITULO_label_Click", null, EventArgs.Empty);
                 Application.DoEvents();
-                lineas = Grid(v, "DataG1").Rows.Count + "|" + K(v, "TOTAL_label").Text + "|" + K(v, "TextBox1").Text;
+                lineas = Grid(v, "DataG1").Rows.Count + "|" + Elemento(v, "TOTAL_label").Text + "|" + Elemento(v, "TextBox1").Text;
                 Listar(v, "1");
-                siguiente = Grid(v, "DataG1").Rows.Count + "|" + K(v, "TOTAL_label").Text;
+                siguiente = Grid(v, "DataG1").Rows.Count + "|" + Elemento(v, "TOTAL_label").Text;
             });
             Assert.Equal("57,500", total);
             Assert.Equal(new[] { "¿Confirma que ''Vuelto Gs.'' es correcto?" }, arnes.Mensajes);
@@ -139,26 +139,26 @@ namespace SYRETIX.Tests
             string busqueda = null, lista = null, cliente = null, vendedores = null;
             Abrir(v =>
             {
-                K(v, "TextBox2").Text = "arroz";
+                Elemento(v, "TextBox2").Text = "arroz";
                 busqueda = Grid(v, "DataG2").Rows.Count + "|" + Grid(v, "DataG2").Rows[0].Cells[1].Value + "|" + Grid(v, "DataG2").Rows[0].Cells[16].Value;
                 Grid(v, "DataG2").CurrentCell = Grid(v, "DataG2").Rows[0].Cells[1];
                 Arnes.Llamar(v, "DataG2_Click", Grid(v, "DataG2"), EventArgs.Empty);
-                ((RadioButton)K(v, "Opt_Precio3")).Checked = true;
-                K(v, "TextBox4").Text = "3";
-                Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
+                ((RadioButton)Elemento(v, "Opt_Precio3")).Checked = true;
+                Elemento(v, "TextBox4").Text = "3";
+                Arnes.Llamar(v, "Listar_Click", Elemento(v, "Listar"), EventArgs.Empty);
                 Listar(v, "-1", "1");
                 Listar(v, "2100456000039");
                 Listar(v, "-2100456", "3");
                 Listar(v, "2500,");
-                K(v, "TextBox2").Text = "SERVICIO";
-                Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
-                lista = Grid(v, "DataG1").Rows.Count + "|" + K(v, "TOTAL_label").Text;
-                K(v, "RUC_TBox").Text = "80012345-6";
-                cliente = K(v, "RAZON_TBox").Text + "|" + Leer("DIRECCION_F");
-                vendedores = string.Join(",", System.Linq.Enumerable.Cast<object>(((ComboBox)K(v, "combo_Vendedor")).Items));
-                K(v, "combo_Vendedor").Text = "MARIA|900";
-                K(v, "Entrega_text").Text = "20000";
-                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                Elemento(v, "TextBox2").Text = "SERVICIO";
+                Arnes.Llamar(v, "Listar_Click", Elemento(v, "Listar"), EventArgs.Empty);
+                lista = Grid(v, "DataG1").Rows.Count + "|" + Elemento(v, "TOTAL_label").Text;
+                Elemento(v, "RUC_TBox").Text = "80012345-6";
+                cliente = Elemento(v, "RAZON_TBox").Text + "|" + Leer("DIRECCION_F");
+                vendedores = string.Join(",", System.Linq.Enumerable.Cast<object>(((ComboBox)Elemento(v, "combo_Vendedor")).Items));
+                Elemento(v, "combo_Vendedor").Text = "MARIA|900";
+                Elemento(v, "Entrega_text").Text = "20000";
+                Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
             });
             Assert.Equal("1|ARROZ 1KG|6500", busqueda);
             Assert.Equal("2|15,500", lista);
@@ -183,8 +183,8 @@ namespace SYRETIX.Tests
             {
                 Listar(v, "1");
                 Listar(v, "2000123012509");
-                K(v, "Entrega_text").Text = "60000";
-                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                Elemento(v, "Entrega_text").Text = "60000";
+                Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
             });
             Assert.Equal(usuario + "▲" + id, Ventas_("SELECT vendedor, id_vendedor FROM ventas WHERE usuario=@p0"));
             Assert.Contains("VENDEDOR:" + usuario, File.ReadAllText("LPT1:"));
@@ -205,7 +205,7 @@ namespace SYRETIX.Tests
         {
             string visto = null;
             Abrir(v => Listar(v, "1", "2"));
-            Abrir(v => visto = Grid(v, "DataG1").Rows.Count + "|" + K(v, "TOTAL_label").Text);
+            Abrir(v => visto = Grid(v, "DataG1").Rows.Count + "|" + Elemento(v, "TOTAL_label").Text);
             Assert.Equal("1|15,000", visto);
         }
 
@@ -216,11 +216,11 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "1");
-                K(v, "Entrega_text").Text = "10000";
-                K(v, "Entrega_text").Text = "10000a";
-                visto = K(v, "Vuelto_label").Text;
+                Elemento(v, "Entrega_text").Text = "10000";
+                Elemento(v, "Entrega_text").Text = "10000a";
+                visto = Elemento(v, "Vuelto_label").Text;
                 Listar(v, "1");
-                visto += "|" + K(v, "TOTAL_label").Text;
+                visto += "|" + Elemento(v, "TOTAL_label").Text;
             });
             Assert.Equal("2,500|15,000", visto);
         }
@@ -231,10 +231,10 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "2000123012509");
-                K(v, "Entrega_text").Text = "40000";
-                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
-                Assert.Equal("54000", K(v, "Entrega_text").Text);
-                Assert.Equal("0.57", K(v, "lab_vueltoVal2").Text);
+                Elemento(v, "Entrega_text").Text = "40000";
+                Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
+                Assert.Equal("54000", Elemento(v, "Entrega_text").Text);
+                Assert.Equal("0.57", Elemento(v, "lab_vueltoVal2").Text);
                 Arnes.Llamar(v, "lab_vuelto2_Click", null, EventArgs.Empty);
             }, f =>
             {
@@ -251,9 +251,9 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "1");
-                K(v, "combo_Vendedor").Text = "JUAN";
-                K(v, "Entrega_text").Text = "10000";
-                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                Elemento(v, "combo_Vendedor").Text = "JUAN";
+                Elemento(v, "Entrega_text").Text = "10000";
+                Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
             });
             Assert.Equal(new[] { "JUAN No parece ser un vendedor registrado." }, arnes.Mensajes);
             Assert.Equal("0", Ventas_("SELECT COUNT(*) FROM ventas WHERE usuario=@p0"));
@@ -275,14 +275,14 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "1");
-                K(v, "RAZON_TBox").Focus();
-                K(v, "RAZON_TBox").Text = "comercial l";
-                Arnes.Llamar(v, "Listar_Click", K(v, "Listar"), EventArgs.Empty);
-                ((CheckBox)K(v, "checCred_o_Cont")).Checked = true;
-                ((CheckBox)K(v, "checFacturar")).Checked = formato != "";
-                error = Record.Exception(() => Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty));
+                Elemento(v, "RAZON_TBox").Focus();
+                Elemento(v, "RAZON_TBox").Text = "comercial l";
+                Arnes.Llamar(v, "Listar_Click", Elemento(v, "Listar"), EventArgs.Empty);
+                ((CheckBox)Elemento(v, "checCred_o_Cont")).Checked = true;
+                ((CheckBox)Elemento(v, "checFacturar")).Checked = formato != "";
+                error = Record.Exception(() => Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty));
                 Directory.Delete(archivo);
-                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
             });
             Assert.IsType<UnauthorizedAccessException>(error?.InnerException);
             Assert.Empty(arnes.Mensajes);
@@ -300,9 +300,9 @@ namespace SYRETIX.Tests
             Abrir(v =>
             {
                 Listar(v, "1");
-                ((CheckBox)K(v, "checMon3")).Checked = true;
-                K(v, "Entrega_text").Text = "10000";
-                Arnes.Llamar(v, "button1_Click", K(v, "button1"), EventArgs.Empty);
+                ((CheckBox)Elemento(v, "checMon3")).Checked = true;
+                Elemento(v, "Entrega_text").Text = "10000";
+                Arnes.Llamar(v, "button1_Click", Elemento(v, "button1"), EventArgs.Empty);
             });
             Assert.Contains("SON R$ CINCO TREINTA Y SEIS", File.ReadAllText("LPT1:"));
         }
@@ -315,9 +315,9 @@ namespace SYRETIX.Tests
             string visto = null;
             Abrir(v =>
             {
-                K(v, "TOTAL_label").Text = "57,500";
-                K(v, "Entrega_text").Text = entrega;
-                visto = K(v, "Vuelto_label").Text + "|" + K(v, "VUELTO_TITULO_label").Text + "|" + K(v, "lab_totalVal2").Text + "|" + K(v, "lab_vueltoVal2").Text + "|" + K(v, "lab_vuelto2").Text;
+                Elemento(v, "TOTAL_label").Text = "57,500";
+                Elemento(v, "Entrega_text").Text = entrega;
+                visto = Elemento(v, "Vuelto_label").Text + "|" + Elemento(v, "VUELTO_TITULO_label").Text + "|" + Elemento(v, "lab_totalVal2").Text + "|" + Elemento(v, "lab_vueltoVal2").Text + "|" + Elemento(v, "lab_vuelto2").Text;
             });
             Assert.Equal(vuelto + "|" + titulo + "|" + total2 + "|" + vuelto2 + "|" + titulo.Replace("Gs.", "US$"), visto);
         }
