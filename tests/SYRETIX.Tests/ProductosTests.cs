@@ -36,7 +36,7 @@ namespace SYRETIX.Tests
             Proveedor("DISTRIBUIDORA SUR", "80012345-6");
         }
 
-        // ---- jobs ----
+        // ---- what a user does on the screens ----
 
         [Fact]
         public void ProductoSeCreaSeBuscaPorCodigoYDescripcionSeModificaYSeElimina()
@@ -266,7 +266,7 @@ namespace SYRETIX.Tests
         [Fact]
         public void ReportePorSeccionListaSusProductosConSuTotal()
         {
-            Productos7("DULCES & GOLOSINAS");
+            ProductosDeReporte("DULCES & GOLOSINAS");
             // One without a purchase price: its subtotal prints as 0.
             Arnes.Servidor.Ejecutar("INSERT INTO productos (codigo, descripcion, seccion, stock, compra) VALUES ('0007013', 'CHICLES X10', 'DULCES & GOLOSINAS', 2, NULL)");
             // A server error first, by section and for all products: shown, and the report dropped
@@ -297,7 +297,7 @@ namespace SYRETIX.Tests
         [Fact]
         public void ReporteDeVencimientosListaLosQueVencenYNoArrastraElTotalAnterior()
         {
-            Productos7("GOLOSINAS");
+            ProductosDeReporte("GOLOSINAS");
             string texto = Reporte(f =>
             {
                 Poner(f, "ComboBox1", "GOLOSINAS");
@@ -322,7 +322,7 @@ namespace SYRETIX.Tests
             Assert.Single(arnes.Mensajes, m => m.Contains("no such table: productos"));
         }
 
-        // ---- rules ----
+        // ---- what the screens check and work out ----
 
         /// <summary>
         /// The supplier dialog of "Proveedor (clic aquí)", closed by its own Registrar, is freed when
@@ -495,7 +495,7 @@ namespace SYRETIX.Tests
         }
 
         /// <summary>Two sweets (stock·cost 20,000 and 15,000, expiring 2027 and 2028) and a cleaning product.</summary>
-        static void Productos7(string seccion) => Arnes.Servidor.Ejecutar(@"INSERT INTO productos (codigo, descripcion, seccion, stock, compra, proveedor, vence)
+        static void ProductosDeReporte(string seccion) => Arnes.Servidor.Ejecutar(@"INSERT INTO productos (codigo, descripcion, seccion, stock, compra, proveedor, vence)
             VALUES ('0007010', 'CHOCOLATE 100G', @p0, 4, 5000, 'DISTRIBUIDORA SUR | 80012345-6', '2027-03-01'),
                    ('0007011', 'CARAMELOS X50', @p0, 3, 5000, 'DISTRIBUIDORA SUR | 80012345-6', '2028-01-01'),
                    ('0007012', 'DETERGENTE 1L', 'LIMPIEZA', 9, 7000, 'DISTRIBUIDORA SUR | 80012345-6', '2027-01-01')", seccion);
