@@ -659,49 +659,49 @@ namespace SYRETIX
             // ◄ Onjeto Tabla 
 
 
-            Paragraph degravtitu7 = new Paragraph();
-            degravtitu7.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
-            degravtitu7.Add(new Chunk("COMPROBANTE"));
+            Paragraph titulo7 = new Paragraph();
+            titulo7.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+            titulo7.Add(new Chunk("COMPROBANTE"));
 
-            Paragraph degravtitu8 = new Paragraph();
-            degravtitu8.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
-            degravtitu8.Add(new Chunk("FECHA"));
+            Paragraph titulo8 = new Paragraph();
+            titulo8.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+            titulo8.Add(new Chunk("FECHA"));
 
-            Paragraph degravtitu9 = new Paragraph();
-            degravtitu9.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
-            degravtitu9.Add(new Chunk("HORA"));
+            Paragraph titulo9 = new Paragraph();
+            titulo9.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+            titulo9.Add(new Chunk("HORA"));
 
-            Paragraph degravtitu10 = new Paragraph();
-            degravtitu10.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
-            degravtitu10.Add(new Chunk("DESCRIPCION"));
+            Paragraph titulo10 = new Paragraph();
+            titulo10.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+            titulo10.Add(new Chunk("DESCRIPCION"));
 
-            Paragraph degravtitu11 = new Paragraph();
-            degravtitu11.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
-            degravtitu11.Add(new Chunk("CANT"));
+            Paragraph titulo11 = new Paragraph();
+            titulo11.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black);
+            titulo11.Add(new Chunk("CANT"));
 
-            Phrase degravtitu12 = new Phrase("T. COSTO", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
+            Phrase titulo12 = new Phrase("T. COSTO", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
-            PdfPCell degravtitu15 = new PdfPCell(degravtitu12);
-            degravtitu15.HorizontalAlignment = Element.ALIGN_RIGHT;
-            degravtitu15.BackgroundColor = new BaseColor(224, 255, 255);
+            PdfPCell titulo15 = new PdfPCell(titulo12);
+            titulo15.HorizontalAlignment = Element.ALIGN_RIGHT;
+            titulo15.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase degravtitu16 = new Phrase("T. MONTO", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
+            Phrase titulo16 = new Phrase("T. MONTO", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
-            PdfPCell degravtitu17 = new PdfPCell(degravtitu16);
-            degravtitu17.HorizontalAlignment = Element.ALIGN_RIGHT;
-            degravtitu17.BackgroundColor = new BaseColor(224, 255, 255);
+            PdfPCell titulo17 = new PdfPCell(titulo16);
+            titulo17.HorizontalAlignment = Element.ALIGN_RIGHT;
+            titulo17.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase degravtitu18 = new Phrase("T. MARG", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
+            Phrase titulo18 = new Phrase("T. MARG", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
-            PdfPCell degravtitu19 = new PdfPCell(degravtitu18);
-            degravtitu19.HorizontalAlignment = Element.ALIGN_RIGHT;
-            degravtitu19.BackgroundColor = new BaseColor(224, 255, 255);
+            PdfPCell titulo19 = new PdfPCell(titulo18);
+            titulo19.HorizontalAlignment = Element.ALIGN_RIGHT;
+            titulo19.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase degravtitu20 = new Phrase("CLIENTE", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
+            Phrase titulo20 = new Phrase("CLIENTE", FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
-            PdfPCell degravtitu21 = new PdfPCell(degravtitu20);
-            degravtitu21.HorizontalAlignment = Element.ALIGN_RIGHT;
-            degravtitu21.BackgroundColor = new BaseColor(224, 255, 255);
+            PdfPCell titulo21 = new PdfPCell(titulo20);
+            titulo21.HorizontalAlignment = Element.ALIGN_RIGHT;
+            titulo21.BackgroundColor = new BaseColor(224, 255, 255);
 
             Tabla1.HorizontalAlignment = Element.ALIGN_LEFT;
             Tabla1.TotalWidth = 545;
@@ -711,9 +711,9 @@ namespace SYRETIX
 
             // ◄ Enumeramos el ancho de cada columna
 
-            float[] widthsdegravs = { 75f, 50f, 30f, 150f, 30f, 55f, 55f, 50f, 50f };
+            float[] anchos = { 75f, 50f, 30f, 150f, 30f, 55f, 55f, 50f, 50f };
 
-            Tabla1.SetWidths(widthsdegravs);
+            Tabla1.SetWidths(anchos);
             // ◄ Creamos un color para todas las celdas y le indicamos que será Celeste Claro 
             Tabla1.DefaultCell.BackgroundColor = new BaseColor(224, 255, 255); // ◄ para Celeste claro
 
@@ -722,15 +722,15 @@ namespace SYRETIX
 
             // ◄ Agregamos los Titulos a la tabla:
 
-            Tabla1.AddCell(degravtitu7);
-            Tabla1.AddCell(degravtitu8);
-            Tabla1.AddCell(degravtitu9);
-            Tabla1.AddCell(degravtitu10);
-            Tabla1.AddCell(degravtitu11);
-            Tabla1.AddCell(degravtitu15);
-            Tabla1.AddCell(degravtitu17);
-            Tabla1.AddCell(degravtitu19);
-            Tabla1.AddCell(degravtitu21);
+            Tabla1.AddCell(titulo7);
+            Tabla1.AddCell(titulo8);
+            Tabla1.AddCell(titulo9);
+            Tabla1.AddCell(titulo10);
+            Tabla1.AddCell(titulo11);
+            Tabla1.AddCell(titulo15);
+            Tabla1.AddCell(titulo17);
+            Tabla1.AddCell(titulo19);
+            Tabla1.AddCell(titulo21);
 
             // ◄ Cambiamos las celdas a color Blanco para agregar Datos a la tabla:
             Tabla1.DefaultCell.BackgroundColor = new BaseColor(255, 255, 255); // ◄ para Blanco       
@@ -802,40 +802,40 @@ namespace SYRETIX
                         //T costo
                         double xCosto = double.Parse(campos[8]) * double.Parse(campos[6]);
 
-                        Phrase quantity13 = new Phrase(string.Format("{0:#,##0.##}", xCosto), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
+                        Phrase costo = new Phrase(string.Format("{0:#,##0.##}", xCosto), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
-                        PdfPCell siubt = new PdfPCell(quantity13);
-                        siubt.HorizontalAlignment = Element.ALIGN_RIGHT;
-                        siubt.BackgroundColor = new BaseColor(255, 255, 255);
-                        siubt.BorderColor = new BaseColor(211, 211, 211);
+                        PdfPCell celdaCosto = new PdfPCell(costo);
+                        celdaCosto.HorizontalAlignment = Element.ALIGN_RIGHT;
+                        celdaCosto.BackgroundColor = new BaseColor(255, 255, 255);
+                        celdaCosto.BorderColor = new BaseColor(211, 211, 211);
 
                         //T monto
                         double xTotal = double.Parse(campos[4]) * double.Parse(campos[6]);
 
-                        Phrase quantity13f = new Phrase(string.Format("{0:#,##0.##}", xTotal), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
+                        Phrase monto = new Phrase(string.Format("{0:#,##0.##}", xTotal), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
-                        PdfPCell siubtf = new PdfPCell(quantity13f);
-                        siubtf.HorizontalAlignment = Element.ALIGN_RIGHT;
-                        siubtf.BackgroundColor = new BaseColor(255, 255, 255);
-                        siubtf.BorderColor = new BaseColor(211, 211, 211);
+                        PdfPCell celdaMonto = new PdfPCell(monto);
+                        celdaMonto.HorizontalAlignment = Element.ALIGN_RIGHT;
+                        celdaMonto.BackgroundColor = new BaseColor(255, 255, 255);
+                        celdaMonto.BorderColor = new BaseColor(211, 211, 211);
 
-                        //Nk                            
-                        double xNk = xTotal - xCosto;
+                        //Margen                            
+                        double xMargen = xTotal - xCosto;
 
-                        Phrase quantity13n = new Phrase(xNk.ToString("#,##0.##"), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
+                        Phrase margen = new Phrase(xMargen.ToString("#,##0.##"), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
-                        PdfPCell siubtn = new PdfPCell(quantity13n);
-                        siubtn.HorizontalAlignment = Element.ALIGN_RIGHT;
-                        siubtn.BackgroundColor = new BaseColor(255, 255, 255);
-                        siubtn.BorderColor = new BaseColor(211, 211, 211);
+                        PdfPCell celdaMargen = new PdfPCell(margen);
+                        celdaMargen.HorizontalAlignment = Element.ALIGN_RIGHT;
+                        celdaMargen.BackgroundColor = new BaseColor(255, 255, 255);
+                        celdaMargen.BorderColor = new BaseColor(211, 211, 211);
 
 
-                        Phrase quantity13cli = new Phrase(campos[7], FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
+                        Phrase cliente = new Phrase(campos[7], FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.Black));
 
-                        PdfPCell siubtcli = new PdfPCell(quantity13cli);
-                        siubtcli.HorizontalAlignment = Element.ALIGN_RIGHT;
-                        siubtcli.BackgroundColor = new BaseColor(255, 255, 255);
-                        siubtcli.BorderColor = new BaseColor(211, 211, 211);
+                        PdfPCell celdaCliente = new PdfPCell(cliente);
+                        celdaCliente.HorizontalAlignment = Element.ALIGN_RIGHT;
+                        celdaCliente.BackgroundColor = new BaseColor(255, 255, 255);
+                        celdaCliente.BorderColor = new BaseColor(211, 211, 211);
 
                         Tabla1.DefaultCell.BorderColor = new BaseColor(211, 211, 211);
 
@@ -844,12 +844,12 @@ namespace SYRETIX
                         Tabla1.AddCell(datos2);
                         Tabla1.AddCell(datos3);
                         Tabla1.AddCell(cellCantidad);
-                        Tabla1.AddCell(siubt);
-                        Tabla1.AddCell(siubtf);
-                        Tabla1.AddCell(siubtn);
-                        Tabla1.AddCell(siubtcli);
+                        Tabla1.AddCell(celdaCosto);
+                        Tabla1.AddCell(celdaMonto);
+                        Tabla1.AddCell(celdaMargen);
+                        Tabla1.AddCell(celdaCliente);
                         Global.TotalRp += (double.Parse(campos[4]) * double.Parse(campos[6]));
-                        Total += xNk;
+                        Total += xMargen;
                     }
                 }
             }
