@@ -43,9 +43,9 @@ namespace SYRETIX
                 {
                     // The logo is looked up relative to the working directory. If it is missing or
                     // unreadable, the report is built without it.
-                    iTextSharp.text.Image gif_PRO = iTextSharp.text.Image.GetInstance(Path.GetFullPath("logo.png"));
-                    gif_PRO.CompressionLevel = (PdfStream.NO_COMPRESSION);
-                    doc_PRO.Add(gif_PRO);
+                    iTextSharp.text.Image logo_PRO = iTextSharp.text.Image.GetInstance(Path.GetFullPath("logo.png"));
+                    logo_PRO.CompressionLevel = (PdfStream.NO_COMPRESSION);
+                    doc_PRO.Add(logo_PRO);
                 }
                 catch (Exception)
                 {
@@ -53,43 +53,43 @@ namespace SYRETIX
 
                 PdfContentByte cbPro = writer_PRO.DirectContent;
 
-                Paragraph prophop = new Paragraph();
-                prophop.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 10, iTextSharp.text.BaseColor.Black);
+                Paragraph titulo = new Paragraph();
+                titulo.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 10, iTextSharp.text.BaseColor.Black);
 
                 // An empty section code selects the all-products report, and the same test picks
                 // the server script further down.
                 if (Global.secc != "")
                 {
-                    prophop.Add(new Chunk("REPORTE DE PRODUCTOS POR SECCIÓN " + Global.secc + ".\n" + "Generado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
+                    titulo.Add(new Chunk("REPORTE DE PRODUCTOS POR SECCIÓN " + Global.secc + ".\n" + "Generado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
                 }
                 else
                 {
-                    prophop.Add(new Chunk("REPORTE DE TODOS LOS PRODUCTOS \n" + "Generado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
+                    titulo.Add(new Chunk("REPORTE DE TODOS LOS PRODUCTOS \n" + "Generado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
                 }
 
-                prophop.Alignment = Element.ALIGN_LEFT;
-                doc_PRO.Add(prophop);
+                titulo.Alignment = Element.ALIGN_LEFT;
+                doc_PRO.Add(titulo);
                 PdfPTable pdfTable_PRO = new PdfPTable(7);
 
-                Paragraph prophop3 = new Paragraph();
-                prophop3.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
-                prophop3.Add(new Chunk("CÓDIGO"));
+                Paragraph titulo3 = new Paragraph();
+                titulo3.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                titulo3.Add(new Chunk("CÓDIGO"));
 
-                Paragraph prophop4 = new Paragraph();
-                prophop4.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
-                prophop4.Add(new Chunk("STOCK"));
+                Paragraph titulo4 = new Paragraph();
+                titulo4.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                titulo4.Add(new Chunk("STOCK"));
 
-                Paragraph prophop5 = new Paragraph();
-                prophop5.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
-                prophop5.Add(new Chunk("DESCRIPCION"));
+                Paragraph titulo5 = new Paragraph();
+                titulo5.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                titulo5.Add(new Chunk("DESCRIPCION"));
 
-                Paragraph prophop6 = new Paragraph();
-                prophop6.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
-                prophop6.Add(new Chunk("PROVEEDOR"));
+                Paragraph titulo6 = new Paragraph();
+                titulo6.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                titulo6.Add(new Chunk("PROVEEDOR"));
 
-                Paragraph prophop61 = new Paragraph();
-                prophop61.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
-                prophop61.Add(new Chunk("VENCE"));
+                Paragraph titulo61 = new Paragraph();
+                titulo61.Font = iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
+                titulo61.Add(new Chunk("VENCE"));
 
                 //Top row of table header labels, including field color, text, and position
                 Phrase phraseOp = new Phrase("P. COMPRA", iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
@@ -107,7 +107,7 @@ namespace SYRETIX
 
                 // Header cells must stay in the same order as the widths above and as the data
                 // cells added for each row.
-                pdfTable_PRO.AddCell(prophop3); pdfTable_PRO.AddCell(prophop4); pdfTable_PRO.AddCell(prophop5); pdfTable_PRO.AddCell(prophop6); pdfTable_PRO.AddCell(prophop61); pdfTable_PRO.AddCell(pCellOp); pdfTable_PRO.AddCell(pCell);
+                pdfTable_PRO.AddCell(titulo3); pdfTable_PRO.AddCell(titulo4); pdfTable_PRO.AddCell(titulo5); pdfTable_PRO.AddCell(titulo6); pdfTable_PRO.AddCell(titulo61); pdfTable_PRO.AddCell(pCellOp); pdfTable_PRO.AddCell(pCell);
                 // The default background switches to white after the header, so only header cells
                 // are tinted.
                 pdfTable_PRO.DefaultCell.BackgroundColor = new BaseColor(255, 255, 255); string row_text_PRO = "";
