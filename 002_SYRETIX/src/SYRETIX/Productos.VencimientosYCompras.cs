@@ -92,42 +92,42 @@ namespace SYRETIX
             VenceCol.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
             VenceCol.Add(new Chunk("VENCE"));
 
-            Phrase Selling_Price2 = new Phrase("P. COMPRA", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
-            PdfPCell Pcell2 = new PdfPCell(Selling_Price2);
+            Phrase TituloPCompra = new Phrase("P. COMPRA", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
+            PdfPCell Pcell2 = new PdfPCell(TituloPCompra);
             Pcell2.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
             Pcell2.BackgroundColor = new iTextSharp.text.BaseColor(224, 255, 255);
 
-            Phrase Disc = new Phrase("SUBTOTAL", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
-            PdfPCell Dis = new PdfPCell(Disc);
-            Dis.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
-            Dis.BackgroundColor = new iTextSharp.text.BaseColor(224, 255, 255);
+            Phrase TituloSubtotal = new Phrase("SUBTOTAL", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
+            PdfPCell CeldaSubtotal = new PdfPCell(TituloSubtotal);
+            CeldaSubtotal.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+            CeldaSubtotal.BackgroundColor = new iTextSharp.text.BaseColor(224, 255, 255);
 
             // Seven columns. The widths add up to 544 of the 545 locked points:
             // 72+35+207+70+50+55+55. Changing the column count means changing this array and the
             // number of cells added per row together.
-            PdfPTable factura_productos = new PdfPTable(7);
-            factura_productos.HorizontalAlignment = 0;
-            factura_productos.TotalWidth = 545;
-            factura_productos.LockedWidth = true;
-            float[] PDC1 = new float[7] { 72f, 35f, 207f, 70f, 50f, 55f, 55f };
-            factura_productos.SetWidths(PDC1);
+            PdfPTable tabla_productos = new PdfPTable(7);
+            tabla_productos.HorizontalAlignment = 0;
+            tabla_productos.TotalWidth = 545;
+            tabla_productos.LockedWidth = true;
+            float[] anchos = new float[7] { 72f, 35f, 207f, 70f, 50f, 55f, 55f };
+            tabla_productos.SetWidths(anchos);
 
             // DefaultCell styles only cells added from a Paragraph. The two price headers are
             // built as PdfPCell and carry their own colours.
-            factura_productos.DefaultCell.BackgroundColor = new iTextSharp.text.BaseColor(224, 255, 255); // Color de fondo para el encabezado
-            factura_productos.DefaultCell.BorderColor = new iTextSharp.text.BaseColor(0, 0, 0); // Color del borde
+            tabla_productos.DefaultCell.BackgroundColor = new iTextSharp.text.BaseColor(224, 255, 255); // Color de fondo para el encabezado
+            tabla_productos.DefaultCell.BorderColor = new iTextSharp.text.BaseColor(0, 0, 0); // Color del borde
 
-            factura_productos.AddCell(Cod);
-            factura_productos.AddCell(Stock);
-            factura_productos.AddCell(Desc);
-            factura_productos.AddCell(Prov);
-            factura_productos.AddCell(VenceCol);
-            factura_productos.AddCell(Pcell2);
-            factura_productos.AddCell(Dis);
+            tabla_productos.AddCell(Cod);
+            tabla_productos.AddCell(Stock);
+            tabla_productos.AddCell(Desc);
+            tabla_productos.AddCell(Prov);
+            tabla_productos.AddCell(VenceCol);
+            tabla_productos.AddCell(Pcell2);
+            tabla_productos.AddCell(CeldaSubtotal);
 
             // Switches DefaultCell to white after the header row, so every cell added later as a
             // Paragraph gets the data row colour.
-            factura_productos.DefaultCell.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255); // Color de fondo para las filas de datos
+            tabla_productos.DefaultCell.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255); // Color de fondo para las filas de datos
             string datosDesdePhp = "";
 
             if (Global.secc != "")
@@ -257,43 +257,43 @@ namespace SYRETIX
                         VenceP.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
                         VenceP.Add(new Chunk(VenceProd));
                         double PrecioComp = 0;
-                        double Precio = 0;
+                        double Subtotal = 0;
 
                         // If either price fails to parse, both are shown as 0 so the row still
                         // prints.
                         try
                         {
                             PrecioComp = double.Parse(columns[4]);
-                            Precio = double.Parse(columns[5]);
+                            Subtotal = double.Parse(columns[5]);
 
                         }
                         catch
                         {
                             PrecioComp = 0;
-                            Precio = 0;
+                            Subtotal = 0;
 
                         }
-                        Phrase Selling_Price = new Phrase(string.Format("{0:#,##0.##}", PrecioComp), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black));
-                        PdfPCell P = new PdfPCell(Selling_Price);
+                        Phrase PCompraProd = new Phrase(string.Format("{0:#,##0.##}", PrecioComp), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black));
+                        PdfPCell P = new PdfPCell(PCompraProd);
                         P.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
                         P.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                         P.BorderColor = new iTextSharp.text.BaseColor(211, 211, 211);
 
-                        Phrase Price = new Phrase(string.Format("{0:#,##0.##}", Precio), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black));
-                        PdfPCell Pcell = new PdfPCell(Price);
+                        Phrase SubtotalProd = new Phrase(string.Format("{0:#,##0.##}", Subtotal), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black));
+                        PdfPCell Pcell = new PdfPCell(SubtotalProd);
                         Pcell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
                         Pcell.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
                         Pcell.BorderColor = new iTextSharp.text.BaseColor(211, 211, 211);
                         // Data rows get light grey borders. The header row has already been added
                         // with black borders.
-                        factura_productos.DefaultCell.BorderColor = new iTextSharp.text.BaseColor(211, 211, 211);
-                        factura_productos.AddCell(CodProd);
-                        factura_productos.AddCell(StockProd);
-                        factura_productos.AddCell(DescProd);
-                        factura_productos.AddCell(CodProvProd);
-                        factura_productos.AddCell(VenceP);
-                        factura_productos.AddCell(P);
-                        factura_productos.AddCell(Pcell);
+                        tabla_productos.DefaultCell.BorderColor = new iTextSharp.text.BaseColor(211, 211, 211);
+                        tabla_productos.AddCell(CodProd);
+                        tabla_productos.AddCell(StockProd);
+                        tabla_productos.AddCell(DescProd);
+                        tabla_productos.AddCell(CodProvProd);
+                        tabla_productos.AddCell(VenceP);
+                        tabla_productos.AddCell(P);
+                        tabla_productos.AddCell(Pcell);
                         // Parses columns[5] again outside the try block, so a bad subtotal that
                         // was shown as 0 above throws here.
                         Global.Total_Rep_Prod += double.Parse(columns[5]);
@@ -312,7 +312,7 @@ namespace SYRETIX
             ene.Add(new Chunk("."));
             ene.Alignment = Element.ALIGN_LEFT;
             doc.Add(ene);
-            doc.Add(factura_productos);
+            doc.Add(tabla_productos);
             writer.Flush();
             doc.Close();
             archivo.Close(); // the port leaves the stream open
