@@ -54,20 +54,20 @@ namespace SYRETIX
             PdfContentByte cb = writer.DirectContent;
 
             // This value and the content byte above are not used further in this method.
-            float cxi_Y = doc.PageSize.Top;
+            float posInicioY = doc.PageSize.Top;
 
-            Paragraph si = new Paragraph();
-            si.Font = FontFactory.GetFont("Times", 10, BaseColor.Black);
+            Paragraph encabezado = new Paragraph();
+            encabezado.Font = FontFactory.GetFont("Times", 10, BaseColor.Black);
             // The date range strings are reparsed with DateTime.Parse under the current culture,
             // so they must be in a format that culture accepts, or an exception is thrown.
-            si.Add(new Chunk("REPORTE Ventas, Vendedor: " + Global.Vendedor + ", DOC: " + Global.DOC + ", Comisión " + Global.ComiVen.ToString() + "%."
+            encabezado.Add(new Chunk("REPORTE Ventas, Vendedor: " + Global.Vendedor + ", DOC: " + Global.DOC + ", Comisión " + Global.ComiVen.ToString() + "%."
                 + "\nDesde el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_desdex)) + ", hasta el " + string.Format("{0:dd-MM-yyyy}", DateTime.Parse(Global.fecha_hastax))
                 + "\nGenerado por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString()));
-            si.Alignment = Element.ALIGN_LEFT;
-            doc.Add(si);
+            encabezado.Alignment = Element.ALIGN_LEFT;
+            doc.Add(encabezado);
 
             // Creamos una tabla que contendrá los datos
-            PdfPTable tblPrueba = new PdfPTable(9);
+            PdfPTable tblVentas = new PdfPTable(9);
             // Configuramos el título de las columnas de la tabla
             Paragraph nu = new Paragraph();
             nu.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
@@ -85,19 +85,19 @@ namespace SYRETIX
             de.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
             de.Add(new Chunk("DESCRIPCION"));
 
-            Paragraph mo = new Paragraph();
-            mo.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
-            mo.Add(new Chunk("CANT"));
+            Paragraph ca = new Paragraph();
+            ca.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
+            ca.Add(new Chunk("CANT"));
 
-            Phrase _xp = new Phrase("PRECIO", FontFactory.GetFont("Times", 9, BaseColor.Black));
-            PdfPCell _xc = new PdfPCell(_xp);
-            _xc.HorizontalAlignment = Element.ALIGN_RIGHT;
-            _xc.BackgroundColor = new BaseColor(224, 255, 255);
+            Phrase _precio = new Phrase("PRECIO", FontFactory.GetFont("Times", 9, BaseColor.Black));
+            PdfPCell _precioc = new PdfPCell(_precio);
+            _precioc.HorizontalAlignment = Element.ALIGN_RIGHT;
+            _precioc.BackgroundColor = new BaseColor(224, 255, 255);
 
-            Phrase _xm = new Phrase("MONTO", FontFactory.GetFont("Times", 9, BaseColor.Black));
-            PdfPCell _xmc = new PdfPCell(_xm);
-            _xmc.HorizontalAlignment = Element.ALIGN_RIGHT;
-            _xmc.BackgroundColor = new BaseColor(224, 255, 255);
+            Phrase _monto = new Phrase("MONTO", FontFactory.GetFont("Times", 9, BaseColor.Black));
+            PdfPCell _montoc = new PdfPCell(_monto);
+            _montoc.HorizontalAlignment = Element.ALIGN_RIGHT;
+            _montoc.BackgroundColor = new BaseColor(224, 255, 255);
 
             Phrase _usuario = new Phrase("USUARIO", FontFactory.GetFont("Times", 9, BaseColor.Black));
             PdfPCell _usuarioc = new PdfPCell(_usuario);
@@ -109,34 +109,34 @@ namespace SYRETIX
             _clientec.HorizontalAlignment = Element.ALIGN_RIGHT;
             _clientec.BackgroundColor = new BaseColor(224, 255, 255);
 
-            tblPrueba.HorizontalAlignment = Element.ALIGN_LEFT;
-            tblPrueba.TotalWidth = 545f;
-            tblPrueba.LockedWidth = true;
+            tblVentas.HorizontalAlignment = Element.ALIGN_LEFT;
+            tblVentas.TotalWidth = 545f;
+            tblVentas.LockedWidth = true;
             // There are nine widths, one for each column given to the table constructor. They add
             // up to 545, the locked total width, which fits inside A4 minus the 30 and 20 side
             // margins.
             float[] widths = new float[] { 75f, 50f, 30f, 150f, 30f, 55f, 55f, 50f, 50f };
             // The default cell background is set before the header cells go in, so the plain
             // paragraph headers get the same light cyan as the explicit cells.
-            tblPrueba.SetWidths(widths);
-            tblPrueba.DefaultCell.BackgroundColor = new BaseColor(224, 255, 255);
-            tblPrueba.DefaultCell.BorderColor = new BaseColor(0, 0, 0);
+            tblVentas.SetWidths(widths);
+            tblVentas.DefaultCell.BackgroundColor = new BaseColor(224, 255, 255);
+            tblVentas.DefaultCell.BorderColor = new BaseColor(0, 0, 0);
 
-            tblPrueba.AddCell(nu); // comprobante Nª
-            tblPrueba.AddCell(fe); // fecha
-            tblPrueba.AddCell(ho); // hora        
-            tblPrueba.AddCell(de); // descrip
-            tblPrueba.AddCell(mo); // cant
+            tblVentas.AddCell(nu); // comprobante Nª
+            tblVentas.AddCell(fe); // fecha
+            tblVentas.AddCell(ho); // hora        
+            tblVentas.AddCell(de); // descrip
+            tblVentas.AddCell(ca); // cant
 
-            tblPrueba.AddCell(_xc);
-            tblPrueba.AddCell(_xmc);
-            tblPrueba.AddCell(_usuarioc);
-            tblPrueba.AddCell(_clientec);
+            tblVentas.AddCell(_precioc);
+            tblVentas.AddCell(_montoc);
+            tblVentas.AddCell(_usuarioc);
+            tblVentas.AddCell(_clientec);
 
 
             // From this point on, default-styled cells, which are the data rows, have a white
             // background.
-            tblPrueba.DefaultCell.BackgroundColor = new BaseColor(255, 255, 255);
+            tblVentas.DefaultCell.BackgroundColor = new BaseColor(255, 255, 255);
 
             //leer en consulta a DB
             System.Net.HttpWebRequest request;
@@ -181,33 +181,33 @@ namespace SYRETIX
                     // columns follow a different order than the fields, so the AddCell calls below
                     // must keep the header order. A line with fewer than eight fields throws when
                     // it is indexed.
-                    string[] pics = pCabeceraDet.Trim().Split('▲');
+                    string[] campos = pCabeceraDet.Trim().Split('▲');
                     Paragraph nume = new Paragraph();
                     nume.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
-                    nume.Add(new Chunk(pics[0])); // comprobante
+                    nume.Add(new Chunk(campos[0])); // comprobante
 
                     Paragraph fe1 = new Paragraph();
                     fe1.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
-                    fe1.Add(new Chunk(string.Format("{0:dd-MM-yyyy}", DateTime.Parse(pics[1])))); // fecha
+                    fe1.Add(new Chunk(string.Format("{0:dd-MM-yyyy}", DateTime.Parse(campos[1])))); // fecha
 
                     Paragraph ho1 = new Paragraph();
                     ho1.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
-                    ho1.Add(new Chunk(string.Format("{0:HH:mm}", DateTime.Parse(pics[2])))); // hora                    
+                    ho1.Add(new Chunk(string.Format("{0:HH:mm}", DateTime.Parse(campos[2])))); // hora                    
 
                     Paragraph de1 = new Paragraph();
                     de1.Font = FontFactory.GetFont("Times", 9, BaseColor.Black);
-                    de1.Add(new Chunk(pics[3])); // descrip
+                    de1.Add(new Chunk(campos[3])); // descrip
 
                     // An empty quantity counts as one unit, both for the quantity shown and for
                     // the amount and total computed from it.
-                    if (pics[6] == "") pics[6] = "1"; // cant vacía => 1
-                    Phrase min = new Phrase(string.Format("{0:0.##}", double.Parse(pics[6])), FontFactory.GetFont("Times", 9, BaseColor.Black)); // cant
-                    PdfPCell c_min = new PdfPCell(min);
-                    c_min.HorizontalAlignment = Element.ALIGN_RIGHT;
-                    c_min.BackgroundColor = new BaseColor(255, 255, 255);
-                    c_min.BorderColor = new BaseColor(211, 211, 211);
+                    if (campos[6] == "") campos[6] = "1"; // cant vacía => 1
+                    Phrase cant = new Phrase(string.Format("{0:0.##}", double.Parse(campos[6])), FontFactory.GetFont("Times", 9, BaseColor.Black)); // cant
+                    PdfPCell c_cant = new PdfPCell(cant);
+                    c_cant.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    c_cant.BackgroundColor = new BaseColor(255, 255, 255);
+                    c_cant.BorderColor = new BaseColor(211, 211, 211);
 
-                    Phrase pu = new Phrase(string.Format("{0:#,##0.##}", double.Parse(pics[4])), FontFactory.GetFont("Times", 9, BaseColor.Black)); // pu
+                    Phrase pu = new Phrase(string.Format("{0:#,##0.##}", double.Parse(campos[4])), FontFactory.GetFont("Times", 9, BaseColor.Black)); // pu
                     PdfPCell p_pu = new PdfPCell(pu);
                     p_pu.HorizontalAlignment = Element.ALIGN_RIGHT;
                     p_pu.BackgroundColor = new BaseColor(255, 255, 255);
@@ -215,20 +215,20 @@ namespace SYRETIX
 
                     // The amount is price (field 4) times quantity (field 6), e.g. 12.5 × 3 =
                     // 37.5. The same product is added to the total below.
-                    double p_v = double.Parse(pics[4]) * double.Parse(pics[6]);
-                    Phrase pu1 = new Phrase(string.Format("{0:#,##0.##}", p_v), FontFactory.GetFont("Times", 9, BaseColor.Black)); // monto
-                    PdfPCell p_pu1 = new PdfPCell(pu1);
-                    p_pu1.HorizontalAlignment = Element.ALIGN_RIGHT;
-                    p_pu1.BackgroundColor = new BaseColor(255, 255, 255);
-                    p_pu1.BorderColor = new BaseColor(211, 211, 211);
+                    double p_v = double.Parse(campos[4]) * double.Parse(campos[6]);
+                    Phrase monto = new Phrase(string.Format("{0:#,##0.##}", p_v), FontFactory.GetFont("Times", 9, BaseColor.Black)); // monto
+                    PdfPCell p_monto = new PdfPCell(monto);
+                    p_monto.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    p_monto.BackgroundColor = new BaseColor(255, 255, 255);
+                    p_monto.BorderColor = new BaseColor(211, 211, 211);
 
-                    Phrase usuario = new Phrase(pics[5], FontFactory.GetFont("Times", 9, BaseColor.Black)); // usuario
+                    Phrase usuario = new Phrase(campos[5], FontFactory.GetFont("Times", 9, BaseColor.Black)); // usuario
                     PdfPCell c_usuario = new PdfPCell(usuario);
                     c_usuario.HorizontalAlignment = Element.ALIGN_RIGHT;
                     c_usuario.BackgroundColor = new BaseColor(255, 255, 255);
                     c_usuario.BorderColor = new BaseColor(211, 211, 211);
 
-                    Phrase clien = new Phrase(pics[7], FontFactory.GetFont("Times", 9, BaseColor.Black)); // cliente
+                    Phrase clien = new Phrase(campos[7], FontFactory.GetFont("Times", 9, BaseColor.Black)); // cliente
                     PdfPCell c_cliente = new PdfPCell(clien);
                     c_cliente.HorizontalAlignment = Element.ALIGN_RIGHT;
                     c_cliente.BackgroundColor = new BaseColor(255, 255, 255);
@@ -236,21 +236,21 @@ namespace SYRETIX
 
                     // Only the cells added through the default cell pick up this light grey
                     // border. Cells built explicitly set their own border.
-                    tblPrueba.DefaultCell.BorderColor = new BaseColor(211, 211, 211);
-                    tblPrueba.AddCell(nume); // comprobante Nª
-                    tblPrueba.AddCell(fe1); // fecha
-                    tblPrueba.AddCell(ho1); // hora            
-                    tblPrueba.AddCell(de1); // descrip
+                    tblVentas.DefaultCell.BorderColor = new BaseColor(211, 211, 211);
+                    tblVentas.AddCell(nume); // comprobante Nª
+                    tblVentas.AddCell(fe1); // fecha
+                    tblVentas.AddCell(ho1); // hora            
+                    tblVentas.AddCell(de1); // descrip
 
-                    tblPrueba.AddCell(c_min); // cant
-                    tblPrueba.AddCell(p_pu); // precio uni
-                    tblPrueba.AddCell(p_pu1); // monto
-                    tblPrueba.AddCell(c_usuario); // usuario
-                    tblPrueba.AddCell(c_cliente); // cliente                    
+                    tblVentas.AddCell(c_cant); // cant
+                    tblVentas.AddCell(p_pu); // precio uni
+                    tblVentas.AddCell(p_monto); // monto
+                    tblVentas.AddCell(c_usuario); // usuario
+                    tblVentas.AddCell(c_cliente); // cliente                    
 
                     // Global.TotalRp is only added to here and is never reset in this method, so
                     // the total and the commission include whatever it held before the call.
-                    Global.TotalRp = Global.TotalRp + (double.Parse(pics[4]) * double.Parse(pics[6]));
+                    Global.TotalRp = Global.TotalRp + (double.Parse(campos[4]) * double.Parse(campos[6]));
 
                 }
             }
@@ -266,14 +266,14 @@ namespace SYRETIX
             // lines.
             doc.Add(to);
 
-            Paragraph pi = new Paragraph();
+            Paragraph separador = new Paragraph();
             // This tiny 2-point paragraph only puts a small gap between the totals and the table.
-            pi.Font = FontFactory.GetFont("Times", 2, BaseColor.Black);
-            pi.Add(new Chunk("."));
-            pi.Alignment = Element.ALIGN_LEFT;
-            doc.Add(pi);
+            separador.Font = FontFactory.GetFont("Times", 2, BaseColor.Black);
+            separador.Add(new Chunk("."));
+            separador.Alignment = Element.ALIGN_LEFT;
+            doc.Add(separador);
 
-            doc.Add(tblPrueba);
+            doc.Add(tblVentas);
 
             // The document has to be closed before the file is opened, because closing writes the
             // PDF and releases the stream.
