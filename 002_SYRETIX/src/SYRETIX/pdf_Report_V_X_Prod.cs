@@ -59,21 +59,21 @@ namespace SYRETIX
             descripcion.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
             descripcion.Add(new Chunk("DESCRIPCION"));
             Phrase titulo1 = new Phrase("VALOR DE COMPRA", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
-            PdfPCell total1 = new PdfPCell(titulo1);
-            total1.HorizontalAlignment = Element.ALIGN_RIGHT;
-            total1.BackgroundColor = new BaseColor(224, 255, 255);
+            PdfPCell celdaTitulo1 = new PdfPCell(titulo1);
+            celdaTitulo1.HorizontalAlignment = Element.ALIGN_RIGHT;
+            celdaTitulo1.BackgroundColor = new BaseColor(224, 255, 255);
             Phrase titulo2 = new Phrase("VALOR DE VENTA", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
-            PdfPCell total2 = new PdfPCell(titulo2);
-            total2.HorizontalAlignment = Element.ALIGN_RIGHT;
-            total2.BackgroundColor = new BaseColor(224, 255, 255);
+            PdfPCell celdaTitulo2 = new PdfPCell(titulo2);
+            celdaTitulo2.HorizontalAlignment = Element.ALIGN_RIGHT;
+            celdaTitulo2.BackgroundColor = new BaseColor(224, 255, 255);
             Phrase titulo3 = new Phrase("REC%", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
-            PdfPCell total3 = new PdfPCell(titulo3);
-            total3.HorizontalAlignment = Element.ALIGN_RIGHT;
-            total3.BackgroundColor = new BaseColor(224, 255, 255);
+            PdfPCell celdaTitulo3 = new PdfPCell(titulo3);
+            celdaTitulo3.HorizontalAlignment = Element.ALIGN_RIGHT;
+            celdaTitulo3.BackgroundColor = new BaseColor(224, 255, 255);
             Phrase titulo4 = new Phrase("MARGEN", FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
-            PdfPCell total4 = new PdfPCell(titulo4);
-            total4.HorizontalAlignment = Element.ALIGN_RIGHT;
-            total4.BackgroundColor = new BaseColor(224, 255, 255);
+            PdfPCell celdaTitulo4 = new PdfPCell(titulo4);
+            celdaTitulo4.HorizontalAlignment = Element.ALIGN_RIGHT;
+            celdaTitulo4.BackgroundColor = new BaseColor(224, 255, 255);
             tabla.HorizontalAlignment = Element.ALIGN_LEFT;
             tabla.TotalWidth = 545f; // Ancho total especificado para la tabla
             tabla.LockedWidth = true; // con esto no dejo que se ajuste el ancho de la tabla automatico
@@ -86,10 +86,10 @@ namespace SYRETIX
             tabla.AddCell(codigo);
             tabla.AddCell(cant);
             tabla.AddCell(descripcion);
-            tabla.AddCell(total1);
-            tabla.AddCell(total2);
-            tabla.AddCell(total3);
-            tabla.AddCell(total4);
+            tabla.AddCell(celdaTitulo1);
+            tabla.AddCell(celdaTitulo2);
+            tabla.AddCell(celdaTitulo3);
+            tabla.AddCell(celdaTitulo4);
             // From here on unstyled cells get a white background; only the header row above is
             // shaded.
             tabla.DefaultCell.BackgroundColor = new BaseColor(255, 255, 255);
@@ -119,8 +119,8 @@ namespace SYRETIX
             response.Close();
             // Only the first field is measured: a first field over 100 characters is taken as a
             // server message, shown in full, and the report stops there.
-            string[] sql_server_norsaria = resultado_sql.Split('▲');
-            if (sql_server_norsaria[0].Length > 100)
+            string[] partes_resultado = resultado_sql.Split('▲');
+            if (partes_resultado[0].Length > 100)
             {
                 MessageBox.Show(resultado_sql);
                 pdfDoc.Close();
@@ -132,36 +132,36 @@ namespace SYRETIX
                 // least five fields (code, quantity, description, cost, sale) or indexing throws.
                 foreach (string j in resultado_sql.Split(new string[] { "↔" }, StringSplitOptions.None))
                 {
-                    string[] x1 = j.Split(new string[] { "▲" }, StringSplitOptions.None);
+                    string[] campos = j.Split(new string[] { "▲" }, StringSplitOptions.None);
                     // Empty fragments, such as the one after a trailing "↔", are skipped here so
                     // they add no row and no totals.
-                    if (x1[0] != "")
+                    if (campos[0] != "")
                     {
                         Paragraph doc_codigo = new Paragraph();
                         doc_codigo.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
-                        doc_codigo.Add(new Chunk(x1[0].Trim()));
+                        doc_codigo.Add(new Chunk(campos[0].Trim()));
 
                         Paragraph doc_qtdx = new Paragraph();
                         doc_qtdx.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
-                        doc_qtdx.Add(new Chunk(x1[1]));
+                        doc_qtdx.Add(new Chunk(campos[1]));
                         Paragraph doc_descr = new Paragraph();
                         doc_descr.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black);
-                        doc_descr.Add(new Chunk(x1[2]));
+                        doc_descr.Add(new Chunk(campos[2]));
                         // double.Parse uses the current culture, so the server's decimal separator
                         // has to match the machine's regional settings or this throws.
-                        Phrase doc_prec = new Phrase(String.Format("{0:#,##0.##}", double.Parse(x1[3])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
+                        Phrase doc_prec = new Phrase(String.Format("{0:#,##0.##}", double.Parse(campos[3])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                         PdfPCell doc_precio = new PdfPCell(doc_prec);
                         doc_precio.HorizontalAlignment = Element.ALIGN_RIGHT;
                         doc_precio.BackgroundColor = new BaseColor(255, 255, 255);
                         doc_precio.BorderColor = new BaseColor(211, 211, 211);
-                        Phrase doc_tota = new Phrase(String.Format("{0:#,##0.##}", double.Parse(x1[4])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
+                        Phrase doc_tota = new Phrase(String.Format("{0:#,##0.##}", double.Parse(campos[4])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                         PdfPCell doc_total = new PdfPCell(doc_tota);
                         doc_total.HorizontalAlignment = Element.ALIGN_RIGHT;
                         doc_total.BackgroundColor = new BaseColor(255, 255, 255);
                         doc_total.BorderColor = new BaseColor(211, 211, 211);
                         // calculo del porcentaje de recargo
-                        double valor_compra = double.Parse(x1[3]);
-                        double valor_venta = double.Parse(x1[4]);
+                        double valor_compra = double.Parse(campos[3]);
+                        double valor_venta = double.Parse(campos[4]);
                         // Markup over cost, not margin over sale: cost 80 and sale 100 give
                         // 100/80*100-100 = 25. A cost of zero gives infinity or NaN, which "0.##"
                         // prints as text, not an exception.
@@ -171,7 +171,7 @@ namespace SYRETIX
                         doc_calcul.HorizontalAlignment = Element.ALIGN_RIGHT;
                         doc_calcul.BackgroundColor = new BaseColor(255, 255, 255);
                         doc_calcul.BorderColor = new BaseColor(211, 211, 211);
-                        Phrase doc_marg = new Phrase(String.Format("{0:#,##0.##}", double.Parse(x1[4]) - double.Parse(x1[3])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
+                        Phrase doc_marg = new Phrase(String.Format("{0:#,##0.##}", double.Parse(campos[4]) - double.Parse(campos[3])), FontFactory.GetFont(FontFactory.DefaultEncoding, 9, iTextSharp.text.BaseColor.Black));
                         PdfPCell doc_margen = new PdfPCell(doc_marg);
                         doc_margen.HorizontalAlignment = Element.ALIGN_RIGHT;
                         doc_margen.BackgroundColor = new BaseColor(255, 255, 255);
@@ -186,8 +186,8 @@ namespace SYRETIX
                         tabla.AddCell(doc_total);
                         tabla.AddCell(doc_calcul);
                         tabla.AddCell(doc_margen);
-                        Global.TotalVenta = Global.TotalVenta + double.Parse(x1[4]);
-                        Global.TotalCompra = Global.TotalCompra + double.Parse(x1[3]);
+                        Global.TotalVenta = Global.TotalVenta + double.Parse(campos[4]);
+                        Global.TotalCompra = Global.TotalCompra + double.Parse(campos[3]);
                     }
                 }
 
@@ -197,20 +197,20 @@ namespace SYRETIX
             // Average markup over the totals, so each product weighs by its cost: costs 80 and 20
             // with sales 100 and 40 give 140/100*100-100 = 40, not the mean of 25 and 100. With no
             // rows both totals are 0 and the result is NaN.
-            double Encabezadoporcent = ((Global.TotalVenta / Global.TotalCompra * 100) - 100);
-            Paragraph pago = new Paragraph();
-            pago.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 14, iTextSharp.text.BaseColor.Blue);
-            pago.Add(new Chunk("Valor Venta " + Global.SIMB_ + " " + (Global.TotalVenta).ToString("#,##0.##") +
+            double porcentajePromedio = ((Global.TotalVenta / Global.TotalCompra * 100) - 100);
+            Paragraph totales = new Paragraph();
+            totales.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 14, iTextSharp.text.BaseColor.Blue);
+            totales.Add(new Chunk("Valor Venta " + Global.SIMB_ + " " + (Global.TotalVenta).ToString("#,##0.##") +
                 "\nValor Compra " + Global.SIMB_ + " " + (Global.TotalCompra).ToString("#,##0.##") +
                 "\nTotal Margen " + Global.SIMB_ + " " + (Global.TotalMargen).ToString("#,##0.##") +
-                "\nPorcentaje promedio % " + (Encabezadoporcent).ToString("#,##0.##")));
-            pago.Alignment = iTextSharp.text.Element.ALIGN_RIGHT;
-            pdfDoc.Add(pago);
+                "\nPorcentaje promedio % " + (porcentajePromedio).ToString("#,##0.##")));
+            totales.Alignment = iTextSharp.text.Element.ALIGN_RIGHT;
+            pdfDoc.Add(totales);
 
             string tit_mar = "\n*Valor Venta*\n" + Global.SIMB_ + " " + (Global.TotalVenta).ToString("#,##0.##") +
                 ".-\n\n*Valor Compra*\n" + Global.SIMB_ + " " + (Global.TotalCompra).ToString("#,##0.##") +
                 ".-\n\n*Total Margen*\n" + Global.SIMB_ + " " + (Global.TotalMargen).ToString("#,##0.##") +
-                ".-\n\n*Porcentaje promedio %* " + (Encabezadoporcent).ToString("#,##0.##");
+                ".-\n\n*Porcentaje promedio %* " + (porcentajePromedio).ToString("#,##0.##");
             Paragraph ponpunto = new Paragraph();
             ponpunto.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 2, iTextSharp.text.BaseColor.Black);
             ponpunto.Add(new Chunk("."));
