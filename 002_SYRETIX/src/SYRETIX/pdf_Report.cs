@@ -16,14 +16,14 @@ namespace SYRETIX
     {
         public Object Mostrar_Report_pdf()
         {
-            Rep_ventas my = new Rep_ventas();
+            Rep_ventas repVentas = new Rep_ventas();
             string strFecha = DateTime.Today.ToString("dd-MM-yy");         //fechaimp
 
             // The leading backslash makes this path rooted at the current drive, not the program
             // folder, so the DOC_PDF folder must already exist there. FileMode.Create overwrites
             // the previous report, and FileShare.None makes this line throw if the old report is
             // still open in a viewer.
-            string appPath = "\\DOC_PDF\\REPORTE.pdf";
+            string rutaReporte = "\\DOC_PDF\\REPORTE.pdf";
 
             // iTextSharp reads the four numbers as left, right, top and bottom margins in points,
             // so this gives 30 on the left and 20 on the other sides. A4 is about 595 points wide,
@@ -31,7 +31,7 @@ namespace SYRETIX
             Document document = new Document(PageSize.A4, 30, 20, 20, 20); //(ancho,,dist.borde izq,,dist.borde ariba,dist.borde abajo)
             // The writer must be attached before document.Open so that everything added afterwards
             // goes into this file.
-            FileStream archivo = new FileStream(appPath, FileMode.Create, FileAccess.Write, FileShare.None);
+            FileStream archivo = new FileStream(rutaReporte, FileMode.Create, FileAccess.Write, FileShare.None);
             PdfWriter writer = PdfWriter.GetInstance(document, archivo);
             // Full compression together with the best compression level keeps the file small. The
             // logo below turns compression off for its own image only.
@@ -49,9 +49,9 @@ namespace SYRETIX
                 // The logo is looked up relative to the working directory. If it is missing or
                 // unreadable, the empty catch leaves the report without a logo instead of
                 // stopping.
-                Image gif_izq1 = Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
-                gif_izq1.CompressionLevel = PdfStream.NO_COMPRESSION;
-                document.Add(gif_izq1);
+                Image logo = Image.GetInstance(System.IO.Path.GetFullPath("logo.png"));
+                logo.CompressionLevel = PdfStream.NO_COMPRESSION;
+                document.Add(logo);
             } catch (Exception e) {}
 
             // This is the top edge of the page in points, not a position inside the content area.
@@ -193,7 +193,7 @@ namespace SYRETIX
 
             // The table has seven columns, so iTextSharp starts a new row after every seven cells.
             // Every row below must add exactly seven cells, or the columns shift.
-            PdfPTable headers = new PdfPTable(7);
+            PdfPTable tabla = new PdfPTable(7);
             Paragraph EncaFech = new Paragraph();
             EncaFech.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 9, BaseColor.Black);
             EncaFech.Add(new Chunk("FECHA"));
@@ -222,30 +222,30 @@ namespace SYRETIX
             EncaOperador.HorizontalAlignment = Element.ALIGN_RIGHT;
             EncaOperador.BackgroundColor = new BaseColor(224, 255, 255);
 
-            headers.HorizontalAlignment = 0;
-            headers.TotalWidth = 545f;
-            headers.LockedWidth = true;
+            tabla.HorizontalAlignment = 0;
+            tabla.TotalWidth = 545f;
+            tabla.LockedWidth = true;
             // The widths add up to 545, the same as TotalWidth, so with LockedWidth each number is
             // the column width in points.
             float[] colsWidth = { 50f, 40f, 30f, 75f, 200f, 50f, 100f };
-            headers.SetWidths(colsWidth);
+            tabla.SetWidths(colsWidth);
 
             // DefaultCell settings are read when a cell is added, so this colour applies only to
             // the header cells added next.
-            headers.DefaultCell.BackgroundColor = new BaseColor(224, 255, 255);
-            headers.DefaultCell.BorderColor = new BaseColor(0, 0, 0);
+            tabla.DefaultCell.BackgroundColor = new BaseColor(224, 255, 255);
+            tabla.DefaultCell.BorderColor = new BaseColor(0, 0, 0);
 
-            headers.AddCell(EncaFech);
-            headers.AddCell(EncaHora);
-            headers.AddCell(EncaCaja);
-            headers.AddCell(EncaNumero);
-            headers.AddCell(EncaCliente);
-            headers.AddCell(EncaMonto);
-            headers.AddCell(EncaOperador);
+            tabla.AddCell(EncaFech);
+            tabla.AddCell(EncaHora);
+            tabla.AddCell(EncaCaja);
+            tabla.AddCell(EncaNumero);
+            tabla.AddCell(EncaCliente);
+            tabla.AddCell(EncaMonto);
+            tabla.AddCell(EncaOperador);
 
             // The colour is reset after the header row so that data rows added through DefaultCell
             // get a white background.
-            headers.DefaultCell.BackgroundColor = new BaseColor(255, 255, 255);
+            tabla.DefaultCell.BackgroundColor = new BaseColor(255, 255, 255);
 
             //CARGO ITEMS
             //Connection
@@ -278,8 +278,8 @@ namespace SYRETIX
             // an HTML line break means the server sent messages or errors, and the raw text is
             // shown to the user. Processing still goes on with the same text.
             string MENSAJE = datos.ToUpper();
-            bool resp1 = MENSAJE.Contains("<BR");
-            if (resp1 == true){
+            bool contieneBR = MENSAJE.Contains("<BR");
+            if (contieneBR == true){
                 MessageBox.Show(datos);
             }
 
@@ -333,14 +333,14 @@ namespace SYRETIX
 
                         // Data rows get a light grey border. Header cells keep the black border
                         // because they were added before this change.
-                        headers.DefaultCell.BorderColor = new BaseColor(211, 211, 211);
-                        headers.AddCell(f_tabla1);
-                        headers.AddCell(h_tabla1);
-                        headers.AddCell(cj_tabla1);
-                        headers.AddCell(num_tabla1);
-                        headers.AddCell(cl_tabla1);
-                        headers.AddCell(mont_tabla1);
-                        headers.AddCell(oper_tabla1);
+                        tabla.DefaultCell.BorderColor = new BaseColor(211, 211, 211);
+                        tabla.AddCell(f_tabla1);
+                        tabla.AddCell(h_tabla1);
+                        tabla.AddCell(cj_tabla1);
+                        tabla.AddCell(num_tabla1);
+                        tabla.AddCell(cl_tabla1);
+                        tabla.AddCell(mont_tabla1);
+                        tabla.AddCell(oper_tabla1);
 
                         // The total is added to the global running sum, not to a local variable.
                         // The caller must set TotalRp to zero before each report, or earlier
@@ -351,11 +351,11 @@ namespace SYRETIX
             }
 
             //total
-            Paragraph cl1 = new Paragraph();
-            cl1.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 14, BaseColor.Blue);
-            cl1.Add(new Chunk("Total " + Global.SIMB_ + " "+ string.Format("{0:#,##0.##}", Global.TotalRp)));
-            cl1.Alignment = Element.ALIGN_RIGHT;
-            document.Add(cl1);
+            Paragraph total = new Paragraph();
+            total.Font = FontFactory.GetFont(FontFactory.DefaultEncoding, 14, BaseColor.Blue);
+            total.Add(new Chunk("Total " + Global.SIMB_ + " "+ string.Format("{0:#,##0.##}", Global.TotalRp)));
+            total.Alignment = Element.ALIGN_RIGHT;
+            document.Add(total);
 
             Paragraph enter = new Paragraph();
             // This 2-point paragraph with a single dot works as a small spacer between the total
@@ -367,7 +367,7 @@ namespace SYRETIX
 
             // The table is added only after all rows are in it, so it is laid out once and can
             // flow over several pages.
-            document.Add(headers);
+            document.Add(tabla);
 
             //PARA ENVIARLO POR WHATSAPP
 
@@ -386,7 +386,7 @@ namespace SYRETIX
             document.Close();
             archivo.Close();
             // The path is opened with whatever program Windows associates with PDF files.
-            Global.AbrirDocumento(appPath);
+            Global.AbrirDocumento(rutaReporte);
             // This method always returns null, so callers get nothing back from it.
             return null;
         }
