@@ -200,71 +200,71 @@ namespace SYRETIX
                         // below read it for their border colour.
                         FondoDiv = new iTextSharp.text.BaseColor(180, 180, 180);
                         BordeDiv = new iTextSharp.text.BaseColor(125, 125, 125);
-                        double MOP_S;
+                        double VENTAS_MONEDA1;
                         try
                         {
-                            MOP_S = Double.Parse(v[0]);
+                            VENTAS_MONEDA1 = Double.Parse(v[0]);
                         }
                         catch
                         {
-                            MOP_S = 0;
+                            VENTAS_MONEDA1 = 0;
                         }
-                        double MAP_S;
+                        double CAJA_CHICA_MONEDA1;
                         try
                         {
-                            MAP_S = Double.Parse(v[1]);
+                            CAJA_CHICA_MONEDA1 = Double.Parse(v[1]);
                         }
                         catch
                         {
-                            MAP_S = 0;
+                            CAJA_CHICA_MONEDA1 = 0;
                         }
 
-                        double MOP_S2;
+                        double TOTAL_MONEDA2;
                         try
                         {
-                            MOP_S2 = Double.Parse(v[2]);
+                            TOTAL_MONEDA2 = Double.Parse(v[2]);
                         }
                         catch
                         {
-                            MOP_S2 = 0;
+                            TOTAL_MONEDA2 = 0;
                         }
 
-                        double MOP_S3;
+                        double TOTAL_MONEDA3;
                         try
                         {
-                            MOP_S3 = Double.Parse(v[3]);
+                            TOTAL_MONEDA3 = Double.Parse(v[3]);
                         }
                         catch
                         {
-                            MOP_S3 = 0;
+                            TOTAL_MONEDA3 = 0;
                         }
 
-                        double MOP_S4;
+                        double TOTAL_MONEDA4;
                         try
                         {
-                            MOP_S4 = Double.Parse(v[4]);
+                            TOTAL_MONEDA4 = Double.Parse(v[4]);
                         }
                         catch
                         {
-                            MOP_S4 = 0;
+                            TOTAL_MONEDA4 = 0;
                         }
 
                         // The same rule applies as in the full report: the first currency adds the
                         // first two fields. 300 and 45.5 give 345.5, and a declared 350 shows a
                         // difference of 4.5.
-                        double MONTO_SISTEMA = MOP_S + MAP_S;
+                        double MONTO_SISTEMA = VENTAS_MONEDA1 + CAJA_CHICA_MONEDA1;
                         double MONTO_DECLARADO = Double.Parse(Mon_declarado.Text);
                         double DIFERENCIA_CAJA = MONTO_DECLARADO - MONTO_SISTEMA;
 
-                        double MONTO_SISTEMA2 = MOP_S2;
+                        double MONTO_SISTEMA2 = TOTAL_MONEDA2;
                         double MONTO_DECLARADO2 = Double.Parse(Mon2_declarado.Text);
                         double DIFERENCIA_CAJA2 = MONTO_DECLARADO2 - MONTO_SISTEMA2;
 
-                        double MONTO_SISTEMA3 = MOP_S3;
+                        double MONTO_SISTEMA3 = TOTAL_MONEDA3;
                         double MONTO_DECLARADO3 = Double.Parse(Mon3_declarado.Text);
                         double DIFERENCIA_CAJA3 = MONTO_DECLARADO3 - MONTO_SISTEMA3;
 
-                        double MONTO_SISTEMA4 = MOP_S4;
+                        double MONTO_SISTEMA4 = TOTAL_MONEDA4;
                         double MONTO_DECLARADO4 = Double.Parse(Mon4_declarado.Text);
                         double DIFERENCIA_CAJA4 = MONTO_DECLARADO4 - MONTO_SISTEMA4;
 
@@ -716,12 +716,12 @@ namespace SYRETIX
             Doc_PDF.Add(DP_table_cl2);
 
             // Totales           
-            double iao1 = 0, iao2 = 0, iao3 = 0, iao4 = 0;
+            double ventas_turno1 = 0, ventas_turno2 = 0, ventas_turno3 = 0, ventas_turno4 = 0;
             // A PdfPTable draws a row only after all of its cells are added. Every record below
             // must therefore add exactly seven cells, in the column order of the header.
             iTextSharp.text.pdf.PdfPTable DP_Clp = new iTextSharp.text.pdf.PdfPTable(7);
             DP_Clp.WidthPercentage = 100;
-            iTextSharp.text.BaseColor iao_bcl = new iTextSharp.text.BaseColor(200, 230, 250);
+            iTextSharp.text.BaseColor cajachica_bcl = new iTextSharp.text.BaseColor(200, 230, 250);
 
             // Posts the user name for petty-cash income and expense entries. Each record holds
             // date, time, amount, description, then four per-currency figures that feed the
@@ -756,90 +756,90 @@ namespace SYRETIX
                     foreach (string pair_C in DATA_C.Split('↔'))
                     {
                         // Separador de Campos Tabla Cierre_M
-                        string[] iao_v = pair_C.Split('▲');
-                        // Each record overwrites iao1..iao4, so after the loop they hold only the
+                        string[] cajachica_v = pair_C.Split('▲');
+                        // Each record overwrites ventas_turno1..4, so after the loop they hold only the
                         // last record's four amounts. These become the VENTAS EN TURNO row below. A
                         // record with no date carries only these (a shift with no petty cash).
-                        if (iao_v.Length > 7)
+                        if (cajachica_v.Length > 7)
                         {
-                            iao1 = Double.Parse(iao_v[4]);
-                            iao2 = Double.Parse(iao_v[5]);
-                            iao3 = Double.Parse(iao_v[6]);
-                            iao4 = Double.Parse(iao_v[7]);
+                            ventas_turno1 = Double.Parse(cajachica_v[4]);
+                            ventas_turno2 = Double.Parse(cajachica_v[5]);
+                            ventas_turno3 = Double.Parse(cajachica_v[6]);
+                            ventas_turno4 = Double.Parse(cajachica_v[7]);
                         }
 
-                        if (iao_v[0] != "")
+                        if (cajachica_v[0] != "")
                         {
                             // Nothing in this block is guarded, unlike the movement table above.
                             // Each kept record needs at least eight fields: a date and a time that
                             // DateTime.Parse accepts, then five numbers. Otherwise the exception
                             // leaves the method before the totals, the signatures and the closing
                             // request. Field 3 is the description text.
-                            DateTime iao_fehax = DateTime.Parse(iao_v[0]);
-                            DateTime iao_hax = DateTime.Parse(iao_v[1]);
-                            double iao_c0 = Double.Parse(iao_v[2]);
-                            string iao_c0_1 = iao_v[3];
+                            DateTime cajachica_fecha = DateTime.Parse(cajachica_v[0]);
+                            DateTime cajachica_hora = DateTime.Parse(cajachica_v[1]);
+                            double cajachica_monto = Double.Parse(cajachica_v[2]);
+                            string cajachica_descripcion = cajachica_v[3];
 
                             // INGRESOS Y EGRESOS DE CAJA CHICA...
-                            iTextSharp.text.pdf.PdfPCell iao_cb_c0 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao_fehax.ToString("dd-MM-yyyy"),
+                            iTextSharp.text.pdf.PdfPCell cajachica_cb_c0 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(cajachica_fecha.ToString("dd-MM-yyyy"),
                                                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
-                            iao_cb_c0.HorizontalAlignment = 1;
-                            iao_cb_c0.BackgroundColor = iao_bcl;                            
-                            iao_cb_c0.BorderColor = BordeDiv;
-                            DP_Clp.AddCell(iao_cb_c0);
+                            cajachica_cb_c0.HorizontalAlignment = 1;
+                            cajachica_cb_c0.BackgroundColor = cajachica_bcl;                            
+                            cajachica_cb_c0.BorderColor = BordeDiv;
+                            DP_Clp.AddCell(cajachica_cb_c0);
                             
-                            iTextSharp.text.pdf.PdfPCell iao_cb_c1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao_hax.ToString("HH:mm:ss"),
+                            iTextSharp.text.pdf.PdfPCell cajachica_cb_c1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(cajachica_hora.ToString("HH:mm:ss"),
                                                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
-                            iao_cb_c1.HorizontalAlignment = 1;
-                            iao_cb_c1.BackgroundColor = iao_bcl;
-                            iao_cb_c1.BorderColor = BordeDiv; 
-                            DP_Clp.AddCell(iao_cb_c1);
+                            cajachica_cb_c1.HorizontalAlignment = 1;
+                            cajachica_cb_c1.BackgroundColor = cajachica_bcl;
+                            cajachica_cb_c1.BorderColor = BordeDiv; 
+                            DP_Clp.AddCell(cajachica_cb_c1);
 
-                            iTextSharp.text.pdf.PdfPCell iao_cb_c2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao_c0.ToString("#,##0.##"),
+                            iTextSharp.text.pdf.PdfPCell cajachica_cb_c2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(cajachica_monto.ToString("#,##0.##"),
                                                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
-                            iao_cb_c2.HorizontalAlignment = 2;
-                            iao_cb_c2.BackgroundColor = iao_bcl;
-                            iao_cb_c2.BorderColor = BordeDiv;
-                            DP_Clp.AddCell(iao_cb_c2);
+                            cajachica_cb_c2.HorizontalAlignment = 2;
+                            cajachica_cb_c2.BackgroundColor = cajachica_bcl;
+                            cajachica_cb_c2.BorderColor = BordeDiv;
+                            DP_Clp.AddCell(cajachica_cb_c2);
 
                             // A petty-cash entry has a single amount. It goes under the first
                             // currency, and the other three columns get fixed zeros so the row
                             // keeps its seven cells.
-                            iTextSharp.text.pdf.PdfPCell iao_cb_c3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("0",
+                            iTextSharp.text.pdf.PdfPCell cajachica_cb_c3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("0",
                                                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
-                            iao_cb_c3.HorizontalAlignment = 2;
-                            iao_cb_c3.BackgroundColor = iao_bcl;
-                            iao_cb_c3.BorderColor = BordeDiv;
-                            DP_Clp.AddCell(iao_cb_c3);
+                            cajachica_cb_c3.HorizontalAlignment = 2;
+                            cajachica_cb_c3.BackgroundColor = cajachica_bcl;
+                            cajachica_cb_c3.BorderColor = BordeDiv;
+                            DP_Clp.AddCell(cajachica_cb_c3);
 
-                            iTextSharp.text.pdf.PdfPCell iao_cb_c4 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(0.ToString("#,##0.##"),
+                            iTextSharp.text.pdf.PdfPCell cajachica_cb_c4 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(0.ToString("#,##0.##"),
                                                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
-                            iao_cb_c4.HorizontalAlignment = 2;
-                            iao_cb_c4.BackgroundColor = iao_bcl;
-                            iao_cb_c4.BorderColor = BordeDiv;
-                            DP_Clp.AddCell(iao_cb_c4);
+                            cajachica_cb_c4.HorizontalAlignment = 2;
+                            cajachica_cb_c4.BackgroundColor = cajachica_bcl;
+                            cajachica_cb_c4.BorderColor = BordeDiv;
+                            DP_Clp.AddCell(cajachica_cb_c4);
 
-                            iTextSharp.text.pdf.PdfPCell iao_cb_c5 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(0.ToString("#,##0.##"),
+                            iTextSharp.text.pdf.PdfPCell cajachica_cb_c5 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(0.ToString("#,##0.##"),
                                                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
-                            iao_cb_c5.HorizontalAlignment = 2;
-                            iao_cb_c5.BackgroundColor = iao_bcl;
-                            iao_cb_c5.BorderColor = BordeDiv;
-                            DP_Clp.AddCell(iao_cb_c5);
+                            cajachica_cb_c5.HorizontalAlignment = 2;
+                            cajachica_cb_c5.BackgroundColor = cajachica_bcl;
+                            cajachica_cb_c5.BorderColor = BordeDiv;
+                            DP_Clp.AddCell(cajachica_cb_c5);
                             
-                            iTextSharp.text.pdf.PdfPCell iao_cb_c6 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao_c0_1,
+                            iTextSharp.text.pdf.PdfPCell cajachica_cb_c6 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(cajachica_descripcion,
                                                                       iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
-                            iao_cb_c6.HorizontalAlignment = 0;
-                            iao_cb_c6.BackgroundColor = iao_bcl;
-                            iao_cb_c6.BorderColor = BordeDiv;
-                            DP_Clp.AddCell(iao_cb_c6);
+                            cajachica_cb_c6.HorizontalAlignment = 0;
+                            cajachica_cb_c6.BackgroundColor = cajachica_bcl;
+                            cajachica_cb_c6.BorderColor = BordeDiv;
+                            DP_Clp.AddCell(cajachica_cb_c6);
                         }
                     }
                 }
                 DP_Clp.HorizontalAlignment = 0;
                 DP_Clp.TotalWidth = 545;
                 DP_Clp.LockedWidth = true;
-                float[] iao_widths_c = new float[] { 55f, 40f, 55f, 55f, 55f, 55f, 230f };
-                DP_Clp.SetWidths(iao_widths_c);
+                float[] cajachica_widths_c = new float[] { 55f, 40f, 55f, 55f, 55f, 55f, 230f };
+                DP_Clp.SetWidths(cajachica_widths_c);
                 Doc_PDF.Add(DP_Clp); 
 
                 //---------------------------
@@ -847,62 +847,62 @@ namespace SYRETIX
                 //---------------------------
                 iTextSharp.text.pdf.PdfPTable DP_C_Ven = new iTextSharp.text.pdf.PdfPTable(7);
                 DP_C_Ven.WidthPercentage = 100;
-                iTextSharp.text.BaseColor iao_bcl_1 = new iTextSharp.text.BaseColor(255, 160, 122);                        
+                iTextSharp.text.BaseColor ventas_turno_bcl = new iTextSharp.text.BaseColor(255, 160, 122);                        
                 DateTime DP_Ven_fehax = DateTime.Now; 
                 iTextSharp.text.pdf.PdfPCell dpcv_cb_c0 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(DP_Ven_fehax.ToString("dd-MM-yyyy"),
                                                           iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c0.HorizontalAlignment = 1;
-                dpcv_cb_c0.BackgroundColor = iao_bcl_1;
+                dpcv_cb_c0.BackgroundColor = ventas_turno_bcl;
                 dpcv_cb_c0.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c0);
 
                 iTextSharp.text.pdf.PdfPCell dpcv_cb_c1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(DP_Ven_fehax.ToString("HH:mm:ss"),
                                                               iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c1.HorizontalAlignment = 1;
-                dpcv_cb_c1.BackgroundColor = iao_bcl_1;
+                dpcv_cb_c1.BackgroundColor = ventas_turno_bcl;
                 dpcv_cb_c1.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c1);
                 
-                iTextSharp.text.pdf.PdfPCell dpcv_cb_c2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao1.ToString("#,##0.##"),
+                iTextSharp.text.pdf.PdfPCell dpcv_cb_c2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(ventas_turno1.ToString("#,##0.##"),
                                                           iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c2.HorizontalAlignment = 2;
-                dpcv_cb_c2.BackgroundColor = iao_bcl_1;
+                dpcv_cb_c2.BackgroundColor = ventas_turno_bcl;
                 dpcv_cb_c2.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c2);
 
-                iTextSharp.text.pdf.PdfPCell dpcv_cb_c3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao2.ToString("#,##0.##"),
+                iTextSharp.text.pdf.PdfPCell dpcv_cb_c3 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(ventas_turno2.ToString("#,##0.##"),
                                                           iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c3.HorizontalAlignment = 2;
-                dpcv_cb_c3.BackgroundColor = iao_bcl_1;
+                dpcv_cb_c3.BackgroundColor = ventas_turno_bcl;
                 dpcv_cb_c3.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c3);
 
-                iTextSharp.text.pdf.PdfPCell dpcv_cb_c4 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao3.ToString("#,##0.##"),
+                iTextSharp.text.pdf.PdfPCell dpcv_cb_c4 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(ventas_turno3.ToString("#,##0.##"),
                                                           iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c4.HorizontalAlignment = 2;
-                dpcv_cb_c4.BackgroundColor = iao_bcl_1;
+                dpcv_cb_c4.BackgroundColor = ventas_turno_bcl;
                 dpcv_cb_c4.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c4);
 
-                iTextSharp.text.pdf.PdfPCell dpcv_cb_c5 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(iao4.ToString("#,##0.##"),
+                iTextSharp.text.pdf.PdfPCell dpcv_cb_c5 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(ventas_turno4.ToString("#,##0.##"),
                                                           iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c5.HorizontalAlignment = 2;
-                dpcv_cb_c5.BackgroundColor = iao_bcl_1;
+                dpcv_cb_c5.BackgroundColor = ventas_turno_bcl;
                 dpcv_cb_c5.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c5);
 
                 iTextSharp.text.pdf.PdfPCell dpcv_cb_c6 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("VENTAS EN TURNO",
                                                           iTextSharp.text.FontFactory.GetFont("Helvetica", 9, iTextSharp.text.BaseColor.Black)));
                 dpcv_cb_c6.HorizontalAlignment = 0;
-                dpcv_cb_c6.BackgroundColor = iao_bcl_1;
+                dpcv_cb_c6.BackgroundColor = ventas_turno_bcl;
                 dpcv_cb_c6.BorderColor = BordeDiv;
                 DP_C_Ven.AddCell(dpcv_cb_c6);
 
                 DP_C_Ven.HorizontalAlignment = 0;
                 DP_C_Ven.TotalWidth = 545;
                 DP_C_Ven.LockedWidth = true;
-                float[] iao_C_Ven_widths_c = new float[] { 55f, 40f, 55f, 55f, 55f, 55f, 230f };
-                DP_C_Ven.SetWidths(iao_C_Ven_widths_c);
+                float[] ventas_turno_widths_c = new float[] { 55f, 40f, 55f, 55f, 55f, 55f, 230f };
+                DP_C_Ven.SetWidths(ventas_turno_widths_c);
                 Doc_PDF.Add(DP_C_Ven);
                 //---------------------------
                 //---------------------------
@@ -912,7 +912,7 @@ namespace SYRETIX
                 //---------------------------            
                 iTextSharp.text.pdf.PdfPTable DP_C_Tc = new iTextSharp.text.pdf.PdfPTable(7);
                 DP_C_Tc.WidthPercentage = 100;
-                iTextSharp.text.BaseColor iao_bcl_2 = new iTextSharp.text.BaseColor(255, 160, 122);
+                iTextSharp.text.BaseColor total_caja_bcl = new iTextSharp.text.BaseColor(255, 160, 122);
                 DateTime DP_Tc_fehax = DateTime.Now;
 
                 // This is the same request that reportarCierre makes. Its reply supplies the
@@ -954,66 +954,66 @@ namespace SYRETIX
                             string[] v = pair.Split('▲');
                             FondoDiv = new iTextSharp.text.BaseColor(180, 180, 180);
                             BordeDiv = new iTextSharp.text.BaseColor(125, 125, 125);
-                            double MOP_S;
+                            double VENTAS_MONEDA1;
                             try
                             {
-                                MOP_S = Double.Parse(v[0]);
+                                VENTAS_MONEDA1 = Double.Parse(v[0]);
                             }
                             catch
                             {
-                                MOP_S = 0;
+                                VENTAS_MONEDA1 = 0;
                             }
-                            double MAP_S;
+                            double CAJA_CHICA_MONEDA1;
                             try
                             {
-                                MAP_S = Double.Parse(v[1]);
+                                CAJA_CHICA_MONEDA1 = Double.Parse(v[1]);
                             }
                             catch
                             {
-                                MAP_S = 0;
+                                CAJA_CHICA_MONEDA1 = 0;
                             }
 
-                            double MOP_S2;
+                            double TOTAL_MONEDA2;
                             try
                             {
-                                MOP_S2 = Double.Parse(v[2]);
+                                TOTAL_MONEDA2 = Double.Parse(v[2]);
                             }
                             catch
                             {
-                                MOP_S2 = 0;
+                                TOTAL_MONEDA2 = 0;
                             }
 
-                            double MOP_S3;
+                            double TOTAL_MONEDA3;
                             try
                             {
-                                MOP_S3 = Double.Parse(v[3]);
+                                TOTAL_MONEDA3 = Double.Parse(v[3]);
                             }
                             catch
                             {
-                                MOP_S3 = 0;
+                                TOTAL_MONEDA3 = 0;
                             }
 
-                            double MOP_S4;
+                            double TOTAL_MONEDA4;
                             try
                             {
-                                MOP_S4 = Double.Parse(v[4]);
+                                TOTAL_MONEDA4 = Double.Parse(v[4]);
                             }
                             catch
                             {
-                                MOP_S4 = 0;
+                                TOTAL_MONEDA4 = 0;
                             }
 
                             // The system figure for the first currency is the sum of the first two
                             // fields, and the difference is declared minus system. With 1500 and
                             // 250 the system shows 1750, a declared 1800 gives 50, and a declared
                             // 1700 gives -50.
-                            DP_v1 = MOP_S + MAP_S;
+                            DP_v1 = VENTAS_MONEDA1 + CAJA_CHICA_MONEDA1;
                             // Double.Parse reads the declared text in the current culture and
                             // throws on anything that is not a number.
                             DP_v3 = Double.Parse(Mon_declarado.Text);
                             DP_dif1 = DP_v3 - DP_v1;
 
-                            DP_v2 = MOP_S2;
+                            DP_v2 = TOTAL_MONEDA2;
                             DP_v4 = Double.Parse(Mon2_declarado.Text);
                             DP_dif2 = DP_v4 - DP_v2;
 
@@ -1021,11 +1021,11 @@ namespace SYRETIX
                             // DP_v6 and DP_v8 hold the system amounts, and DP_v5 and DP_v7 hold
                             // the declared ones. The total cells and the declaration cells below
                             // read them in that pairing, so keep it if the names change.
-                            DP_v6 = MOP_S3;
+                            DP_v6 = TOTAL_MONEDA3;
                             DP_v5 = Double.Parse(Mon3_declarado.Text);
                             DP_dif3 = DP_v5 - DP_v6;
 
-                            DP_v8 = MOP_S4;
+                            DP_v8 = TOTAL_MONEDA4;
                             DP_v7 = Double.Parse(Mon4_declarado.Text);
                             DP_dif4 = DP_v7 - DP_v8;
                         }
@@ -1084,8 +1084,8 @@ namespace SYRETIX
                     DP_C_Tc.HorizontalAlignment = 0;
                     DP_C_Tc.TotalWidth = 545;
                     DP_C_Tc.LockedWidth = true;
-                    float[] iao_C_Tc_widths_c = new float[] { 55f, 40f, 55f, 55f, 55f, 55f, 230f };
-                    DP_C_Tc.SetWidths(iao_C_Tc_widths_c);
+                    float[] total_caja_widths_c = new float[] { 55f, 40f, 55f, 55f, 55f, 55f, 230f };
+                    DP_C_Tc.SetWidths(total_caja_widths_c);
                     Doc_PDF.Add(DP_C_Tc);
                     //---------------------------
                     //---------------------------
@@ -1279,16 +1279,16 @@ namespace SYRETIX
             // field empty so button1_Click will not go on. Assigning Text inside this handler
             // raises it again with the new value, and commas become dots only after the check.
             // The four declared amounts share this handler.
-            TextBox Mon_declarado = (TextBox)sender;
+            TextBox caja = (TextBox)sender;
             try
             {
-                double valor = Double.Parse(Mon_declarado.Text);
+                double valor = Double.Parse(caja.Text);
             }
             catch
             {
-                Mon_declarado.Text = "";
+                caja.Text = "";
             }
-            Mon_declarado.Text = Mon_declarado.Text.Replace(",", ".");
+            caja.Text = caja.Text.Replace(",", ".");
         }
 
         /// <summary>
