@@ -46,9 +46,9 @@ namespace SYRETIX
             {
                 // logo.png is resolved against the working directory. Any failure to load it is
                 // caught, so the note still prints without the logo.
-                iTextSharp.text.Image jpg = iTextSharp.text.Image.GetInstance(Path.GetFullPath("logo.png"));
-                jpg.CompressionLevel = 0;
-                doc.Add(jpg);
+                iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(Path.GetFullPath("logo.png"));
+                logo.CompressionLevel = 0;
+                doc.Add(logo);
             }
             catch (Exception) { }
 
@@ -64,7 +64,7 @@ namespace SYRETIX
 
             // The header is two rows of three cells: the labels, then their values. AddCell fills
             // left to right, so the call order decides which column each cell lands in.
-            PdfPTable Pagare = new PdfPTable(3);
+            PdfPTable Cabecera = new PdfPTable(3);
 
             Phrase p0 = new Phrase("Vencimiento", FontFactory.GetFont("Times-Roman", 12, BaseColor.Black));
             PdfPCell r0 = new PdfPCell(p0);
@@ -86,17 +86,17 @@ namespace SYRETIX
             r2.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r2.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
 
-            Pagare.HorizontalAlignment = Element.ALIGN_LEFT;
-            Pagare.TotalWidth = 545f;
-            Pagare.LockedWidth = true;
+            Cabecera.HorizontalAlignment = Element.ALIGN_LEFT;
+            Cabecera.TotalWidth = 545f;
+            Cabecera.LockedWidth = true;
             // 70 + 80 + 395 = 545, matching TotalWidth, so the column widths come out in points
             // exactly.
             float[] widths = new float[] { 70, 80, 395 };  // ancho de las columnas a usar
-            Pagare.SetWidths(widths);
+            Cabecera.SetWidths(widths);
 
-            Pagare.AddCell(r0);
-            Pagare.AddCell(r1);
-            Pagare.AddCell(r2);
+            Cabecera.AddCell(r0);
+            Cabecera.AddCell(r1);
+            Cabecera.AddCell(r2);
 
             Phrase p3 = new Phrase(Global.Fecha_VP, FontFactory.GetFont("Times", 12, BaseColor.Black));
             PdfPCell r3 = new PdfPCell(p3);
@@ -117,16 +117,16 @@ namespace SYRETIX
             r5.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);  // Definiendo el color de fondo del reporte
             r5.BorderColor = new iTextSharp.text.BaseColor(255, 255, 255);
 
-            Pagare.AddCell(r3);
-            Pagare.AddCell(r4);
-            Pagare.AddCell(r5);
-            doc.Add(Pagare);
+            Cabecera.AddCell(r3);
+            Cabecera.AddCell(r4);
+            Cabecera.AddCell(r5);
+            doc.Add(Cabecera);
 
             PdfPTable TablaDet = new PdfPTable(1);
-            NumLet leterosymb = new NumLet();   // Intanciar la clase para convertir el monto a letreo
+            NumLet numLet = new NumLet();   // Intanciar la clase para convertir el monto a letreo
             // The amount in words comes from MontoP. It is trimmed before use, so the converter's
             // leading and trailing spaces never reach the parentheses.
-            string letras = leterosymb.enletras(Global.MontoP);
+            string letras = numLet.enletras(Global.MontoP);
 
             // The amount appears twice, symbol first and then MontoP exactly as stored, with no
             // formatting. Text_Pagare is appended verbatim after the sentence in words.
