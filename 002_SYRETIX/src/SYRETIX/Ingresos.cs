@@ -317,7 +317,7 @@ namespace SYRETIX
                             // while the notification and receipt run cannot post it again.
                             Button1.Enabled = false;
                             //WhatsApp
-                            Principal waP = new Principal();
+                            Principal principal = new Principal();
                             string titulo;
                             if (ChecCajaChica.Checked == true)
                                 titulo = "*INGRESO DE DINERO* _(Caja chica)_.";
@@ -334,7 +334,7 @@ namespace SYRETIX
 
                             // Asterisks and underscores in the text are WhatsApp bold and italic
                             // markers.
-                            waP.EnviarWhatsApp(Global.ID_WhatsApp, titulo + "\n" +
+                            principal.EnviarWhatsApp(Global.ID_WhatsApp, titulo + "\n" +
                                 datos +
                                 "\nEn concepto de " + Concepto_box.Text + ".\n" +
                                 "*Recibido de* " + Nombre_box.Text + ".\n" +
@@ -342,7 +342,7 @@ namespace SYRETIX
                                 "\n*_" + Global.Nom_EMPRESA + "_*\n" +
                                 "Caja " + Global.NUM_caja + ": " + Global.USUARIO_SIST + "\n"
                                 + Global.Tel_EMPRESA, Global.Tel_WhatsApp);
-                            waP.Espera(1);
+                            principal.Espera(1);
 
                             // Shows only the text before the first ▲. If the reply has no ▲, this
                             // is the whole reply.
