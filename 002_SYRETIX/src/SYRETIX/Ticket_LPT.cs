@@ -46,7 +46,7 @@ namespace SYRETIX
             // before anything is sent.
             if (Global.num_esta == null) { Global.num_esta = "0"; }
 
-            int znesta = int.Parse(Global.num_esta);
+            int establecimiento = int.Parse(Global.num_esta);
 
             SQLiteDataReader DRx = null;
             // The table name carries the register number, so each register keeps its own counter.
@@ -61,7 +61,7 @@ namespace SYRETIX
                 // Zero-padded composite number. For example, establishment "1", register "2" and
                 // counter 45 give "001-2-0000045". With no row, NUM_FACT keeps whatever value it
                 // held before.
-                Global.NUM_FACT = String.Format("{0:000}", znesta) + "-" + Global.NUM_caja + "-" + String.Format("{0:0000000}", PNUM);
+                Global.NUM_FACT = String.Format("{0:000}", establecimiento) + "-" + Global.NUM_caja + "-" + String.Format("{0:0000000}", PNUM);
             }
             DRx.Close();
             bool resultado = false;
@@ -83,8 +83,8 @@ namespace SYRETIX
             string response1 = response.ToUpper();
             // Any "WARNING" in the reply, in any case, stops here and returns false. Nothing is
             // printed, deducted, counted or recorded.
-            bool Resx = response1.Contains("WARNING");
-            if (Resx)
+            bool hayAdvertencia = response1.Contains("WARNING");
+            if (hayAdvertencia)
             {
                 MessageBox.Show(response);
                 return resultado;
@@ -98,7 +98,7 @@ namespace SYRETIX
                 string[] res0 = result[0].Split('▲');
                 VENDEDORx = res0[5];
             }
-            bool sese = false;
+            bool puertoAbierto = false;
 
             DateTime fechas = DateTime.Now;
             string Recibo = fechas.ToString("dd-MM-yyyy, HH:mm:ss");
@@ -413,8 +413,8 @@ namespace SYRETIX
 
                 // The file is named after the invoice number and is overwritten if it exists. The
                 // folder must already exist, otherwise StreamWriter throws before printing.
-                string vuelto = "C:\\\\TICKET\\" + Global.NUM_FACT + ".txt";
-                StreamWriter FileWriter = new StreamWriter(vuelto);
+                string rutaTicket = "C:\\\\TICKET\\" + Global.NUM_FACT + ".txt";
+                StreamWriter FileWriter = new StreamWriter(rutaTicket);
                 FileWriter.WriteLine(VOU1);
                 FileWriter.Close();
                 // Kept for Reimprimir, as on the USB path.
@@ -432,12 +432,12 @@ namespace SYRETIX
 
                         // The port name gets ":" appended, as in "LPT1:". Share mode 0 asks for
                         // exclusive access. A failed open returns an invalid handle rather than
-                        // throwing, so sese stays false.
+                        // throwing, so puertoAbierto stays false.
                         SafeFileHandle handle = AbrirPuerto(Global.Puerto_Ticket + ":",
                             FileAccess.Write, 0, IntPtr.Zero, FileMode.OpenOrCreate, 0, IntPtr.Zero);
                         if (!handle.IsInvalid)
                         {
-                            sese = true;
+                            puertoAbierto = true;
                             FileStream fso = new FileStream(handle, FileAccess.ReadWrite);
                             fso.Write(content, 0, content.Length);
                             fso.Close();
@@ -449,7 +449,7 @@ namespace SYRETIX
 
                         // Printing errors are swallowed. The text file written above is still
                         // there.
-                        string sams1 = ex.Message;
+                        string mensaje = ex.Message;
                     }
                     // The second copy repeats the same write after the operator confirms.
                     if (Global.imp_2veces == 1)
@@ -466,7 +466,7 @@ namespace SYRETIX
                             if (!handle.IsInvalid)
                             {
 
-                                sese = true;
+                                puertoAbierto = true;
                                 FileStream fso = new FileStream(handle, FileAccess.ReadWrite);
                                 fso.Write(content, 0, content.Length);
                                 fso.Close();
@@ -475,15 +475,15 @@ namespace SYRETIX
                         }
                         catch (Exception ex)
                         {
-                            string sams1 = ex.Message;
+                            string mensaje = ex.Message;
                         }
                     }
                 }
             }
             else
             {
-                string ttktch = "C:\\\\TICKET\\" + Global.NUM_FACT + ".txt";
-                StreamWriter FileWriter = new StreamWriter(ttktch);
+                string rutaTicket = "C:\\\\TICKET\\" + Global.NUM_FACT + ".txt";
+                StreamWriter FileWriter = new StreamWriter(rutaTicket);
                 FileWriter.WriteLine(VOU1);
                 FileWriter.Close();
                 // The built text is kept in T_Construido before PrintTicket is called.
@@ -509,7 +509,7 @@ namespace SYRETIX
                         // print .txt files.
                         ProcessStartInfo info = new ProcessStartInfo();
                         info.Verb = "print";
-                        info.FileName = ttktch;
+                        info.FileName = rutaTicket;
                         info.CreateNoWindow = true;
                         info.WindowStyle = ProcessWindowStyle.Hidden;
 
@@ -535,7 +535,7 @@ namespace SYRETIX
 
                             info = new ProcessStartInfo();
                             info.Verb = "print";
-                            info.FileName = ttktch;
+                            info.FileName = rutaTicket;
                             info.CreateNoWindow = true;
                             info.WindowStyle = ProcessWindowStyle.Hidden;
 
@@ -589,7 +589,7 @@ namespace SYRETIX
             venta.BorraTemporal();
             Principal p1 = new Principal();
             p1.Boton4_Click(null, null);
-            return sese;
+            return puertoAbierto;
         }
     }
 }
