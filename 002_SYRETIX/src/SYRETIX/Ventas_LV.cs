@@ -239,9 +239,9 @@ namespace SYRETIX
                     string[] cols = row.Trim().Split('▲');
                     if (cols.Length < 6) continue;
 
-                    double iva;
+                    double total;
                     double.TryParse(cols[4], System.Globalization.NumberStyles.Any,
-                        System.Globalization.CultureInfo.InvariantCulture, out iva);
+                        System.Globalization.CultureInfo.InvariantCulture, out total);
 
                     string cdc       = cols.Length > 6 ? cols[6].Trim() : "";
                     // When the flag field is missing it defaults to "1", so the invoice is not
@@ -258,7 +258,7 @@ namespace SYRETIX
                     // field 1, so those two are swapped here. The two nulls are the button
                     // columns, which show their column Text instead.
                     int idx = dataGridView1.Rows.Add(cols[1], cols[0], cols[2], cols[3],
-                                                     string.Format("{0:#,##0}", iva), cols[5], estado, cdc,
+                                                     string.Format("{0:#,##0}", total), cols[5], estado, cdc,
                                                      null, null, datosFe);
 
                     if (estado == "Cancelado")
