@@ -315,7 +315,7 @@ namespace SYRETIX
 					this.ID_LABEL.Text = campos[0];
 					this.TextBox2.Text = campos[1];
 					this.TextBox1.Text = campos[2];
-					double precioVentaP = double.Parse(campos[3].ToString());
+					double precioCompra = double.Parse(campos[3].ToString());
 					string recargo1 = campos[4].ToString();
 					// A product whose base price is zero or less is never added to the sale.
 					if (double.Parse(campos[5].ToString()) <= 0.0)
