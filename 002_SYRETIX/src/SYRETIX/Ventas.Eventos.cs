@@ -42,11 +42,11 @@ private void Btn_Devolucion_Click(object sender, EventArgs e)
 	{
 	Global.COND = "CREDITO";
 	}else{Global.COND = "CONTADO";	}
-	string vusu=Global.USUARIO_SIST;
+	string usuario=Global.USUARIO_SIST;
 	//Rec cabeceza y detalle Devolucion:
 	HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create("http://" + Global._host + "/norsaria/devolucion.php");
 	request.Method = "POST";
-	string postData = "nu=" + Uri.EscapeDataString(String.Format("{0}▼{1}▼{2}▼{3}▼{4}▼{5}▼{6}▼{7}▼{8}",vusu, date, Hour, RAZON_TBox.Text, RUC_TBox.Text, Global.DIRECCION_F, Global.NUM_FACT, Global.COND, Global.NUM_caja ));
+	string postData = "nu=" + Uri.EscapeDataString(String.Format("{0}▼{1}▼{2}▼{3}▼{4}▼{5}▼{6}▼{7}▼{8}",usuario, date, Hour, RAZON_TBox.Text, RUC_TBox.Text, Global.DIRECCION_F, Global.NUM_FACT, Global.COND, Global.NUM_caja ));
 	byte[] byteArray = Encoding.UTF8.GetBytes(postData);
 	request.ContentType = "application/x-www-form-urlencoded";
 	request.ContentLength = byteArray.Length;
@@ -170,7 +170,7 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 
 	private void Factura75mm()
 	{
-	Ventas VB1=this;
+	Ventas ventas=this;
 	NumLet numLet = new NumLet();
 
 	GeneraNumFactura();
@@ -198,7 +198,7 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 			if (resultado == true) {
 				MessageBox.Show(respuest2);
 			}else{
-	bool enTCP=false;
+	bool puertoAbierto=false;
 	DateTime Fecha = DateTime.Now;
 	string date=Fecha.ToString("dd-MM-yyyy, HH:mm:ss");
 	string salto = "\n";
@@ -216,13 +216,13 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 	  	{
 		if (registros == "") { continue; } //ban al final del texto que se envía.
 		string[] campos = registros.Split('▲');
-		string ESEAN = campos[0] + "     ";
+		string ECANT = campos[0] + "     ";
 		string EPRODUCTO = campos[1].ToUpper() + "                   "; //Nombre del producto
-		string ECANT = "       " + string.Format("{0:0.##}", float.Parse(campos[2])); // cantidad, cortando a 7 dígitos alinea a la derecha
-		string EPRECIO = "        " + string.Format("{0:0.##}", float.Parse(campos[3])); //Precio unitario
+		string EPRECIO = "       " + string.Format("{0:0.##}", float.Parse(campos[2])); // cantidad, cortando a 7 dígitos alinea a la derecha
+		string EMONTO = "        " + string.Format("{0:0.##}", float.Parse(campos[3])); //Precio unitario
 		string EIVA = string.Format("{0:00}", float.Parse(campos[4])) + "%";
 
-	T_Constru=T_Constru + EPRODUCTO.Substring(0, 14) + "|" + EIVA + "|" + ESEAN.Substring(0, 5) + "|" + ECANT.Substring(ECANT.Length - 7, 7) + "|" + EPRECIO.Substring(EPRECIO.Length - 7, 7) + salto;
+	T_Constru=T_Constru + EPRODUCTO.Substring(0, 14) + "|" + EIVA + "|" + ECANT.Substring(0, 5) + "|" + EPRECIO.Substring(EPRECIO.Length - 7, 7) + "|" + EMONTO.Substring(EMONTO.Length - 7, 7) + salto;
 		if (campos[4] == "0") { monto_exenta = monto_exenta + double.Parse(campos[3]); }
 		if (campos[4] == "5") { monto_5 = monto_5 + double.Parse(campos[3]); }
 		if (campos[4] == "10") { monto_10 = monto_10 + double.Parse(campos[3]); }
@@ -275,7 +275,7 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 	
 		if (!hPort.IsInvalid)
 		{
-			enTCP = true;
+			puertoAbierto = true;
 			FileStream fs = new FileStream(hPort, FileAccess.ReadWrite);
 			fs.Write(Bytes, 0, Bytes.Length);
 			fs.Close();
@@ -302,8 +302,8 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 	str.Close();
 	Global.T_Construido=textfinal;
 	if (Global.BlocNota==0)
-	{Ventas VBL=this;
-	 VBL.PrintTicket();
+	{Ventas formVentas=this;
+	 formVentas.PrintTicket();
 	}else{
 	// Use ProcessStartInfo class
 	ProcessStartInfo psi = new ProcessStartInfo();
@@ -342,10 +342,10 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 	//Fin Descuenta Stock.
 //Actualiza Num Factura
 ActualizaNumFactura();
-VB1.RegistrarVenta();
-VB1.BorraTemporal();
-Principal VB2=new Principal();
-VB2.Boton4_Click(null,null);
+ventas.RegistrarVenta();
+ventas.BorraTemporal();
+Principal principal=new Principal();
+principal.Boton4_Click(null,null);
 
 			}//Del error detectado en respuesta del servidor
 	}//Cierra Factura75mm
@@ -555,7 +555,7 @@ void RAZON_TBox_Validating(object sender, System.ComponentModel.CancelEventArgs 
 			MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			if (result == DialogResult.No) return;
 		chec_vuelto2.Checked=true;
-		string valusu=Global.USUARIO_SIST;   double monT2=0; double monT=0;
+		string usuario=Global.USUARIO_SIST;   double monT2=0; double monT=0;
 		string date = DateTime.Now.ToString("yyyy-MM-dd"); string Hour = DateTime.Now.ToString("HH:mm:ss");
 			  if (Global.operacion2=="Dividir"){
 			  monT2=double.Parse(lab_vueltoVal2.Text)*Global.valorMoneda2;
@@ -566,7 +566,7 @@ void RAZON_TBox_Validating(object sender, System.ComponentModel.CancelEventArgs 
 		//Realiza descuento en Pago
 		HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create("http://" + Global._host + "/norsaria/divisas_registrar2.php");
 		request.Method = "POST";
-		string postData = String.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", valusu, monT2, monT, date, Hour, "vuelto");
+		string postData = String.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", usuario, monT2, monT, date, Hour, "vuelto");
 		byte[] byteArray = Encoding.UTF8.GetBytes(postData);
 		request.ContentType = "application/x-www-form-urlencoded";
 		request.ContentLength = byteArray.Length;
@@ -604,7 +604,7 @@ void RAZON_TBox_Validating(object sender, System.ComponentModel.CancelEventArgs 
 		MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 		if (result == DialogResult.No) {return;}
 		chec_vuelto3.Checked=true;
-		string valusu=Global.USUARIO_SIST;   double monT2=0; double monT=0;
+		string usuario=Global.USUARIO_SIST;   double monT2=0; double monT=0;
 		string date = DateTime.Now.ToString("yyyy-MM-dd"); string Hour = DateTime.Now.ToString("HH:mm:ss");
 		if (Global.operacion3=="Dividir")
 			{
@@ -617,7 +617,7 @@ void RAZON_TBox_Validating(object sender, System.ComponentModel.CancelEventArgs 
 		//Realiza descuento en Pago
 		HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create("http://" + Global._host + "/norsaria/divisas_registrar3.php");
 		request.Method = "POST";
-		string postData = String.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", valusu, monT2, monT, date, Hour, "vuelto");
+		string postData = String.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", usuario, monT2, monT, date, Hour, "vuelto");
 		byte[] byteArray = Encoding.UTF8.GetBytes(postData);
 		request.ContentType = "application/x-www-form-urlencoded";
 		request.ContentLength = byteArray.Length;
@@ -654,7 +654,7 @@ void RAZON_TBox_Validating(object sender, System.ComponentModel.CancelEventArgs 
 			MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			if (result == DialogResult.No) return;
 		chec_vuelto4.Checked=true;
-		string valusu=Global.USUARIO_SIST;   double monT2=0; double monT=0;
+		string usuario=Global.USUARIO_SIST;   double monT2=0; double monT=0;
 		string date = DateTime.Now.ToString("yyyy-MM-dd"); string Hour = DateTime.Now.ToString("HH:mm:ss");
 			if (Global.operacion4=="Dividir")
 			{
@@ -667,7 +667,7 @@ void RAZON_TBox_Validating(object sender, System.ComponentModel.CancelEventArgs 
 		//Realiza descuento en Pago
 		HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create("http://" + Global._host + "/norsaria/divisas_registrar4.php");
 		request.Method = "POST";
-		string postData = String.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", valusu, monT2, monT, date, Hour, "vuelto");
+		string postData = String.Format("nu={0}▼{1}▼{2}▼{3}▼{4}▼{5}", usuario, monT2, monT, date, Hour, "vuelto");
 		byte[] byteArray = Encoding.UTF8.GetBytes(postData);
 		request.ContentType = "application/x-www-form-urlencoded";
 		request.ContentLength = byteArray.Length;
