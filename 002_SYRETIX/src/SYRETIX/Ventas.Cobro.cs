@@ -554,7 +554,7 @@ namespace SYRETIX
 				{
 					double monto1 = double.Parse(Entrega_text.Text) - double.Parse(TOTAL_label.Text);
 					Vuelto_label.Text = string.Format("{0:#,##0.##}", (monto1));
-					double vuelto1 = double.Parse(Entrega_text.Text);
+					double entregado = double.Parse(Entrega_text.Text);
 					string VuelText = Vuelto_label.Text;
 					// Whether the label says shortfall or change depends on the minus sign of the
 					// formatted difference.
