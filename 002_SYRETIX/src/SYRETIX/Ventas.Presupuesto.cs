@@ -11,7 +11,7 @@ namespace SYRETIX
     {
         public void Presupuesto()
         {
-            Global.Limite = 52; Ventas visu = this;
+            Global.Limite = 52; Ventas ventas = this;
             string rutaPdf = "";
 
             // The number is unique only to the second, so the file name adds the page (CONTADOR_F):
@@ -326,7 +326,7 @@ namespace SYRETIX
             archivo.Close();
             // The document and its file must be closed first so the viewer opens a complete file.
             Global.AbrirDocumento(rutaPdf);
-            visu.BorraTemporal();
+            ventas.BorraTemporal();
             // These global sums must be zero on entry, because the row loop only adds to them.
             Global.Sum10 = 0;
             Global.Sum5 = 0;
@@ -338,12 +338,12 @@ namespace SYRETIX
 
             ///////////////////////////consulta datos despues de ingresar//////////////////
            
-            string NU_FAC = Global.USUARIO_SIST ;
+            string usuario = Global.USUARIO_SIST ;
 
             string urlConsulta = "http://" + Global._host + "/norsaria/fact_consult_temp.php";
             global::System.Net.HttpWebRequest httpWebRequest4 = (global::System.Net.HttpWebRequest)global::System.Net.WebRequest.Create(urlConsulta);
             httpWebRequest4.Method = "POST";
-            byte[] bytes4 = global::System.Text.Encoding.UTF8.GetBytes(string.Format("nu={0}", new object[]{NU_FAC}));
+            byte[] bytes4 = global::System.Text.Encoding.UTF8.GetBytes(string.Format("nu={0}", new object[]{usuario}));
             httpWebRequest4.ContentType = "application/x-www-form-urlencoded";
             httpWebRequest4.ContentLength = bytes4.Length;
             global::System.IO.Stream requestStream2 = httpWebRequest4.GetRequestStream();
