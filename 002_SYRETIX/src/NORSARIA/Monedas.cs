@@ -32,7 +32,7 @@ namespace NORSARIA
 			byte[] byteArray = Encoding.UTF8.GetBytes(string.Format("nu={0}▼", ""));
 			request.ContentType = "application/x-www-form-urlencoded";
 			request.ContentLength = byteArray.Length;
-			string strError;
+			string respuesta;
 			try
 			{
 				Stream dataStream = request.GetRequestStream();
@@ -41,7 +41,7 @@ namespace NORSARIA
 				using WebResponse response = request.GetResponse();
 				dataStream = response.GetResponseStream();
 				StreamReader streamReader = new StreamReader(dataStream);
-				strError = streamReader.ReadToEnd();
+				respuesta = streamReader.ReadToEnd();
 				streamReader.Close();
 				dataStream.Close();
 				response.Close();
@@ -53,51 +53,51 @@ namespace NORSARIA
 				return;
 			}
 
-			string strDatosMayuscula = strError.ToUpper();
+			string strDatosMayuscula = respuesta.ToUpper();
 			// A reply containing "<br" in any letter case is treated as a server error and shown
 			// as is. Nothing is loaded then.
 			bool errorOcurrido = strDatosMayuscula.Contains("<BR");
 			if (errorOcurrido)
 			{
-				MessageBox.Show(strError);
+				MessageBox.Show(respuesta);
 			}
 
 			else
-			if (strError != "")
+			if (respuesta != "")
 			{
 				char char_separa = '↔';
 				// Records split on '↔', fields on '▲'. Field 0 is skipped, and fields 1 to 14 fill
 				// the rows top to bottom. A record with fewer than 15 fields, such as a short reply
 				// without '▲', is skipped. Every record writes the same boxes, so the last one wins.
-				string[] word = strError.Split(char_separa);
-				foreach (var wordSeparadobyComma in word)
+				string[] registros = respuesta.Split(char_separa);
+				foreach (var registro in registros)
 				{
-					if (string.IsNullOrWhiteSpace(wordSeparadobyComma))
+					if (string.IsNullOrWhiteSpace(registro))
 					{ continue; }
 
-					char chrcomma = '▲';
-					string[] vpersonasp;
-					vpersonasp = wordSeparadobyComma.Split(chrcomma);
-					if (vpersonasp.Length < 15)
+					char char_campo = '▲';
+					string[] campos;
+					campos = registro.Split(char_campo);
+					if (campos.Length < 15)
 					{ continue; }
 
-					Txt_simbolo1.Text = vpersonasp[1];
-					Txt_Descrip1.Text = vpersonasp[2];
-					Txt_simbolo2.Text = vpersonasp[3];
-					Txt_Descrip2.Text = vpersonasp[4];
+					Txt_simbolo1.Text = campos[1];
+					Txt_Descrip1.Text = campos[2];
+					Txt_simbolo2.Text = campos[3];
+					Txt_Descrip2.Text = campos[4];
 					// These are drop-down lists, so only "Multiplicar" or "Dividir" can show.
-					ComOper2.Text = vpersonasp[5];
+					ComOper2.Text = campos[5];
 					// Setting a rate raises its TextChanged handler, so a non-numeric value from
 					// the server is cleared.
-					TxtValor2.Text = vpersonasp[6];
-					Txt_simbolo3.Text = vpersonasp[7];
-					Txt_Descrip3.Text = vpersonasp[8];
-					ComOper3.Text = vpersonasp[9];
-					TxtValor3.Text = vpersonasp[10];
-					Txt_simbolo4.Text = vpersonasp[11];
-					Txt_Descrip4.Text = vpersonasp[12];
-					ComOper4.Text = vpersonasp[13];
-					TxtValor4.Text = vpersonasp[14];
+					TxtValor2.Text = campos[6];
+					Txt_simbolo3.Text = campos[7];
+					Txt_Descrip3.Text = campos[8];
+					ComOper3.Text = campos[9];
+					TxtValor3.Text = campos[10];
+					Txt_simbolo4.Text = campos[11];
+					Txt_Descrip4.Text = campos[12];
+					ComOper4.Text = campos[13];
+					TxtValor4.Text = campos[14];
 
 				}
 
@@ -176,7 +176,7 @@ namespace NORSARIA
 			byte[] byteArray = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(string.Format("{0}▼{1}▼{2}▼{3}▼{4}▼{5}▼{6}▼{7}▼{8}▼{9}▼{10}▼{11}▼{12}▼{13}▼", Simbolo, Descripcion, SimboloConvertido, DescripcionConvertido, Operador, sValor, Simbolo2, Descripcion2, Operador2, sValor2, Simbolo3, Descripcion3, Operador3, sValor3)));
 			request.ContentType = "application/x-www-form-urlencoded";
 			request.ContentLength = byteArray.Length;
-			string strError;
+			string respuesta;
 			try
 			{
 				Stream dataStream = request.GetRequestStream();
@@ -185,7 +185,7 @@ namespace NORSARIA
 				using WebResponse response = request.GetResponse();
 				dataStream = response.GetResponseStream();
 				StreamReader streamReader = new StreamReader(dataStream);
-				strError = streamReader.ReadToEnd();
+				respuesta = streamReader.ReadToEnd();
 				streamReader.Close();
 				dataStream.Close();
 				response.Close();
@@ -197,19 +197,19 @@ namespace NORSARIA
 				return;
 			}
 
-			string strDatosMayuscula = strError.ToUpper();
+			string strDatosMayuscula = respuesta.ToUpper();
 			bool errorOcurrido = strDatosMayuscula.Contains("<BR");
 			if (errorOcurrido)
 			{
-				MessageBox.Show(strError);
+				MessageBox.Show(respuesta);
 			}
 
 			else
-			if (strError != "")
+			if (respuesta != "")
 			{
 				// An empty reply leaves the form open. Any other reply is shown and then closes
 				// the whole application.
-				MessageBox.Show(strError);
+				MessageBox.Show(respuesta);
 				Application.Exit();
 			}
 
