@@ -338,11 +338,11 @@ namespace SYRETIX
             }
             catch (Exception) { }
 
-            string sEliminar = "iconos\\modificar.png";
+            string sModificar = "iconos\\modificar.png";
 
             try
             {
-                Button4.Image = Image.FromFile(sEliminar);
+                Button4.Image = Image.FromFile(sModificar);
             }
             catch (Exception) { }
 
@@ -364,21 +364,21 @@ namespace SYRETIX
             catch (Exception) { }
 
 
-            string vi = "iconos\\reportar.png";
+            string sReportar = "iconos\\reportar.png";
 
             try
             {
-                button6.Image = Image.FromFile(vi);
+                button6.Image = Image.FromFile(sReportar);
             }
             catch (Exception) { }
 
 
             // img producto -------------------------------------------
-            string sv = "imagen.png";
+            string sImagen = "imagen.png";
 
             try
             {
-                pictureBox1.Image = Image.FromFile(sv);
+                pictureBox1.Image = Image.FromFile(sImagen);
             }
             catch (Exception) { }
         }
@@ -386,7 +386,7 @@ namespace SYRETIX
         private void Productos_Resize(object sender, EventArgs e)
             {
                 // Nothing reads this instance below.
-                Principal colores = new Principal();
+                Principal principal = new Principal();
 
                 // panel1 is centred again on every resize. Example: a 1000 px wide form with a 600
                 // px panel gives Left 200.
