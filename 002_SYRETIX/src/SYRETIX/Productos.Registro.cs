@@ -112,8 +112,8 @@ namespace SYRETIX
 
             Reemplazar();
 
-            string advertencia;
-            if (PDC1.Checked) advertencia = "1"; else advertencia = "0";
+            string venderCantUno;
+            if (PDC1.Checked) venderCantUno = "1"; else venderCantUno = "0";
 
             if (Vence.Text == "31/12/2100")
             {
@@ -192,14 +192,14 @@ namespace SYRETIX
             string rec1 = textRec1.Text;
             string venta1 = txtVenta1.Text;
             string prov = ComboBox5.Text + " | " + Txt_RUC.Text;
-            string eti = TextBox2.Text;
-            string lote = TextBox7.Text;
+            string cantIngreso = TextBox2.Text;
+            string baja = TextBox7.Text;
             string estante = ComboBox3.Text;
-            string tipo_op = ComboBox1.Text;
-            string tipo_hist = ComboBox2.Text;
-            string presentac = ComboBox4.Text;
+            string seccion = ComboBox1.Text;
+            string subSeccion = ComboBox2.Text;
+            string marca = ComboBox4.Text;
             string piva = TextBox5.Text;
-            string vigente = advertencia;
+            string vigente = venderCantUno;
             string rec2 = Rec2.Text;
             string rec3 = Rec3.Text;
             string preVenta2 = Precio2.Text;
@@ -216,7 +216,7 @@ namespace SYRETIX
             var req2 = (HttpWebRequest)WebRequest.Create("http://" + Global._host + "/norsaria/insert_productos.php");
             req2.Method = "POST";
             byte[] b = Encoding.UTF8.GetBytes("nu=" + Uri.EscapeDataString(
-                $"{cod}▼{nom}▼{preComp}▼{rec1}▼{venta1}▼{prov}▼{eti}▼{lote}▼{estante}▼{tipo_op}▼{tipo_hist}▼{presentac}▼" +
+                $"{cod}▼{nom}▼{preComp}▼{rec1}▼{venta1}▼{prov}▼{cantIngreso}▼{baja}▼{estante}▼{seccion}▼{subSeccion}▼{marca}▼" +
                 $"{piva}▼{vigente}▼{rec2}▼{rec3}▼{preVenta2}▼{preVenta3}▼{cant2}▼{cant3}▼{vence}▼{compraCant}▼{Global.USUARIO_SIST}▼{rucCompra}▼" +
                 $"{factCompra}▼{timCompra}▼{controlavance}▼{id_prov}"));
             req2.ContentType = "application/x-www-form-urlencoded";
