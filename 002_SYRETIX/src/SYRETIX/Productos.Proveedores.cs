@@ -39,15 +39,15 @@ namespace SYRETIX
                     }
                 }
 
-                string s_cod_bar = TextBox5.Text;
+                string s_iva = TextBox5.Text;
 
                 int limite = 100;
                 // Keeps only the first 100 characters, so 105 characters become 100.
-                if (s_cod_bar.Length > limite)
+                if (s_iva.Length > limite)
                 {
                     MessageBox.Show("No se permite mayor a " + limite.ToString() + " dógitos", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    s_cod_bar = s_cod_bar.Substring(0, limite);
-                    TextBox5.Text = s_cod_bar;
+                    s_iva = s_iva.Substring(0, limite);
+                    TextBox5.Text = s_iva;
                 }
 
                 if (ComboBox5.Text == "")
