@@ -218,8 +218,8 @@ Global.NUM_FACT=(string.Format("{0:000}",estab)) + "-" + Global.NUM_caja + "-"+ 
 		string[] campos = registros.Split('▲');
 		string ECANT = campos[0] + "     ";
 		string EPRODUCTO = campos[1].ToUpper() + "                   "; //Nombre del producto
-		string EPRECIO = "       " + string.Format("{0:0.##}", float.Parse(campos[2])); // cantidad, cortando a 7 dígitos alinea a la derecha
-		string EMONTO = "        " + string.Format("{0:0.##}", float.Parse(campos[3])); //Precio unitario
+		string EPRECIO = "       " + string.Format("{0:0.##}", float.Parse(campos[2])); // precio unitario, cortando a 7 dígitos alinea a la derecha
+		string EMONTO = "        " + string.Format("{0:0.##}", float.Parse(campos[3])); //Monto de la línea
 		string EIVA = string.Format("{0:00}", float.Parse(campos[4])) + "%";
 
 	T_Constru=T_Constru + EPRODUCTO.Substring(0, 14) + "|" + EIVA + "|" + ECANT.Substring(0, 5) + "|" + EPRECIO.Substring(EPRECIO.Length - 7, 7) + "|" + EMONTO.Substring(EMONTO.Length - 7, 7) + salto;
