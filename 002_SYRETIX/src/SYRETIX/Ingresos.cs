@@ -53,7 +53,7 @@ namespace SYRETIX
         /// Fills the concept and payer suggestion lists from earlier entries and labels the four
         /// amount boxes with the configured currency names.
         /// </summary>
-        private void Form2_Load(object sender, EventArgs e)
+        private void Ingresos_Load(object sender, EventArgs e)
         {
             // Versions below 2 lock the three secondary amounts at 0. The empty-box checks and the
             // parsing on registration then always find a number there.
@@ -825,7 +825,7 @@ namespace SYRETIX
             this.Text = "Ingresos";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Activated += new System.EventHandler(this.Ingresos_Activated);
-            this.Load += new System.EventHandler(this.Form2_Load);
+            this.Load += new System.EventHandler(this.Ingresos_Load);
             this.Resize += new System.EventHandler(this.Ingresos_Resize);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
