@@ -22,20 +22,20 @@ namespace SYRETIX
 			string pendiente = Global.FE_Punto + "-" + DateTime.Now.ToString("yyMMddHHmmss");
 			Global.NUM_FACT = pendiente;
 			Enviar("descontar_stock.php", Global.USUARIO_SIST + "▼" + Global.num_esta);
-			StringBuilder items = new StringBuilder();
+			StringBuilder itemsJson = new StringBuilder();
 			double total = 0;
 			// Lines as for the ticket: qty▲description▲unit price▲line total▲VAT rate▲seller.
 			foreach (string fila in Enviar("crear_ticket.php", Global.USUARIO_SIST).Split(new[] { '↔' }, StringSplitOptions.RemoveEmptyEntries))
 			{
 				string[] c = fila.Split('▲');
 				total += double.Parse(c[3], CultureInfo.InvariantCulture);
-				items.Append((items.Length > 0 ? "," : "") + "{\"descripcion\":" + CadenaJson(c[1]) + ",\"cantidad\":" + c[0] + ",\"precio\":" + c[2] + ",\"iva\":" + c[4] + "}");
+				itemsJson.Append((itemsJson.Length > 0 ? "," : "") + "{\"descripcion\":" + CadenaJson(c[1]) + ",\"cantidad\":" + c[0] + ",\"precio\":" + c[2] + ",\"iva\":" + c[4] + "}");
 			}
 			string datos = "{\"tenantId\":" + CadenaJson(Global.FE_TenantId) + ",\"apiKey\":" + CadenaJson(Global.FE_ApiKey) + ",\"punto\":" + CadenaJson(Global.FE_Punto)
 				+ ",\"formato\":" + CadenaJson(Global.FE_Formato) + ",\"cliente\":{\"razon\":" + CadenaJson(Global.RazonS) + ",\"ruc\":" + CadenaJson(Global.RUC)
 				+ ",\"contribuyente\":" + CadenaJson(Global.FE_Contribuyente) + ",\"direccion\":" + CadenaJson(Global.FE_Direccion) + ",\"email\":" + CadenaJson(Global.FE_email)
 				+ ",\"tipoContribuyente\":" + CadenaJson(Global.FE_TipoContr) + ",\"codigo\":" + CadenaJson(Global.FE_CodCliente) + ",\"entidadGobierno\":" + CadenaJson(Global.FE_EntidadGobierno)
-				+ "},\"condicion\":" + CadenaJson(Global.Condicion) + ",\"items\":[" + items + "],\"total\":" + total.ToString(CultureInfo.InvariantCulture) + "}";
+				+ "},\"condicion\":" + CadenaJson(Global.Condicion) + ",\"items\":[" + itemsJson + "],\"total\":" + total.ToString(CultureInfo.InvariantCulture) + "}";
 			RegistrarVenta();
 			Enviar("registrar_fe.php", pendiente + "▼▼" + datos);
 			BorraTemporal();
