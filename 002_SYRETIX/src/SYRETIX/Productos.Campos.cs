@@ -165,7 +165,7 @@ namespace SYRETIX
 					MessageBox.Show("El servidor no responde.\n" + ex.Message, "ATENCIÓN", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
-				string[] array = respuesta.Split(new char[]
+				string[] campos = respuesta.Split(new char[]
 				{
 					'▲'
 				});

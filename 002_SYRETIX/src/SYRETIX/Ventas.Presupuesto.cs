@@ -180,7 +180,7 @@ namespace SYRETIX
                     {
                         '▲'
                     });
-                    string text5 = campos[1];
+                    string codigo = campos[1];
                     // double.Parse uses the current culture, so the server's decimal separator
                     // must match the machine's.
                     double cantidad = double.Parse(campos[2]);
@@ -224,7 +224,7 @@ namespace SYRETIX
                     {
                         montoIva10 = 0.0;
                     }
-                    string str2 = (text5 + "             ").Substring(0, 13);
+                    string codigoTexto = (codigo + "             ").Substring(0, 13);
                     string cantidadTexto = (cantidad + "    ").Substring(0, 4);
                     // The description is padded or cut to exactly 72 characters. Together with the
                     // monospaced lucon.ttf font, this keeps the price columns lined up.

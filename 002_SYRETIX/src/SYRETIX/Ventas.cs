@@ -329,7 +329,7 @@ namespace SYRETIX
 							this.TextBox3.Text = string.Format("{0:0.##}", double.Parse(campos[5].ToString()));
 						}
 						string proveedor = campos[6].ToString();
-						string text12 = campos[9].ToString();
+						string otro = campos[9].ToString();
 						string seccion = campos[10].ToString();
 						string subSeccion = campos[11].ToString();
 						string marca = campos[12].ToString();
